@@ -1,0 +1,7 @@
+namespace Lormenia.Capi.Mobile.Common.Model
+{
+	public class MobilePdfEmail : MobileEmail
+	{
+		public string OutputFileName { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Lormenia.Capi.Mobile.Common.Model
+{
+	public class MobileVideoUpload : MediaUploadBase
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Microsoft.JScript
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class FunctionWrapper
+    {
+    }
+}

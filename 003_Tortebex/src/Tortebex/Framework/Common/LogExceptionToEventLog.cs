@@ -1,0 +1,6 @@
+namespace Tortebex.Framework.Common
+{
+    public class LogExceptionToEventLog 
+    {
+    }
+}

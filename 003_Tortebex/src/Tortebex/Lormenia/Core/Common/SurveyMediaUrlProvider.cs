@@ -1,0 +1,6 @@
+namespace Tortebex.Lormenia.Core.Common
+{
+    public static class SurveyMediaUrlProvider
+    {
+    }
+}

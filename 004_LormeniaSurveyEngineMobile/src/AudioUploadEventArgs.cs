@@ -1,0 +1,12 @@
+namespace Lormenia.SurveyEngine.Mobile
+{
+    public class AudioUploadEventArgs : MediaUploadEventArgs
+    {
+        /// <summary>
+        /// Duration limits for the recording, in seconds.
+        /// </summary>
+        public int MinDurationInSeconds { get; set; }
+
+        public int MaxDurationInSeconds { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
+
+namespace Lormenia.SurveyEngine.Mobile.Services
+{
+    /// <summary>
+    /// Discards every log message.
+    /// </summary>
+    public class DummySurveyEngineLogger : ISurveyEngineLogger
+    {
+        public void LogInfo(string message, IDictionary<string, string> data = null)
+        {
+        }
+    }
+}

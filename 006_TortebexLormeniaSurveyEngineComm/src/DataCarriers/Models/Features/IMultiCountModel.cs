@@ -1,0 +1,7 @@
+namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models.Features
+{
+	public interface IMultiCountModel
+	{
+		MultiCountModel MultiCount { get; set; }
+	}
+}

@@ -1,0 +1,18 @@
+namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
+{
+	/// <summary>
+	/// Ok is 0 and the default; the four error values start at 1.
+	/// </summary>
+	public enum MultiSumFactStatus
+	{
+		Ok = 0,
+
+		EqualError,
+
+		MinMaxError,
+
+		MinError,
+
+		MaxError,
+	}
+}

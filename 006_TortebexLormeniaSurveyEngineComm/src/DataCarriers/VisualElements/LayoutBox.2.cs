@@ -1,0 +1,29 @@
+using System;
+using Tortebex.Lormenia.Core.Common.Layout;
+using Tortebex.Lormenia.Authoring.Param;
+using Tortebex.Lormenia.Authoring.Advanced;
+
+namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
+{
+	/// <summary>
+	/// None is zero, so a field left at its default reads as no layout.
+	/// </summary>
+	public enum LayoutType
+	{
+		None=0,
+		Normal,
+		GroupHeader,
+		GroupAnswer
+	}
+
+	/// <summary>
+	/// None is zero, so a field left at its default reads as no column type.
+	/// </summary>
+	public enum LayoutBoxColumnType
+	{
+		None=0,
+		Double,
+		Label,
+		Input
+	}
+}

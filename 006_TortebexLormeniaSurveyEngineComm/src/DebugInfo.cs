@@ -1,0 +1,10 @@
+namespace Tortebex.Lormenia.SurveyEngine.Common
+{
+	public class DebugInfo
+	{
+		public bool IsDebug
+		{
+			get { return false; }
+        }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Tortebex.Lormenia.SurveyEngine.Common
+{
+    public enum InterviewHistoryProvider
+    {
+        /// <summary>
+        /// Explicit values keep stored settings valid; append new providers, do not reorder.
+        /// </summary>
+        DatabaseProvider = 0,
+        FileProvider = 1,
+        InMemoryProvider = 2
+    }
+}

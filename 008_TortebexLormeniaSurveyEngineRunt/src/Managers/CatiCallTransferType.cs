@@ -1,0 +1,11 @@
+using Tortebex.Lormenia.Authoring.FusionIntergration;
+using Tortebex.Lormenia.SurveyEngine.Utility;
+using BlackListSavedEventArgs=Tortebex.Lormenia.Authoring.FusionIntergration.BlackListSavedEventArgs;
+
+namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
+{
+	/// <summary>
+	/// Ways a call-centre call can be transferred. InternalCold is the only member.
+	/// </summary>
+	public enum CatiCallTransferType { InternalCold };
+}

@@ -1,0 +1,3 @@
+namespace Tortebex.Lormenia.SurveyEngine.Runtime
+{
+}

@@ -1,0 +1,44 @@
+using System.CodeDom.Compiler;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
+
+namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.Templates
+{
+    [GeneratedCode("Microsoft.VisualStudio.TextTemplating", "15.0.0.0")]
+    internal class LoginQuestionContentTemplate : QuestionContentTemplate<LoginViewModel>
+    {
+        public LoginQuestionContentTemplate(LoginViewModel question) : base(question)
+        {
+            QuestionContentContainerCSSClasses.Add("cf-question__content--no-padding");
+        }
+
+        public override string TransformText()
+        {
+            void Emit(object value) => Write(ToStringHelper.ToStringWithCulture(value));
+
+            Write("\r\n<div class=\"cf-login ");
+            Emit(Question.RTL("cf-login"));
+            Write("\">\r\n\t<div class=\"cf-login__field  cf-login__field--user-name\">\r\n\t\t<div class=\"cf-login__field-icon\"></div>\r\n\t    <input type=\"text\" class=\"cf-login__field-input cf-text-box ");
+            Emit(Question.RTL("cf-text-box"));
+            Write("\" placeholder=\"");
+            Emit(Question.LoginInputLabel);
+            Write("\" name=\"");
+            Emit(Question.LoginFieldName);
+            Write("\"/>\r\n\t</div>\r\n    ");
+
+            if (!Question.OnlyUserId)
+            {
+                Write("\t<div class=\"cf-login__field cf-login__field--password\">\r\n\t\t<div class=\"cf-login__field-icon\"></div>\r\n        <input type=\"password\" class=\"cf-login__field-input cf-text-box ");
+                Emit(Question.RTL("cf-text-box"));
+                Write("\" placeholder=\"");
+                Emit(Question.PasswordInputLabel);
+                Write("\" name=\"");
+                Emit(Question.PasswordFieldName);
+                Write("\"/>\r\n\t</div>\r\n    ");
+            }
+
+            Write("</div>\r\n");
+            return GenerationEnvironment.ToString();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CoreLibrary.App
+{
+    public enum AppNotificationType
+    {
+        // DO NOT reorder or change values
+        RespondentAvailableToUpload = 0,
+    }
+}

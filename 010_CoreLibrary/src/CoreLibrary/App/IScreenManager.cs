@@ -1,0 +1,9 @@
+namespace CoreLibrary.App
+{
+    public interface IScreenManager
+    {
+        ScreenOrientation Orientation { get; }
+
+        ScreenSize Size { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CoreLibrary.App.Logging
+{
+    public static class LogErrorType
+    {
+        public const string Crash = "Crash";
+    }
+}

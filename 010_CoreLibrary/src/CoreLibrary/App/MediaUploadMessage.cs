@@ -1,0 +1,8 @@
+namespace CoreLibrary.App
+{
+    public enum MediaUploadMessage
+    {
+        NoImageWarning,
+        ImageSizeWarning
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace CoreLibrary.App.MessageSystem
+{
+    public interface IMessageReceiver
+    {
+        List<MessageType> ReceiveTypes { get; }
+
+        void ProcessMessage(Message param);
+    }
+}

@@ -1,0 +1,8 @@
+namespace CoreLibrary.App.NotificationManagers
+{
+    public interface IAudioRecordNotificationManager
+    {
+        void NotifyBackgroundAudioRecording();
+        void ClearAudioRecordingNotification();
+    }
+}

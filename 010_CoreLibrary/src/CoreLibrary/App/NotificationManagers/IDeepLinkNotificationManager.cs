@@ -1,0 +1,9 @@
+namespace CoreLibrary.App.NotificationManagers
+{
+    public interface IDeepLinkNotificationManager
+    {
+        void NotifyDeepLinkSuccess();
+        void NotifyDeepLinkFailure();
+        void ClearDeepLinkDeliveredNotifications();
+    }
+}

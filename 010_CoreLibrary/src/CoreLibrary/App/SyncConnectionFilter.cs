@@ -1,0 +1,9 @@
+namespace CoreLibrary.App
+{
+    public enum SyncConnectionFilter
+    {
+        None = 0,
+        GprsOnly,
+        WifiOnly
+    }
+}

@@ -1,0 +1,8 @@
+namespace CoreLibrary.App
+{
+    public enum SyncSkipReason
+    {
+        NoConnection
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace CoreLibrary.App
+{
+    public enum SyncTaskConnectionFailAction
+    {
+        Save, Disacrd
+    }
+}

@@ -1,0 +1,9 @@
+namespace CoreLibrary.App
+{
+    public enum VideoCaptureQuality
+    {
+        High,
+        Medium,
+        Low
+    }
+}

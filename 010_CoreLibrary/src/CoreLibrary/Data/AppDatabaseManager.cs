@@ -1,0 +1,39 @@
+using System.IO;
+using CoreLibrary.App;
+using Lormenia.SurveyEngine.Mobile.API;
+using Lormenia.SurveyEngine.Mobile.Data;
+
+namespace CoreLibrary.Data
+{
+    public class AppDatabaseManager : DatabaseManager
+    {
+        public AppDatabaseManager(SurveyEnginePathProvider pathProvider)
+            : base(pathProvider)
+        {
+        }
+
+        /// <summary>
+        /// Gives each project id its own lock object so that creating one project database does not
+        /// block the others.
+        /// </summary>
+        private void CheckHasLock(string projectId)
+        {
+            if (!LockMap.ContainsKey(projectId))
+            {
+                LockMap[projectId] = new object();
+            }
+        }
+
+        public void CreateAppProjectDatabase(int serverInfoId, string projectId)
+        {
+            CheckHasLock(projectId);
+            lock (LockMap[projectId])
+            {
+                Directory.CreateDirectory(MultiServerManager.Instance.GetPathProvider(serverInfoId).GetProjectPath(projectId));
+                // Opening and then disposing a connection creates the SQLite file on disk; the
+                // project folder has to exist first.
+                using (SqliteConnectionProvider.Create(GetProjectDatabaseName(projectId))){}
+            }
+        }
+    }
+}

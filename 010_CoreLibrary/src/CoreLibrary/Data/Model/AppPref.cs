@@ -1,0 +1,15 @@
+using SQLite;
+
+namespace CoreLibrary.Data.Model
+{
+	/// <summary>
+	/// Key-value table; the primary key allows one stored value per key.
+	/// </summary>
+	[Table("AppPref")]
+	public class AppPref
+	{
+		[PrimaryKey]
+		public string Key { get; set; }
+		public string Value { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace CoreLibrary.Sychronization.Http
+{
+    public interface IHttpRequestProvider
+    {
+        IHttpRequest CreateRequest();
+        IHttpRequest CreateFileDownloadRequest();
+    }
+}

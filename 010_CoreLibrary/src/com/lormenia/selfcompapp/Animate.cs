@@ -1,0 +1,10 @@
+namespace com.lormenia.selfcompapp
+{
+    public enum Animate
+    {
+        None,
+        RightSlideIn,
+        LeftSlideIn,
+        FadeIn
+    }
+}

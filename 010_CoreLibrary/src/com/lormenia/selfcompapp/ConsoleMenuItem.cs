@@ -1,0 +1,8 @@
+namespace com.lormenia.selfcompapp
+{
+    public enum ConsoleMenuItem
+    {
+        Settings,
+        SurveyList,
+    }
+}
