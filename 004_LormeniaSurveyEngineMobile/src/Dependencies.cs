@@ -18,6 +18,7 @@ namespace Lormenia.SurveyEngine.Mobile
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.Rdg;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.UserCodeProviders.JavascriptCodeProvider;
+    using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
     /// <summary>
     /// Registers the services an offline tablet interview runs on, once per process, until Clear is
@@ -71,7 +72,7 @@ namespace Lormenia.SurveyEngine.Mobile
                 ServiceLocator.Locator.Register<IDatabaseProviderService>(() => new DatabaseProviderService()).UseCallContext();
                 ServiceLocator.Locator.Register<ISurveyMonitorLogger>(() => new DummySurveyMonitorLogger()).UseSingleton();
                 ServiceLocator.Locator.Register<IPdiHitStatusLogger>(() => new DummyPdiHitStatusLogger()).UseSingleton();
-                ServiceLocator.Locator.Register<ISurveyEngineLogger>(() => new DummySurveyEngineLogger()).UseSingleton();
+                ServiceLocator.Locator.Register<Tortebex.Lormenia.SurveyEngine.Common.Interfaces.ISurveyEngineLogger>(() => new DummySurveyEngineLogger()).UseSingleton();
                 ServiceLocator.Locator.Register<ISurveyDatabaseConnectionChecker>(() => new DummySurveyDatabaseConnectionChecker()).UseCallContext();
                 ServiceLocator.Locator.Register<IDefaultDateCultureInfoProvider>(() => new DefaultDateCultureInfoProvider()).UseSingleton();
                 ServiceLocator.Locator.Register<ISurveyConfigProvider>(() => new DummySurveyConfigProvider()).UseSingleton();
@@ -85,16 +86,16 @@ namespace Lormenia.SurveyEngine.Mobile
                 // The rendering strategy factory is built with the geolocation script strategy,
                 // and only the one instance is kept because it is registered with UseSingleton.
                 ServiceLocator.Locator.Register<IRenderingStrategyFactory>(() => new RenderingStrategyFactory(new GeolocationScriptStrategy())).UseSingleton();
-                ServiceLocator.Locator.Register<ISurveyPackageDeserializer>(() => new SurveyPackageDeserializer()).UseSingleton();
+                ServiceLocator.Locator.Register<ISurveyPackageDeserializer>(() => new Services.SurveyPackageDeserializer()).UseSingleton();
                 ServiceLocator.Locator.Register<ISurveyEngineCache>(() => new SurveyEngineCache()).UseSingleton();
                 ServiceLocator.Locator.Register<IHttpUtility>(() => new MobileHttpUtility()).UseSingleton();
                 ServiceLocator.Locator.Register<IRendererPaths>(() => new RendererPaths()).UseSingleton();
-                ServiceLocator.Locator.Register<ICustomCodePathProvider>(() => new JavascriptCustomCodeProvider()).UseSingleton();
-                ServiceLocator.Locator.Register<ISurveyImageUrlProvider>(() => new SurveyImageUrlProvider()).UseSingleton();
-                ServiceLocator.Locator.Register<ISurveyComponentUrlProvider>(() => new SurveyComponentUrlProvider()).UseSingleton();
+                ServiceLocator.Locator.Register<ICustomCodePathProvider>(() => new Services.JavascriptCustomCodeProvider()).UseSingleton();
+                ServiceLocator.Locator.Register<ISurveyImageUrlProvider>(() => new Services.SurveyImageUrlProvider()).UseSingleton();
+                ServiceLocator.Locator.Register<ISurveyComponentUrlProvider>(() => new Services.SurveyComponentUrlProvider()).UseSingleton();
                 ServiceLocator.Locator.Register<IRespondentAssignmentManager>(() => new DummyRespondentAssignmentManager()).UseSingleton();
                 ServiceLocator.Locator.Register<IFileSystemWatcher>(() => new DummyFileSystemWatcher());
-                ServiceLocator.Locator.Register<ISurveyMediaCaptureUrlProvider>(() => new SurveyMediaCaptureUrlProvider());
+                ServiceLocator.Locator.Register<ISurveyMediaCaptureUrlProvider>(() => new Services.SurveyMediaCaptureUrlProvider());
                 ServiceLocator.Locator.Register<ISmartBannerDataAccess>(() => new DummySmartBannerDataAccess());
                 ServiceLocator.Locator.Register<IExceptionLogger>(() => new DummyExceptionLogger());
                 ServiceLocator.Locator.Register<ISurveyPathProvider>(() => new SurveyPathProvider()).UseSingleton();
@@ -118,7 +119,7 @@ namespace Lormenia.SurveyEngine.Mobile
 
                 // The call-context data provider is also set outside the locator. It is assigned
                 // after the registrations that use call-context scope.
-                ContextDataProvider.Current = new CallContextDataProvider();
+                ContextDataProvider.Current = new Services.CallContextDataProvider();
                 // Set only after every step above has succeeded. If a registration throws, _loaded
                 // stays false and a later call runs all the steps again.
                 _loaded = true;

@@ -1,7 +1,7 @@
 using System;
 
 using Tortebex.Lormenia.Authoring.InterviewHistory;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 
 namespace Lormenia.SurveyEngine.Mobile
 {

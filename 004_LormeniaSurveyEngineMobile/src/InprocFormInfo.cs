@@ -323,7 +323,7 @@ namespace Lormenia.SurveyEngine.Mobile
 
         public override ClientScriptSetting ScriptEnabled
         {
-            get { return ClientScriptSetting.Required; }
+            get { return ClientScriptSetting.SCRIPT_ENABLED_YES; }
         }
 
         public override bool TouchEnabled
@@ -503,7 +503,7 @@ namespace Lormenia.SurveyEngine.Mobile
                     }
                 }
 
-                return SurveyPageContentType.Default;
+                return SurveyPageContentType.Html;
             }
         }
 

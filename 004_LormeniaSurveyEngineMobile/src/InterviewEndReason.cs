@@ -29,6 +29,11 @@ namespace Lormenia.SurveyEngine.Mobile
         /// <summary>
         /// An error occurred.
         /// </summary>
-        InternalError
+        InternalError,
+
+        /// <summary>
+        /// An invitation link redirected to its next step, which is not available offline.
+        /// </summary>
+        OnInvitationLinkRedirectToNextStep
     }
 }

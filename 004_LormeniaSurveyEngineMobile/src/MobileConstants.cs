@@ -14,7 +14,8 @@ namespace Lormenia.SurveyEngine.Mobile
 		public enum CapiRespondentSource
 		{
 			Server,
-			Console
+			Console,
+			Undefined
 		}
 
 		public enum RespondentSyncStatus

@@ -2,7 +2,7 @@ using Lormenia.SurveyEngine.Mobile.Data;
 using Tortebex.Lormenia.Core.Common.CATI;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web;
-using Tortebex.Framework.DataService.RDataAccess.ColumnDefinitions;
+using static Tortebex.Framework.DataService.RDataAccess.ColumnDefinitions;
 using System.Collections.Generic;
 using System.Linq;
 using SurveyEngineRuntimeContext = Tortebex.Lormenia.SurveyEngine.Common.RuntimeContextProvider;

@@ -10,8 +10,9 @@ namespace Lormenia.SurveyEngine.Mobile
 		Error,
 		Screened,
 		/// <summary>
-		/// The values before this run from 0 to 6, so 7 has no name.
+		/// The respondent has been sent to the server.
 		/// </summary>
+		Uploaded = 7,
 		Unknown = 8
 	}
 }

@@ -1,5 +1,5 @@
 using Lormenia.SurveyEngine.Mobile.Data.Model;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 
 namespace Lormenia.SurveyEngine.Mobile
 {

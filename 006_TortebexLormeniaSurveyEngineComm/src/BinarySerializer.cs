@@ -16,6 +16,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 		public static byte[] SerialiazeAndPack<T>(T obj, out int unpackedSize)
 		{
 			BinaryFormatter formatter = new BinaryFormatter();
+			formatter.SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector();
 
 			unpackedSize = 0;
 			using (MemoryStream inputStreamWrapper = new MemoryStream())
@@ -41,6 +42,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         public static T DeserialiazeWithUnpack<T>(byte[] bytes)
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector();
 
             using (MemoryStream inputStreamWrapper = new MemoryStream(bytes))
             {

@@ -1,4 +1,4 @@
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common

@@ -1,4 +1,4 @@
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common
 {

@@ -1,4 +1,3 @@
-using Tortebex.Lormenia.Compiler.Interfaces;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common
 {

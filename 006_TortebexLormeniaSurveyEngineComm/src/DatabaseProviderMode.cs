@@ -1,4 +1,4 @@
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common
@@ -24,6 +24,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
             switch (surveyExecutionMode)
             {
                 case SurveyExecutionMode.Run:
+                case SurveyExecutionMode.Capi:
+                case SurveyExecutionMode.Respondent:
                 case SurveyExecutionMode.PreCACI:
                 case SurveyExecutionMode.LiveQuotaPass:
                     return CacheVariant.Production;

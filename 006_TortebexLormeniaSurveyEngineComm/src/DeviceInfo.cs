@@ -81,7 +81,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 			if (IsDesktop || IsGeneric)
 				ClientVerified = true;
 
-			DeviceType = IsDesktop || IsTablet ? DeviceType.Desktop : (IsTouch ? DeviceType.Mobile : DeviceType.Generic);
+			DeviceType = IsDesktop || IsTablet ? DeviceType.Desktop : (IsTouch ? DeviceType.Touch : DeviceType.Generic);
 		}
 
 

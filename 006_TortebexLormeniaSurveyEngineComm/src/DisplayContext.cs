@@ -7,6 +7,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 		/// value afterwards.
 		/// </summary>
 		XLAT = 0,
-		EXPR = 1
+		EXPR = 1,
+		Script,
+		CodeBook,
+		Runtime
 	}
 }

@@ -1,5 +1,5 @@
 using System;
-using System.Collections2;
+using System.Collections;
 using System.Collections.Specialized;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common

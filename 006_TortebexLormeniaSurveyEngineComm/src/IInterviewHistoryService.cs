@@ -1,6 +1,6 @@
 using System;
 using Tortebex.Lormenia.Authoring.InterviewHistory;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common
 {

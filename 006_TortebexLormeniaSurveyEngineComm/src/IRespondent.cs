@@ -12,7 +12,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         /// The flags choose how the respondent is identified: login, single sign-on, user ID only
         /// or an external respondent, with rules relaxed for unlimited and RDG modes.
         /// </summary>
-        void Initialize(bool unlimited, bool isInRdgMode, bool login, bool useIdentityProviderSso, bool useLegacySso, bool onlyUserId, bool externalRespondent);
+        void Initialize(bool unlimited, bool isInRdgMode, bool login, bool singleSignOn, bool onlyUserId, bool externalRespondent);
         string GetRespondentValue(string field);
         void SetRespondentValue(string field, string val);
         /// <summary>

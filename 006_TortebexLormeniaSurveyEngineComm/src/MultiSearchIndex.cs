@@ -33,7 +33,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         {
             var pairs = new List<KeyValuePair<string, DirEnt>>();
 
-            foreach (var dirEnt in domain.Dir.StaticOrder)
+            foreach (DirEnt dirEnt in domain.Dir.StaticOrder)
             {
                 // Group headers are skipped: they are neither indexed nor listed.
                 if (!dirEnt.IsGroupHeader)

@@ -14,10 +14,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
                 return LormeniaConstants.SurveyPageRenderingMode.Default;
 
             if (touchPhoneEnabled && deviceInfo.IsTouch) 
-                return LormeniaConstants.SurveyPageRenderingMode.TouchPhone;
+                return LormeniaConstants.SurveyPageRenderingMode.Touch;
 
             if (genericPhoneEnabled && deviceInfo.IsGeneric) 
-                return LormeniaConstants.SurveyPageRenderingMode.GenericPhone;
+                return LormeniaConstants.SurveyPageRenderingMode.Generic;
             
             return LormeniaConstants.SurveyPageRenderingMode.Default;
         }

@@ -68,7 +68,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
                 {
                     // An open question counts as a numeric slider when the first cell holds an
                     // open input marked as a slider.
-                    if (questionStmt.QuestionType == QuestionType.Open 
+                    if (questionStmt.QuestionType == QuestionType.OpenText 
                         && listLayout.GetRowCount() > 0 
                         && listLayout.GetColumnCount(0) > 0
                         && listLayout.GetContent(0, 0).Parts.OfType<OpenInput>().Any(x => x.Slider)) // use exist to make it works with masked questions

@@ -6,7 +6,6 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
-using Tortebex.Framework.Common.ExtensionMethods;
 using Newtonsoft.Json;
 using LormeniaConstants = Tortebex.Lormenia.LormeniaConstants;
 
@@ -151,9 +150,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 		public static void WriteTouchLayoutStyles(MobileLayoutSettings mobileLayout, IndentedTextWriter writer)
 		{
 			writer.WriteLine("/* Mobile Layout Overrides */");
-			// None emits no font-family rule; Custom uses the layout's free-text family, any other
+			// NotSet emits no font-family rule; Custom uses the layout's free-text family, any other
 			// value uses its Description text.
-			if (mobileLayout.FontFamily != LormeniaConstants.MobileLayoutFontFamilyType.None)
+			if (mobileLayout.FontFamily != LormeniaConstants.MobileLayoutFontFamilyType.NotSet)
 			{
 				var fontFamily = mobileLayout.FontFamily == LormeniaConstants.MobileLayoutFontFamilyType.Custom
 					? mobileLayout.CustomFontFamily

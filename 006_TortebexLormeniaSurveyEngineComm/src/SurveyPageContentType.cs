@@ -12,6 +12,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 
 		Xml,
 
-		Json
+		Json,
+
+		Static,
+
+		Default = Html
 	}
 }

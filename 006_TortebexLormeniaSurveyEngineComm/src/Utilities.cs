@@ -79,6 +79,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
       return options;
     }
 
+    private static string EscapeFilterExpression(string filter) => Regex.Escape(filter);
+
     /// <summary>
     /// Makes a shallow copy: keys and values are the same objects as in the source. With a
     /// comparer, source keys that compare equal under it collide, and Add then throws.

@@ -6,7 +6,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using IExecutor = Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.IScriptSupport;
-using IRuntimeContext = Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.IRuntimeContext;
+using IRuntimeContext = Tortebex.Lormenia.SurveyEngine.Common.IRuntimeContext;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 {
@@ -364,7 +364,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
           string.Format(NumberFormat, "{0} {1} does not support set(string sval)", this.getType(), this.Decl.Ident));
       // Constraints have to be enforced before setting the response.
       sval = RuntimeContextProvider.CurrentContext.EnforceConstraints(this.Decl, sval, this.LoopQualifier,
-                                                                      ConstraintEnforcementType.Full);
+                                                                      ConstraintEnforcementType.Script);
       if (this.LoopQualifier != null)
       {
         // A qualifier is specified when we have a side-loop
@@ -864,6 +864,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
     public string valueOf()
     {
       return this.toString();
+    }
+
+    SurveyArrayList ISet.valueOf()
+    {
+      return this.members();
     }
     #endregion
   }

@@ -135,7 +135,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 				{
 					if (response.Equals(code.Ident))
 					{
-						label = code.Value.get(languageId);
+						label = ((LangObj)code.Value).get(languageId);
 						break;
 					}
 				}
@@ -184,7 +184,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
                 _labels = new SurveyArrayList();
                 foreach (DirEnt ent in d.Dir.CalculatedOrder)
 				{
-					_labels.Add(d.Members[ent.Index].Value.get(RuntimeContextProvider.CurrentContext.RespondentLangId));
+					_labels.Add(((LangObj)d.Members[ent.Index].Value).get(RuntimeContextProvider.CurrentContext.RespondentLangId));
 				}
 			}
 

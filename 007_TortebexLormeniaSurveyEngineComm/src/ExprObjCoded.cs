@@ -84,7 +84,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 				{
 					if (response.Equals(code.Ident))
 					{
-						label = code.Value.get(languageId);
+						label = ((LangObj)code.Value).get(languageId);
 						break;
 					}
 				}
@@ -130,7 +130,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
                 m_domainLabels          = new SurveyArrayList();
                 foreach (DirEnt ent in d.Dir.CalculatedOrder.Cast<DirEnt>().Where(dirent => !useSubHeaders || !dirent.IsGroupHeader))
                 {
-                    m_domainLabels.Add(d.Members[ent.Index].Value.get(RuntimeContextProvider.CurrentContext.RespondentLangId));
+                    m_domainLabels.Add(((LangObj)d.Members[ent.Index].Value).get(RuntimeContextProvider.CurrentContext.RespondentLangId));
                 }
 			}
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
@@ -84,7 +83,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         {
             // Only external tables have additional columns. A hierarchy lookup throws instead of
             // returning null, so scripts learn about the misuse straight away.
-            if (Decl.ExternalLookupType == ExternalLookupType.HIERARCHY)
+            if (Decl.ExternalLookupType == (int)LormeniaConstants.ExternalLookupType.Hierarchy)
             {
                 throw new System.NotSupportedException(
                     string.Format(NumberFormat, "{0} {1} does not implement GetAdditionalColumnValue for Hierarchies, only external tables", getType(), Decl.Ident));
@@ -120,7 +119,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
             // instead of null, even though the summary says null.
             if (precode != null)
             {
-                if (Decl.ExternalLookupType == ExternalLookupType.HIERARCHY)
+                if (Decl.ExternalLookupType == (int)LormeniaConstants.ExternalLookupType.Hierarchy)
                 {
                     // For a hierarchy, the schema comes from the hierarchy id, and the trailing
                     // true is passed to the label lookup for every call.
@@ -166,7 +165,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
             if (_codes == null || domain.Dir.MaskId > 0)
             {
                 _codes = new SurveyArrayList();
-                if (Decl.ExternalLookupType == ExternalLookupType.HIERARCHY)
+                if (Decl.ExternalLookupType == (int)LormeniaConstants.ExternalLookupType.Hierarchy)
                 {
                     // This replaces the empty list created just above. For a lookup type that is
                     // neither HIERARCHY nor LIST, that empty list is what gets cached and
@@ -174,7 +173,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
                     _codes = GetHierarchyValues(Decl.ExternalLookupId, domain.Dir.MaskId,
                                                 HierarchValueType.Precode);
                 }
-                else if (Decl.ExternalLookupType == ExternalLookupType.LIST)
+                else if (Decl.ExternalLookupType == (int)LormeniaConstants.ExternalLookupType.TableLookup)
                 {
                     // Codes follow CalculatedOrder, the directory's computed display order, not
                     // the order of domain.Members. Each entry's Index points back into Members.
@@ -201,12 +200,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
             if (_labels == null || domain.Dir.MaskId > 0)
             {
                 _labels = new SurveyArrayList();
-                if (Decl.ExternalLookupType == ExternalLookupType.HIERARCHY)
+                if (Decl.ExternalLookupType == (int)LormeniaConstants.ExternalLookupType.Hierarchy)
                 {
                     _labels = GetHierarchyValues(Decl.ExternalLookupId, domain.Dir.MaskId,
                                                 HierarchValueType.Label);
                 }
-                else if (Decl.ExternalLookupType == ExternalLookupType.LIST)
+                else if (Decl.ExternalLookupType == (int)LormeniaConstants.ExternalLookupType.TableLookup)
                 {
                     foreach (DirEnt de in domain.Dir.CalculatedOrder)
                     {

@@ -42,7 +42,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         {
             // NUMERIC is a bit flag in the declarator specifiers. An open question with that flag
             // gets the numeric operations and reports its type as "NUMERIC".
-            get { return (Decl.Specifiers & DSpec.NUMERIC) > 0; }
+            get { return (Decl.Specifiers & DeclSpecifiers.NUMERIC) > 0; }
         }
 
         /// <summary>

@@ -12,9 +12,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
     /// </summary>
     public class HttpContextProvider
     {
-        private readonly HttpRequest _rdgRequest;
-        private readonly HttpResponse _rdgResponse;
-        private readonly HttpBrowserCapabilities _rdgBrowserCapabilities;
+        private HttpRequest _rdgRequest;
+        private HttpResponse _rdgResponse;
+        private HttpBrowserCapabilities _rdgBrowserCapabilities;
 
         /// <summary>
         /// A fixed "." decimal separator and no grouping, so any numbers written to the placeholder
@@ -50,6 +50,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
             // The live context is checked on every access, not only in the constructor. Once a
             // context exists it takes precedence, and the placeholder fields may still be null.
             get { return HttpContext.Current != null ? HttpContext.Current.Request : _rdgRequest; }
+            set { _rdgRequest = value; }
         }
 
         /// <summary>
@@ -58,6 +59,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         public HttpResponse Response
         {
             get { return HttpContext.Current != null ? HttpContext.Current.Response : _rdgResponse; }
+            set { _rdgResponse = value; }
         }
 
         /// <summary>
@@ -66,6 +68,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         public HttpBrowserCapabilities Browser
         {
             get { return HttpContext.Current != null ? HttpContext.Current.Request.Browser : _rdgBrowserCapabilities; }
+            set { _rdgBrowserCapabilities = value; }
         }
     }
 }

@@ -4,8 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using Lormenia.Extensibility.Framework;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Javascript.WebContext;
-using Tortebex.Lormenia.SurveyEngine.Common.ServiceClients.MessageQueue;
-using Tortebex.Lormenia.SurveyEngine.Common.ServiceClients.MessageQueue.Messages;
 using Tortebex.Framework.Common;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects

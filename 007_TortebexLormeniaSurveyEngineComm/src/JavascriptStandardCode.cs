@@ -344,25 +344,25 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 
         public IJavascriptExprObj f(string ident)
         {
-            ISet set = _scriptSupport.GetForm(ident, null);
+            IExprObj set = _scriptSupport.GetForm(ident, null);
             return new JavascriptExprObj(set);
         }
 
         public IJavascriptExprObj f(string ident, params string[] loopQualifiers)
         {
-            ISet set = _scriptSupport.GetForm(ident, GetLoopQual(loopQualifiers));
+            IExprObj set = _scriptSupport.GetForm(ident, GetLoopQual(loopQualifiers));
             return new JavascriptExprObj(set);
         }
 
         public IJavascriptExprObj First(string ident)
         {
-            ISet set = _scriptSupport.GetFirstAnswer(ident);
+            IExprObj set = _scriptSupport.GetFirstAnswer(ident);
             return new JavascriptExprObj(set);
         }
 
         public IJavascriptExprObj Nth(string ident, int position)
         {
-            ISet set = _scriptSupport.GetNthAnswer(ident, position);
+            IExprObj set = _scriptSupport.GetNthAnswer(ident, position);
             return new JavascriptExprObj(set);
         }
 
@@ -413,9 +413,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         /// </summary>
         public string BrowserType()
         {
-            if (_scriptSupport.SurveyChannel == SurveyChannels.WebCAPI)
+            if (_scriptSupport.SurveyChannel == SurveyChannels.Capi)
                 return "CAPI";
-            if (_scriptSupport.SurveyChannel == SurveyChannels.SelfCompletion)
+            if (_scriptSupport.SurveyChannel == SurveyChannels.SelfCompletionSurvey)
                 return "SelfCompletion";
             if (_scriptSupport.IsInRdgMode)
             {
@@ -432,8 +432,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         /// </summary>
         public string BrowserVersion()
         {
-            if (_scriptSupport.SurveyChannel == SurveyChannels.WebCAPI ||
-                _scriptSupport.SurveyChannel == SurveyChannels.SelfCompletion)
+            if (_scriptSupport.SurveyChannel == SurveyChannels.Capi ||
+                _scriptSupport.SurveyChannel == SurveyChannels.SelfCompletionSurvey)
                 return "1.0";
             if (_scriptSupport.IsInRdgMode)
             {
@@ -694,6 +694,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
         public bool SetNextCatiInterview(string projectId, int respondentId)
         {
             return _scriptSupport.SetNextCatiInterview(projectId, respondentId);
+        }
+
+        public bool IsCatiGroupMember(string groupName)
+        {
+            return ServiceLocator.Locator.GetService<Interfaces.IFusionEnterpriseService>().IsCatiGroupMember(GetCompanyId(), GetCatiInterviewerId(), groupName);
         }
 
         public bool IsCatiIvr()
@@ -1246,7 +1251,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 
         public string RequestIP()
         {
-            if (_scriptSupport.IsInRdgMode || _scriptSupport.SurveyChannel == SurveyChannels.WebCAPI || _scriptSupport.SurveyChannel == SurveyChannels.SelfCompletion)
+            if (_scriptSupport.IsInRdgMode || _scriptSupport.SurveyChannel == SurveyChannels.Capi || _scriptSupport.SurveyChannel == SurveyChannels.SelfCompletionSurvey)
                 return "127.0.0.1";
 
             var r = Request;

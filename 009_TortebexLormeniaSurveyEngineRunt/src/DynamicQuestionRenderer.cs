@@ -10,7 +10,6 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Behaviors;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.StyleSheetUrlBuilder;
 
@@ -52,7 +51,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
         public DynamicQuestionRenderer()
         {
-            RendererType = RendererType.DynamicQuestion;
+            RendererType = RendererType.Dynamic;
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 
-using TagNames = Tortebex.Lormenia.SurveyEngine.Runtime.Support.TagNames;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {
@@ -77,9 +76,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 				string navigationButtonStyle = (navigationType == NavEnable.NavigationTypeWebTable) ? string.Format(" style=\"float:{0}\"", _renderer.IsRtl ? "right" : "left") : "";
 				string backButtonStyle = (navigationType == NavEnable.NavigationTypeWebTable) ? string.Format(" style=\"float:{0}\"", _renderer.IsRtl ? "left" : "right") : "";
 
-				string nextButtonAttributes = $@" id=""{ForwardButtonId}"" name=""{ButtonNames.Navigation}""" + navigationButtonStyle;
+				string nextButtonAttributes = $@" id=""{ForwardButtonId}"" name=""{ForwardButtonName}""" + navigationButtonStyle;
 				string backButtonAttributes = $@" id=""{BackButtonId}"" name=""{BackButtonName}""" + backButtonStyle;
-				string okButtonAttributes = $@" id=""{OkButtonId}"" name=""{ButtonNames.Navigation}""";
+				string okButtonAttributes = $@" id=""{OkButtonId}"" name=""{ForwardButtonName}""";
 
 				// Preview and inline callbacks use type "button", which does not submit the form.
 				// Every other case uses "submit".
@@ -126,11 +125,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 						: HtmlHelper.HtmlAttributeEncodeIfEnabled(finalNavigationOk)) + @"""" + _renderer.SelfClosingTag + GetRedirectWarningText();
 
 				// With fast forward on and a question to redo, the next button is renamed. Replace
-				// rewrites every occurrence of ButtonNames.Navigation in the string, not only the
+				// rewrites every occurrence of ForwardButtonName in the string, not only the
 				// name attribute.
 				if (_renderer.Kernel.IsFastForwardSupported && !string.IsNullOrEmpty(RuntimeContextProvider.CurrentContext.QuestionToRedo))
 				{
-					nextButtonHtml = nextButtonHtml.Replace(ButtonNames.Navigation, FastForwardButtonName);
+					nextButtonHtml = nextButtonHtml.Replace(ForwardButtonName, FastForwardButtonName);
 				}
 
 				// Any navigation type not listed here leaves slot1 empty.

@@ -1,8 +1,8 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 
-using TagNames = Tortebex.Lormenia.SurveyEngine.Runtime.Support.TagNames;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {
@@ -70,7 +70,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 					nextButtonHtml = GetImageButtonHtml(
 						inputType,
 						ForwardButtonId,
-						ButtonNames.Navigation,
+						ForwardButtonName,
 						"9998",
 						TemporaryNextStyle,
 						_renderer.UseScriptNavigation ? NextClickAttribute : string.Empty,
@@ -92,7 +92,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 					okButtonHtml = GetImageButtonHtml(
 						nextButtonInputType,
 						OkButtonId,
-						ButtonNames.Navigation,
+						ForwardButtonName,
 						"9998",
 						TemporaryOkStyle,
 						OkClickAttribute,
@@ -117,19 +117,19 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
 					var okButtonText = !string.IsNullOrEmpty(finalNavigationOk) ? finalNavigationOk : XssHelper.Strip(_renderer.Kernel.GetResource(ResourceNames.ResWIOk).Get(_renderer.Kernel.Respondent.LanguageId));
 
-					nextButtonHtml = GetButtonHtml(nextButtonInputType, ForwardButtonId, ButtonNames.Navigation, "9998", TemporaryNextStyle, _renderer.UseScriptNavigation ? NextClickAttribute : string.Empty, nextButtonText);
+					nextButtonHtml = GetButtonHtml(nextButtonInputType, ForwardButtonId, ForwardButtonName, "9998", TemporaryNextStyle, _renderer.UseScriptNavigation ? NextClickAttribute : string.Empty, nextButtonText);
 
 					backButtonHtml = GetButtonHtml(backButtonInputType, BackButtonId, BackButtonName, BackButtonTabIndex, TemporaryBackStyle, _renderer.UseScriptNavigation ? BackClickAttribute : string.Empty, backButtonText);
 					
 					// The redirect warning is appended to the OK button only.
-					okButtonHtml = GetButtonHtml(nextButtonInputTypeDefault, OkButtonId, ButtonNames.Navigation, "9998", TemporaryOkStyle, OkClickAttribute, okButtonText) + GetRedirectWarningText();
+					okButtonHtml = GetButtonHtml(nextButtonInputTypeDefault, OkButtonId, ForwardButtonName, "9998", TemporaryOkStyle, OkClickAttribute, okButtonText) + GetRedirectWarningText();
 				}
 
-				// Replace rewrites every occurrence of ButtonNames.Navigation in the next button
+				// Replace rewrites every occurrence of ForwardButtonName in the next button
 				// HTML.
 				if (_renderer.Kernel.IsFastForwardSupported && !string.IsNullOrEmpty(RuntimeContextProvider.CurrentContext.QuestionToRedo))
 				{
-					nextButtonHtml = nextButtonHtml.Replace(ButtonNames.Navigation, FastForwardButtonName);
+					nextButtonHtml = nextButtonHtml.Replace(ForwardButtonName, FastForwardButtonName);
 				}
 
 				switch (navigationType)

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.AddIn;
-using Tortebex.Lormenia.SurveyEngine.Common.CustomCode;
 using Path = System.IO.Path;
 using FileInfo = System.IO.FileInfo;
 

@@ -1,9 +1,7 @@
 using System;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Runtime.QuestionParameterInfo;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
-using Tortebex.Framework.Resources;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {

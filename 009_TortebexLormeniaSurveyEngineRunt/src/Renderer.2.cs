@@ -8,33 +8,19 @@ using Newtonsoft.Json;
 
 using Lormenia.Configuration;
 using Tortebex.Lormenia;
-using Tortebex.Lormenia.FsmDesignerInterfaces;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Layout;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Layout.CustomFormat;
-using Tortebex.Lormenia.SurveyEngine.Common.MarkupBuilder;
-using Tortebex.Lormenia.SurveyEngine.Common.Settings;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Facade;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.SelfCompletion;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Setup;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Support.VisualElements.Rendering;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Util;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.SurveyToSurveyResume;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.SurveyToSurveyResume.Providers.PageHeadTagRenderer;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.Support.VisualElements.Base.Rendering;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.Support.VisualElements.Option.Rendering;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Framework.Node;
-using Tortebex.Internal;
-using Tortebex.International.Shared.Response.VisualElements.Web;
-using Tortebex.International.Shared.Response.VisualElements.Web.LormeniaTags;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
     /// <summary>
@@ -293,8 +279,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
             {
                 // The doubled braces produce a literal {callback} placeholder in the URL. The v
                 // parameter ties the URL to the current patch.
-                string resourceBaseUrl = FixUrl($"{ResourceRoot}get_resource.aspx?r={(int)Resources.SmartBanner}&callback={{callback}}&v={LormeniaConfiguration.Patch}");
-                string versionUrl = FixUrl($"{ResourceRoot}get_resource.aspx?r={(int)Resources.AppVersion}&callback={{callback}}&v={LormeniaConfiguration.Patch}");
+                string resourceBaseUrl = FixUrl($"{ResourceRoot}get_resource.aspx?r={(int)WixResource.SmartBanner}&callback={{callback}}&v={LormeniaConfiguration.Patch}");
+                string versionUrl = FixUrl($"{ResourceRoot}get_resource.aspx?r={(int)WixResource.AppVersion}&callback={{callback}}&v={LormeniaConfiguration.Patch}");
                 ScriptBootstrapper.AddSmartBannerComponent(smartBannerProvider, resourceBaseUrl, versionUrl);
             }
         }
@@ -425,7 +411,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
 
             if (CurrentPageMaster.MetaTags != null)
             {
-                foreach (var metaTag in CurrentPageMaster.MetaTags)
+                foreach (PageMetaTag metaTag in CurrentPageMaster.MetaTags)
                 {
                     // A meta tag with a TagName is written with the name attribute; otherwise it
                     // is written with http-equiv.
@@ -445,15 +431,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
             {
                 stringBuilder.Append(" " + CurrentPageMaster.HtmlAttributes);
             }
-            if (CurrentPageMaster.DocumentType == DocumentType.XhtmlTransitional
-                || CurrentPageMaster.DocumentType == DocumentType.XhtmlStrict)
+            if (CurrentPageMaster.DocumentType == DocumentType.Xhtml10Transitional
+                || CurrentPageMaster.DocumentType == DocumentType.Xhtml11Strict)
             {
                 // The XHTML namespace is added only for XHTML doctypes. XHTML Strict gets xml:lang
                 // but no lang attribute.
                 stringBuilder.Append(" xmlns=\"http://www.w3.org/1999/xhtml\" xml:lang=\"en\"");
             }
 
-            if (CurrentPageMaster.DocumentType != DocumentType.XhtmlStrict)
+            if (CurrentPageMaster.DocumentType != DocumentType.Xhtml11Strict)
             {
                 stringBuilder.Append(" lang=\"" + RespondentLanguage + "\"");
             }
@@ -672,7 +658,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
                     this.AddHiddenInput(this.PageAreaBuffer, "__redoing", this.runtimeCtxt.QuestionToRedo, false, this.IsXhtml);
                 }
 
-                this.AddHiddenInput(this.PageAreaBuffer, "__channel", "cati", isHidden: false, isXhtml: this.IsXhtml);
+                this.AddHiddenInput(this.PageAreaBuffer, "__channel", "cati", false, this.IsXhtml);
 
                 var helper = new DomainOverrideHelper(this.RequestInfo);
                 if (helper.UseDomainOverride)
@@ -689,7 +675,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
 
                     if (kernel.CatiCallTransferConfiguration != null)
                     {
-                        this.AddHiddenInput(this.PageAreaBuffer, "__catiCallTransferConfiguration", this.ToJson(this.kernel.CatiCallTransferConfiguration), false, this.IsXhtml);
+                        this.AddHiddenInput(this.PageAreaBuffer, "__catiCallTransferConfiguration", ToJson(this.kernel.CatiCallTransferConfiguration), false, this.IsXhtml);
                     }
 
                     if (this.kernel.CatiScreenRecordingEnabled)
@@ -700,7 +686,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
 
                 if (this.kernel.IsInEndBlock)
                 {
-                    this.AddHiddenInput(this.PageAreaBuffer, "__isInEndBlock", "true", isHidden: false, isXhtml: this.IsXhtml);
+                    this.AddHiddenInput(this.PageAreaBuffer, "__isInEndBlock", "true", false, this.IsXhtml);
                 }
             }
 
@@ -724,7 +710,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
             };
 
             // The name attribute is added only for XHTML Transitional.
-            if(CurrentPageMaster.DocumentType == DocumentType.XhtmlTransitional)
+            if(CurrentPageMaster.DocumentType == DocumentType.Xhtml10Transitional)
                 attributes.Add("name", HttpUtil.HtmlAttributeEncode(FormName));
 
             if (IsPreview)

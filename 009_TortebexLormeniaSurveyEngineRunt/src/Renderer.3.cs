@@ -6,29 +6,12 @@ using System.Security.Cryptography;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.EasyLayout;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.Aggregate;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.CatiSystem;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.Comparing;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.Dates;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.List;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.Math;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.Options;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Functions.Text;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Operators;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions.Terminals;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Statements;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.DefaultAndRefused;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Placeholders;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Skins;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Framework;
 using VisualElements = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
@@ -39,7 +22,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
     {
         private string CreateHyperLink(string style, string text, string url, string tagName, string defaultTagName, string tooltip)
         {
-            bool isStrictXhtml = CurrentPageMaster.DocumentType == Tortebex.Lormenia.DocumentType.XhtmlStrict;
+            bool isStrictXhtml = CurrentPageMaster.DocumentType == Tortebex.Lormenia.DocumentType.Xhtml11Strict;
             string link = "<" + ToTagNameString(tagName, defaultTagName) + style + ">";
 
             // The tooltip is replaced by a complete title attribute here. When it is null or empty
@@ -453,7 +436,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                 return;
             }
 
-            CurrentQuestionLayoutName = GetCurrentQuestionLayoutName(info.QuestionLayoutName, hasChart, QuestionType.Singlechoice);
+            CurrentQuestionLayoutName = GetCurrentQuestionLayoutName(info.QuestionLayoutName, hasChart, QuestionType.Single);
             CurrentQuestionLayout.Id.Text = info.Id;
             AddQuestionSkinStartupScript(info.Id);
             if (info.StartupScript != null)
@@ -588,7 +571,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             {
                 // Default and refused answer info is collected only for single-choice and
                 // multichoice questions. PrepareFormEnd passes the list to the scripting.
-                if (statement.QuestionType == QuestionType.Singlechoice || statement.QuestionType == QuestionType.Multichoice)
+                if (statement.QuestionType == QuestionType.Single || statement.QuestionType == QuestionType.Multi)
                 {
                     // only single and multi questions supported for now
                     var info = new DefaultRefusedInfo
@@ -619,7 +602,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
             ScriptBootstrapper.AddStartupScript(_renderingFacade.GetGeolocationScript(fieldName));
 
-            CurrentQuestionLayoutName = GetCurrentQuestionLayoutName(geolocationQuestion.QuestionLayoutName, false, QuestionType.Singlechoice);
+            CurrentQuestionLayoutName = GetCurrentQuestionLayoutName(geolocationQuestion.QuestionLayoutName, false, QuestionType.Single);
             CurrentQuestionLayout.Id.Text = geolocationQuestion.Id;
             string visiblePart = GetGeolocationVisiblePart(geolocationQuestion);
             var declarator = ((QuestionStmt)geolocationQuestion.VisualStmt).Declarators.First;

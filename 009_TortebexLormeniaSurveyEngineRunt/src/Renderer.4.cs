@@ -1,3 +1,4 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using System;
 using System.Globalization;
 using System.Collections;
@@ -14,18 +15,11 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
-using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Responses;
-using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Responses.Implementation;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using Tortebex.Lormenia.SurveyEngine.Runtime;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.CrossSurveyContent;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.BufferManager;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Factory;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Facade;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.LayoutManager.Layouts;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Parser;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using InputElement = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Input;
 using QuestionElement = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
@@ -239,7 +233,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 				outp = string.Format("<h5>{0} {1} chart is not yet implemented.</h5>", (ChartForm)info.ChartType, (ChartAPI)info.Chart);
 
 			// Add the image wrapper OUTSIDE the <div>!!  Else your X-Ray generator will NPE
-			else if (info.Chart == (int)Authoring.Schema.ChartAPI.GoogleCharts)
+			else if (info.Chart == (int)Authoring.Schema.ChartAPI.Google)
 				outp = "<img alt=\"Poll results\" src=\"" + outp + "\" />";
 
 			// Charts replace the instruction and input areas of the question.
@@ -272,7 +266,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 				string.Empty, //dbAlias may not be needed
 				kernel.RespondentId,
 				kernel.Respondent.Sid,
-				LormeniaConstants.SurveyExecutionMode.Production
+				LormeniaConstants.SurveyExecutionMode.Production,
+				null
 			);
 			IHttpContextService cs = ServiceLocator.Locator.GetService<IHttpContextService>();
 			// The far-future expiry keeps the respondent link stored effectively permanently.
@@ -298,7 +293,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 			string totalClass = CurrentQuestionLayout.Inputs.GetParameter(52);
 			string groupClass = CurrentQuestionLayout.Inputs.GetParameter(53);
 
-			StringBuilder chartHtml = new StringBuilder(GoogleChartUrlGenerator.CheckPreview(IsPreview, ChartAPI.Inhouse));
+			StringBuilder chartHtml = new StringBuilder(GoogleChartUrlGenerator.CheckPreview(IsPreview, ChartAPI.Html));
 
 			chartHtml.AppendFormat("\n<div class=\"{0}\">\n", ClassOrDefault(containerClass, "lormenia-chart-container"));
 
@@ -362,7 +357,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 					 cds.clabs[i],
 					 barName,
 					 ClassOrDefault(barClass, "lormenia-chart-progress-bar"),
-					 RequestInfo.ScriptEnabled == ClientScriptSetting.Disabled ? "0" : barWidth.ToString()
+					 RequestInfo.ScriptEnabled == ClientScriptSetting.SCRIPT_ENABLED_NO ? "0" : barWidth.ToString()
 				);
 				chartHtml.Append("\t</div>\n");
 
@@ -672,7 +667,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 			inpbuf.append(RenderLegendIf());
 			string classNames = "lormenia-grid";
 			// Grid bars need script. Without script, the grid is hidden by class.
-			if (GridBars && RequestInfo.ScriptEnabled == ClientScriptSetting.Disabled)
+			if (GridBars && RequestInfo.ScriptEnabled == ClientScriptSetting.SCRIPT_ENABLED_NO)
 			{
 				classNames += " lormenia-hidden";
 			}

@@ -7,7 +7,6 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
-using Tortebex.Framework.Common.ExtensionMethods;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {

@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using Tortebex.Lormenia.SurveyEngine.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Respondent;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Configuration.Settings;
-using Tortebex.Framework.Common.ExtensionMethods;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Facade;
 

@@ -1,3 +1,4 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,25 +7,19 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Tortebex.Lormenia.Authoring.TableSchemas;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Framework.Collections;
 using Tortebex.Lormenia.Authoring.Schema;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Answers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.DocumentElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
-using Tortebex.Lormenia.SurveyEngine.Runtime.DataCarriers;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Navigation;
 using Tortebex.Lormenia.SurveyEngine.Runtime;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.ScriptSupport;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Tools;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {
@@ -126,7 +121,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
 		public void RenderHierarchyQuestion(HierarchyQuestion h)
 		{
-			if (h.HierarchyMode == (Tortebex.Lormenia.LormeniaConstants.HierarchyUIMode)HierarchyUIMode.DropDown)
+			if (h.HierarchyMode == (Tortebex.Lormenia.LormeniaConstants.HierarchyUIMode)HierarchyUIMode.Dropdown)
 			{
 				RenderDropDownHierarchy(h);
 			}
@@ -223,7 +218,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
 			// The same sort flag goes to the root fetch, the node rendering and the client
 			// component, so every level expanded later is ordered alike.
-			bool listOrdered = h.AnswerlistOrder == TraverseOrderType.Alpnum;
+			bool listOrdered = h.AnswerlistOrder == Authoring.Schema.TraverseOrderType.Alphabetic;
 
 			HierarchyNode[] levelZeroNodes = _externalDatabaseService.GetChildrenByParentHierarchyNode(schemaId, h.Id, null, runtimeCtxt.RespondentLangId, true, true, null, listOrdered);
 

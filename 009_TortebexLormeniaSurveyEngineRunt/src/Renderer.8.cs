@@ -2,24 +2,12 @@
 using System.Collections.Generic;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.Converters;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.Utility;
-using Tortebex.Lormenia.SurveyEngine.Messages.Messages;
-using Tortebex.Lormenia.SurveyEngine.Runtime.FilterManager;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ITEM.Main;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ITEM.Main.Cache;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ITEM.Main.Request;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Request;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.TemplateHtmlRenderer;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Routing;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Utilities;
 using Tortebex.Framework.Common;
-using Tortebex.Framework.SDKAdapter;
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {
 	public partial class Renderer : RendererBase
@@ -43,7 +31,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 		/// <summary>
 		/// WIX Components (Widget)
 		/// </summary>
-		private void AddWixComponent(string moduleName, string jsPath, object component, List<string> requires) => ScriptBootstrapper.AddWixComponent(moduleName, jsPath, component, requires);
+		private void AddWixComponent(string moduleName, string jsPath, object component, IEnumerable<string> requires) => ScriptBootstrapper.AddWixComponent(moduleName, jsPath, component, requires == null ? null : new List<string>(requires));
+
+		private void AddWixComponent(string moduleName, string jsPath, object component, params string[] requires) => AddWixComponent(moduleName, jsPath, component, (IEnumerable<string>)requires);
 
 		/// <summary>
 		/// WIX Modules (legacy)

@@ -1,3 +1,4 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -10,12 +11,10 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods;
-using Tortebex.Lormenia.SurveyEngine.Common.Language;
 using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using System.Linq;
-using Declarator = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Declarator;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
@@ -45,14 +44,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             string text = string.Empty;
             switch (openInput.OpenContext)
             {
-                case OpenType.PasswordOpen:
+                case OpenType.Password:
                     text = CurrentQuestionLayout.Inputs.GetParameter(9);
                     break;
-                case OpenType.NumericOpen:
-                case OpenType.DateOpen:
+                case OpenType.Numeric:
+                case OpenType.Date:
                     text = CurrentQuestionLayout.Inputs.GetParameter(5);
                     break;
-                case OpenType.OtherOpen:
+                case OpenType.Other:
                     text = CurrentQuestionLayout.Inputs.GetParameter(7);
                     break;
                 case OpenType.SliderNumericOpen:
@@ -69,7 +68,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                 case OpenType.MultiOpen:
                     text = CurrentQuestionLayout.Inputs.GetParameter(6);
                     break;
-                case OpenType.MultiNumericOpen:
+                case OpenType.MultiNumeric:
                     text = CurrentQuestionLayout.Inputs.GetParameter(12);
                     if (listStruct != null)
                     {
@@ -83,7 +82,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                     }
                     isNumeric = true;
                     break;
-                case OpenType.TextOpen:
+                case OpenType.Open:
                     // Capture-order exclusive behaviour is only wired up for exclusive, uncoded
                     // capture-order declarations when advanced features are on.
                     if (((Input)openInput).Decl.IsExclusive() && ((Input)openInput).Decl.IsCaptureOrder()
@@ -94,7 +93,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                     }
                     text = CurrentQuestionLayout.Inputs.GetParameter(17);
                     break;
-                case OpenType.ImageUploadOpen:
+                case OpenType.Photo:
                     break;
             }
             // Multi-row inputs get the textarea class in front of the layout class so both apply.
@@ -148,11 +147,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                 StringBuilder inputHtmlBuffer = new StringBuilder();
                 // The date picker markup is used only for interactive, non-accessible rendering.
                 // Otherwise a date input renders as a plain text input.
-                if (openInput.OpenContext == OpenType.DateOpen && !RequestInfo.UseAccessibleRendering && !_currentQuestionReadOnly)
+                if (openInput.OpenContext == OpenType.Date && !RequestInfo.UseAccessibleRendering && !_currentQuestionReadOnly)
                 {
                     RenderDateInput(openInput, elementId, displayValue, commonInputAttributes, inputHtmlBuffer);
                 }
-                else if (openInput.OpenContext == OpenType.ImageUploadOpen)
+                else if (openInput.OpenContext == OpenType.Photo)
                 {
                     RenderImageUploadInput(elementId, displayValue, inputHtmlBuffer, openInput.CameraOnly);
                 }
@@ -166,7 +165,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                         // Prefix and suffix text applies only to multi-open and multi-numeric
                         // inputs.
                         if (openInput.OpenContext == OpenType.MultiOpen ||
-                            openInput.OpenContext == OpenType.MultiNumericOpen)
+                            openInput.OpenContext == OpenType.MultiNumeric)
                         {
                             prefix = currentQuestion.InputPrefix == null
                                 ? null
@@ -392,7 +391,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                         {
                             sliderSize = DEFAULT_OPEN_SLIDER_RAIL_LENGTH;
                         }
-                        else if (openInput.OpenContext == OpenType.MultiNumericOpen)
+                        else if (openInput.OpenContext == OpenType.MultiNumeric)
                         {
                             sliderSize = DEFAULT_MULTIOPEN_SLIDER_RAIL_LENGTH;
                         }
@@ -510,11 +509,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             var type = "text";
             var step = string.Empty;
             switch (openType) {
-                case OpenType.PasswordOpen:
+                case OpenType.Password:
                     type = "password";
                     break;
                 case OpenType.SliderNumericOpen:
-                case OpenType.MultiNumericOpen:
+                case OpenType.MultiNumeric:
                     // A number keyboard is used only on HTML5 touch devices. step="any" lets
                     // decimal values through browser validation.
                     if (IsHtml5 && RequestInfo.DeviceInfo.IsTouch) {
@@ -528,7 +527,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
         private void PopulateAutoOtherFields(string elementIdent, bool autoCheckOther, string questionType, OpenType openContext)
         {
             if (autoCheckOther && kernel.ScriptSupportManager.AdvancedWIFeaturesEnabled &&
-                openContext == OpenType.OtherOpen)
+                openContext == OpenType.Other)
             {
                 // The list for a fieldset is created on its first auto-other field. It starts with
                 // the question type, and every matching field ident of that fieldset is appended

@@ -1,3 +1,4 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Collections;
@@ -5,45 +6,24 @@ using System.Linq;
 using System.Text;
 using Tortebex.Framework;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Lormenia.Extensibility.Commands.Cache;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.HtmlCtrls;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.Expressions;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
-using Tortebex.Lormenia.SurveyEngine.Common.LocalDateCommon;
-using Tortebex.Lormenia.SurveyEngine.Common.RendererInterfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.Services;
-using Tortebex.Lormenia.SurveyEngine.Common.SurveyEngineExceptions;
-using Tortebex.Lormenia.SurveyEngine.Common.Tools;
-using Tortebex.Lormenia.SurveyEngine.Common.Utility;
-using Tortebex.Lormenia.SurveyEngine.Core;
-using Tortebex.Lormenia.SurveyEngine.Core.HtmlCtrls;
-using Tortebex.Lormenia.SurveyEngine.Modules.UsageAnalyzer;
 using Tortebex.Lormenia.SurveyEngine.Runtime;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Localization;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.DefaultAndRefused;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Facade;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Resources.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.StrategyFactory;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.StyleSheetUrlBuilder;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Visitor;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Services;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Services.TagProcessor.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
-using Tortebex.Lormenia.SurveyEngine.Runtime.SurveyTimer;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.Rendering;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.Ui;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Services.Calculations;
-using TagInfo = Tortebex.Lormenia.SurveyEngine.Runtime.Services.TagProcessor.TagInfo;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {
@@ -96,7 +76,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
         public Renderer()
         {
-            RendererType = RendererType.Desktop;
+            RendererType = RendererType.Web;
             _accesibilityChecker = new RendererAccesibilityChecker();
         }
 
@@ -665,7 +645,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             if (element.VisualStmt is QuestionStmt question)
             {
                 // Video and signature questions are dropped when the device cannot capture media.
-                if (question.QuestionType == QuestionType.Video || question.QuestionType == QuestionType.Signature)
+                if (question.QuestionType == QuestionType.VideoCapture || question.QuestionType == QuestionType.Signature)
                 {
                     if(!RenderingFacade.IsMediaCaptureSupported())
                         return true;
@@ -803,7 +783,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             // member exactly, or Enum.Parse throws.
             NavigationRenderMode = string.IsNullOrEmpty(mode) ? SurveyLayoutRenderingMode.Legacy : (SurveyLayoutRenderingMode)Enum.Parse(typeof(SurveyLayoutRenderingMode), mode);
 
-            INavigationRenderer navRenderer = NavigationRenderMode == SurveyLayoutRenderingMode.Accessible ? (INavigationRenderer)new NavigationRendererAccessible(this) : new NavigationRendererLegacy(this);
+            NavigationRenderer navRenderer = NavigationRenderMode == SurveyLayoutRenderingMode.Accessible ? (NavigationRenderer)new NavigationRendererAccessible(this) : new NavigationRendererLegacy(this);
             navRenderer.Render();
         }
 

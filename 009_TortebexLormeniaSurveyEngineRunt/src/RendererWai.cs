@@ -7,12 +7,9 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ITEM.Main;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Framework.Common;
-using Tortebex.Framework.Common.ExtensionMethods;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
-using Tortebex.Lormenia.SurveyEngine.Common.Utility;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 {
@@ -20,11 +17,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 	{
 		internal bool AccessibilityBypass { get; set; }
 
-		public RendererWai() => RendererType = RendererType.Accessible;
+		public RendererWai() => RendererType = RendererType.Wai;
 
 		public RendererWai(ISsoService internalSecurityFacade, RendererAccesibilityChecker accesibilityChecker) : base(accesibilityChecker)
 		{
-			RendererType = RendererType.Accessible;
+			RendererType = RendererType.Wai;
 		}
 
 		public override bool IsAccessibilityRenderer => true;

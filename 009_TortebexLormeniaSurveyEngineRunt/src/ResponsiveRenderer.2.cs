@@ -1,19 +1,16 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Tortebex.Lormenia.Core.Common;
-using Tortebex.Lormenia.CoreDataPlanFacade;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.TypedCalculations;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.Extensions;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
-using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Facade;
@@ -225,7 +222,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 			var order = FsmPage.Dir.CalculatedOrder;
 			bool hadChart = false;
 			
-			foreach (var dirEntry in order)
+			foreach (DirEnt dirEntry in order)
 			{
 				var element = FsmPage.VisualElements[dirEntry.Index];
 				kernel.CurrentQuestionIdRendered = element.Id;
@@ -317,7 +314,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
 			if (element.VisualStmt is QuestionStmt q)
 			{
-				if (q.QuestionType == QuestionType.Movie || q.QuestionType == QuestionType.Image)
+				if (q.QuestionType == QuestionType.VideoCapture || q.QuestionType == QuestionType.Image)
 				{
 					// Movie and image questions are skipped when the environment cannot capture
 					// media.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Tortebex.Lormenia.Authoring.Schema;
 
 namespace Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Tortebex.Lormenia.Authoring.Schema.Telephony;
 
 namespace Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Tortebex.Lormenia.Authoring.InterviewHistory;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 
@@ -15,20 +15,20 @@ namespace Lormenia.SurveyEngine.Mobile.API
 			int responseId,
 			SurveyExecutionMode executionMode)
 		{
-			// Capi mode reads history from the server provider and server database; every other
-			// mode uses the local ones.
+			// Capi mode reads history from the database provider and production database; every
+			// other mode uses the file provider and test database.
 			var isCapi = executionMode == SurveyExecutionMode.Capi;
 			var interviewHistoryManager = new InterviewHistoryManager(
-				isCapi ? InterviewHistoryProvider.Server : InterviewHistoryProvider.Local,
+				isCapi ? InterviewHistoryProvider.DatabaseProvider : InterviewHistoryProvider.FileProvider,
 				responseId);
 
-			// Only Redo entries are requested. Cast throws if any returned item is not an
+			// Only unique entries before the current page are requested. Cast throws if any returned item is not an
 			// InterviewHistoryEntry, and ToList returns a fixed list.
 			return interviewHistoryManager.GetInterviewHistoryWithValidBackTo(
 				projectId,
-				isCapi ? DatabaseType.Server : DatabaseType.Local,
+				isCapi ? DatabaseType.Production : DatabaseType.Test,
 				responseId,
-				Tortebex.Lormenia.SurveyEngine.Runtime.Managers.InterviewHistoryEntryType.Redo).Cast<InterviewHistoryEntry>().ToList();
+				Tortebex.Lormenia.SurveyEngine.Runtime.Managers.InterviewHistoryEntryType.UniqueOnlyExcludeLastPage).Cast<InterviewHistoryEntry>().ToList();
 
 		}
 

@@ -19,18 +19,20 @@ namespace Lormenia.SurveyEngine.Mobile.API
 
     public static SQLiteConnection Create(string databasePath, SQLiteOpenFlags flags, bool storeDateTimeAsTick)
     {
-      return new SQLiteConnection(databasePath, flags, storeDateTimeAsTick, null);
+      return new SQLiteConnection(databasePath, flags, storeDateTimeAsTick);
     }
 
     public static SQLiteConnection Create(string databasePath, TableMapping tableMappings)
     {
       // Opens read/write and creates the file if it is missing, with dates stored as ticks.
-      return new SQLiteConnection(databasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, true, tableMappings);
+      // sqlite-net builds each table's mapping from its type on first use, so the mapping is not
+      // handed to the connection.
+      return new SQLiteConnection(databasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, true);
     }
 
     public static SQLiteConnection Create(string databasePath, SQLiteOpenFlags flags, TableMapping tableMapping, bool storeDateTimeAsTick)
     {
-      return new SQLiteConnection(databasePath, flags, storeDateTimeAsTick, tableMapping);
+      return new SQLiteConnection(databasePath, flags, storeDateTimeAsTick);
     }
   }
 }

@@ -3,6 +3,7 @@ using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Util.Caching;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Lormenia.SurveyEngine.Mobile.API
 {
@@ -21,14 +22,14 @@ namespace Lormenia.SurveyEngine.Mobile.API
     public void ClearProjectCache(string projectId)
     {
       // Remove SurveyPackage and JS Code:
-      if (SurveyPackageCache.ContainsSurveyPackage(projectId, CacheVariant.Mapping))
+      if (SurveyPackageCache.ContainsSurveyPackage(projectId, CacheVariant.Production))
       {
-        SurveyPackageCache.RemoveSurveyPackageCacheEntry(projectId, CacheVariant.Mapping);
+        SurveyPackageCache.RemoveSurveyPackageCacheEntry(projectId, CacheVariant.Production);
       }
 
-      if (SurveyPackageCache.ContainsSurveyPackage(projectId, CacheVariant.Survey))
+      if (SurveyPackageCache.ContainsSurveyPackage(projectId, CacheVariant.Test))
       {
-        SurveyPackageCache.RemoveSurveyPackageCacheEntry(projectId, CacheVariant.Survey);
+        SurveyPackageCache.RemoveSurveyPackageCacheEntry(projectId, CacheVariant.Test);
       }
 
       // Remove Client JS

@@ -1,6 +1,5 @@
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.Urls;
-using Tortebex.Lormenia.SurveyEngine.Common.UrlTokens;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Lormenia.SurveyEngine.Mobile.API
 {
@@ -12,12 +11,12 @@ namespace Lormenia.SurveyEngine.Mobile.API
   {
     public static string GetUploadedImageUrl(string projectId, string imageId)
     {
-      return ServiceLocator.Locator.GetService<ISurveyImageUrlProvider>().GetSecureImageUrl(projectId, imageId);
+      return ServiceLocator.Locator.GetService<ISurveyImageUrlProvider>().GetSecureImageUrl(projectId, imageId, null, null, null, null);
     }
 
     public static string GetUploadedVideoUrl(string projectId, string mediaId)
     {
-      return ServiceLocator.Locator.GetService<ISurveyMediaCaptureUrlProvider>().GetVideoCaptureUrl(projectId, mediaId);
+      return ServiceLocator.Locator.GetService<ISurveyMediaCaptureUrlProvider>().GetVideoCaptureUrl(projectId, mediaId, null, null, null, null);
     }
 
     /// <summary>
@@ -25,7 +24,7 @@ namespace Lormenia.SurveyEngine.Mobile.API
     /// </summary>
     public static string GetUploadedAudioUrl(string projectId, string imageId)
     {
-      return ServiceLocator.Locator.GetService<ISurveyMediaCaptureUrlProvider>().GetAudioCaptureUrl(projectId, imageId);
+      return ServiceLocator.Locator.GetService<ISurveyMediaCaptureUrlProvider>().GetAudioCaptureUrl(projectId, imageId, null, null, null, null);
     }
   }
 }

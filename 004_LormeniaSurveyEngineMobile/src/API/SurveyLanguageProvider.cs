@@ -1,12 +1,13 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.Core.Common.Language;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Lormenia.SurveyEngine.Mobile.API
 {

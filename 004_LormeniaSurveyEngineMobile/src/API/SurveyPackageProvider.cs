@@ -1,5 +1,5 @@
 using System.Collections.Concurrent;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 
 namespace Lormenia.SurveyEngine.Mobile.API

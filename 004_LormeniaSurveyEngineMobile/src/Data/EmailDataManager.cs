@@ -4,6 +4,7 @@ using System.Linq;
 using Lormenia.SurveyEngine.Mobile.API;
 using Lormenia.SurveyEngine.Mobile.Data.Model;
 using Tortebex.Lormenia.Authoring.Capi;
+using Email = Tortebex.Lormenia.Authoring.Capi.Email;
 
 namespace Lormenia.SurveyEngine.Mobile.Data
 {

@@ -77,7 +77,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
                     }
                     else
                     {
-                        SetRespondentValue(columnNames[i], null);
+                        SetRespondentValue(columnNames[i], (string)null);
                     }
                     
                 }

@@ -10,6 +10,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory;
 using Lormenia.SurveyEngine.Mobile.Services;
 using Lormenia.SurveyEngine.Mobile.API;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Lormenia.SurveyEngine.Mobile.Data
 {
@@ -340,7 +341,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         {
             // New response ids come from the in-memory response set table, not from this SQLite
             // database.
-            return InMemoryDatabase.ResponseSetTable(projectId).GetNewPrimaryKey();
+            return InMemoryDatabase.ResponseSetTable(projectId, CacheVariant.Production, false).GetNewPrimaryKey();
         }
 
         public void UpdateSelectedResponsesAndResponseControl(string projectId, int responseId, int respondentId,

@@ -28,7 +28,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
             urlValues.TryGetValue("theme", out var activeTheme);
             var package = GetSurveyPackage(projectId);
 
-            if (renderingMode != ((int)Tortebex.Lormenia.LormeniaConstants.SurveyRenderingMode.Touch).ToString()) {
+            if (renderingMode != ((int)Tortebex.Lormenia.LormeniaConstants.SurveyPageRenderingMode.Touch).ToString()) {
                 return GetDesktopRenderingStylesheet(package, pageMasterName);
             } else {
                 return GetTouchRenderingStylesheet(package, activeTheme);

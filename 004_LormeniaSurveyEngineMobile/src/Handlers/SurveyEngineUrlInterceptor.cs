@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
+using MimeTypes;
 
 namespace Lormenia.SurveyEngine.Mobile.Handlers
 {

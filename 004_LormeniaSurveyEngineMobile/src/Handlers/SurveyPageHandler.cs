@@ -1,5 +1,5 @@
 using System;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
@@ -151,7 +151,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
 
         public void RenderFirstPage(SurveyPageRenderingMode renderingMode)
         {
-            var form = new InprocFormInfo(this._projectId, this._executionMode, RequestType.Page,
+            var form = new InprocFormInfo(this._projectId, this._executionMode, RequestType.GET,
                  _appLanguageId, _currentLanguageId, true, _interviewerId, _openedRespondent);
 
             // On the first page the current and initial modes are the same. Later requests pass
@@ -183,7 +183,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
             var html = surveyManager.ResultHtml;
 
             //This is a redirect in an iframe, outside of iframe we return empty string
-            if (surveyManager.IsExternalRedirect && pageForm.RequestType == RequestType.JsonRequest)
+            if (surveyManager.IsExternalRedirect && pageForm.RequestType == RequestType.POST)
                 html = JsonHelper.ToJson(new { location = "", target = "", source = "", href = "/" }, false);
 
             //Whenever we end the interview
@@ -294,7 +294,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
 
         private string Navigate(IReadOnlyDictionary<string, string> dic, bool isForward)
         {
-            var form = ConstructInprocFormInfo(dic, isForward, RequestType.JsonRequest);
+            var form = ConstructInprocFormInfo(dic, isForward, RequestType.POST);
             CapiSurveyManager un;
             return RunSurveyManagerAndReturnHtml(form, out un);
         }
@@ -484,7 +484,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
         public string ProcessSearchableMultiUrl(string url)
         {
             var paramsDictionary = UrlParser.ExtractQueryValues(url);
-            var form = ConstructInprocFormInfo(paramsDictionary, true, RequestType.JsonRequest);
+            var form = ConstructInprocFormInfo(paramsDictionary, true, RequestType.POST);
             form.SetSearchableMultiUrl();
             CapiSurveyManager surveyManager;
             RunSurveyManagerAndReturnHtml(form, out surveyManager);
@@ -519,7 +519,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
                 var paramsDictionary = UrlParser.ExtractQueryValues(url);
                 // An AJAX request is treated as backward unless it carries "__fwd" or "__fwd.x".
                 var forward = paramsDictionary.ContainsKey("__fwd") || paramsDictionary.ContainsKey("__fwd.x");
-                var form = ConstructInprocFormInfo(paramsDictionary, forward, RequestType.JsonRequest);
+                var form = ConstructInprocFormInfo(paramsDictionary, forward, RequestType.POST);
                 CapiSurveyManager un;
                 return RunSurveyManagerAndReturnHtml(form, out un);
             }
@@ -558,7 +558,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
             if (!string.IsNullOrEmpty(interviewHistory.CallBlockState))
                 paramsDictionary["__callblockstate"] = interviewHistory.CallBlockState;
 
-            var form = ConstructInprocFormInfo(paramsDictionary, true, RequestType.Page);
+            var form = ConstructInprocFormInfo(paramsDictionary, true, RequestType.GET);
             CapiSurveyManager un;
             var html = RunSurveyManagerAndReturnHtml(form, out un);
             OnSurveyPageReady(html, _currentNavigationType);
@@ -597,7 +597,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
         public string ProcessSearchableAnswerListUrl(string url)
         {
             var paramsDictionary = UrlParser.ExtractQueryValues(url);
-            var form = ConstructInprocFormInfo(paramsDictionary, true, RequestType.JsonRequest);
+            var form = ConstructInprocFormInfo(paramsDictionary, true, RequestType.POST);
             CapiSurveyManager un;
             // The run makes the request's form and context current before the answer list lookup
             // below.
@@ -621,7 +621,7 @@ namespace Lormenia.SurveyEngine.Mobile.Handlers
             // MaxNumberToShow = 20, getting 21 items means HasMore is true and 20 are returned.
             var answerVisModelList = RuntimeContextProvider.CurrentContext.GetSearchableAnswerList(question, respondentLanguageId)
                                     .Search(keyword, skip, ResponsiveSearchableAnswerListController.MaxNumberToShow + 1)
-                                    .Select(answer => answerBuilder.Build(question.Id, answer)).ToArray();
+                                    .Select(answer => answerBuilder.Build(question.Id, answer, null)).ToArray();
             var fromResult = answerVisModelList.Length > ResponsiveSearchableAnswerListController.MaxNumberToShow;
             answerVisModelList = answerVisModelList.Take(ResponsiveSearchableAnswerListController.MaxNumberToShow).ToArray();
             var option = new { HasMore = fromResult, Items = answerVisModelList };

@@ -1,19 +1,13 @@
-using Common.Exceptions;
 using Lormenia.SurveyEngine.Mobile.Data;
-using Lormenia.SurveyEngine.Mobile.Data.CatiData;
 using Tortebex.Lormenia;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory;
-using Tortebex.Lormenia.Url;
 
 using Tortebex.Lormenia.Authoring.SurveyScripting;
-using Tortebex.Lormenia.LormeniaConstants;
-using Tortebex.Lormenia.Core.Panel;
-using Tortebex.Lormenia.ScriptObjects;
-using Tortebex.Lormenia.Framework.ThreadGlobalization;
+using static Tortebex.Lormenia.LormeniaConstants;
 
 
 namespace Lormenia.SurveyEngine.Mobile.Services
@@ -53,7 +47,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
         {
             // Only CAPI interviews persist to SQLite, so they survive an app restart; other modes
             // lose answers when the process ends.
-            if (formInfo.SurveyExecutionMode == Tortebex.Lormenia.LormeniaConstants.SurveyExecutionMode.CAPI)
+            if (formInfo.SurveyExecutionMode == Tortebex.Lormenia.LormeniaConstants.SurveyExecutionMode.Capi)
             {
                 // Reads RespondentId.Value, which throws if the respondent has no id yet, so the
                 // respondent must be created and given an id first.
@@ -75,7 +69,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
         {
             // Must stay in step with CreateResponseSet: a SQLite respondent pairs with a SQLite
             // response set, and an in-memory one with an in-memory set.
-            if (formInfo.SurveyExecutionMode == Tortebex.Lormenia.LormeniaConstants.SurveyExecutionMode.CAPI)
+            if (formInfo.SurveyExecutionMode == Tortebex.Lormenia.LormeniaConstants.SurveyExecutionMode.Capi)
             {
                 return new RespondentInSqlite(formInfo);
             }

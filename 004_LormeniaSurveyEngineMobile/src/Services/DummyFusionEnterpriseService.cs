@@ -1,5 +1,5 @@
 using Tortebex.Lormenia.Core.Common.CATI;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using System;

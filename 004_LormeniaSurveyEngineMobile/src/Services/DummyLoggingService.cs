@@ -1,5 +1,5 @@
 using Tortebex.Lormenia.Authoring.SurveyScripting;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 
 namespace Lormenia.SurveyEngine.Mobile.Services

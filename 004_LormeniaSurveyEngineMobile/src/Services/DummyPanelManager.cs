@@ -1,13 +1,11 @@
-using Common.Exceptions;
 using Tortebex.Lormenia.Authoring.ProjectManagement;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using System;
-using Tortebex.Lormenia.ScriptObjects;
 namespace Lormenia.SurveyEngine.Mobile.Services
 {
     /// <summary>

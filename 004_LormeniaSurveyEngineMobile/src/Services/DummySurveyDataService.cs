@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Tortebex.Lormenia.Authoring.ProjectManagement;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 
 namespace Lormenia.SurveyEngine.Mobile.Services

@@ -1,4 +1,4 @@
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
@@ -13,7 +13,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
     {
         public DatabaseFormatType GetDatabaseFormatType(string projectId, DatabaseType databaseType)
         {
-            return DatabaseFormatType.Undefined;
+            return DatabaseFormatType.None;
         }
 
         public int GetDBVersion(string projectId, DatabaseType databaseType)

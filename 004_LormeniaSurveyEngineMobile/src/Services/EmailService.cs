@@ -27,12 +27,12 @@ namespace Lormenia.SurveyEngine.Mobile.Services
 
         public void SendEmail(EmailMessage emailMessage)
         {
-            // A user code error is filed as UnexpectedScriptError; any other error is filed as
-            // DesignTimeScriptingError.
+            // A user code error is filed as SurveyEngineUserCode; any other error is filed as
+            // SurveyEngine.
             var bugReport = CreateBugReport(
                                 (emailMessage.IsUserCodeError)
-                                        ? BugReportCategory.UnexpectedScriptError
-                                        : BugReportCategory.DesignTimeScriptingError,
+                                        ? BugReportCategory.SurveyEngineUserCode
+                                        : BugReportCategory.SurveyEngine,
                                 emailMessage.Subject,
                                 emailMessage.Body);
             // Sets these only when given, so a missing value leaves the BugReport default in
@@ -102,7 +102,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
                                     OSVersion = Environment.OSVersion.ToString()
                                 };
 
-            var configurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            var configurationFile = AppContext.GetData("APP_CONFIG_FILE") as string;
             // A missing or unset configuration file does not stop the report; a placeholder text
             // goes in instead.
             if (!string.IsNullOrEmpty(configurationFile) && File.Exists(configurationFile))

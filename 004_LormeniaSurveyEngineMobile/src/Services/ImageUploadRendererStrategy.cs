@@ -5,7 +5,6 @@ using Lormenia.SurveyEngine.Mobile.API;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
-using Tortebex.Lormenia.SurveyEngine.Common.Resource;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ImageUploadRenderer;
 
 namespace Lormenia.SurveyEngine.Mobile.Services

@@ -12,16 +12,14 @@ using System.Web;
 using Lormenia.SurveyEngine.Mobile.Data;
 using Lormenia.SurveyEngine.Mobile.API;
 using Lormenia.SurveyEngine.Mobile.Data.Model;
-using Lormenia.SurveyEngine.Mobile.Enums;
-using Lormenia.SurveyEngine.MobileWeb;
 using Tortebex.Lormenia;
 using Tortebex.Lormenia.Authoring;
 using Tortebex.Lormenia.Authoring.Capi;
+using Email = Tortebex.Lormenia.Authoring.Capi.Email;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.Data;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.Paths;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
@@ -46,14 +44,12 @@ using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.ImageUploa
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.MediaUpload;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.ScriptRenderer;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.StyleSheetsProvider;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Video;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.YuiInitScriptBuilder;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.YuiScriptRegistration;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.WixScriptRegistration;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.GeolocationNodeRenderer;
 using Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Support.LoopLabel;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -94,7 +90,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services {
 				return new ResponsiveRenderer();
 			}
 			
-			if (requestInfo.SurveyPageContentType != SurveyPageContentType.original || requestInfo.SurveyPageRenderingMode == LormeniaConstants.SurveyPageRenderingMode.modern)
+			if (requestInfo.SurveyPageContentType != SurveyPageContentType.Html || requestInfo.SurveyPageRenderingMode == LormeniaConstants.SurveyPageRenderingMode.modern)
 				return new ModelRenderer();
 
 			if (requestInfo.IsDynamicQuestionCallback)
@@ -369,7 +365,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services {
 			var entries = _interviewHistoryDataManager.GetInterviewHistory(projectId, responseId);
 			foreach (var entry in entries)
 			{
-				var direction = entry.Direction != null ? (InterviewHistory.Direction)Enum.Parse(typeof(InterviewHistory.Direction), entry.Direction) : InterviewHistory.Direction.Unknown;
+				var direction = entry.Direction != null ? (InterviewHistory.Direction)Enum.Parse(typeof(InterviewHistory.Direction), entry.Direction) : InterviewHistory.Direction.Initial;
 				var interviewHistoryEntry = new InterviewHistory.InterviewHistoryEntry(
 					entry.ResponseId,
 					entry.QuestionId,
@@ -501,7 +497,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services {
 				AssemblyFormat = FormatterAssemblyStyle.Simple
 			};
 
-			var package = (SurveyPackage)formatter.UnsafeDeserialize(input, null);
+			var package = (SurveyPackage)formatter.Deserialize(input);
 			return package;
 		}
 	}

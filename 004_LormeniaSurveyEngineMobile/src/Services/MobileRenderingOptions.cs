@@ -1,4 +1,4 @@
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Options;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Lormenia.Extensibility.Sdk.SurveyEngine.Rendering;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;

@@ -1,10 +1,10 @@
 using System.IO;
 using Lormenia.SurveyEngine.Mobile.API;
-using Lormenia.SurveyEngine.Mobile.Util;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Project;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support.SurveyPackageCacheEntryProvider;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
+using Runtime = Tortebex.Lormenia.SurveyEngine.Runtime;
 
 namespace Lormenia.SurveyEngine.Mobile.Services
 {

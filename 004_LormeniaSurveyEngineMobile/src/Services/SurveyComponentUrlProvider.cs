@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using Tortebex.Lormenia.Core.Common;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
 
 namespace Lormenia.SurveyEngine.Mobile.Services

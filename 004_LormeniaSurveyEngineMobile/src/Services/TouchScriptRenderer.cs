@@ -2,6 +2,7 @@ using System.IO;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.ScriptRenderer;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Lormenia.SurveyEngine.Mobile.Services
 {

@@ -5,6 +5,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Javascript.WebContext;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.UserCodeProviders.JavascriptCodeProvider;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Lormenia.SurveyEngine.Mobile.Services
 {
@@ -19,7 +20,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
             // call will throw.
             var webContext = ServiceLocator.Locator.GetService<IWebContext>("");
 
-            if (surveyScriptCodeType == SurveyScriptCodeType.Js)
+            if (surveyScriptCodeType == SurveyScriptCodeType.JavaScript)
             {
                 return new JavascriptUserCodeProvider().Create(scriptSupport, formInfo, webContext);
             }

@@ -1,4 +1,3 @@
-using Tortebex.Lormenia.Authoring.Definition;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers
 {

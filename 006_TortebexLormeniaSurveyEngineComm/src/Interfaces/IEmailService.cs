@@ -1,8 +1,6 @@
 using System.Net.Mail;
 using Tortebex.Lormenia.Authoring.Capi;
 using Lormenia.Extensibility.Sdk.SurveyEngine;
-using Tortebex.Lormenia.Core.Common.Email;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Capi;
 using Tortebex.Lormenia;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.Interfaces

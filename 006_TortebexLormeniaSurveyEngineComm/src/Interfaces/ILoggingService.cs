@@ -1,5 +1,4 @@
 using Tortebex.Lormenia.Authoring.SurveyScripting;
-using Tortebex.Lormenia.SurveyEngine.Common.ScriptSupport;
 using Tortebex.Lormenia;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.Interfaces

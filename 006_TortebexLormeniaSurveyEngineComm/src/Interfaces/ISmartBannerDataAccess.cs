@@ -1,4 +1,4 @@
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.Interfaces
 {

@@ -5,12 +5,7 @@ using System.Collections.Generic;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Codebook;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Codebook.Exceptions;
-using Tortebex.Lormenia.SurveyEngine.Common.CodebookVisitor;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Lormenia.DataProvider;
-using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension.Expressions;
 
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Lormenia.Utilities;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;

@@ -1,4 +1,3 @@
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Backend;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator
 {

@@ -11,6 +11,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Lormenia.Core.Common;
+using DeclaratorSpecifiers = Tortebex.Lormenia.LormeniaConstants.DeclaratorSpecifiers;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

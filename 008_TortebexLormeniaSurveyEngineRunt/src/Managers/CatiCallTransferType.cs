@@ -1,6 +1,4 @@
 using Tortebex.Lormenia.Authoring.FusionIntergration;
-using Tortebex.Lormenia.SurveyEngine.Utility;
-using BlackListSavedEventArgs=Tortebex.Lormenia.Authoring.FusionIntergration.BlackListSavedEventArgs;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

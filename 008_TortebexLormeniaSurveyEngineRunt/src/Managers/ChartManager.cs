@@ -100,7 +100,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                     // Compound questions are checked per member through the declarator named
                     // "<quota value>_<member>".
                     Boolean isMulty = !((CompoundDeclarator)decl).IsGrid;
-                    foreach(var member in decl.Domain.Members)
+                    foreach(DomainMember member in decl.Domain.Members)
                     {
                         decl = (Declarator) k.DeclaratorStatementManager.GetDecl(pair.Value+"_"+member.Ident);
                         changed = dector_handle(decl,allchanged, isMulty) || changed;

@@ -7,7 +7,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
     {
         internal static LormeniaConstants.DatabaseType GetDatabaseType(bool isTest)
         {
-            return isTest ? LormeniaConstants.DatabaseType.Test : LormeniaConstants.DatabaseType.Live;
+            return isTest ? LormeniaConstants.DatabaseType.Test : LormeniaConstants.DatabaseType.Production;
         }
     }
 }

@@ -13,6 +13,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 
 using ParseTree = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 #nullable disable
 
@@ -151,7 +152,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 else
                 {
                     //Try to see if they match
-                    foreach (var vc in qstmt.VarCols)
+                    foreach (VarCol vc in qstmt.VarCols)
                     {
                         if (qstmt.Question != null && vc.QuestionId == qstmt.Question.Id)
                         {
@@ -167,7 +168,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                     }
 
                     //Try to see if they match
-                    foreach (var vc in qstmt.VarCols)
+                    foreach (VarCol vc in qstmt.VarCols)
                     {
                         if (qstmt.Declarators[vc.QuestionId] != null)
                         {
@@ -254,7 +255,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             return expandedDecl;
         }
 
-        internal DirEntCollection ExpandDirCollection(DirEntCollection dirs, int maskId, TraverseOrderType order, bool dirNeedsContext, bool fromRealQuestion, ArrayList _langObjArrayListIn, ref ArrayList _langObjArrayListOut)
+        internal DirEntCollection ExpandDirCollection(DirEntCollection dirs, int maskId, TraverseOrderType order, bool dirNeedsContext, bool fromRealQuestion, ArrayList _langObjArrayListIn, ref ArrayList _langObjArrayListOut, string currentLoopQualifier)
         {
             // The key includes the incoming language-object list through its string form, not its
             // contents.
@@ -299,7 +300,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                         {
                             var expDir = loopStmt.Dir;
                             if (expDir != null)
-                                tmp = expDir.GetStaticOrderWithOverriddenMaskId(maskId, expDir.LangObjArrayList, ref langObjArrayList, order, false);
+                                tmp = expDir.GetStaticOrderWithOverriddenMaskId(maskId, expDir.LangObjArrayList, ref langObjArrayList, order, false, currentLoopQualifier);
                         }
                     }
                     else if (extDirEnt?.ExtLoop != null)
@@ -373,7 +374,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 // Member names are matched ignoring case under the current culture. When names are
                 // duplicated, the first member wins.
                 result = new Dictionary<string, DomainMember>(System.StringComparer.CurrentCultureIgnoreCase);
-                foreach (var memb in d.Members)
+                foreach (DomainMember memb in d.Members)
                 {
                     if (!result.ContainsKey(memb.Ident))
                         result.Add(memb.Ident, memb);
@@ -425,7 +426,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                         }
                         else
                         {
-                            mem = ext.ExtLoop.GetDomainMembers(maskId);
+                            mem = ext.ExtLoop.GetDomainMembers(maskId, RuntimeContextProvider.CurrentContext.CurrentLoopQualifier);
                             domain = ext.ExtLoop.Declarator.Domain;
                         }
                         if (mem != null)
@@ -437,7 +438,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                                 expandedMembers = mem;
                             else
                             {
-                                foreach (var orgMem in mem)
+                                foreach (DomainMember orgMem in mem)
                                 {
                                     var newDecl = new NormalDeclarator(orgMem.Ident);
                                     LangObj label;
@@ -482,7 +483,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 return this.expandableDomainMembersCache[key];
 
             var expandedMembers = new DomainMemberCollection();
-            foreach (var member in members)
+            foreach (DomainMember member in members)
             {
                 Domain domain = null;
                 DomainMemberCollection mem = null;
@@ -503,7 +504,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 }
                 else if (ext != null)
                 {
-                    mem = ext.ExtLoop.GetDomainMembers(maskId);
+                    mem = ext.ExtLoop.GetDomainMembers(maskId, RuntimeContextProvider.CurrentContext.CurrentLoopQualifier);
                     domain = ext.ExtLoop.Declarator.Domain;
                 }
                 if (mem != null)
@@ -512,7 +513,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                         expandedMembers = mem;
                     else
                     {
-                        foreach (var orgMem in mem)
+                        foreach (DomainMember orgMem in mem)
                         {
                             var newDecl = new NormalDeclarator(orgMem.Ident);
                             LangObj label;
@@ -587,7 +588,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             }
             else
             {
-                foreach (var member in loopDeclDomain.GetMembersWithOverriddenMaskId(questionMaskId))
+                foreach (DomainMember member in loopDeclDomain.GetMembersWithOverriddenMaskId(questionMaskId))
                 {
                     var newDecl = new MappedDeclarator(questionIdent, loopDeclarator.Ident, questionIdent + "_" + member.Ident, loopIdents, originalDeclarator.Domain, member.extractLabel(), specifiers, tableId, size, declaratorToExpandText, declaratorToExpandInstruction);
                     if (this.runtimeGeneratedDeclaratorCache.ContainsKey(newDecl.Ident))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections2;
 using System.Diagnostics;
 using System.Globalization;
 using System.Runtime.CompilerServices;

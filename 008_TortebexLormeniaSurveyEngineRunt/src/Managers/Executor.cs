@@ -15,12 +15,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-    using Tortebex.Lormenia.SurveyEngine.Common.Entities;
     using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
     using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
     using Tortebex.Lormenia.SurveyEngine.Common.Resources;
     using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
+    using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
     /// <summary>
     /// Drives one interview pass: the kernel walks the questionnaire state machine and calls back
@@ -70,7 +70,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             ISurveyPageRenderer renderer,
             IFormInfo requestInfo,
             SurveyPackageCacheEntry surveyPackageCacheEntry,
-            bool overrideUserCodeValidation)
+            bool overrideUserCodeValidation = false)
         {
             // The kernel is built first because the runtime context, the error manager and the
             // panel variables below are all taken from it.
@@ -928,7 +928,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
             // Text block and image elements hold no answer, except in CATI without fast forward,
             // where they still go through storing.
-            if ((kernel.CurrentSurveyChannel != SurveyChannels.CATI || kernel.RequestInfo.IsFastForward)
+            if ((kernel.CurrentSurveyChannel != SurveyChannels.Cati || kernel.RequestInfo.IsFastForward)
                 && (action.QuestionStmt.QuestionType == QuestionType.TextBlockElement
                     || action.QuestionStmt.QuestionType == QuestionType.ImageElement))
             {
@@ -1332,7 +1332,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 throw new UserCodeException(string.Format(errorTemplate, "To"));
             }
 
-            if (!EmailAddressValidator.IsValidEmail(from))
+            if (!EmailAddressValidator.IsValidEmail(from, false))
             {
                 throw new UserCodeException(string.Format(errorTemplate, "From"));
             }

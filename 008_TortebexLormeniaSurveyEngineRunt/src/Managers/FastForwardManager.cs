@@ -1,10 +1,8 @@
 using Tortebex.Lormenia.Authoring.InterviewHistory;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Questions;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.DataStorage;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.Resources;
@@ -16,6 +14,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {
@@ -345,7 +344,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
         private static LormeniaConstants.DatabaseType GetDatabaseType(IFormInfo formInfo)
         {
-            return formInfo.IsTest ? LormeniaConstants.DatabaseType.Test : LormeniaConstants.DatabaseType.Live;
+            return formInfo.IsTest ? LormeniaConstants.DatabaseType.Test : LormeniaConstants.DatabaseType.Production;
         }
 
         #region Nested type: FastForwardResult

@@ -5,6 +5,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using System;
 using System.Collections.Generic;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 

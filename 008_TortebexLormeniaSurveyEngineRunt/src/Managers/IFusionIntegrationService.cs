@@ -4,10 +4,7 @@ using Tortebex.Lormenia.Authoring.FusionIntergration;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Events;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Layout;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using SurveyReminderInfo = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.RespondentsInvitations.SurveyReminderInfo;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

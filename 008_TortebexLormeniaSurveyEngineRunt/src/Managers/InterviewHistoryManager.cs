@@ -1,8 +1,8 @@
 using System;
 using Tortebex.Lormenia.Authoring.InterviewHistory;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataProvider;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

@@ -10,11 +10,8 @@ using Lormenia.Extensibility.Framework;
 using Lormenia.Extensibility.Framework.SurveyEventExtensions;
 using Tortebex.Lormenia.Authoring.InterviewHistory;
 using Tortebex.Lormenia.Authoring.ProjectManagement;
-using Lormenia.Extensibility.QuickSmsService;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.Core.Common.SurveyEngine;
-using Tortebex.Lormenia.CustomServices;
-using Tortebex.Lormenia.ExternalScripting;
 using Tortebex.Lormenia.Licensing;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
@@ -29,15 +26,12 @@ using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Services;
 using Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress;
-using Tortebex.Lormenia.SurveyExternalSupport.Main.Services;
-using Tortebex.Lormenia.SurveyLinkService;
 using Tortebex.Framework.Collections;
 using Tortebex.Framework.DataService.RDataAccess;
 using Tortebex.EnterpriseInstrumentation;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Util;
-using DatabaseTypeHelper = Tortebex.Lormenia.Core.Common.DatabaseTypeHelper;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {
@@ -677,7 +671,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             return null;
         }
 
-        public bool IsInRdgMode => RequestInfo.SurveyExecutionMode == LormeniaConstants.SurveyExecutionMode.Rdg;
+        public bool IsInRdgMode => RequestInfo.SurveyExecutionMode == LormeniaConstants.SurveyExecutionMode.RandomDataGeneration;
 
         private IRespondent GetQuasiRespondent()
         {
@@ -1546,7 +1540,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                                                              Its,
                                                              InterviewEnd ?? DateTime.Now,
                                                              GetCurrentInterviewDuration(),
-                                                             LormeniaConstants.FusionDataRoleID.SurveyCati,
+                                                             LormeniaConstants.FusionDataRoleID.Cati,
                                                              respondent.CatiInterviewerId.Value,
                                                              respondent.RespondentId.Value,
                                                              respondent.LastChannelId.Value,
@@ -1844,7 +1838,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             rs.SetControlValue("status", value);
 
             // Any unrecognised status counts as terminated.
-            LormeniaConstants.InterviewStatus status = LormeniaConstants.InterviewStatus.Terminated;
+            LormeniaConstants.InterviewStatus status = LormeniaConstants.InterviewStatus.Unknown;
             if (String.Compare(value, "COMPLETE", true, CultureInfo.InvariantCulture) == 0)
             {
                 status = LormeniaConstants.InterviewStatus.Complete;
@@ -1855,7 +1849,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             }
             else if (String.Compare(value, "SCREENED", true, CultureInfo.InvariantCulture) == 0)
             {
-                status = LormeniaConstants.InterviewStatus.Screen;
+                status = LormeniaConstants.InterviewStatus.Screened;
             }
 
             string panelId = null;
@@ -2039,16 +2033,16 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 loggedStatus = currentStatus;
             }
 
-            LogActivity(logActivityType ?? LormeniaConstants.ActivityType.QuestionnaireTermination);
+            LogActivity(logActivityType ?? LormeniaConstants.ActivityType.InterviewUnknown);
         }
 
         private LormeniaConstants.ActivityType? GetActivityTypeCommon(LormeniaConstants.InterviewStatus currentStatus)
         {
             var activityMap = new Dictionary<LormeniaConstants.InterviewStatus, LormeniaConstants.ActivityType>()
             {
-                {LormeniaConstants.InterviewStatus.QuotaFull, LormeniaConstants.ActivityType.QuestionnaireQuotaFull},
-                {LormeniaConstants.InterviewStatus.Screen, LormeniaConstants.ActivityType.QuestionnaireScreenOut},
-                {LormeniaConstants.InterviewStatus.Terminated, LormeniaConstants.ActivityType.QuestionnaireTermination}
+                {LormeniaConstants.InterviewStatus.QuotaFull, LormeniaConstants.ActivityType.InterviewQuotaFull},
+                {LormeniaConstants.InterviewStatus.Screened, LormeniaConstants.ActivityType.InterviewScreened},
+                {LormeniaConstants.InterviewStatus.Unknown, LormeniaConstants.ActivityType.InterviewUnknown}
             };
 
             if (activityMap.ContainsKey(currentStatus))
@@ -2068,27 +2062,27 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
         {
             if (RequestInfo.IsDigitalFeedbackRequest)
             {
-                return LormeniaConstants.ActivityType.DigitalFeedback;
+                return LormeniaConstants.ActivityType.InterviewCompleteDigitalFeedback;
             }
 
             if (surveyInfo.PanelistRegistrationSurvey && PanelManager.IsCommunityPanelist)
             {
-                return LormeniaConstants.ActivityType.CommunityPanelistRegistrationCompleted;
+                return LormeniaConstants.ActivityType.PanelistRegistrationSurveyComplete;
             }
 
             if (PanelManager.IsSampleOnlyPanelist)
             {
-                return LormeniaConstants.ActivityType.QuestionnaireSampleOnlyCompleted;
+                return LormeniaConstants.ActivityType.InterviewCompleteSampleOnly;
             }
 
             if (surveyInfo.IsPoll)
             {
-                return LormeniaConstants.ActivityType.QuestionnairePollCompleted;
+                return LormeniaConstants.ActivityType.InterviewPoll;
             }
 
             var transactionTypeMap = new Dictionary<SurveyTransactionType, LormeniaConstants.ActivityType>
             {
-                { SurveyTransactionType.Interview, LormeniaConstants.ActivityType.QuestionnaireComplete},
+                { SurveyTransactionType.Interview, LormeniaConstants.ActivityType.InterviewComplete},
                 { SurveyTransactionType.Assessment, LormeniaConstants.ActivityType.QuestionnaireAssessmentComplete },
                 { SurveyTransactionType.Web360, LormeniaConstants.ActivityType.QuestionnaireWeb360Complete },
                 { SurveyTransactionType.Education, LormeniaConstants.ActivityType.QuestionnaireEducationComplete }
@@ -2102,10 +2096,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
         {
             var activityMap = new Dictionary<LormeniaConstants.InterviewStatus, LormeniaConstants.ActivityType>()
             {
-                {LormeniaConstants.InterviewStatus.Complete, LormeniaConstants.ActivityType.CatiQuestionnaireComplete},
-                {LormeniaConstants.InterviewStatus.QuotaFull, LormeniaConstants.ActivityType.CatiQuestionnaireQuotaFull},
-                {LormeniaConstants.InterviewStatus.Screen, LormeniaConstants.ActivityType.CatiQuestionnaireScreenOut},
-                {LormeniaConstants.InterviewStatus.Terminated, LormeniaConstants.ActivityType.CatiQuestionnaireTermination}
+                {LormeniaConstants.InterviewStatus.Complete, LormeniaConstants.ActivityType.InterviewCompleteCati},
+                {LormeniaConstants.InterviewStatus.QuotaFull, LormeniaConstants.ActivityType.InterviewQuotaFullCati},
+                {LormeniaConstants.InterviewStatus.Screened, LormeniaConstants.ActivityType.InterviewScreenedCati},
+                {LormeniaConstants.InterviewStatus.Unknown, LormeniaConstants.ActivityType.InterviewUnknownCati}
             };
 
             if (activityMap.ContainsKey(currentStatus))
@@ -2120,10 +2114,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
         {
             var activityMap = new Dictionary<LormeniaConstants.InterviewStatus, LormeniaConstants.ActivityType>()
             {
-                {LormeniaConstants.InterviewStatus.Complete, LormeniaConstants.ActivityType.InterviewPulseCompleted},
-                {LormeniaConstants.InterviewStatus.QuotaFull, LormeniaConstants.ActivityType.InterviewPulseQuotaFull},
-                {LormeniaConstants.InterviewStatus.Screen, LormeniaConstants.ActivityType.InterviewPulseScreened},
-                {LormeniaConstants.InterviewStatus.Terminated, LormeniaConstants.ActivityType.InterviewPulseTerminated}
+                {LormeniaConstants.InterviewStatus.Complete, LormeniaConstants.ActivityType.InterviewCompletePulseSurvey},
+                {LormeniaConstants.InterviewStatus.QuotaFull, LormeniaConstants.ActivityType.InterviewQuotaFullPulseSurvey},
+                {LormeniaConstants.InterviewStatus.Screened, LormeniaConstants.ActivityType.InterviewScreenedPulseSurvey},
+                {LormeniaConstants.InterviewStatus.Unknown, LormeniaConstants.ActivityType.InterviewUnknownPulseSurvey}
             };
 
             if (activityMap.ContainsKey(currentStatus))

@@ -13,6 +13,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.Resources;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Loop;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {
@@ -129,7 +130,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                         "A call to TerminateLoop() was not detected in an auto-increment loop. This could indicate that this script call is missing, and the loop will never terminate.", -1, -1, null, loopStmt.LoopId, ScriptTypes.ServerScript, null, ScriptErrorTypes.Warning);
 
                     ServiceLocator.Locator.GetService<ILoggingService>("").LogScriptError(RuntimeContextProvider.CurrentContext.RequestInfo.ProjectId,
-                            true, RuntimeContextProvider.CurrentContext.RequestInfo.RespondentId.GetValueOrDefault(), (int)ErrorType.System, error);
+                            true, RuntimeContextProvider.CurrentContext.RequestInfo.RespondentId.GetValueOrDefault(), RuntimeContextProvider.CurrentContext.RespondentLangId, error);
 
                     TerminateLoop();
                 }

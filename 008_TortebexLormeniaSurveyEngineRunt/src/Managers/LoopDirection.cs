@@ -9,5 +9,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 		GoingBack,
 		GoingForward,
 		ExitGoingForward,
+		First,
 	};
 }

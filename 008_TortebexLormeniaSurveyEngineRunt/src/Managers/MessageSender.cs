@@ -1,5 +1,6 @@
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

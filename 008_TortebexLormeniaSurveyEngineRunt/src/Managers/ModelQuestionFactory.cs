@@ -3,7 +3,7 @@ using System.Globalization;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.LogicalConstraint;
+using static Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.LogicalConstraint;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods;
@@ -21,6 +21,7 @@ using SearchableMultiQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.Renderin
 using SingleQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.SingleQuestion;
 using VideoCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.VideoCaptureQuestion;
 using Telephone = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Telephone;
+using ChartForm = Tortebex.Lormenia.Authoring.Schema.ChartForm;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

@@ -8,27 +8,21 @@ using System.Linq;
 using System.IO;
 
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.Dependencies;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.MetaData;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Navigation;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.DbAccess;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 
-using Tortebex.Lormenia.SurveyEngine.Runtime.Interfaces;
 
 using Tortebex.Lormenia.Core.Common;
-using ValueFormat = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.MetaData.ValueFormat;
 using Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods;
 
 using Tortebex.Framework.Collections;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
-using OpenQuestion = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.OpenQuestion;
+using OpenQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.OpenQuestion;
 using SearchableMultiQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.SearchableMultiQuestion;
 using Answer = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Answer;
 using Question = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Question;
@@ -36,6 +30,15 @@ using HierarchyQuestion = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Vis
 using QuestionType = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.QuestionType;
 using ModelQuestionType = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.QuestionType;
 using VisualElements = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
+using MultiQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.MultiQuestion;
+using GridQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.GridQuestion;
+using Telephone = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Telephone;
+using SearchableListItem = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SearchableListItem;
+using Scale = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Scale;
+using QuestionWithAnswers = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.QuestionWithAnswers;
+using SingleQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.SingleQuestion;
+using VideoCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.VideoCaptureQuestion;
+using AudioCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.AudioCaptureQuestion;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

@@ -488,6 +488,32 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			return null;
 		}
 
+		/// <summary>
+		/// The fact of the first constraint of the given kind on the question that has one for
+		/// the declarator, or null.
+		/// </summary>
+		private static TFact GetFact<TFact, TConstraint>(VisualElement veq, Declarator decl, Func<QuestionStmt, ConstraintCollection> constraints)
+			where TFact : class
+			where TConstraint : Constraint
+		{
+			var questionStmt = (QuestionStmt)veq.VisualStmt;
+			var constraintCollection = questionStmt != null ? constraints(questionStmt) : null;
+
+			if (constraintCollection != null)
+			{
+				foreach (var item in constraintCollection)
+				{
+					var constraint = item as TConstraint;
+					if (constraint != null && constraint.Facts.ContainsKey(decl.Ident))
+					{
+						return constraint.Facts[decl.Ident] as TFact;
+					}
+				}
+			}
+
+			return null;
+		}
+
 		private static ControlMultiItemsSelectedFact GetMultiItemsSelectedFact(VisualElement veq, Declarator decl)
 		{
 			var questionStmt = (QuestionStmt)veq.VisualStmt;

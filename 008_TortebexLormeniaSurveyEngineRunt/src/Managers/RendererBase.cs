@@ -7,14 +7,6 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
-using Lormenia.Reporting.Core.Support;
-using Lormenia.SurveyEngine.Interfaces.Block;
-using Lormenia.SurveyEngine.Interfaces.Channel;
-using Lormenia.SurveyEngine.Interfaces.Dto;
-using Lormenia.SurveyEngine.Interfaces.Dto.Enum;
-using Lormenia.SurveyEngine.Interfaces.Dto.Enum.Channel;
-using Lormenia.SurveyEngine.Interfaces.Dto.Enum.Compilation;
-using Lormenia.SurveyEngine.Interfaces.Element;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
@@ -22,7 +14,6 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.Enum;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension;
@@ -32,6 +23,11 @@ using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Framework.Collections;
 using ChartAPI = Tortebex.Lormenia.Authoring.Schema.ChartAPI;
 using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
+using HierarchyQuestion = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.HierarchyQuestion;
+using Telephone = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Telephone;
+using Question = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
+using QuestionType = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.QuestionType;
+using DirectiveDataType = Tortebex.Lormenia.Authoring.Schema.DirectiveDataType;
 
 #endregion
 
@@ -225,7 +221,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             }
         }
 
-        protected void RendererCommonSystemFields(Boolean isXhtml)
+        protected void RendererCommonSystemFields(Boolean isXhtml = false)
         {
             AddHiddenInput(pagebuf, "__state", page.RetState.Id, false, isXhtml);
             // When the state bag is always used, the form is marked to need POST.
@@ -556,18 +552,26 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 return "<h5>Answer count is 0 or exceeding the count supported by chart.</h5>";
             }
 
-            // Only HighCharts and GoogleCharts produce output. Any other chart type renders as an
+            // Only Html and Google charts produce output. Any other chart type renders as an
             // empty string.
             switch ((ChartAPI)i.Chart)
             {
-                case ChartAPI.HighCharts:
+                case ChartAPI.Html:
                     return ChartHtml(cds.g3rows, qStmt, cds);
 
-                case ChartAPI.GoogleCharts:
+                case ChartAPI.Google:
                     return ChartGoogle(cds.cols, i, cds.g3rows, qStmt, cds, null);
                 default:
                     return "";
             }
+        }
+
+        /// <summary>
+        /// Renderers that draw charts as HTML override this; others render no chart.
+        /// </summary>
+        protected virtual string ChartHtml(IDictionary<string, string> g3rows, QuestionStmt q, ChartDataSet cds)
+        {
+            return "";
         }
 
         protected virtual string ChartGoogle(IDictionary<string, string> cols, Info i, IDictionary<string, string> g3rows,
@@ -581,7 +585,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             };
             #endregion
 
-            return Support.ServiceLocator.GetGenerator(new GoogleChartUrlGeneratorParams
+            return GoogleChartUrlGenerator.GetGenerator(new GoogleChartUrlGeneratorParams
                                                    {
                                                        Preview = IsPreview,
                                                        Cols = cols,

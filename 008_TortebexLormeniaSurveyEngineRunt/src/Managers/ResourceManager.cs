@@ -19,13 +19,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
         public LangObj GetResource(string identifier)
         {
             CheckAndFill();
-            return ResourceCache.GetResource(identifier);
+            return ResourceCache.GetResource(identifier, null);
         }
 
         public LangObj GetResource(string identifier, ArrayList languageIds, bool useFallback)
         {
             CheckAndFill();
-            return ResourceCache.GetResource(identifier, languageIds, useFallback);
+            return ResourceCache.GetResource(identifier, languageIds, useFallback, null);
         }
 
         public LangObj GetResourceWithDefaultLanguageIncluded(string identifier, ArrayList languages, int defaultLanguage)

@@ -14,6 +14,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {
@@ -230,10 +231,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
         public DirEntCollection ExpandDirCollection(DirEntCollection dirs, int maskId,
                                                         TraverseOrderType order, bool dirNeedsContext, bool fromRealQuestion,
-                                                    ArrayList _langObjArrayListIn, ref ArrayList _langObjArrayListOut)
+                                                    ArrayList _langObjArrayListIn, ref ArrayList _langObjArrayListOut, string currentLoopQualifier)
         {
             return declaratorStatementManager.ExpandDirCollection(dirs, maskId, order, dirNeedsContext, fromRealQuestion,
-                _langObjArrayListIn, ref _langObjArrayListOut);
+                _langObjArrayListIn, ref _langObjArrayListOut, currentLoopQualifier);
         }
 
         /// <summary>
@@ -439,6 +440,18 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             var listCache = ServiceLocator.Locator.GetService<IExternalListCacheService>();
 
             return listCache.GetMaskedItems(tableId, precodeMasks, languageId);
+        }
+
+        public IEnumerable<ExternalListAnswer> RetrieveAnswersFromExternalList(int maskId, int tableId)
+        {
+            // The list content comes as code, label pairs; unused slots at the end stay null.
+            var content = RetrieveExternalListContent(maskId, tableId);
+            var answers = new List<ExternalListAnswer>();
+            for (var i = 0; i + 1 < content.Length && content[i] != null; i += 2)
+            {
+                answers.Add(new ExternalListAnswer { Code = content[i], Text = content[i + 1] });
+            }
+            return answers;
         }
 
         /// <summary>

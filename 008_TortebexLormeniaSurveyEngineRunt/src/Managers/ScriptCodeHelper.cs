@@ -10,11 +10,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Resources;
-using Tortebex.Lormenia.SurveyEngine.Globalisation;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
-using Tortebex.Lormenia.SurveyEngine.Runtime.DataModels.Project.QuestionTypes;
-using Tortebex.Framework.Extensions;
-using Tortebex.Utils;
 
 using ISet = Tortebex.Lormenia.SurveyEngine.Common.ISet;
 
@@ -171,7 +167,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 			ArrayList alLabelsOut = null;
 			// Builds a new list so the shuffles below never reorder the Dir's own entries.
-			ArrayList resultRawOrder = new ArrayList(dir.GetStaticOrderWithOverriddenMaskId(maskId, dir.LangObjArrayList, ref alLabelsOut, dir.Order, true));
+			ArrayList resultRawOrder = new ArrayList(dir.GetStaticOrderWithOverriddenMaskId(maskId, dir.LangObjArrayList, ref alLabelsOut, dir.Order, true, currentLoopQualifier));
 
 			if (!dir.UseSubHeaders)
 			{
@@ -202,7 +198,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 						foreach (LangObj langObj in alLabelsOut)
 						{
 							object[] obj = new object[2];
-							obj[0] = StripHTML(langObj.get(this.RespondentLanguageId, true));
+							obj[0] = StripHtml(langObj.get(this.RespondentLanguageId, true));
 							obj[1] = i;
 							al.Add(obj);
 							i++;
@@ -247,7 +243,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 		public IEnumerable<DirEnt> MaskSearchableMultiAnswers(Dir dir, int maskId, string currentLoopQualifier)
 		{
 			ArrayList outputLabels = null;
-			var resultRawOrder = dir.GetStaticOrderWithOverriddenMaskId(maskId, dir.LangObjArrayList, ref outputLabels, dir.Order, true);
+			var resultRawOrder = dir.GetStaticOrderWithOverriddenMaskId(maskId, dir.LangObjArrayList, ref outputLabels, dir.Order, true, currentLoopQualifier);
 			var result = resultRawOrder.Cast<DirEnt>().ToList();
 			var maskedResult = MaskDirEntries(dir, maskId, currentLoopQualifier, result);
 			return maskedResult.ToList();
@@ -501,7 +497,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			return alLabels;
 		}
 
-		public static string StripHTML(string inputString)
+		public static string StripHtml(string inputString)
 		{
 			return Regex.Replace(inputString, HTML_TAG_PATTERN, string.Empty);
 		}

@@ -9,9 +9,7 @@ using System.Text;
 using Tortebex.Lormenia.Authoring;
 using Tortebex.Lormenia.Authoring.Capi;
 using Tortebex.Lormenia.Authoring.InterviewHistory;
-using Tortebex.Lormenia.Core.Auxiliary;
 using Tortebex.Lormenia.Core.Common;
-using Tortebex.Lormenia.Extensions;
 using Tortebex.Lormenia.Licensing;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
@@ -19,11 +17,8 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
-using Tortebex.Lormenia.SurveyEngine.Common.ParsedTypes;
 using Tortebex.Lormenia.SurveyEngine.Common.Resources;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
-using Tortebex.Lormenia.SurveyEngine.Runtime.ExceptionHandling;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Licensing;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Util;
 using Tortebex.Framework.DataService;
@@ -138,7 +133,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 		public bool IsEmail(string arg, bool allowEmpty)
 		{
-			return arg.IsEmail(allowEmpty);
+			return EmailAddressValidator.IsValidEmail(arg, false, allowEmpty);
 		}
 
 		private SurveyArrayList GetAnswerOrder(string ident)
@@ -936,7 +931,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 			// The target URL is stored in the response before the redirect-count parameter is
 			// appended, so the stored value excludes the counter.
-			_kernel.ResponseSet.SetControlValue(RDataAccess.ColumnDefinitions.response_control.surveyRouterTargetUrl.Name, url);
+			_kernel.ResponseSet.SetControlValue(Tortebex.Framework.DataService.RDataAccess.ColumnDefinitions.response_control.surveyRouterTargetUrl.Name, url);
 			// The counter parameter carries the current redirect count and the configured maximum
 			// chain length, so router chains can be cut off.
 			url = string.Format("{0}&{1}", url, SurveyRouterRedirectCountParameterBuilder.GetQueryParameter(_kernel.RequestInfo.RedirectCount, LormeniaCfgSettings.SurveyRouterMaxChainLength));
@@ -1018,7 +1013,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			// runs.
 			if (!noExit)
 			{
-				_kernel.State = (int)SystemState.Exit;
+				_kernel.State = States.EXIT;
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             // stepping from it can give -2 or o.Count + 1.
             if (idxPos == -1 || idxPos == o.Count)
             {
-                if (direction == SectionDirection.Reload) return idxPos;
+                if (direction == SectionDirection.StayOnSamePage) return idxPos;
                 return direction == SectionDirection.Forward ? idxPos + 1 : idxPos - 1;
 			}
             
@@ -21,7 +21,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             // The entry's position in o can differ from its position in StaticOrder, and an entry
             // missing from o gives -1 here.
             int idx = o.IndexOf(target);
-            if (direction == SectionDirection.Reload) return idx;
+            if (direction == SectionDirection.StayOnSamePage) return idx;
             return direction == SectionDirection.Forward ? idx + 1 : idx - 1;
 		}
 

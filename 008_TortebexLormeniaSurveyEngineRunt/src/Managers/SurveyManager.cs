@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using Lormenia.Configuration;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.Core.Common.SurveyEngine;
-using Tortebex.Lormenia.EnvisionAdapter;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
@@ -26,7 +25,9 @@ using Lormenia.DataServices.RDataAccess;
 using Lormenia.Extensibility.Framework;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Question = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Question;
+using HierarchyQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.HierarchyQuestion;
 using SurveyEnginePerformanceCounters = Tortebex.Lormenia.SurveyEngine.Runtime.Support.SurveyEnginePerformanceCounters;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {

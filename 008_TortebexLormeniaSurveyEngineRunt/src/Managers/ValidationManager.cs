@@ -9,6 +9,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods;
+using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension;
 using Tortebex.Framework.Collections.Extensions;
 using Tortebex.Framework.Common;
 using Tortebex.Framework.Security;
@@ -22,6 +23,7 @@ using System.Linq;
 using System.Globalization;
 using System.Diagnostics;
 using ParseTree = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {
     /// <summary>
@@ -1139,13 +1141,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                     throw inner;
                 }
 
-                _errorManager.SetErrorSubstitution(question, "RANK_MIN", _renderer.QuoteBegin + decl.Domain.Members[0].Value.get(langId) + _renderer.QuoteEnd);
+                _errorManager.SetErrorSubstitution(question, "RANK_MIN", _renderer.QuoteBegin + QuestionStmtExtension.extractLabel(decl.Domain.Members[0]).get(langId) + _renderer.QuoteEnd);
                 if (count > 0)
                 {
                     // RANK_MAX is the label of the count-th member. For example, with 3 ranked
                     // fields it is the third member's label. With count 0 the substitution is not
                     // set.
-                    _errorManager.SetErrorSubstitution(question, "RANK_MAX", _renderer.QuoteBegin + decl.Domain.Members[count - 1].Value.get(langId) + _renderer.QuoteEnd);
+                    _errorManager.SetErrorSubstitution(question, "RANK_MAX", _renderer.QuoteBegin + QuestionStmtExtension.extractLabel(decl.Domain.Members[count - 1]).get(langId) + _renderer.QuoteEnd);
                 }
             }
             else
@@ -1502,7 +1504,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             Panelist panelist = null;
             if (!string.IsNullOrEmpty(panelId) && responseId != -1)
             {
-                panelist = ServiceLocator.Locator.GetService<IPanelService>().GetPanelist(responseId, panelId, databaseType, throwIfNotFound: false);
+                panelist = ServiceLocator.Locator.GetService<IPanelService>().GetPanelist(responseId, panelId, databaseType, false);
             }
 
             if (panelist != null && string.IsNullOrEmpty(panelist.Name) && string.IsNullOrEmpty(RuntimeContextProvider.CurrentContext.CommunityPanelId))

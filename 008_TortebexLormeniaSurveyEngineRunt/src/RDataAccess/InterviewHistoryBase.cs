@@ -131,7 +131,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess
 				using (var tw = GetTextWriter(historyFilename, false))
 				{
 					tw.WriteLine(EncryptString(FileHeader));
-					foreach (var entry in historyCollection)
+					foreach (InterviewHistoryEntry entry in historyCollection)
 					{
 						if (entry.SequenceNumber > earliestSequenceNrValidForBackTo)
 							entry.IsValidForBackTo = false;
@@ -176,7 +176,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess
 							}
 							else
 							{
-								retCollection.Add(new InterviewHistoryEntry(responseId, elements[0], elements[1].Length == 0 || elements[1] == "null" ? null : elements[1], int.Parse(elements[2], CultureInfo.InvariantCulture), DateTime.Parse(elements[3], CultureInfo.InvariantCulture), bool.Parse(elements[4]), (Direction)Enum.Parse(typeof(Direction), elements[5])));
+								retCollection.Add(new InterviewHistoryEntry(responseId, elements[0], elements[1].Length == 0 || elements[1] == "null" ? null : elements[1], int.Parse(elements[2], CultureInfo.InvariantCulture), DateTime.Parse(elements[3], CultureInfo.InvariantCulture), bool.Parse(elements[4]), (Direction)Enum.Parse(typeof(Direction), elements[5]), null));
 							}
 						}
 					}
@@ -204,6 +204,18 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess
 			}
 			else
 				projectSequenceCache[respIdStr] = sequenceNumber;
+		}
+
+		public int GetMaxSequenceNumber(string projectId, LormeniaConstants.DatabaseType databaseType, int responseId)
+		{
+			lock (GetLockString(projectId, databaseType))
+			{
+				// -1 means no entry has been written yet.
+				InitSequenceNumberCache(projectId, databaseType, RespondentId);
+				var projectSequenceCache = SequenceNumberCache[GetProjectCacheKey(projectId, databaseType)] as Hashtable;
+				var maxSequenceNumber = projectSequenceCache == null ? null : projectSequenceCache[RespondentId.ToString(CultureInfo.InvariantCulture)];
+				return maxSequenceNumber == null ? -1 : (int) maxSequenceNumber;
+			}
 		}
 
 		public void AddInterviewHistoryEntries(string projectId, LormeniaConstants.DatabaseType databaseType, int responseId, string[] questionIds, string loopContext, string callBlockState, int sequenceNumber, Direction direction)

@@ -100,6 +100,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess
 
         public abstract void SetSurveyPackageVersion(int version);
 
+        public abstract void SetInterviewState(string state);
+
+        public abstract string GetInterviewState();
+
         public abstract string GetControlValueAsString(string s);
 
         public abstract bool? GetControlValueAsBool(string field);

@@ -5,12 +5,12 @@ using System.Globalization;
 using System.Text;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.CSharpScriptObject;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
+using SearchableListItem = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SearchableListItem;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Rdg
 {

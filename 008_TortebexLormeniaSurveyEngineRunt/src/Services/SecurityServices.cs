@@ -10,7 +10,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Services
         /// </summary>
         public static string HashKeyMD5(string key)
         {
-            return CryptographyLib.HashKey(key, HashAlgorithmType.MD5);
+            return CryptographyLib.HashKey(key, HashAlgorithmType.MD5, string.Empty, true);
         }
 
         /// <summary>
@@ -23,10 +23,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Services
 
 
         /// <summary>
-        /// Tag-content stripping and the optional exception list pass straight to XssHelper. A null
-        /// list is the default.
+        /// Tag-content stripping and the optional exception list pass straight to XssHelper.
         /// </summary>
-        public static string StripXSS(string html, bool stripTagContent, string[] exceptions = null)
+        public static string StripXSS(string html, bool stripTagContent, params string[] exceptions)
         {
             return XssHelper.Strip(html, stripTagContent, exceptions);
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
-using Tortebex.Lormenia.SurveyEngine.Common.Logging;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 {

@@ -13,7 +13,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 		/// Turns a combined id such as "en_us" into "en-US". Ids shorter than five characters are
 		/// returned unchanged.
 		/// </summary>
-		public static string GetSpecificCultureId(int languageId)
+		public static string GetSpecificCultureId(this int languageId)
 		{
 			ILanguageService languageService = Locator.GetService<ILanguageService>();
 			string culture = languageService.GetLanguageFromId(languageId).CombinedId;

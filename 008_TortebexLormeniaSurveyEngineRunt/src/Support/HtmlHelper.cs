@@ -35,12 +35,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 			return documentType == DocumentType.Xhtml || documentType == DocumentType.Smartphone;
 		}
 
-		public static string HtmlEncodeIfEnabled(string str)
+		public static string HtmlEncodeIfEnabled(this string str)
 		{
 			return LormeniaCfgSettings.HtmlEncode ? HttpUtil.HtmlEncode(str) : str;
 		}
 
-		public static string HtmlAttributeEncodeIfEnabled(string str)
+		public static string HtmlAttributeEncodeIfEnabled(this string str)
 		{
 			return LormeniaCfgSettings.HtmlEncode ? HttpUtil.HtmlAttributeEncode(str) : str;
 		}

@@ -13,7 +13,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
       var bf = new BinaryFormatter {AssemblyFormat = FormatterAssemblyStyle.Simple};
       using (var fs = new FileStream(packageFullPath, FileMode.Open, FileAccess.Read, FileShare.Read))
       {
-        return (SurveyPackage) bf.UnsafeDeserialize(fs, null);
+        return (SurveyPackage) bf.Deserialize(fs);
       }
     }
 

@@ -5,7 +5,6 @@ using Tortebex.Lormenia.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Framework.Collections;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Util.Encryption;
 
 #endregion
 

@@ -5,10 +5,8 @@ using System.Linq;
 using Tortebex.Lormenia.Authoring.Schema;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
-using Tortebex.Lormenia.SurveyEngine.Common.ErrorHandling;
+using static Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
-using Tortebex.Lormenia.SurveyEngine.Common.Logging;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util

@@ -1,3 +1,4 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using System;
 using System.Diagnostics;
 using Tortebex.Lormenia.Core.Common;
@@ -81,16 +82,16 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory
             return GetInMemoryTable(projectId, cacheVariant, "_RespondentTable", useFileBackupForPrimaryKey ? @"respondents\maxRespId.txt" : null);
         }
 
-        public static InMemoryTable ResponseSetTable(string projectId, CacheVariant cacheVariant, bool useFileBackupForPrimaryKey)
+        public static InMemoryTable ResponseSetTable(string projectId, CacheVariant cacheVariant, bool useFileBackup)
         {
-            return GetInMemoryTable(projectId, cacheVariant, "_ResponseSetTable", useFileBackupForPrimaryKey ? @"responses\maxResponseId.txt" : null);
+            return GetInMemoryTable(projectId, cacheVariant, "_ResponseSetTable", useFileBackup ? @"responses\maxResponseId.txt" : null);
         }
 
-        public static InMemoryTable ResponseControlTable(string projectId, CacheVariant cacheVariant, bool useFileBackupForPrimaryKey)
+        public static InMemoryTable ResponseControlTable(string projectId, CacheVariant cacheVariant, bool useFileBackup)
         {
             // Uses the same counter file as the response set table, so both tables take ids from
             // one shared sequence when file backup is on.
-            return GetInMemoryTable(projectId, cacheVariant, "_ResponseControlTable", useFileBackupForPrimaryKey ? @"responses\maxResponseId.txt" : null);
+            return GetInMemoryTable(projectId, cacheVariant, "_ResponseControlTable", useFileBackup ? @"responses\maxResponseId.txt" : null);
         }
 
         public static void AddQuota(string projectId, CacheVariant cacheVariant, Quota quota)

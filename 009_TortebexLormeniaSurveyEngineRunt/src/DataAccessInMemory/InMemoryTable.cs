@@ -150,6 +150,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory
                 ;
         }
 
+        /// <summary>
+        /// Tables that share a counter file share the lock, so ids from one file are never handed
+        /// out twice.
+        /// </summary>
+        private string GetLockString()
+        {
+            return string.Intern(string.Format(System.Globalization.CultureInfo.InvariantCulture, "InMemoryTable_{0}_{1}_{2}", projectId, cacheVariant, primaryKeyFile));
+        }
+
         public int GetNewPrimaryKey()
 		{
 			if (primaryKeyFile == null)

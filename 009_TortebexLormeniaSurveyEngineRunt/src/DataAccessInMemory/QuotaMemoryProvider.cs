@@ -5,7 +5,6 @@ using System.Linq;
 using Tortebex.Lormenia.Core.Common.CATI;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Runtime.DataAccess;
 using Tortebex.Framework.DataService.RDataAccess;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory

@@ -24,13 +24,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory
         {
         }
         
-        protected override void CheckUsernameAndPassword(string username, string password, bool sso, bool onlyUserId)
+        protected override void CheckUsernameAndPassword(bool sso, bool onlyUserId)
         {
             try
             {
                 // A result of -1 means the username is not indexed, and the respondent is left
                 // unset.
-                var respondentId = RespondentTable.GetPrimaryKeyFromIndex(username);
+                var respondentId = RespondentTable.GetPrimaryKeyFromIndex(RequestInfo.UserId);
                 if (respondentId != -1)
                 {
                     RespondentId = respondentId;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Tortebex.Lormenia.SurveyEngine.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
@@ -23,7 +24,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.Rdg
 
         public DataEntryRenderer()
         {
-            RendererType = RendererType.DataEntry;
+            RendererType = RendererType.Rdg;
         }
 
         public override void Init(Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Kernel k, Executor e)

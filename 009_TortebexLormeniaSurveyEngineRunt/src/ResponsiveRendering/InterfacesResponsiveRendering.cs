@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using Lormenia.Zetouf;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Images;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering
 {

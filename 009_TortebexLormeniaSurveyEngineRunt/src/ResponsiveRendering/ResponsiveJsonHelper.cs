@@ -17,7 +17,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering
 			Converters = new List<JsonConverter> { new StringEnumConverter() }
 		};
 
-		public static string ToJson(object model)
+		public static string ToJson(this object model)
 		{
 			return JsonConvert.SerializeObject(model, Settings);
 		}

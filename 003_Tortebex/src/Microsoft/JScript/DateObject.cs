@@ -1,7 +1,10 @@
+using System;
+using System.Globalization;
+
 namespace Microsoft.JScript
 {
     /// <summary>
-    /// Both types are empty.
+    /// Has no members.
     /// </summary>
     public class DateObject
     {
@@ -10,5 +13,13 @@ namespace Microsoft.JScript
 
     public class DatePrototype
     {
+        /// <summary>
+        /// The date part as JavaScript's toDateString writes it, for example "Wed Jan 02 2019".
+        /// </summary>
+        public static string toDateString(object thisob)
+        {
+            var date = Convert.ToDateTime(thisob, CultureInfo.InvariantCulture);
+            return date.ToString("ddd MMM dd yyyy", CultureInfo.InvariantCulture);
+        }
     }
 }

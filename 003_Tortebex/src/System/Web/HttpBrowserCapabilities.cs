@@ -19,5 +19,21 @@ namespace System.Web
         public bool IsMobileDevice { get; set; }
         public bool JavaScript { get; set; }
         public bool Tables { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<string, string> capabilities = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// A raw capability by name; null for one that was never set.
+        /// </summary>
+        public string this[string key]
+        {
+            get { return capabilities.TryGetValue(key, out var value) ? value : null; }
+            set { capabilities[key] = value; }
+        }
+
+        public bool IsBrowser(string browserName)
+        {
+            return string.Equals(Browser, browserName, StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -8,6 +8,16 @@ namespace System.Web
         /// </summary>
         private static readonly HttpContext Context = new HttpContext();
 
+        public HttpContext()
+        {
+        }
+
+        public HttpContext(HttpRequest request, HttpResponse response)
+        {
+            Request = request;
+            Response = response;
+        }
+
         public static HttpContext Current
         {
             get { return Context; }

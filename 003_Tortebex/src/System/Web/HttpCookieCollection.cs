@@ -23,6 +23,11 @@ namespace System.Web
             return new HttpCookie();
         }
 
+        public HttpCookie this[string name]
+        {
+            get { return Get(name); }
+        }
+
         public void Add(HttpCookie cookie)
         {
 

@@ -114,5 +114,21 @@ namespace System.Web
         // Return Result:
         //     The raw User-Agent header from the current HTTP request.
         public string UserAgent { get; set; }
+
+        /// <summary>
+        /// Looks the key up in QueryString, then Form, then ServerVariables, as ASP.NET does;
+        /// null when none holds it.
+        /// </summary>
+        public string this[string key]
+        {
+            get { return QueryString?[key] ?? Form?[key] ?? ServerVariables[key]; }
+        }
+
+        /// <summary>
+        /// Request validation is not performed here.
+        /// </summary>
+        public void ValidateInput()
+        {
+        }
     }
 }

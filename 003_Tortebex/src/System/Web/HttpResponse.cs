@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.IO;
 using System.Security.Permissions;
 
 
@@ -9,6 +10,17 @@ namespace System.Web
     /// </summary>
     public class HttpResponse
     {
+        public HttpResponse()
+        {
+        }
+
+        /// <summary>
+        /// Like Write, takes no output: the writer is not kept.
+        /// </summary>
+        public HttpResponse(TextWriter writer)
+        {
+        }
+
         public HttpCookieCollection Cookies { get; set; }
         public int Expires { get; set; }
         
@@ -28,6 +40,34 @@ namespace System.Web
         public void Write(object s)
         {
 
+        }
+
+        public void Write(char[] buffer, int index, int count)
+        {
+        }
+
+        /// <summary>
+        /// There is no buffered output to clear, close or end, and no request to redirect, so
+        /// these do nothing.
+        /// </summary>
+        public void Clear()
+        {
+        }
+
+        public void Close()
+        {
+        }
+
+        public void End()
+        {
+        }
+
+        public void Redirect(string url)
+        {
+        }
+
+        public void Redirect(string url, bool endResponse)
+        {
         }
     }
 }

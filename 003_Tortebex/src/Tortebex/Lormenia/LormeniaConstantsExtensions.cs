@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace Tortebex.Lormenia
 {
@@ -30,6 +31,17 @@ namespace Tortebex.Lormenia
         public static string GetHubVariantName(this LormeniaConstants.DatabaseType databaseType)
         {
             return databaseType == LormeniaConstants.DatabaseType.Production ? "prod" : "test";
+        }
+
+        /// <summary>
+        /// The text of the member's Description attribute, for example "px" for
+        /// WebMeasurementUnitType.Pixels; the member's name when it has none.
+        /// </summary>
+        public static string Description(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? value.ToString() : attribute.Description;
         }
     }
 }

@@ -56,7 +56,9 @@ namespace Tortebex.Lormenia
         /// <summary>
         /// Custom.
         /// </summary>
-        Custom = 99
+        Custom = 99,
+        Xhtml,
+        Smartphone
     }
 
     /// <summary>
@@ -146,7 +148,13 @@ namespace Tortebex.Lormenia
         RoundLight,
         RoundDark,
         AudioLight,
-        AudioDark
+        AudioDark,
+        Default,
+        Sam,
+        SamDark,
+        Capsule,
+        Round,
+        Audio
     }
 
     /// <summary>
@@ -167,9 +175,23 @@ namespace Tortebex.Lormenia
         Cati = 8,
         SelfCompletionSurvey = 16,
         /// <summary>
-        /// 32 is the highest bit in use so far.
+        /// 524288 is the highest bit in use so far.
         /// </summary>
-        NativeSdkSurvey = 32
+        NativeSdkSurvey = 32,
+        Android = 64,
+        ECommerce = 128,
+        Endpoint = 256,
+        Mobile = 512,
+        Web = 1024,
+        Lpt = 2048,
+        Email = 4096,
+        CapiPad = 8192,
+        EmbeddedMicrointerview = 16384,
+        SelfCompletionSmartPhoneApp = 32768,
+        XML = 65536,
+        Generator = 131072,
+        CallCenter = 262144,
+        Streambox = 524288
     }
 
     [Tortebex.Framework.WSIgnore]
@@ -208,6 +230,9 @@ namespace Tortebex.Lormenia
     {
         Inherit,
         Accessible,
-        Legacy
+        Legacy,
+        Table,
+        Default,
+        ReadOnly
     }
 }

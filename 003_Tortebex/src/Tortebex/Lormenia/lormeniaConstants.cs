@@ -848,7 +848,13 @@ namespace Tortebex.Lormenia
 			/// <summary>
 			/// End user starts an interview with Unknown result, PulseSurvey
 			/// </summary>
-			InterviewUnknownPulseSurvey = 137
+			InterviewUnknownPulseSurvey = 137,
+
+			// Members the survey engine and the app use in addition to the ones above.
+			QuestionnaireAssessmentComplete = 138,
+			QuestionnaireWeb360Complete = 139,
+			QuestionnaireEducationComplete = 140,
+			DashboardDeleted = 141
 
 		}
 
@@ -896,7 +902,10 @@ namespace Tortebex.Lormenia
 			/// <summary>
 			/// TaskService application
 			/// </summary>
-			TaskService = 9
+			TaskService = 9,
+
+			// Members the survey engine and the app use in addition to the ones above.
+			Lormenia = 10
 		}
 
 		/// <summary>
@@ -1411,7 +1420,14 @@ namespace Tortebex.Lormenia
 			/// <summary>
 			/// Database used for tests
 			/// </summary>
-			Test = 1
+			Test = 1,
+
+			// Members the survey engine and the app use in addition to the ones above.
+			Main = 2,
+			Registration = 3,
+			SurveyDatabase = 4,
+			TemporaryDatabase = 5,
+			Wintersun = 6
 		}
 
 		/// <summary>
@@ -1868,7 +1884,10 @@ namespace Tortebex.Lormenia
 			/// <summary>
 			/// Legacy UI mode for hierarchy management UI.
 			/// </summary>
-			Legacy = 2
+			Legacy = 2,
+
+			// Members the survey engine and the app use in addition to the ones above.
+			SingleDropDown = 3
 		}
 
 		/// <summary>
@@ -1905,7 +1924,11 @@ namespace Tortebex.Lormenia
 			/// <summary>
 			/// External transfer
 			/// </summary>
-			ExternalTransfer = 1011
+			ExternalTransfer = 1011,
+
+			// Members the survey engine and the app use in addition to the ones above.
+			ConsoleExit = 1012,
+			REMOTE_KILLED = 1013
 		}
 
 		/// <summary>
@@ -2532,7 +2555,46 @@ namespace Tortebex.Lormenia
 			/// <summary>
 			/// For use executing surveys on a single page (eg. Engagement Sites).
 			/// </summary>
-			SinglePage = 9
+			SinglePage = 9,
+
+			// Members the survey engine and the app use in addition to the ones above.
+			Test = 10,
+			Respondent = 11,
+			Archive = 12,
+			CapiAssignment = 13,
+			CawiFastForward = 14,
+			Checks = 15,
+			Cluster = 16,
+			DataEntry = 17,
+			Debug = 18,
+			DebugInmemory = 19,
+			DebugOnProductionData = 20,
+			Dnet = 21,
+			Edit = 22,
+			EmbeddedMicroInterviewProduction = 23,
+			ExternalRespondent = 24,
+			Inet = 25,
+			Interviewing = 26,
+			ListenerUnitTest = 27,
+			Live = 28,
+			LiveMode = 29,
+			LiveQuotaPass = 30,
+			LocaltestAutoMode = 31,
+			Offline = 32,
+			OfflineMirror = 33,
+			PapiDesk = 34,
+			PreCACI = 35,
+			ProductOnlineEditor = 36,
+			Production = 37,
+			Rel = 38,
+			Run = 39,
+			ScriptTest = 40,
+			ScriptValidation = 41,
+			Survey_InvitationPage = 42,
+			TemporaryTest = 43,
+			TestTool = 44,
+			Unknown = 45,
+			Web = 46
 		}
 
 		/// <summary>
@@ -2558,6 +2620,18 @@ namespace Tortebex.Lormenia
             /// </summary>
             [Description("Generic mobiles")]
             Generic = 3,
+
+            // Members the survey engine and the app use in addition to the ones above.
+            Mobile = 4,
+            Html = 5,
+            SingleColumn = 6,
+            DoubleColumn = 7,
+            Default = 8,
+            CustomerReport = 9,
+            JsonOutputOnly = 10,
+            MobileIOs = 11,
+            ShowCurrentPageWithBackwardNavigation = 12,
+            modern = 13
 		}
 
 		/// <summary>
@@ -3446,6 +3520,49 @@ namespace Tortebex.Lormenia
 			Points = 3
 		}
         #endregion
+		/// <summary>
+		/// Bits of a declarator's Specifiers; the same bits as the survey engine's DeclSpecifiers.
+		/// DelkeyMask holds every bit that names the declarator's type.
+		/// </summary>
+		public struct DeclaratorSpecifiers
+		{
+			public const int Discrete = 1;
+			public const int Checkbox = 2;
+			public const int Memo = 4;
+			public const int Numeric = 8;
+			public const int Trans = 32;
+			public const int Date = 512;
+			public const int AutoIncrement = 8192;
+			public const int Geolocation = 32768;
+			public const int DelkeyMask = Discrete | Checkbox | Memo | Numeric | 16 | 64 | 128 | Date | 2048 | AutoIncrement
+				| Geolocation | 131072 | 262144 | 524288 | 1048576 | 2097152;
+		}
+
+		/// <summary>
+		/// Validation errors raised on a question. Each is one bit, so the errors of a question add
+		/// up in its error flag; 64 stands for an error of no given type.
+		/// </summary>
+		public struct UserErrorType
+		{
+			public const int ValueRequired = 1;
+			public const int Numeric = 2;
+			public const int FieldRange = 4;
+			public const int FieldSize = 8;
+			public const int ExclusivityProblem = 16;
+			public const int OtherSpecifyMissing = 32;
+			public const int OtherSpecifiedWhenNotSelected = 128;
+			public const int MultiSum = 256;
+			public const int MultiItemsSelected = 512;
+			public const int RankError = 1024;
+			public const int DateError = 2048;
+			public const int EmailOpenError = 4096;
+			public const int NumberPrecisionError = 8192;
+			public const int NumberScaleError = 16384;
+			public const int MaxDiff = 32768;
+			public const int PasswordValidationError = 65536;
+			public const int XssSafeCheck = 131072;
+		}
+
 		#region Consts
 
         /// <summary>

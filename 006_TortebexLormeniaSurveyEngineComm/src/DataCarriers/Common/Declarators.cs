@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
-using Tortebex.Lormenia.SurveyEngine.Common.SurveyPackage;
 using Tortebex.Framework;
 using Tortebex.Framework.Collections;
 using Tortebex.Framework.Common; // Binary deserialise, should move to a framework
@@ -265,7 +264,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
     /// A strongly-typed collection of Declarator objects.
     /// </summary>
     [Serializable]
-    public class DeclaratorCollection : System.Collections2.CollectionBase, ISerializable
+    public class DeclaratorCollection : System.Collections.CollectionBase, ISerializable
     {
         /// <summary>
         /// NonSerialized, so the ident lookup map is rebuilt from InnerList on first use after
@@ -569,7 +568,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
     /// A strongly-typed collection of DictionaryEntry objects.
     /// </summary>
     [Serializable]
-    public class DeclaratorDictionary : System.Collections2.DictionaryBase, ISerializable
+    public class DeclaratorDictionary : System.Collections.DictionaryBase, ISerializable
     {
         private byte[] serializedTable;
 

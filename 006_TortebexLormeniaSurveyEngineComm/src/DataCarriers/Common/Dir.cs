@@ -854,7 +854,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
             {
                 // Generation mode always returns the stored order without resolving it. Any other
                 // mode lets the context decide the order, and a current context is required.
-                if(RuntimeContextProvider.CurrentContext.TraverseMode == TraverseMode.Generation)
+                if(RuntimeContextProvider.CurrentContext.TraverseMode == TraverseModeType.STATIC)
                     return StaticOrder;
 
                 return RuntimeContextProvider.CurrentContext.ResolvedDirOrder(this);
@@ -1096,7 +1096,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
     /// This collection tracks whether any entry needs expansion, and it keeps each entry's Index
     /// unique among the indexes it has already seen.
     /// </summary>
-    [Serializable] public class DirEntCollection : System.Collections2.CollectionBase
+    [Serializable] public class DirEntCollection : System.Collections.CollectionBase
 	{
         [NonSerialized]
         private bool _isexp = false;

@@ -14,7 +14,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// ctor
 		/// </summary>
 		public ExternalDomainMember(ExternalList extLoop)
-			: base("0", null)
+			: base("0", (LangObj)null)
 		{
 			// Base gets code "0" and a null value, so filtering by text in a collection would fail
 			// on a null value.
@@ -48,7 +48,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
         /// ctor
         /// </summary>
         public ExpandableDomainMember(string loopName)
-            : base("0", null)
+            : base("0", (LangObj)null)
         {
             // Like the external member, base gets code "0" and a null value.
             this.loopName = loopName;

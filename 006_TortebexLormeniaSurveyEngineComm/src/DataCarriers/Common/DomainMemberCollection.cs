@@ -3,11 +3,9 @@ using System.Collections;
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
-using Lormenia.Portable;
 using Tortebex.Lormenia.Core.Common;
 using Newtonsoft.Json;
 using Tortebex.Framework.Common;
-using Tortebex.Framework.External.Newtonsoft.Json;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
@@ -17,7 +15,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 	/// Summary description for DomainMemberCollection.
 	/// </summary>
 	[Serializable]
-	public class DomainMemberCollection : System.Collections2.CollectionBase, ISerializable
+	public class DomainMemberCollection : System.Collections.CollectionBase, ISerializable
 	{
 		/// <summary>
 		/// Holds the compressed form of the list until first access; while non-null, InnerList is

@@ -10,6 +10,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 	{
 		STATIC,
 
-		DYNAMIC
+		DYNAMIC,
+
+		None,
+
+		ReadValue,
+
+		DoNothing,
+
+		AssignCompound
 	}
 }

@@ -14,7 +14,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
     /// Survey Package object, strongly typed collection of <see cref="VarCol"/> elements
     /// </summary>
     [Serializable]
-    public class VarColCollection : System.Collections2.CollectionBase, ISerializable
+    public class VarColCollection : System.Collections.CollectionBase, ISerializable
     {
         /// <summary>
         /// Serialized version of InnerList when it is zipped

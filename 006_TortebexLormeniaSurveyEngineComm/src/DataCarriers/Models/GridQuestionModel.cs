@@ -1,6 +1,6 @@
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models
 {
-    using Tortebex.Lormenia.LormeniaConstants;
+    using static Tortebex.Lormenia.LormeniaConstants;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models.Features;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;

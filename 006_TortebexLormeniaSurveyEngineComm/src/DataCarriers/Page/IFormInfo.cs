@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Specialized;
 using System.Text;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Context;
 using Tortebex.Framework.Node;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page

@@ -42,7 +42,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page
         {
             get
             {
-                // A NaN lower limit reads as -9.999999999e+09 with type Continues.
+                // A NaN lower limit reads as -9.999999999e+09 with type Disabled.
                 if (double.IsNaN(lowerLimit))
                     return -9.999999999e+09;
                 return lowerLimit;
@@ -57,7 +57,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page
                 // Checks the limit value, not the stored type, so the type stored for a NaN limit
                 // is ignored.
                 if (double.IsNaN(lowerLimit))
-                    return LowerLimitDataType.Continues;
+                    return LowerLimitDataType.Disabled;
                 return lowerLimitType;
             }
             set => lowerLimitType = value;

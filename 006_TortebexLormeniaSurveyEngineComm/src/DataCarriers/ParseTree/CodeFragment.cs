@@ -324,7 +324,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree
 
 
 	[Serializable]
-	public class CodeFragments : System.Collections2.CollectionBase
+	public class CodeFragments : System.Collections.CollectionBase
 	{
 		public CodeFragment this[int index]
 		{

@@ -1,5 +1,5 @@
 using System;
-using System.Collections2;
+using System.Collections;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 {

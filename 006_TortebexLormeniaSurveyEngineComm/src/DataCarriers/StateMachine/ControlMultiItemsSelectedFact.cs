@@ -116,15 +116,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
                 }
             }
 
-            if (selected == 0 && AnswerRequiredType == AnswerRequiredType.MustAnswer)
+            if (selected == 0 && AnswerRequiredType == AnswerRequiredType.Required)
             {
                 return false;
             }
 
-            // With no usable limit only MustAnswer rejects an empty answer.
+            // With no usable limit only Required rejects an empty answer.
             if (!IsEqualSet && !IsMinimumSet && !IsMaximumSet)
             {
-                if (AnswerRequiredType == AnswerRequiredType.MustAnswer && selected <= 0)
+                if (AnswerRequiredType == AnswerRequiredType.Required && selected <= 0)
                 {
                     return false;
                 }

@@ -4,7 +4,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
     /// Ordered list of actions; the indexer casts, so a non-action entry fails on read.
     /// </summary>
     [System.Serializable]
-    public class FSM_ActionCollection : System.Collections2.CollectionBase
+    public class FSM_ActionCollection : System.Collections.CollectionBase
     {
         public FSM_ActionCollection()
         {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Collections2;
+using System.Collections;
 using System.Linq;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine

@@ -1,4 +1,4 @@
-using System.Collections2;
+using System.Collections;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 {

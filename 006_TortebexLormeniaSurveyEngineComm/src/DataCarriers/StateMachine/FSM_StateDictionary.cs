@@ -9,7 +9,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2227:CollectionPropertiesShouldBeReadOnly")]
 	[System.Serializable]
-	public class FSM_StateDictionary : System.Collections2.DictionaryBase
+	public class FSM_StateDictionary : System.Collections.DictionaryBase
 	{
 		/// <summary>
 		/// Not serialized, so after deserialization numbering restarts from 0 unless

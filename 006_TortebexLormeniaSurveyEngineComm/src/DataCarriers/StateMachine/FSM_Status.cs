@@ -19,13 +19,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 			// Any StopDataType besides the three listed leaves the status null.
 			switch (status)
 			{
-				case StopDataType.complete:
+				case StopDataType.Complete:
 					this.status = @"complete";
 					break;
-				case StopDataType.quota:
+				case StopDataType.QuotaFull:
 					this.status = @"quotafull";
 					break;
-				case StopDataType.screen:
+				case StopDataType.Screened:
 					this.status = @"screened";
 					break;
 			}

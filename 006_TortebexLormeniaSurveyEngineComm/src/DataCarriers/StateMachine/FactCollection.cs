@@ -14,7 +14,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
     /// Fact dictionary keyed by lower-case ids; its table may stay zipped until first use.
     /// </summary>
     [System.Serializable]
-    public class FactCollection : System.Collections2.DictionaryBase, ISerializable
+    public class FactCollection : System.Collections.DictionaryBase, ISerializable
     {
         /// <summary>
         /// Contains serialized array of a Hashtable with data from this collection, if laziness is enabled.

@@ -1,5 +1,5 @@
 using System;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Framework.Node;
 

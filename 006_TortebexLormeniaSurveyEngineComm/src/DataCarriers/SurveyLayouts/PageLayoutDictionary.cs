@@ -9,7 +9,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts
     /// in LowerKey.
     /// </summary>
     [Serializable]
-    public class PageLayoutDictionary : System.Collections2.DictionaryBase
+    public class PageLayoutDictionary : System.Collections.DictionaryBase
     {
         public PageLayout this[string key]
         {

@@ -397,7 +397,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts
             if (!isQuestion)
                 return DefaultInfoLayoutName;
 
-            if (type == QuestionType.Open)
+            if (type == QuestionType.OpenText)
                 return DefaultOpenLayoutName;
 
             if (type == QuestionType.Single)

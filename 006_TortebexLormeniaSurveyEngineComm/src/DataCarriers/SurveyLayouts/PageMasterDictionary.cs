@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections2;
 using System.Globalization;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts

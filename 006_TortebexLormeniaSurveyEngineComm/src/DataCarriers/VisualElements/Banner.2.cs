@@ -117,7 +117,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
     /// a collection of simple banners
     /// </summary>
     [Serializable]
-    public class SimpleBannerCollection : System.Collections2.CollectionBase
+    public class SimpleBannerCollection : System.Collections.CollectionBase
     {
         /// <summary>
         /// The cast throws if a non-SimpleBanner was stored through the base list.

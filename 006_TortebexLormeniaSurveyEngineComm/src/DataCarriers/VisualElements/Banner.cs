@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections;
-using Tortebex.Lormenia.AskEngine.RuntimeContext;
 
 #endregion
 

@@ -2,10 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using Tortebex.Lormenia.LormeniaConstants;
-using ifc.CTXT.SE.Framework.ExtensibilityContract;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.ExtensibilityContractExtension;
 using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
@@ -231,7 +229,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 			useAnswerImages,
 			imageWidth,
 			imageHeight,
-			WebMeasurementUnitType.Pixel,
+			WebMeasurementUnitType.Pixels,
 			scrollBarHorizontal,
 			scrollBarWidth,
 			useAnswerButtons)
@@ -379,7 +377,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
            
             foreach (DirEnt pos in col)
             {
-            	if (pos.ItemType == AnswerItemType.NonStandalone)
+            	if (pos.ItemType == AnswerItemType.Normal)
                 {
                     Banner b = (Banner)banners[pos.Index];
 					// check if nested attribute is false or nested = true with one line subs/scale group
@@ -549,7 +547,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 			{
 				// The expanded row data is not known in advance,
 				// get it directly from the row
-				int curRowId = RuntimeContextProvider.CurrentContext.CurrentQuestionId;
+				string curRowId = RuntimeContextProvider.CurrentContext.CurrentQuestionId;
 				// Expanded rows are built at run time for the current question id and are not
 				// taken from the stored lists.
 				statementsArray = QuestionStmtExtension.ExpandStatements(this, this.stmts, curRowId);

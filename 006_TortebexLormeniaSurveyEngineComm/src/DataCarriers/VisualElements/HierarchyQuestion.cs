@@ -1,7 +1,7 @@
 using System.Collections;
 using System;
 using Tortebex.Lormenia.Authoring.Schema;
-using Tortebex.Lormenia.LormeniaConstants;
+using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
-using ifc.CTXT.SE.Framework.ExtensibilityContract;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements

@@ -1,7 +1,4 @@
 using System;
-using Tortebex.Lormenia.Core.Common.Layout;
-using Tortebex.Lormenia.Authoring.Param;
-using Tortebex.Lormenia.Authoring.Advanced;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 {

@@ -2,7 +2,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 {
 	using System;
 	using System.Collections;
-    using Tortebex.Lormenia.SurveyEngine.Common.Data.DataCarriers.Common;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 
     [Serializable]

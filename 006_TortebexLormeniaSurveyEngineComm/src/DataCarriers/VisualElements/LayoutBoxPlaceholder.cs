@@ -1,7 +1,6 @@
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 {
     using System;
-    using Tortebex.Lormenia.SurveyEngine.Common.Data.DataCarriers.Common;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 
     [Serializable]

@@ -3,7 +3,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
     using System;
     using System.Collections;
     using System.Linq;
-    using Tortebex.Lormenia.SurveyEngine.Common.Data.DataCarriers.Common;
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 
     using Tortebex.Lormenia.SurveyEngine.Common.ParseTreeExtension;

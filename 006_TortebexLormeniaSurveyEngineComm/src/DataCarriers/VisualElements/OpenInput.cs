@@ -1,8 +1,6 @@
 using System;
 
-using Lormenia.Extensibility.Sdk.SurveyEngine.Common.ResizableNumerics;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.Validation.Metadata;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 {

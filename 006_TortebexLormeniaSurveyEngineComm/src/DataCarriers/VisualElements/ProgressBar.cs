@@ -15,7 +15,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
         private readonly SurveyLayoutRenderingMode renderMode;
 
         public ProgressBar(double fraction, string image, string backgroundColor, string fontAttributes, bool genAccessibility)
-            : this(fraction, image, backgroundColor, fontAttributes, genAccessibility, SurveyLayoutRenderingMode.ClassicLegacy)
+            : this(fraction, image, backgroundColor, fontAttributes, genAccessibility, SurveyLayoutRenderingMode.Legacy)
         {
         }
 

@@ -5,14 +5,11 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using Tortebex.Lormenia.Authoring.SurveyScripting;
 using Tortebex.Lormenia.Core.Common;
-using Tortebex.Lormenia.Java;
-using Tortebex.Lormenia.SurveyEngine.Common.Constants;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.Resources;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using Tortebex.Framework.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.Validation.Flags;
 
 namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 {
@@ -64,7 +61,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 
         /// <summary>
         /// Streams with no __version are treated as version 1 and filled by the helper; version 2
-        /// keeps only the compressed layout bytes.
+        /// reads the number, the flags and the compressed layout bytes.
         /// </summary>
         protected Question(SerializationInfo info, StreamingContext context) : base(info, context)
         {
@@ -77,6 +74,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 
             if (serializationVersion > 1)
             {
+                number = info.GetString("number");
+                flags = (MetaVariableType) info.GetInt32("flags");
                 serializedInputLayout = (byte[]) info.GetValue("serializedinputlayout", typeof (byte[]));
             }
             else
@@ -97,6 +96,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             info.AddValue("flags", (int) flags);
 
             var bf = new BinaryFormatter();
+            bf.SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector();
             //We root object with 255, because we can state that we are serializing within this request
             bf.Context = new StreamingContext(StreamingContextStates.All, "InLazySerialization");
             var s = new MemoryStream();
@@ -122,7 +122,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
                     {
                         var u = new UnZipper().ByteArray2ByteArray(serializedInputLayout);
                         inputLayout = (InputLayout)ServiceLocator.Locator.GetService<ISurveyPackageDeserializer>("").
-                            Deserialize(u);
+                            Deserialize<InputLayout>(u);
                         // Cleared last so other threads only skip the lock after inputLayout has
                         // been assigned.
                         serializedInputLayout = null;

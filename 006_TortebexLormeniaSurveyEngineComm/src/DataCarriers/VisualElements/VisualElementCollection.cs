@@ -9,7 +9,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 	/// a collection of VisualElement
 	/// </summary>
     [System.SerializableAttribute()]
-	public class VisualElementCollection : System.Collections2.CollectionBase
+	public class VisualElementCollection : System.Collections.CollectionBase
 	{
         /// <summary>
         /// The cast throws if a non-VisualElement was stored through the base list.

@@ -11,7 +11,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Loop
         public int Index { get; private set; }
         public int? DomainIndex { get; private set; }
 
-        public LoopContext(LoopStmt loopStmt, int index, int? domainIndex)
+        public LoopContext(LoopStmt loopStmt, int index, int? domainIndex = null)
         {
             LoopStmt = loopStmt;
             DomainIndex = domainIndex;

@@ -4,7 +4,6 @@ using System.Globalization;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
-using Tortebex.Lormenia.SurveyEngine.Common.Helpers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress

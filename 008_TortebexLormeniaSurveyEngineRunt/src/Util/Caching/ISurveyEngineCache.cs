@@ -14,7 +14,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util.Caching
         /// <summary>
         /// Unlike Insert, Add returns an object to the caller.
         /// </summary>
-        object Add(string key, object value, CacheDependency dependencies, DateTime? absoluteExpiration, TimeSpan? slidingExpiration, CacheItemPriority priority, Action<string, object, CacheItemRemovedReason> onRemoveCallback);
+        object Add(string key, object value, CacheDependency dependencies, DateTime? absoluteExpiration = null, TimeSpan? slidingExpiration = null, CacheItemPriority priority = CacheItemPriority.Normal, Action<string, object, CacheItemRemovedReason> onRemoveCallback = null);
 
         void Insert(string key, object value, CacheDependency dependencies);
 

@@ -2,12 +2,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templat
 {
     internal class DivWithIdTemplate : DivTemplate
     {
-        public DivWithIdTemplate(string id, string rawContent, params string[] cssClasses)
-            : base(rawContent, cssClasses)
+        public DivWithIdTemplate(string elementId, string content, params string[] classes)
+            : base(content, classes)
         {
             // Stored like any other attribute, so a later SetAttibute("id", …) on this instance
             // overrides it.
-            SetAttibute("id", id);
+            SetAttibute("id", elementId);
         }
     }
 }

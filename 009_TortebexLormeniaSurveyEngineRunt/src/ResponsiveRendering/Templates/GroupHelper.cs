@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
-using Tortebex.Lormenia.SurveyEngine.Common.Extensions;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.Templates.Common.Groups;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
 

@@ -1,6 +1,4 @@
-using Lormenia.Zetouf;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates.MultiColumns;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates
 {

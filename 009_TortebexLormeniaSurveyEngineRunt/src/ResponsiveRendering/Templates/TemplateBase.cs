@@ -236,5 +236,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templat
 
             return HttpUtil.HtmlEncode(string.Join(" ", trimmedClasses));
         }
+
+        protected static string Encode(string value)
+        {
+            return HttpUtil.HtmlEncode(value);
+        }
     }
 }

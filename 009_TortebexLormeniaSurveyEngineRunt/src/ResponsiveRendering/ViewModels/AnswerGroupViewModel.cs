@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models.Extensions;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels
 {

@@ -16,6 +16,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 	[Flags]
 	public enum NavigationButtons
 	{
-		Back = 1, Forward = 2, Ok = 4
+		None = 0, Back = 1, Forward = 2, Ok = 4
 	}
 }

@@ -10,5 +10,9 @@ namespace CoreLibrary.App
         Packages = 4,
         Respondent = 5,
         DeepLink = 6,
+        SurveyList = 7,
+        LocalTimeOut = 8,
+        ServerTimeOut = 9,
+        Sending = 10,
     }
 }

@@ -33,7 +33,7 @@ namespace CoreLibrary.Data
         /// </summary>
         public RespondentStatus GetRespondentStatus(Respondent respondent, IList<ResponseControlElement> responseControlValues )
         {
-            RespondentStatus respondentStatus = RespondentStatus.NotAnswered;
+            RespondentStatus respondentStatus = RespondentStatus.NotStarted;
 
             if (responseControlValues != null && responseControlValues.Any())
             {
@@ -47,7 +47,7 @@ namespace CoreLibrary.Data
 
                 // Undefined here means the "status" value did not match any known string. Without
                 // an "interview_start" row it is returned unchanged.
-                if (respondentStatus == RespondentStatus.Undefined)
+                if (respondentStatus == RespondentStatus.Unknown)
                 {
                     if (responseControlValues.Any(rc => rc.Key.Equals("interview_start")))
                     {
@@ -68,7 +68,7 @@ namespace CoreLibrary.Data
             }
             else
             {
-                respondentStatus = RespondentStatus.NotAnswered;
+                respondentStatus = RespondentStatus.NotStarted;
             }
 
             return respondentStatus;
@@ -87,7 +87,7 @@ namespace CoreLibrary.Data
 		public RespondentStatus GetRespondentStatus(string projectId, int respondentId)
         {
             // Undefined is returned when no respondent has this id.
-            var result = RespondentStatus.Undefined;
+            var result = RespondentStatus.Unknown;
 
             Perform(projectId, connection =>
             {
@@ -136,7 +136,7 @@ namespace CoreLibrary.Data
         {
             if (string.Equals(statusValue, "complete", StringComparison.OrdinalIgnoreCase))
             {
-                return RespondentStatus.Completed;
+                return RespondentStatus.Complete;
             }
 
             if (string.Equals(statusValue, "incomplete", StringComparison.OrdinalIgnoreCase))
@@ -156,7 +156,7 @@ namespace CoreLibrary.Data
 
             if (string.Equals(statusValue, "notanswered", StringComparison.OrdinalIgnoreCase))
             {
-                return RespondentStatus.NotAnswered;
+                return RespondentStatus.NotStarted;
             }
 
             if (string.Equals(statusValue, "quotafull", StringComparison.OrdinalIgnoreCase))
@@ -164,7 +164,7 @@ namespace CoreLibrary.Data
                 return RespondentStatus.QuotaFull;
             }
 
-            return RespondentStatus.Undefined;
+            return RespondentStatus.Unknown;
         }
 
         private void SaveColumnDefinitions(string projectId, IList<string> columnDefinitions)
@@ -331,7 +331,7 @@ namespace CoreLibrary.Data
 			// unconditionally. NotAnswered, Uploaded and Undefined never upload.
 			return respondentStatus == RespondentStatus.Incomplete
 				       ? uploadIncompleteIds.Contains(respondent.RespondentId)
-				       : (respondentStatus == RespondentStatus.Completed ||
+				       : (respondentStatus == RespondentStatus.Complete ||
 					       respondentStatus == RespondentStatus.QuotaFull ||
 					       respondentStatus == RespondentStatus.Screened ||
 						   (respondentStatus == RespondentStatus.Error));
@@ -367,7 +367,7 @@ namespace CoreLibrary.Data
         {
             // Counts Completed only. QuotaFull and Screened are not included here, unlike in
             // IsRespondentCompletedStatus.
-            var completedRespondentStatus = new[] { RespondentStatus.Completed };
+            var completedRespondentStatus = new[] { RespondentStatus.Complete };
 
             var result = 0;
 
@@ -386,7 +386,7 @@ namespace CoreLibrary.Data
         public bool IsRespondentCompletedStatus(string projectId, int respondentId)
         {
             // QuotaFull and Screened count as finished here alongside Completed.
-            var completedRespondentStatus = new[] { RespondentStatus.Completed, RespondentStatus.QuotaFull, RespondentStatus.Screened };
+            var completedRespondentStatus = new[] { RespondentStatus.Complete, RespondentStatus.QuotaFull, RespondentStatus.Screened };
 
             return IsRespondentCompleted(projectId, respondentId, completedRespondentStatus);
         }

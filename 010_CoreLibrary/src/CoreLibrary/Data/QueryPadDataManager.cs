@@ -17,23 +17,37 @@ namespace CoreLibrary.Data
             var results = new List<Dictionary<string, string>>();
             try
             {
-                // The mapping starts from CustomTable's real properties, then gets one synthetic
-                // string property per requested column, so only listed columns are read from the
-                // result.
-                var tableMappingProperties = typeof(CustomTable).GetProperties().ToList<PropertyInfo>();
-                foreach (var column in columns)
-                {
-                    tableMappingProperties.Add(new CustomTablePropertyInfo(column));
-                }
-
-                // SQLite-net fills each row through this mapping, calling SetValue on the
-                // synthetic properties, which stores values in CustomFields.
-                var tmap = new TableMapping(typeof (CustomTable), CreateFlags.None, tableMappingProperties);
-
+                // Each row is read straight from the statement; only the listed columns are kept,
+                // as text, in the row's CustomFields.
                 List<object> result = new List<object>();
                 Perform(connection =>
                 {
-                    result = connection.Query(tmap, query, args.ToArray());
+                    var statement = SQLite3.Prepare2(connection.Handle, query);
+                    try
+                    {
+                        for (int i = 0; i < args.Count; i++)
+                        {
+                            SQLite3.BindText(statement, i + 1, args[i], -1, new IntPtr(-1));
+                        }
+
+                        while (SQLite3.Step(statement) == SQLite3.Result.Row)
+                        {
+                            var row = new CustomTable();
+                            for (int i = 0; i < SQLite3.ColumnCount(statement); i++)
+                            {
+                                string name = SQLite3.ColumnName16(statement, i);
+                                if (columns.Contains(name) && SQLite3.ColumnType(statement, i) != SQLite3.ColType.Null)
+                                {
+                                    row.SetCustomField(name, SQLite3.ColumnString(statement, i));
+                                }
+                            }
+                            result.Add(row);
+                        }
+                    }
+                    finally
+                    {
+                        SQLite3.Finalize(statement);
+                    }
                 });
 
                 foreach (var r in result)
@@ -43,7 +57,7 @@ namespace CoreLibrary.Data
                     foreach (var cf in customFields.Keys)
                     {
                         // A column whose value was null is absent from CustomFields, because
-                        // SetValue skips nulls; such columns are missing from the row's dictionary
+                        // nulls are skipped; such columns are missing from the row's dictionary
                         // rather than empty.
                         string value = string.Empty;
                         customFields.TryGetValue(cf, out value);

@@ -99,14 +99,14 @@ namespace CoreLibrary.Data
         }
 
         /// <summary>
-        /// Deletes only Completed and Canceled rows, one by Id at a time; tasks in any other status
+        /// Deletes only Finished and Errored rows, one by Id at a time; tasks in any other status
         /// are kept.
         /// </summary>
         public void ClearSyncTaskInfo()
         {
             Perform(connection =>
             {
-                List<SyncTaskInfo> infos = connection.Table<SyncTaskInfo>().Where(i => (int)i.Status == (int)SyncTaskStatus.Completed || (int)i.Status == (int)SyncTaskStatus.Canceled).ToList();
+                List<SyncTaskInfo> infos = connection.Table<SyncTaskInfo>().Where(i => (int)i.Status == (int)SyncTaskStatus.Finished || (int)i.Status == (int)SyncTaskStatus.Errored).ToList();
                 for (int index = infos.Count - 1; index >= 0; index--)
                 {
                     connection.Delete<SyncTaskInfo>(infos[index].Id);

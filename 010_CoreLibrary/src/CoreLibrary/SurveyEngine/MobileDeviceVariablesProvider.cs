@@ -1,5 +1,6 @@
 using Lormenia.SurveyEngine.Mobile.Data;
 using Lormenia.SurveyEngine.Mobile.API;
+using Lormenia.SurveyEngine.Mobile.Data.Model;
 using CoreLibrary.Data;
 using CoreLibrary.Data.Model;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;

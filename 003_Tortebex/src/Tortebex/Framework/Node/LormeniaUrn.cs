@@ -15,7 +15,7 @@ namespace Tortebex.Framework.Node
         /// Only letters, digits and the characters ":" "." "-" "#" "!" "?" "_" are allowed; a
         /// space, "/" or "%" makes a URN invalid.
         /// </summary>
-        private static readonly Regex Regex = new Regex(@"^[a-zA-Z0-9\:\.\-\#\!\?\_]+$", RegexOptions.Compiled);
+        private static readonly Regex Regex = new Regex(@"^[a-zA-Z0-9\:\.\-\#\!\?_]+$", RegexOptions.Compiled);
         private readonly string _urn;
 
         private void Validate(string urn)

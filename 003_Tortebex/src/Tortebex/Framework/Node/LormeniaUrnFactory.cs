@@ -49,12 +49,12 @@ namespace Tortebex.Framework.Node
         {
             // Invariant formatting keeps digits plain, for example 1234 gives "1234" with no group
             // separators or locale digits.
-            return new LormeniaUrn(ActionManagementProgramResourceCollectionName, resourceId: programId.ToString(CultureInfo.InvariantCulture));
+            return new LormeniaUrn(ActionManagementProgramResourceCollectionName, resourceIdentifier: programId.ToString(CultureInfo.InvariantCulture));
         }
 
         public static LormeniaUrn CreateProjectsUrn(string projectId, int? version = null)
         {
-            return new LormeniaUrn(resourceCollectionName: ProjectsResourceCollectionName, resourceId: ProjectIdWithPrefix(projectId), version: version);
+            return new LormeniaUrn(resourceCollectionName: ProjectsResourceCollectionName, resourceIdentifier: ProjectIdWithPrefix(projectId), version: version);
         }
 
         /// <summary>
@@ -69,12 +69,12 @@ namespace Tortebex.Framework.Node
 
         public static LormeniaUrn CreateProjectsUrn(string projectId, EntityId entityId, int? version = null)
         {
-            return new LormeniaUrn(resourceCollectionName: ProjectsResourceCollectionName, resourceId: ProjectIdWithPrefix(projectId), entityId: entityId, version: version);
+            return new LormeniaUrn(resourceCollectionName: ProjectsResourceCollectionName, resourceIdentifier: ProjectIdWithPrefix(projectId), entityId: entityId, version: version);
         }
 
         public static LormeniaUrn CreateProjectsUrn(string projectId, EntityId entityId, string precode, int? version = null)
         {
-            return new LormeniaUrn(resourceCollectionName: ProjectsResourceCollectionName, resourceId: ProjectIdWithPrefix(projectId), entityId: entityId, precode: precode, version: version);
+            return new LormeniaUrn(resourceCollectionName: ProjectsResourceCollectionName, resourceIdentifier: ProjectIdWithPrefix(projectId), entityId: entityId, fragment: precode, version: version);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Tortebex.Framework.Node
 
         public static LormeniaUrn CreateReportsUrn(int reportNumber)
         {
-            return new LormeniaUrn(resourceCollectionName: ReportsResourceCollectionName, resourceId: reportNumber.ToString(CultureInfo.InvariantCulture));
+            return new LormeniaUrn(resourceCollectionName: ReportsResourceCollectionName, resourceIdentifier: reportNumber.ToString(CultureInfo.InvariantCulture));
         }
 
         public static LormeniaUrn CreateSurveyLayoutsUrn()
@@ -98,7 +98,7 @@ namespace Tortebex.Framework.Node
 
         public static LormeniaUrn CreateSurveyLayoutsUrn(string surveylayoutId, int? version = null)
         {
-            return new LormeniaUrn(resourceCollectionName: SurveyLayoutsResourceCollectionName, resourceId: surveylayoutId, version: version);
+            return new LormeniaUrn(resourceCollectionName: SurveyLayoutsResourceCollectionName, resourceIdentifier: surveylayoutId, version: version);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Tortebex.Framework.Node
         /// </summary>
         public static LormeniaUrn CreateSurveyLayoutsUrn(string surveylayoutId, EntityId entityId, int? version = 0)
         {
-            return new LormeniaUrn(resourceCollectionName: SurveyLayoutsResourceCollectionName, resourceId: surveylayoutId, entityId: entityId, version: version);
+            return new LormeniaUrn(resourceCollectionName: SurveyLayoutsResourceCollectionName, resourceIdentifier: surveylayoutId, entityId: entityId, version: version);
         }
 
         public static LormeniaUrn CreatePanelPortalsUrn()
@@ -116,12 +116,12 @@ namespace Tortebex.Framework.Node
 
         public static LormeniaUrn CreatePanelPortalsUrn(string panelportalId)
         {
-            return new LormeniaUrn(resourceCollectionName: PanelPortalsResourceCollectionName, resourceId: panelportalId);
+            return new LormeniaUrn(resourceCollectionName: PanelPortalsResourceCollectionName, resourceIdentifier: panelportalId);
         }
 
         public static LormeniaUrn CreatePanelPortalsUrn(string panelportalId, EntityId entityId)
         {
-            return new LormeniaUrn(resourceCollectionName: PanelPortalsResourceCollectionName, resourceId: panelportalId, entityId: entityId);
+            return new LormeniaUrn(resourceCollectionName: PanelPortalsResourceCollectionName, resourceIdentifier: panelportalId, entityId: entityId);
         }
 
         /// <summary>
@@ -130,57 +130,57 @@ namespace Tortebex.Framework.Node
         /// </summary>
         public static LormeniaUrn CreateHubDesignUrn(string hubDesignId = null, EntityId entityId = null)
         {
-            return new LormeniaUrn(resourceCollectionName: HubDesignResourceCollectionName, resourceId: hubDesignId, entityId: entityId);
+            return new LormeniaUrn(resourceCollectionName: HubDesignResourceCollectionName, resourceIdentifier: hubDesignId, entityId: entityId);
         }
 
         public static LormeniaUrn CreateHubMartUrn(string hubMartId = null, EntityId entityId = null)
         {
-            return new LormeniaUrn(resourceCollectionName: HubMartResourceCollectionName, resourceId: hubMartId, entityId: entityId);
+            return new LormeniaUrn(resourceCollectionName: HubMartResourceCollectionName, resourceIdentifier: hubMartId, entityId: entityId);
         }
 
         public static LormeniaUrn CreateHubsUrn(string hubId = null, EntityId entityId = null)
         {
-            return new LormeniaUrn(resourceCollectionName: HubResourceCollectionName, resourceId: hubId, entityId: entityId);
+            return new LormeniaUrn(resourceCollectionName: HubResourceCollectionName, resourceIdentifier: hubId, entityId: entityId);
         }
 
         public static LormeniaUrn CreateCompanyResourcesUrn(string companyId)
         {
-            return new LormeniaUrn(resourceCollectionName: CompanyResourcesCollectionName, resourceId: companyId);
+            return new LormeniaUrn(resourceCollectionName: CompanyResourcesCollectionName, resourceIdentifier: companyId);
         }
 
         public static LormeniaUrn CreateDbSchemasUrn(string schemaId)
         {
-            return new LormeniaUrn(resourceCollectionName: DbSchemasResourceCollectionName, resourceId: schemaId);
+            return new LormeniaUrn(resourceCollectionName: DbSchemasResourceCollectionName, resourceIdentifier: schemaId);
         }
 
         public static LormeniaUrn CreateDbHierarchiesUrn(int hierarchyId)
         {
-            return new LormeniaUrn(resourceCollectionName: DbHierarchiesResourceCollectionName, resourceId: hierarchyId.ToString(CultureInfo.InvariantCulture));
+            return new LormeniaUrn(resourceCollectionName: DbHierarchiesResourceCollectionName, resourceIdentifier: hierarchyId.ToString(CultureInfo.InvariantCulture));
         }
 
         public static LormeniaUrn CreateDbTablesUrn(int tableId)
         {
-            return new LormeniaUrn(resourceCollectionName: DbTablesResourceCollectionName, resourceId: tableId.ToString(CultureInfo.InvariantCulture));
+            return new LormeniaUrn(resourceCollectionName: DbTablesResourceCollectionName, resourceIdentifier: tableId.ToString(CultureInfo.InvariantCulture));
         }
 
         public static LormeniaUrn CreateSourceRelationsUrn(string sourceId, EntityId entityId)
         {
-            return new LormeniaUrn(resourceCollectionName: SourceRelationsResourceCollectionName, resourceId: sourceId, entityId: entityId);
+            return new LormeniaUrn(resourceCollectionName: SourceRelationsResourceCollectionName, resourceIdentifier: sourceId, entityId: entityId);
         }
 
         public static LormeniaUrn CreateHierarchiesUrn(int hierarchyId, EntityId entityId = null)
         {
-            return new LormeniaUrn(resourceCollectionName: HierarchiesResourceCollectionName, resourceId: hierarchyId.ToString(CultureInfo.InvariantCulture), entityId: entityId);
+            return new LormeniaUrn(resourceCollectionName: HierarchiesResourceCollectionName, resourceIdentifier: hierarchyId.ToString(CultureInfo.InvariantCulture), entityId: entityId);
         }
 
         public static LormeniaUrn CreateContactsUrn(string contactDatabaseId)
         {
-            return new LormeniaUrn(resourceCollectionName: ContactsCollectionName, resourceId: contactDatabaseId);
+            return new LormeniaUrn(resourceCollectionName: ContactsCollectionName, resourceIdentifier: contactDatabaseId);
         }
 
         public static LormeniaUrn CreateEndUserUrn(int userId)
         {
-            return new LormeniaUrn(resourceCollectionName: EndUsersCollectionName, resourceId: userId.ToString(CultureInfo.InvariantCulture));
+            return new LormeniaUrn(resourceCollectionName: EndUsersCollectionName, resourceIdentifier: userId.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

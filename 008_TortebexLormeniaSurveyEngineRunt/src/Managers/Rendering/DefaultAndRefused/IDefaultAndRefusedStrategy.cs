@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Preview;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.DefaultAndRefused
 {

@@ -4,7 +4,6 @@ using System.Text;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Preview;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.DefaultAndRefused;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Options;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptRegistration;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Layout;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ImageUploadRenderer

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Layout;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.SelfCompletion;

@@ -18,6 +18,7 @@ using Tortebex.Lormenia.SurveyEngine.Runtime;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.SelfCompletion;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.TestNavigator;
 using Question = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper
 {

@@ -5,6 +5,8 @@ using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
+using SmartBannerInfo = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SmartBannerInfo;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.SelfCompletion
@@ -131,6 +133,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.SelfCompleti
         private string AndroidPackageName => SmartBannerInfo.Value.GoogleStoreAppId;
         public double MinAndroidVersion => 4.1;
         public double MinIosVersion => 9.0;
+        // iPads in desktop mode report themselves as Mac OS X 10.15.
+        public double MinMacVersion => 10.15;
 
         public string OpenAppUrl => BuildOpenAppUrl(OpenAppScheme, Server, EncryptedToken);
         

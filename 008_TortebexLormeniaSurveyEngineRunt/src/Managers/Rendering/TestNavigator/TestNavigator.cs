@@ -111,7 +111,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.TestNavigato
 
         private static string StripHtml(string html)
         {
-            return ScriptCodeHelper.StripHTML(html);
+            return ScriptCodeHelper.StripHtml(html);
         }
     }
 }

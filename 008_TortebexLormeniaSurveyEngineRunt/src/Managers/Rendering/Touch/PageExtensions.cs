@@ -7,7 +7,6 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Context;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Grid3D;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Services;
-using Tortebex.Framework.UI.SimpleControls;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
 {

@@ -96,7 +96,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
 
         private static string EncodeValue(string value)
         {
-            return string.IsNullOrEmpty(value) ? value : value.HtmlEncode();
+            return string.IsNullOrEmpty(value) ? value : HttpUtil.HtmlEncode(value);
         }
 
         public static void Render(this DateQuestion date, IndentedTextWriter w, Page currentPage)
@@ -134,7 +134,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
             w.Indent -= 1;
         }
 
-        public static string HtmlDecodeIfNeeded(string str)
+        public static string HtmlDecodeIfNeeded(this string str)
         {
             return LormeniaCfgSettings.HtmlEncode ? str : HttpUtil.HtmlDecode(str);
         }
@@ -505,14 +505,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
                     string txt = answer.Text ?? string.Empty;
                     int pos = txt.IndexOf(" - ", StringComparison.OrdinalIgnoreCase);
                     answer.Text = txt.Substring(0, pos);
-                    scaleLabels[idx2] = txt.Substring(pos + " - ".Length).HtmlDecode();
+                    scaleLabels[idx2] = HttpUtil.HtmlDecode(txt.Substring(pos + " - ".Length));
                 }
                 
 
-                w.WriteLine("<div class='{0}{1}' data-code='{2}' data-index='{3}' data-bgcolor='{4}' data-isweighted='{5}' >", getGridBarClass("gb-wrapper", "star", isStarRating), extraClass, answer.Code, idx2, scale.BgColor.HtmlEncode(), scale.IsWeighted.ToString(CultureInfo.InvariantCulture).ToLower());
+                w.WriteLine("<div class='{0}{1}' data-code='{2}' data-index='{3}' data-bgcolor='{4}' data-isweighted='{5}' >", getGridBarClass("gb-wrapper", "star", isStarRating), extraClass, answer.Code, idx2, HttpUtil.HtmlEncode(scale.BgColor), scale.IsWeighted.ToString(CultureInfo.InvariantCulture).ToLower());
                 w.Indent++;
                 w.WriteLine("<div class='{0}'></div>", getGridBarClass("gb-cell", "star-rating-cell", isStarRating));
-                w.WriteLine("<div class='{0}'>{1}</div>", getGridBarClass("gb-scale", "star-rating-scale star-rating-label", isStarRating), answer.Text.HtmlDecode());
+                w.WriteLine("<div class='{0}'>{1}</div>", getGridBarClass("gb-scale", "star-rating-scale star-rating-label", isStarRating), HttpUtil.HtmlDecode(answer.Text));
                 if (excludeNonWeighted)
                 {
                     w.WriteLine("<div class='gb-scale-label'>{0}</div>", scaleLabels[idx2]);

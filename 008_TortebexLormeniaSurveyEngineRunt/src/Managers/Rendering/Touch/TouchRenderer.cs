@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Lormenia.Configuration;
-using Tortebex.Lormenia.Core.Expressions;
 using Lormenia.Extensibility.Sdk.SurveyEngine;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.Core.Common;
@@ -16,15 +15,17 @@ using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Base;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Context;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Facade;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Grid3D;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Questions;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.SelfCompletion;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.StrategyFactory;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Tortebex.Framework.Collections;
+using GridQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.GridQuestion;
+using Answer = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Answer;
+using QuestionWithAnswers = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.QuestionWithAnswers;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 #endregion
 
@@ -251,7 +252,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
             w.WriteLine("survey.autoSubmit = " + JsonHelper.ToJson(page.AutoSubmit(_context.LayoutSettings), false) + ";");
             var imageUploadParams = new
             {
-                url = ServiceLocator.Locator.GetService<ISurveyComponentUrlProvider>().FormatUploadSurveyImageUrl(_requestInfo.Uri),
+                url = ServiceLocator.Locator.GetService<ISurveyComponentUrlProvider>().FormatUploadSurveyImageUrl(_requestInfo.Uri, null),
                 maxFileSize = LormeniaCfgSettings.ImageUploadMaxFileSize * 1024, //local storage is in kb
                 maxWidth = LormeniaCfgSettings.ImageUploadMaxWidth,
                 maxHeight = LormeniaCfgSettings.ImageUploadMaxHeight

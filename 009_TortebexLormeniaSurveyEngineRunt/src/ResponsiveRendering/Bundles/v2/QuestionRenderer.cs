@@ -10,7 +10,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     protected bool IsFirst { get; set; }
 
     public QuestionRenderer(QuestionContext questionContext,
-      RenderingData.IRenderingData renderingData)
+      ResponsiveRendering.RenderingData.IRenderingData renderingData)
     {
       Layout = questionContext.QuestionLayout;
       ViewModel = renderingData.ViewModel;

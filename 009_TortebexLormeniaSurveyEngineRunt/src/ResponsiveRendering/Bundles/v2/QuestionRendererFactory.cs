@@ -127,7 +127,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 
             // Both conditions must hold: a LookupTableId of zero or less, or any other lookup
             // type, falls through to the plain single-choice layout.
-            if (singleQuestionModel.LookupTableId > 0 && singleQuestionModel.LookupType == LormeniaConstants.ExternalLookupType.LookupTable)
+            if (singleQuestionModel.LookupTableId > 0 && singleQuestionModel.LookupType == LormeniaConstants.ExternalLookupType.TableLookup)
                 return new HierarchyRenderingData(singleQuestionModel, pageContext, questionContext, responseReader, resourceReader, hierarchyApiService);
 
             // Reached only when no searchable, rating or lookup option applies.

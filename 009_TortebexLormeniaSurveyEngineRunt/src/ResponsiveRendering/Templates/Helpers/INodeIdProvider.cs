@@ -1,6 +1,4 @@
-using Lormenia.Extensibility.SurveyEngine;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
-using Lormenia.Zetouf;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates.Helpers
 {

@@ -1,3 +1,4 @@
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
 using System.Linq;
 using Tortebex.Lormenia.SurveyEngine.Common;

@@ -62,7 +62,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 		{
 			// Passes the respondent's current selection, so the returned tree reflects that
 			// selection.
-			var hierarchyDefinition = new HierarchyQuestion(null, 0, Model.LookupTableId, Model.HierarchyForceLowestLevel, LormeniaConstants.HierarchyUIMode.SingleDropDown, Model.AnswerListDisplayOrder);
+			var hierarchyDefinition = new HierarchyQuestion(null, 0, Model.LookupTableId, Model.HierarchyForceLowestLevel, LormeniaConstants.HierarchyUIMode.SingleDropDown, (Tortebex.Lormenia.Authoring.Schema.TraverseOrderType)Model.AnswerListDisplayOrder);
 			var currentSelection = ResponseReader.GetDisplayValue(Model.Id);
 			return _hierarchyApiService.GetHierarchyResponse(currentSelection, PageContext.LanguageId, "", true, hierarchyDefinition);
 		}

@@ -21,7 +21,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
             _runtimeContext = runtimeContext;
         }
 
-        public PageHeaderViewModel Build(PageHeader pageHeader)
+        public PageHeaderViewModel Build(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts.PageHeader.PageHeader pageHeader)
         {
             // No header configured means no header view model; callers get null.
             if (pageHeader == null)

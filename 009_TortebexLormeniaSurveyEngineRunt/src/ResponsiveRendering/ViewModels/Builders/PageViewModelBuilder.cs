@@ -126,7 +126,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 
 		string GetSurveyTitle()
 		{
-			return PageMaster.StrippedSurveyName.Text.HtmlEncodeIfEnabled();
+			return HtmlHelper.HtmlEncodeIfEnabled(PageMaster.StrippedSurveyName.Text);
 		}
 		string GetHtmlTitle()
 		{
@@ -156,7 +156,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 			{
 				attributes.Add(PageMaster.HtmlAttributes);
 			}
-			attributes.Add("lang=\"" + RuntimeContext.RespondentLangId.GetSpecificCultureId() + "\"");
+			attributes.Add("lang=\"" + EncodingManager.GetSpecificCultureId(RuntimeContext.RespondentLangId) + "\"");
 			return attributes.ToArray();
 		}
 
@@ -253,7 +253,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 
 			if (PageMaster.MetaTags != null)
 			{
-				foreach (var metaTag in PageMaster.MetaTags)
+				foreach (PageMetaTag metaTag in PageMaster.MetaTags)
 				{
 					// A tag with a name is written as name=..., otherwise as http-equiv=..., for
 					// example name="author" content="x".
@@ -339,7 +339,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 			{
 				foreach (var font in PageMaster.Fonts)
 				{
-					if (font.Type == FontType.GoogleFont)
+					if (font.Type == FontType.GoogleFonts)
 					{
 						// Add throws on a duplicate key, so two Google fonts with the same alias
 						// would fail the page build.
@@ -386,7 +386,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 			{
 				foreach (var font in PageMaster.Fonts)
 				{
-					if (font.Type == FontType.CustomFont)
+					if (font.Type == FontType.Custom)
 					{
 						// All custom fonts are concatenated into one inline block; it is added
 						// only when at least one custom font exists.
@@ -489,9 +489,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 
 			// Encoding is applied after choosing the text, so both page and resource texts are
 			// attribute-encoded the same way.
-			backButtonText = backButtonText.HtmlAttributeEncodeIfEnabled();
-			forwardButtonText = forwardButtonText.HtmlAttributeEncodeIfEnabled();
-			okButtonText = okButtonText.HtmlAttributeEncodeIfEnabled();
+			backButtonText = HtmlHelper.HtmlAttributeEncodeIfEnabled(backButtonText);
+			forwardButtonText = HtmlHelper.HtmlAttributeEncodeIfEnabled(forwardButtonText);
+			okButtonText = HtmlHelper.HtmlAttributeEncodeIfEnabled(okButtonText);
 
 			var buttons = GetNavigationButtons();
 

@@ -2,7 +2,6 @@ using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Responsive.Statement;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Builders.Answers;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Builders

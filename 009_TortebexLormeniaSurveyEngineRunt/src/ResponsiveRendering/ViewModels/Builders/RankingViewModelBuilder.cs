@@ -46,8 +46,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 			ViewModel.MapMultiColumns(Model);
 			ViewModel.CaptureOrder = Model.CaptureOrder;
 			ViewModel.AnswerButtons = Model.AnswerButtons;
-			ViewModel.RankByNumber = Model.RankingMode == LormeniaConstants.RankingMode.Number;
-			ViewModel.RankByDrag = Model.RankingMode == LormeniaConstants.RankingMode.DragAndDrop;
+			ViewModel.RankByNumber = Model.RankingMode == LormeniaConstants.RankingMode.EnterNumbers;
+			ViewModel.RankByDrag = Model.RankingMode == LormeniaConstants.RankingMode.DrangAndDrop;
 		}
 
 		private void BuildValues()

@@ -1,7 +1,6 @@
 using System.Linq;
 using Tortebex.Framework.Collections;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Rules;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Builders
 {

@@ -111,7 +111,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
     public static void MapMaxDiff(this IMaxDiffViewModel viewModel, IMaxDiffModel model)
     {
       viewModel.MaxDiff = model.MaxDiff;
-      viewModel.AnswerTextPosition = model.AnswerTextPosition;
+      viewModel.AnswerTextPosition = (AnswerTextPosition)model.AnswerTextPosition;
     }
 
     public static void MapNumericSlider(this ISliderViewModel viewModel, INumericModel numericModel, ISliderModel sliderModel, string noResponseText)
@@ -139,7 +139,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
           HoverImageUrl = model.ImagesSettings.HoverImageUrl,
           Height = model.ImagesSettings.Height,
           Width = model.ImagesSettings.Width,
-          Appearance = string.IsNullOrEmpty(model.ImagesSettings.SelectImageUrl) ? AnswerImageAppearance.Single : AnswerImageAppearance.Dual,
+          Appearance = string.IsNullOrEmpty(model.ImagesSettings.SelectImageUrl) ? AnswerImageAppearance.Partial : AnswerImageAppearance.Full,
         };
       }
     }

@@ -147,7 +147,7 @@ namespace CoreLibrary.App.Branch
             var entry = new SurveyEntry(survey, surveyEntryList[0]);
             // Starts only when the survey is fully downloaded and has no pending update. On
             // success the first live entry is recorded as the open survey.
-            if (survey.SyncStatus != MobileSurvey.SyncStatusTypes.Download || entry.IsSurveyUpdateAvailable)
+            if (survey.SyncStatus != SurveySyncStatus.Ready || entry.IsSurveyUpdateAvailable)
                 return false;
 
             new AppPrefDataManager().SetPref("appprefkeys_currentopenedsurveyentryid", surveyEntryList[0].Id);

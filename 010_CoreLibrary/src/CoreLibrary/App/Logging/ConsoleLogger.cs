@@ -3,8 +3,7 @@ using System;
 namespace CoreLibrary.App.Logging
 {
     /// <summary>
-    /// Every method has an empty body, so messages passed here go nowhere, and the stored logger is
-    /// never used by the methods shown.
+    /// Writes to the platform logger given to Initialize; before that, messages go nowhere.
     /// </summary>
     public static class ConsoleLogger
     {
@@ -17,35 +16,42 @@ namespace CoreLibrary.App.Logging
 
         public static void Info(string msg)
         {
+            _mobileLogger?.PrintInfo(msg);
         }
 
         public static void EventLog(string msg)
         {
+            _mobileLogger?.PrintInfo(msg);
         }
 
         public static void LifeCycle(string lifeCycleName, string msg)
         {
+            _mobileLogger?.PrintInfo($"{lifeCycleName}: {msg}");
         }
 
         public static void LifeCycle(object lifeCycleObject, string msg)
         {
+            LifeCycle(lifeCycleObject.GetType().Name, msg);
         }
 
         public static void Warning(string msg)
         {
+            _mobileLogger?.PrintWanring(msg);
         }
 
         public static void Error(string msg)
         {
-            
+            _mobileLogger?.PrintError(msg);
         }
 
         public static void Error(string msg, Exception e)
         {
+            _mobileLogger?.PrintError(msg, e);
         }
 
         public static void Error(object lifeCycleObject, string msg, Exception e)
         {
+            _mobileLogger?.PrintError($"{lifeCycleObject.GetType().Name}: {msg}", e);
         }
     }
 }

@@ -27,19 +27,19 @@ namespace CoreLibrary.App.Logging
 
         public static void AppInfo(string message)
         {
-            new LogBuilder(EventLogType.Info, message).Category(EventLogCategory.App).Log();
+            new LogBuilder(EventLogType.Info, message).Category(EventLogCategory.Application).Log();
         }
 
         public static void AppError(string message, Exception exception = null, bool crash = false)
         {
             if (crash)
             {
-                new LogBuilder(EventLogType.Error, message).Category(EventLogCategory.App)
+                new LogBuilder(EventLogType.Error, message).Category(EventLogCategory.Application)
                     .Exception(exception).Property(LogPropertyKeys.ErrorType, "Crash").Log();
             }
             else
             {
-                new LogBuilder(EventLogType.Error, message).Category(EventLogCategory.App).Exception(exception).Log();
+                new LogBuilder(EventLogType.Error, message).Category(EventLogCategory.Application).Exception(exception).Log();
             }
         }
 
@@ -114,7 +114,7 @@ namespace CoreLibrary.App.Logging
                     { LogPropertyKeys.DeviceEncrypted , deviceManager.IsEncrypted.ToString() }
                 };
                 _message = message;
-                _category = EventLogCategory.App;
+                _category = EventLogCategory.Application;
                 _type = type;
                 _eventLogDataManager = new EventLogDataManager();
             }

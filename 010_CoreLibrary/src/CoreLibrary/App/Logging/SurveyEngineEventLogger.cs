@@ -21,11 +21,11 @@ namespace CoreLibrary.App.Logging
                 // interceptor exceptions log as Info and drop the exception details.
                 if(exception != null && exception.GetType().Equals(typeof(DirectoryNotFoundException)))
                 {
-                    new EventLogger.LogBuilder(EventLogType.Error, message).Category(EventLogCategory.AssetInterceptor).Exception(exception).Log();
+                    new EventLogger.LogBuilder(EventLogType.Error, message).Category(EventLogCategory.SurveyEngineUrlInterceptor).Exception(exception).Log();
                 }
                 else
                 {
-                    new EventLogger.LogBuilder(EventLogType.Info, message).Category(EventLogCategory.AssetInterceptor).Log();
+                    new EventLogger.LogBuilder(EventLogType.Info, message).Category(EventLogCategory.SurveyEngineUrlInterceptor).Log();
                 }
             }
             else

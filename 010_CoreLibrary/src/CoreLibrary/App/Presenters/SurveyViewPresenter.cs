@@ -57,7 +57,7 @@ namespace CoreLibrary.App.Presenters
             LanguageId = survey.LanguageId;
             DisallowPauseAndResume = survey.DisallowPauseAndResume;
             this._surveyTimeout = survey.TimeoutCount;
-            ExecutionMode = LormeniaConstants.SurveyExecutionMode.Mobile;
+            ExecutionMode = LormeniaConstants.SurveyExecutionMode.Capi;
 
             // An id below 1 means the entry has no respondent in progress. A new repeat-completion
             // respondent is created first, because both the deep-link token and StartRespondent
@@ -80,11 +80,11 @@ namespace CoreLibrary.App.Presenters
         }
         
         /// <summary>
-        /// Only XL screens get two columns; every other size renders a single column.
+        /// Only 10 inch tablets get two columns; every other size renders a single column.
         /// </summary>
         LormeniaConstants.SurveyPageRenderingMode GetSurveyPageRenderingMode()
         {
-            return (SelfCompMobile.Instance.GetService<IScreenManager>().Size == ScreenSize.XL)
+            return (SelfCompMobile.Instance.GetService<IScreenManager>().Size == ScreenSize.Tablet10)
                         ? LormeniaConstants.SurveyPageRenderingMode.DoubleColumn
                         : LormeniaConstants.SurveyPageRenderingMode.SingleColumn;
         }

@@ -89,11 +89,11 @@ namespace CoreLibrary.Scheduler.Job
                     // the removed list and the whole cleanup is tried again on the next run.
                     entryDataManager.DeleteEntry(entry.Id);
 
-                    Logging.EventLogger.AppInfo($"{deletedCount} respondents removed for survey card({entry.Id} - {entry.ProjectId})");
+                    App.Logging.EventLogger.AppInfo($"{deletedCount} respondents removed for survey card({entry.Id} - {entry.ProjectId})");
                 }
                 catch (Exception e)
                 {
-                    Logging.EventLogger.AppError($"Failed to cleanup respondents for survey({entry.ProjectId})", e, false);
+                    App.Logging.EventLogger.AppError($"Failed to cleanup respondents for survey({entry.ProjectId})", e, false);
                 }
             }
 
@@ -110,7 +110,7 @@ namespace CoreLibrary.Scheduler.Job
                 }
                 catch (Exception e)
                 {
-                    Logging.EventLogger.AppError($"Failed to cleanup unused media for survey({projectId})", e, false);
+                    App.Logging.EventLogger.AppError($"Failed to cleanup unused media for survey({projectId})", e, false);
                 }
             }
 

@@ -3,7 +3,6 @@ using CoreLibrary.App.Logging;
 using CoreLibrary.Sychronization.Http;
 using Lormenia.Capi.Mobile.Common.Model;
 using Lormenia.Capi.Mobile.Common.Payloads;
-using CoreLibrary.Sychronization.Http.Version2;
 using Newtonsoft.Json;
 using CoreLibrary.Data;
 using CoreLibrary.Data.Model;

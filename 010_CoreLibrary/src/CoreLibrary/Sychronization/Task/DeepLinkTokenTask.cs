@@ -2,10 +2,7 @@ using System.Net;
 using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.App.MessageSystem;
-using CoreLibrary.App.MessageSystem.Model;
 using CoreLibrary.Sychronization.Http;
-using CoreLibrary.Sychronization.Http.Version2;
-using CoreLibrary.Utils.RepeatHelperService;
 
 namespace CoreLibrary.Sychronization.Task
 {

@@ -63,7 +63,7 @@ namespace CoreLibrary.Sychronization.Task
 
         private void OnTaskSkipped(object sender, SyncTaskEventArgs args)
         {
-            if (args.SkipReason == TaskSkipReason.ConnectionFailure)
+            if (args.SkipReason == SyncSkipReason.NoConnection)
                 NotifyDeepLinkFailure(DeepLinkStage.DeepLink, DeepLinkFailType.ConnectionFailure);
         }
 

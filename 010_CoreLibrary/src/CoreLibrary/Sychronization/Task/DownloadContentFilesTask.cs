@@ -81,11 +81,11 @@ namespace CoreLibrary.Sychronization.Task
 
                         switch (downloadInfo.FileDownloadState)
                         {
-                            case CommonConstants.CapiFileDownloadState.NotModified:
+                            case CommonConstants.CapiFileDownloadState.FileSame:
                                 EventLogger.SyncInfo("Local version of content files are up to date", ResponseOptions.InfoDictionary);
                                 break;
 
-                            case CommonConstants.CapiFileDownloadState.NotFound:
+                            case CommonConstants.CapiFileDownloadState.FileNotFound:
                                 EventLogger.SyncInfo("The content files on the device were not found on the server.", ResponseOptions.InfoDictionary);
                                 break;
 

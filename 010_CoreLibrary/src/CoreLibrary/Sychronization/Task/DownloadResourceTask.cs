@@ -5,7 +5,6 @@ using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Dev;
 using CoreLibrary.Sychronization.Http;
-using CoreLibrary.Sychronization.Task.Result;
 using Lormenia.SurveyEngine.Mobile.API;
 using Tortebex.Lormenia.SurveyEngine.Common;
 
@@ -73,11 +72,11 @@ namespace CoreLibrary.Sychronization.Task
         {
             switch (downloadInfo.FileDownloadState)
             {
-                case CommonConstants.CapiFileDownloadState.NotModified:
+                case CommonConstants.CapiFileDownloadState.FileSame:
                     EventLogger.SyncInfo("The resource file is up to date.", ResponseOptions.InfoDictionary);
                     break;
 
-                case CommonConstants.CapiFileDownloadState.NotFound:
+                case CommonConstants.CapiFileDownloadState.FileNotFound:
                     EventLogger.SyncInfo("The resource file was not found on the server.", ResponseOptions.InfoDictionary);
                     break;
 

@@ -1,4 +1,4 @@
-using CoreLibrary.Sychronization.Task.Result;
+using CoreLibrary.App;
 using CoreLibrary.Utils;
 
 namespace CoreLibrary.Sychronization.Task

@@ -8,7 +8,6 @@ using CoreLibrary.Data;
 using CoreLibrary.Dev;
 using CoreLibrary.Sychronization.Http;
 using CoreLibrary.Sychronization.Task.Domain;
-using CoreLibrary.Sychronization.Task.Result;
 using CoreLibrary.Utils;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web;

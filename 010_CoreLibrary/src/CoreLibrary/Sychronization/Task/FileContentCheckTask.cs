@@ -5,7 +5,6 @@ using Lormenia.Capi.Mobile.Common.Payloads;
 using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Sychronization.Http;
-using CoreLibrary.Sychronization.Task.Result;
 
 namespace CoreLibrary.Sychronization.Task
 {

@@ -48,7 +48,7 @@ namespace CoreLibrary.Sychronization.Task
         {
             // Only connection failures are reported as a deep link failure here; other skip
             // reasons just clear the syncing flag.
-            if (args.SkipReason == TaskSkipReason.ConnectionFailure)
+            if (args.SkipReason == SyncSkipReason.NoConnection)
                 DeepLinkSyncUtils.NotifyDeepLinkFailure(DeepLinkStage.Packages,
                     DeepLinkFailType.ConnectionFailure);
 

@@ -2,7 +2,6 @@ using CoreLibrary.App;
 using CoreLibrary.App.Dependencies;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Sychronization.Http;
-using CoreLibrary.Sychronization.Http.Version2;
 using CoreLibrary.Sychronization.Task.Domain;
 using CoreLibrary.Utils;
 using Newtonsoft.Json;
@@ -10,7 +9,6 @@ using Lormenia.Capi.Mobile.Common.Model;
 using Lormenia.Capi.Mobile.Common.Payloads;
 using CoreLibrary.App.MessageSystem;
 using CoreLibrary.Data;
-using CoreLibrary.App.MessageSystem.Model;
 
 namespace CoreLibrary.Sychronization.Task
 {

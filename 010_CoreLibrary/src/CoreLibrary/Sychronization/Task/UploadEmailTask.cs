@@ -4,7 +4,6 @@ using Lormenia.Capi.Mobile.Common.Model;
 using Lormenia.Capi.Mobile.Common.Payloads;
 using Lormenia.SurveyEngine.Mobile.Data;
 using Tortebex.Lormenia.Authoring.Capi;
-using Lormenia.Mobile.Data.Util;
 using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Sychronization.Http;

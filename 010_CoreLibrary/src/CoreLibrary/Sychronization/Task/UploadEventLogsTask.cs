@@ -3,6 +3,7 @@ using Lormenia.Capi.Mobile.Common.Payloads;
 using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Data;
+using CoreLibrary.Data.Model;
 using CoreLibrary.Sychronization.Http;
 using Newtonsoft.Json;
 using System;

@@ -176,7 +176,7 @@ namespace CoreLibrary.Sychronization.Task
                                 EventLogger.SyncInfo("Respondent is uploaded.", ResponseOptions.InfoDictionary);
                                 break;
                             }
-                            case CommonConstants.CapiUpdateInterviewDataResult.WasNotFound: {
+                            case CommonConstants.CapiUpdateInterviewDataResult.ProjectDoesNotExist: {
                                 // The survey no longer exists on the server, so the respondent is
                                 // unassigned rather than retried.
                                 isSurveyClosed = true;
@@ -191,7 +191,7 @@ namespace CoreLibrary.Sychronization.Task
                             }
                         };
                     }); 
-                    // Runs for both Success and WasNotFound; any other result throws before
+                    // Runs for both Success and ProjectDoesNotExist; any other result throws before
                     // reaching here, leaving the failed record in place.
                     MessageHub.Open.Send(MessageFactory.CreateUpdateAppNotificationView());
                     new UploadFailedRespondentDataManager().RemoveFailedRespondent(ServerInfoId, ProjectId, localRespondentId);

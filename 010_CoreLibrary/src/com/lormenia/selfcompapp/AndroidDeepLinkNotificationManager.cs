@@ -38,12 +38,12 @@ namespace com.lormenia.selfcompapp
         public void ClearDeepLinkDeliveredNotifications()
         {
             var notificationManager = (NotificationManager)MainApplication.AppContext.GetSystemService(Context.NotificationService);
-            notificationManager.Cancel((int)NotificationIds.DeepLink);
+            notificationManager.Cancel((int)LocalNotificationType.DeepLinkId);
         }
 
         private void ShowNotification(string title, string content)
         {
-            int notificationId = (int)NotificationIds.DeepLink;
+            int notificationId = (int)LocalNotificationType.DeepLinkId;
 
             var resultIntent = new Intent(MainApplication.AppContext, typeof(DeepLinkActivity));
             // NewTask is needed to start an activity from the application context; ClearTask makes

@@ -20,7 +20,7 @@ namespace Tortebex.Framework.DataService.RDataAccess
         public bool Required { get; private set; }
 
         [DebuggerStepThrough]
-        public ColumnDefinition(TableDefinition table, string name, TortebexConstants.SqlParamType type, bool required, int length, byte scale,byte precision, bool primaryKey, bool identity)
+        public ColumnDefinition(TableDefinition table, string name, TortebexConstants.SqlParamType type, bool required, int length, byte scale,byte precision, bool primaryKey = false, bool identity = false)
         {
             Table = table;
             Name = name;

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using Tortebex.Framework.Common;
-using Tortebex.Framework.Common.Utils;
 using System.Collections;
 using Tortebex.Framework.DataService;
 
@@ -538,21 +537,17 @@ namespace Tortebex.Framework.DataService.RDataAccess
 		public partial class RespondentEmailLog : ColumnDefinitionCollection
 		{
 			/// <summary>
-			/// These fields have no initializers. Because they are readonly, only a static
-			/// constructor of this class can assign them, and they stay null until it does.
+			/// Static field initializers run before the static constructor, so both collections
+			/// and every column exist when the constructor registers them.
 			/// </summary>
-			private static readonly System.Collections.Hashtable Columns;
-			private static readonly System.Collections.ArrayList OrderedColumns;
+			private static readonly System.Collections.Hashtable Columns = new System.Collections.Hashtable();
+			private static readonly System.Collections.ArrayList OrderedColumns = new System.Collections.ArrayList();
 			
-			/// <summary>
-			/// The column fields are declared without values. They must be constructed before they
-			/// are registered, or null entries end up in both collections.
-			/// </summary>
-			public static ColumnDefinition Id;
-			public static ColumnDefinition TaskId;
-			public static ColumnDefinition TimeStamp;
-			public static ColumnDefinition RespId;
-			public static ColumnDefinition EmailTo;
+			public static ColumnDefinition Id = new ColumnDefinition(TableDefinitions.RespondentEmailLog, "Id", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, true);
+			public static ColumnDefinition TaskId = new ColumnDefinition(TableDefinitions.RespondentEmailLog, "TaskId", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+			public static ColumnDefinition TimeStamp = new ColumnDefinition(TableDefinitions.RespondentEmailLog, "TimeStamp", TortebexConstants.SqlParamType.Datetime, true, 0, 0, 0, false, false);
+			public static ColumnDefinition RespId = new ColumnDefinition(TableDefinitions.RespondentEmailLog, "RespId", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, false, false);
+			public static ColumnDefinition EmailTo = new ColumnDefinition(TableDefinitions.RespondentEmailLog, "EmailTo", TortebexConstants.SqlParamType.VarChar, false, 255, 0, 0, false, false);
 		} // end class
 	}
 }

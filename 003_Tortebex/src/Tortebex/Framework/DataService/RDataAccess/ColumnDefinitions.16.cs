@@ -90,16 +90,16 @@ namespace Tortebex.Framework.DataService.RDataAccess
             /// constructor has run leaves Columns and OrderedColumns still holding the earlier
             /// object.
             /// </summary>
-            public static ColumnDefinition respid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"respid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
-            public static ColumnDefinition panelistid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"panelistid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition respid = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"respid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition panelistid = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"panelistid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
             /// <summary>
             /// Size 50 goes with the VarChar type. Integer and Datetime columns pass 0 for size.
             /// </summary>
-            public static ColumnDefinition surveyid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"surveyid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,false,false);
-            public static ColumnDefinition surveyname = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"surveyname",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NVarChar,false,256,0,0,false,false);
-            public static ColumnDefinition status = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"status",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,20,0,0,false,false);
-            public static ColumnDefinition interview_start = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"interview_start",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,0,0,0,false,false);
-            public static ColumnDefinition interview_end = new ColumnDefinition(ColumnDefinitions.TableDefinitions.PanelistParticipation,@"interview_end",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,0,0,0,false,false);
+            public static ColumnDefinition surveyid = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"surveyid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,false,false);
+            public static ColumnDefinition surveyname = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"surveyname",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NVarChar,false,256,0,0,false,false);
+            public static ColumnDefinition status = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"status",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,20,0,0,false,false);
+            public static ColumnDefinition interview_start = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"interview_start",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,0,0,0,false,false);
+            public static ColumnDefinition interview_end = new ColumnDefinition(TableDefinitions.PanelistParticipation,@"interview_end",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,0,0,0,false,false);
             /// <summary>
             /// Runs once, before the first use of any static member of this class. After that both
             /// collections are only read through the overrides below.
@@ -148,10 +148,10 @@ namespace Tortebex.Framework.DataService.RDataAccess
             /// The flag after the three numeric arguments is set only on key columns in this class.
             /// The last flag stays false because no column here is an identity column.
             /// </summary>
-            public static ColumnDefinition ProjectId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.BenchmarkProject,@"ProjectId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,true,false);
-            public static ColumnDefinition BenchmarkAlias = new ColumnDefinition(ColumnDefinitions.TableDefinitions.BenchmarkProject,@"BenchmarkAlias",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,true,false);
-            public static ColumnDefinition BenchmarkProjectId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.BenchmarkProject,@"BenchmarkProjectId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,false,false);
-            public static ColumnDefinition BenchmarkOrder = new ColumnDefinition(ColumnDefinitions.TableDefinitions.BenchmarkProject,@"BenchmarkOrder",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition ProjectId = new ColumnDefinition(TableDefinitions.BenchmarkProject,@"ProjectId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,true,false);
+            public static ColumnDefinition BenchmarkAlias = new ColumnDefinition(TableDefinitions.BenchmarkProject,@"BenchmarkAlias",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,true,false);
+            public static ColumnDefinition BenchmarkProjectId = new ColumnDefinition(TableDefinitions.BenchmarkProject,@"BenchmarkProjectId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,false,false);
+            public static ColumnDefinition BenchmarkOrder = new ColumnDefinition(TableDefinitions.BenchmarkProject,@"BenchmarkOrder",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
             static BenchmarkProject()
             {
                 Columns[@"ProjectId"] = ProjectId;
@@ -180,17 +180,17 @@ namespace Tortebex.Framework.DataService.RDataAccess
         {
             private static readonly System.Collections.Hashtable Columns = new System.Collections.Hashtable();
             private static readonly System.Collections.ArrayList OrderedColumns = new System.Collections.ArrayList();
-            public static ColumnDefinition ReportId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.ReportRuntime,@"ReportId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Guid,true,0,0,0,true,false);
+            public static ColumnDefinition ReportId = new ColumnDefinition(TableDefinitions.ReportRuntime,@"ReportId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Guid,true,0,0,0,true,false);
             /// <summary>
             /// Image columns pass size 0 like other fixed or unbounded types here.
             /// </summary>
-            public static ColumnDefinition RuntimeBinary = new ColumnDefinition(ColumnDefinitions.TableDefinitions.ReportRuntime,@"RuntimeBinary",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Image,true,0,0,0,false,false);
-            public static ColumnDefinition LastPublished = new ColumnDefinition(ColumnDefinitions.TableDefinitions.ReportRuntime,@"LastPublished",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,true,0,0,0,false,false);
-            public static ColumnDefinition SortOrder = new ColumnDefinition(ColumnDefinitions.TableDefinitions.ReportRuntime,@"SortOrder",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
+            public static ColumnDefinition RuntimeBinary = new ColumnDefinition(TableDefinitions.ReportRuntime,@"RuntimeBinary",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Image,true,0,0,0,false,false);
+            public static ColumnDefinition LastPublished = new ColumnDefinition(TableDefinitions.ReportRuntime,@"LastPublished",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,true,0,0,0,false,false);
+            public static ColumnDefinition SortOrder = new ColumnDefinition(TableDefinitions.ReportRuntime,@"SortOrder",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
             /// <summary>
             /// Increment is the only optional column in this table.
             /// </summary>
-            public static ColumnDefinition Increment = new ColumnDefinition(ColumnDefinitions.TableDefinitions.ReportRuntime,@"Increment",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
+            public static ColumnDefinition Increment = new ColumnDefinition(TableDefinitions.ReportRuntime,@"Increment",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
             static ReportRuntime()
             {
                 Columns[@"ReportId"] = ReportId;
@@ -225,8 +225,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
             /// quotaid here has the key flag but not the identity flag. Its value comes from the
             /// caller, while quotas.quotaid has both flags set.
             /// </summary>
-            public static ColumnDefinition quotaid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quota_field,@"quotaid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
-            public static ColumnDefinition fieldname = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quota_field,@"fieldname",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,true,false);
+            public static ColumnDefinition quotaid = new ColumnDefinition(TableDefinitions.quota_field,@"quotaid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
+            public static ColumnDefinition fieldname = new ColumnDefinition(TableDefinitions.quota_field,@"fieldname",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,50,0,0,true,false);
             static quota_field()
             {
                 Columns[@"quotaid"] = quotaid;
@@ -254,20 +254,20 @@ namespace Tortebex.Framework.DataService.RDataAccess
             /// <summary>
             /// Both trailing flags are true, as on news.id, CfgServer.ServerId and CfgRole.RoleId.
             /// </summary>
-            public static ColumnDefinition quotaid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quotas,@"quotaid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
+            public static ColumnDefinition quotaid = new ColumnDefinition(TableDefinitions.quotas,@"quotaid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
             /// <summary>
             /// quotaname and tablename are limited to 16 characters, shorter than the 50 used for
             /// most VarChar keys in this file.
             /// </summary>
-            public static ColumnDefinition quotaname = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quotas,@"quotaname",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,16,0,0,false,false);
-            public static ColumnDefinition tablename = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quotas,@"tablename",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,16,0,0,false,false);
-            public static ColumnDefinition email = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quotas,@"email",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,128,0,0,false,false);
-            public static ColumnDefinition iscati = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quotas,@"iscati",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition quotaname = new ColumnDefinition(TableDefinitions.quotas,@"quotaname",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,16,0,0,false,false);
+            public static ColumnDefinition tablename = new ColumnDefinition(TableDefinitions.quotas,@"tablename",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,16,0,0,false,false);
+            public static ColumnDefinition email = new ColumnDefinition(TableDefinitions.quotas,@"email",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,128,0,0,false,false);
+            public static ColumnDefinition iscati = new ColumnDefinition(TableDefinitions.quotas,@"iscati",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
             /// <summary>
             /// is_optimistic uses the Bool type, while comparable flags such as iscati and the news
             /// columns are Integer. The declared types differ for values that look alike.
             /// </summary>
-            public static ColumnDefinition is_optimistic = new ColumnDefinition(ColumnDefinitions.TableDefinitions.quotas,@"is_optimistic",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Bool,true,0,0,0,false,false);
+            public static ColumnDefinition is_optimistic = new ColumnDefinition(TableDefinitions.quotas,@"is_optimistic",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Bool,true,0,0,0,false,false);
             static quotas()
             {
                 Columns[@"quotaid"] = quotaid;
@@ -300,9 +300,9 @@ namespace Tortebex.Framework.DataService.RDataAccess
         {
             private static readonly System.Collections.Hashtable Columns = new System.Collections.Hashtable();
             private static readonly System.Collections.ArrayList OrderedColumns = new System.Collections.ArrayList();
-            public static ColumnDefinition response_id = new ColumnDefinition(ColumnDefinitions.TableDefinitions.LiveQuotaCells,@"response_id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
-            public static ColumnDefinition quota_id = new ColumnDefinition(ColumnDefinitions.TableDefinitions.LiveQuotaCells,@"quota_id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
-            public static ColumnDefinition cell_id = new ColumnDefinition(ColumnDefinitions.TableDefinitions.LiveQuotaCells,@"cell_id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition response_id = new ColumnDefinition(TableDefinitions.LiveQuotaCells,@"response_id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
+            public static ColumnDefinition quota_id = new ColumnDefinition(TableDefinitions.LiveQuotaCells,@"quota_id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,false);
+            public static ColumnDefinition cell_id = new ColumnDefinition(TableDefinitions.LiveQuotaCells,@"cell_id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
             static LiveQuotaCells()
             {
                 Columns[@"response_id"] = response_id;
@@ -333,9 +333,9 @@ namespace Tortebex.Framework.DataService.RDataAccess
             /// ComponentId and FilterNodeId are both Guid keys, so a row is one component and
             /// filter node pair.
             /// </summary>
-            public static ColumnDefinition ComponentId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.WysiwygComponentFilter,@"ComponentId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Guid,true,0,0,0,true,false);
-            public static ColumnDefinition FilterNodeId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.WysiwygComponentFilter,@"FilterNodeId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Guid,true,0,0,0,true,false);
-            public static ColumnDefinition LastChanged = new ColumnDefinition(ColumnDefinitions.TableDefinitions.WysiwygComponentFilter,@"LastChanged",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,0,0,0,false,false);
+            public static ColumnDefinition ComponentId = new ColumnDefinition(TableDefinitions.WysiwygComponentFilter,@"ComponentId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Guid,true,0,0,0,true,false);
+            public static ColumnDefinition FilterNodeId = new ColumnDefinition(TableDefinitions.WysiwygComponentFilter,@"FilterNodeId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Guid,true,0,0,0,true,false);
+            public static ColumnDefinition LastChanged = new ColumnDefinition(TableDefinitions.WysiwygComponentFilter,@"LastChanged",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,0,0,0,false,false);
             static WysiwygComponentFilter()
             {
                 Columns[@"ComponentId"] = ComponentId;
@@ -365,40 +365,40 @@ namespace Tortebex.Framework.DataService.RDataAccess
             /// <summary>
             /// id is the only column with the key and identity flags set.
             /// </summary>
-            public static ColumnDefinition id = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
-            public static ColumnDefinition title = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"title",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
-            public static ColumnDefinition ingress = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"ingress",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
-            public static ColumnDefinition body = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"body",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
-            public static ColumnDefinition categoryid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"categoryid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
-            public static ColumnDefinition active = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"active",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
-            public static ColumnDefinition img = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"img",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,255,0,0,false,false);
+            public static ColumnDefinition id = new ColumnDefinition(TableDefinitions.news,@"id",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
+            public static ColumnDefinition title = new ColumnDefinition(TableDefinitions.news,@"title",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
+            public static ColumnDefinition ingress = new ColumnDefinition(TableDefinitions.news,@"ingress",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
+            public static ColumnDefinition body = new ColumnDefinition(TableDefinitions.news,@"body",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
+            public static ColumnDefinition categoryid = new ColumnDefinition(TableDefinitions.news,@"categoryid",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
+            public static ColumnDefinition active = new ColumnDefinition(TableDefinitions.news,@"active",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
+            public static ColumnDefinition img = new ColumnDefinition(TableDefinitions.news,@"img",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,255,0,0,false,false);
             /// <summary>
             /// itemdate is required, while the other date columns in this table are optional.
             /// </summary>
-            public static ColumnDefinition itemdate = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"itemdate",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,true,0,0,0,false,false);
-            public static ColumnDefinition loginmessage = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"loginmessage",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
+            public static ColumnDefinition itemdate = new ColumnDefinition(TableDefinitions.news,@"itemdate",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,true,0,0,0,false,false);
+            public static ColumnDefinition loginmessage = new ColumnDefinition(TableDefinitions.news,@"loginmessage",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
             /// <summary>
             /// type_news, type_IM, sticky and ReceiverType are required Integer columns. Most other
             /// Integer columns here are optional.
             /// </summary>
-            public static ColumnDefinition type_news = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"type_news",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
-            public static ColumnDefinition type_IM = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"type_IM",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
-            public static ColumnDefinition sticky = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"sticky",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
-            public static ColumnDefinition IM_duration_minutes = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"IM_duration_minutes",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
-            public static ColumnDefinition last_modified_by = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"last_modified_by",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,255,0,0,false,false);
+            public static ColumnDefinition type_news = new ColumnDefinition(TableDefinitions.news,@"type_news",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition type_IM = new ColumnDefinition(TableDefinitions.news,@"type_IM",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition sticky = new ColumnDefinition(TableDefinitions.news,@"sticky",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition IM_duration_minutes = new ColumnDefinition(TableDefinitions.news,@"IM_duration_minutes",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,false,0,0,0,false,false);
+            public static ColumnDefinition last_modified_by = new ColumnDefinition(TableDefinitions.news,@"last_modified_by",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,false,255,0,0,false,false);
             /// <summary>
             /// Datetime columns pass 255 as size here, while Datetime columns elsewhere in this
             /// file pass 0.
             /// </summary>
-            public static ColumnDefinition last_modified_date = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"last_modified_date",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,255,0,0,false,false);
-            public static ColumnDefinition last_email_sent = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"last_email_sent",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,255,0,0,false,false);
-            public static ColumnDefinition ReceiverType = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"ReceiverType",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
+            public static ColumnDefinition last_modified_date = new ColumnDefinition(TableDefinitions.news,@"last_modified_date",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,255,0,0,false,false);
+            public static ColumnDefinition last_email_sent = new ColumnDefinition(TableDefinitions.news,@"last_email_sent",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Datetime,false,255,0,0,false,false);
+            public static ColumnDefinition ReceiverType = new ColumnDefinition(TableDefinitions.news,@"ReceiverType",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,false,false);
             /// <summary>
             /// ingress_text and body_text are separate NText columns from ingress and body, so both
             /// pairs are listed and ordered independently.
             /// </summary>
-            public static ColumnDefinition ingress_text = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"ingress_text",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
-            public static ColumnDefinition body_text = new ColumnDefinition(ColumnDefinitions.TableDefinitions.news,@"body_text",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
+            public static ColumnDefinition ingress_text = new ColumnDefinition(TableDefinitions.news,@"ingress_text",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
+            public static ColumnDefinition body_text = new ColumnDefinition(TableDefinitions.news,@"body_text",Tortebex.Framework.Common.TortebexConstants.SqlParamType.NText,false,0,0,0,false,false);
             static news()
             {
                 Columns[@"id"] = id;
@@ -457,8 +457,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
         {
             private static readonly System.Collections.Hashtable Columns = new System.Collections.Hashtable();
             private static readonly System.Collections.ArrayList OrderedColumns = new System.Collections.ArrayList();
-            public static ColumnDefinition ServerId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.CfgServer,@"ServerId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
-            public static ColumnDefinition ServerName = new ColumnDefinition(ColumnDefinitions.TableDefinitions.CfgServer,@"ServerName",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,100,0,0,false,false);
+            public static ColumnDefinition ServerId = new ColumnDefinition(TableDefinitions.CfgServer,@"ServerId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
+            public static ColumnDefinition ServerName = new ColumnDefinition(TableDefinitions.CfgServer,@"ServerName",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,100,0,0,false,false);
             static CfgServer()
             {
                 Columns[@"ServerId"] = ServerId;
@@ -483,8 +483,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
         {
             private static readonly System.Collections.Hashtable Columns = new System.Collections.Hashtable();
             private static readonly System.Collections.ArrayList OrderedColumns = new System.Collections.ArrayList();
-            public static ColumnDefinition RoleId = new ColumnDefinition(ColumnDefinitions.TableDefinitions.CfgRole,@"RoleId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
-            public static ColumnDefinition RoleName = new ColumnDefinition(ColumnDefinitions.TableDefinitions.CfgRole,@"RoleName",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,100,0,0,false,false);
+            public static ColumnDefinition RoleId = new ColumnDefinition(TableDefinitions.CfgRole,@"RoleId",Tortebex.Framework.Common.TortebexConstants.SqlParamType.Integer,true,0,0,0,true,true);
+            public static ColumnDefinition RoleName = new ColumnDefinition(TableDefinitions.CfgRole,@"RoleName",Tortebex.Framework.Common.TortebexConstants.SqlParamType.VarChar,true,100,0,0,false,false);
             static CfgRole()
             {
                 Columns[@"RoleId"] = RoleId;

@@ -23,33 +23,33 @@ namespace Tortebex.Framework.DataService.RDataAccess
 
                 // id is the only column here whose last two arguments are true. Every other column
                 // passes false, 0, 0, 0, false, false.
-                id = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "id", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, true);
-                taskdefinitionid = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "taskdefinitionid", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                flag_active = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "flag_active", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                flag_recurring = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "flag_recurring", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                pattern = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "pattern", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_hour = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_hour", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_day = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_day", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_week = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_week", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_month = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_month", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_month_day = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_month_day", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_count = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_count", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_percent = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_percent", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                interval_second = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "interval_second", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_0 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_0", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_1 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_1", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_2 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_2", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_3 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_3", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_4 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_4", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_5 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_5", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                weekly_6 = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "weekly_6", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                id = new ColumnDefinition(TableDefinitions.recurrencepattern, "id", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, true);
+                taskdefinitionid = new ColumnDefinition(TableDefinitions.recurrencepattern, "taskdefinitionid", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                flag_active = new ColumnDefinition(TableDefinitions.recurrencepattern, "flag_active", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                flag_recurring = new ColumnDefinition(TableDefinitions.recurrencepattern, "flag_recurring", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                pattern = new ColumnDefinition(TableDefinitions.recurrencepattern, "pattern", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_hour = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_hour", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_day = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_day", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_week = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_week", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_month = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_month", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_month_day = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_month_day", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_count = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_count", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_percent = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_percent", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                interval_second = new ColumnDefinition(TableDefinitions.recurrencepattern, "interval_second", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_0 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_0", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_1 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_1", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_2 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_2", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_3 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_3", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_4 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_4", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_5 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_5", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                weekly_6 = new ColumnDefinition(TableDefinitions.recurrencepattern, "weekly_6", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
                 // startdate and enddate are the only Datetime columns in this table. Everything
                 // else is Integer.
-                startdate = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "startdate", TortebexConstants.SqlParamType.Datetime, false, 0, 0, 0, false, false);
-                enddate = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "enddate", TortebexConstants.SqlParamType.Datetime, false, 0, 0, 0, false, false);
-                max_instances = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "max_instances", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                endcode = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "endcode", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
-                startcode = new ColumnDefinition(ColumnDefinitions.TableDefinitions.recurrencepattern, "startcode", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                startdate = new ColumnDefinition(TableDefinitions.recurrencepattern, "startdate", TortebexConstants.SqlParamType.Datetime, false, 0, 0, 0, false, false);
+                enddate = new ColumnDefinition(TableDefinitions.recurrencepattern, "enddate", TortebexConstants.SqlParamType.Datetime, false, 0, 0, 0, false, false);
+                max_instances = new ColumnDefinition(TableDefinitions.recurrencepattern, "max_instances", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                endcode = new ColumnDefinition(TableDefinitions.recurrencepattern, "endcode", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+                startcode = new ColumnDefinition(TableDefinitions.recurrencepattern, "startcode", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
 
                 // The Hashtable key must be the same string passed to the ColumnDefinition above.
                 // Lookups with the default comparer are case-sensitive, so "ID" would not find

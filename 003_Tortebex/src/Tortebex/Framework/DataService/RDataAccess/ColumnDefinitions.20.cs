@@ -540,21 +540,20 @@ namespace Tortebex.Framework.DataService.RDataAccess
 			/// Declared like the other classes, so GetColumns must return this static instance once
 			/// the fields below are registered.
 			/// </summary>
-			private static readonly Hashtable Columns;
-			private static readonly ArrayList OrderedColumns;
+			private static readonly Hashtable Columns = new Hashtable();
+			private static readonly ArrayList OrderedColumns = new ArrayList();
 
 			/// <summary>
-			/// These fields are null until assigned, so reading them before assignment yields null
-			/// rather than a ColumnDefinition.
+			/// Static field initializers run before the static constructor that registers these.
 			/// </summary>
-			public static ColumnDefinition id;
-			public static ColumnDefinition flag_systemtask;
-			public static ColumnDefinition descr;
-			public static ColumnDefinition weight;
-			public static ColumnDefinition img;
-			public static ColumnDefinition max_instances;
-			public static ColumnDefinition isdotnettask;
-			public static ColumnDefinition runasuser;
+			public static ColumnDefinition id = new ColumnDefinition(TableDefinitions.tasktype, "id", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, false);
+			public static ColumnDefinition flag_systemtask = new ColumnDefinition(TableDefinitions.tasktype, "flag_systemtask", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+			public static ColumnDefinition descr = new ColumnDefinition(TableDefinitions.tasktype, "descr", TortebexConstants.SqlParamType.VarChar, false, 255, 0, 0, false, false);
+			public static ColumnDefinition weight = new ColumnDefinition(TableDefinitions.tasktype, "weight", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+			public static ColumnDefinition img = new ColumnDefinition(TableDefinitions.tasktype, "img", TortebexConstants.SqlParamType.VarChar, false, 255, 0, 0, false, false);
+			public static ColumnDefinition max_instances = new ColumnDefinition(TableDefinitions.tasktype, "max_instances", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+			public static ColumnDefinition isdotnettask = new ColumnDefinition(TableDefinitions.tasktype, "isdotnettask", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+			public static ColumnDefinition runasuser = new ColumnDefinition(TableDefinitions.tasktype, "runasuser", TortebexConstants.SqlParamType.VarChar, false, 255, 0, 0, false, false);
 		}
 	}
 }

@@ -485,19 +485,15 @@ namespace Tortebex.Framework.DataService.RDataAccess
       /// </summary>
       private static readonly Hashtable Columns = new Hashtable();
       private static readonly ArrayList OrderedColumns = new ArrayList();
-      /// <summary>
-      /// These fields have no initializer, so each stays null until something assigns it. Reading
-      /// one first yields null, not a ColumnDefinition.
-      /// </summary>
-      public static ColumnDefinition NodeId;
-      public static ColumnDefinition NodeIdent;
-      public static ColumnDefinition ParentNodeId;
-      public static ColumnDefinition DatasourceNodeId;
-      public static ColumnDefinition NodeType;
-      public static ColumnDefinition SegmentXML;
-      public static ColumnDefinition Sort;
-      public static ColumnDefinition _RelativeToID;
-      public static ColumnDefinition _RelativeToPosition;
+      public static ColumnDefinition NodeId = new ColumnDefinition(TableDefinitions.SegmentNode, "NodeId", TortebexConstants.SqlParamType.Guid, true, 0, 0, 0, true, false);
+      public static ColumnDefinition NodeIdent = new ColumnDefinition(TableDefinitions.SegmentNode, "NodeIdent", TortebexConstants.SqlParamType.VarChar, false, 50, 0, 0, false, false);
+      public static ColumnDefinition ParentNodeId = new ColumnDefinition(TableDefinitions.SegmentNode, "ParentNodeId", TortebexConstants.SqlParamType.Guid, false, 0, 0, 0, false, false);
+      public static ColumnDefinition DatasourceNodeId = new ColumnDefinition(TableDefinitions.SegmentNode, "DatasourceNodeId", TortebexConstants.SqlParamType.Guid, false, 0, 0, 0, false, false);
+      public static ColumnDefinition NodeType = new ColumnDefinition(TableDefinitions.SegmentNode, "NodeType", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, false, false);
+      public static ColumnDefinition SegmentXML = new ColumnDefinition(TableDefinitions.SegmentNode, "SegmentXML", TortebexConstants.SqlParamType.NText, false, 0, 0, 0, false, false);
+      public static ColumnDefinition Sort = new ColumnDefinition(TableDefinitions.SegmentNode, "Sort", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+      public static ColumnDefinition _RelativeToID = new ColumnDefinition(TableDefinitions.SegmentNode, "_RelativeToID", TortebexConstants.SqlParamType.Guid, false, 0, 0, 0, false, false);
+      public static ColumnDefinition _RelativeToPosition = new ColumnDefinition(TableDefinitions.SegmentNode, "_RelativeToPosition", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
     }
   }
 }

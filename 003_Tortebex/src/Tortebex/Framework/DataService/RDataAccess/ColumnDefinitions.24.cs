@@ -4,7 +4,6 @@ namespace Tortebex.Framework.DataService.RDataAccess
     using System.Collections;
 
     using Tortebex.Framework.Common;
-    using Tortebex.Framework.Utils;
 
     public partial struct ColumnDefinitions
     {

@@ -451,10 +451,11 @@ namespace Tortebex.Framework.DataService.RDataAccess
         }
         public partial class ProjectQuotaQuestion : ColumnDefinitionCollection
         {
-            private static Hashtable Columns;
-            private static ArrayList OrderedColumns;
+            private static Hashtable Columns = new Hashtable();
+            private static ArrayList OrderedColumns = new ArrayList();
 
-            public static ColumnDefinition ProjectId, ProjectQuestionId;
+            public static ColumnDefinition ProjectId = new ColumnDefinition(TableDefinitions.ProjectQuotaQuestion, "ProjectId", TortebexConstants.SqlParamType.VarChar, true, 50, 0, 0, true, false),
+                ProjectQuestionId = new ColumnDefinition(TableDefinitions.ProjectQuotaQuestion, "ProjectQuestionId", TortebexConstants.SqlParamType.VarChar, true, 32, 0, 0, true, false);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using Tortebex.Framework.Common;
-using Tortebex.Framework.Logging;
 
 namespace Tortebex.Framework.DataService.RDataAccess
 {

@@ -573,18 +573,5 @@ namespace Tortebex.Framework.DataService.RDataAccess
 			public override Hashtable GetColumns() { return Columns; }
 			public override ArrayList GetOrderedColumns() { return OrderedColumns; }
 		}
-
-		public partial class Banner : ColumnDefinitionCollection
-		{
-			private static readonly Hashtable Columns;
-			private static readonly ArrayList OrderedColumns;
-
-			public static ColumnDefinition BannerId;
-			public static ColumnDefinition BannerName;
-			public static ColumnDefinition BannerXml;
-			public static ColumnDefinition TopNodeId;
-			public static ColumnDefinition BannerIdent;
-
-		}
     }
 }

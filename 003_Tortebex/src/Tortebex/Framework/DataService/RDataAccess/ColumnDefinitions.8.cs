@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Tortebex.Framework.Common;
-using Tortebex.Framework.DataAccess;
 
 namespace Tortebex.Framework.DataService.RDataAccess
 {

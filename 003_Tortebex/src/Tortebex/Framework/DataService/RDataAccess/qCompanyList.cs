@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Data.SqlClient;
-using Tortebex.Framework.Common.TortebexConstants;
+using static Tortebex.Framework.Common.TortebexConstants;
 
 namespace Tortebex.Framework.DataService.RDataAccess
 {

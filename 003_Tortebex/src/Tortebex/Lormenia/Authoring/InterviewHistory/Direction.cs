@@ -13,6 +13,8 @@ namespace Tortebex.Lormenia.Authoring.InterviewHistory
         Forward,
         FastForward,
         Back,
-        Goto
+        Goto,
+        Unchanged,
+        GoToQuestionId
     }
 }

@@ -11,6 +11,9 @@ namespace Tortebex.Lormenia.Authoring.Schema
 
         Required = 1,
 
-        NotRequired = 2
+        NotRequired = 2,
+        None = 3,
+        Open = 4,
+        AtLeastOne = 5
     }
 }

@@ -22,6 +22,9 @@ namespace Tortebex.Lormenia.Authoring.Schema
         Pie3D = 8,
 
         [Description("Line chart")]
-        Line = 5
+        Line = 5,
+
+        [Description("Spin wheel")]
+        Spinwheel = 9
     };
 }

@@ -9,6 +9,7 @@ namespace Tortebex.Lormenia.Authoring.Schema
         /// </summary>
         Button = 0,
 
-        Image = 1
+        Image = 1,
+        ReverseActions = 2
     };
 }

@@ -26,6 +26,10 @@ namespace Tortebex.Lormenia.Authoring.Schema
         NoBackButton = 4,
 
         [Description("DIRECTIVEDETAIL_LAYOUT_ALLOWBACKBUTTON")]
-        AllowBackButton = 5
+        AllowBackButton = 5,
+        resetproperty = 6,
+        record = 7,
+        variable = 8,
+        QD = 9
     };
 }

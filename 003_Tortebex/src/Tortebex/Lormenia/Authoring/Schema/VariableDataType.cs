@@ -26,6 +26,18 @@ namespace Tortebex.Lormenia.Authoring.Schema
 
         Recoding = 6,
 
-        PanelVisible = 7
+        PanelVisible = 7,
+        Bool = 8,
+        Number = 9,
+        List = 10,
+        Text = 11,
+        Categorical = 12,
+        OpenNumeric = 13,
+        Date = 14,
+        Misc = 15,
+        Geo = 16,
+        Undefined = 17,
+        Open = 18,
+        Grid = 19
     };
 }

@@ -15,6 +15,14 @@ namespace Tortebex.Lormenia.Authoring.SurveyScripting
         /// <summary>
         /// Warning
         /// </summary>
-        Warning = 2
+        Warning = 2,
+
+        RuntimeError = 3,
+
+        Documented = 4,
+
+        DropInvalidObject = 5,
+
+        LoopQualifierError = 6
     }
 }

@@ -35,6 +35,23 @@ namespace Tortebex.Lormenia.Authoring.SurveyScripting
         DuplicatePageName = 25,
         InvalidListId = 26,
 		GlobalQuestionValidationCode = 27,
-        TransposeQuestionMask = 28
+        TransposeQuestionMask = 28,
+        ServerScript = 29,
+        ClientModel = 30,
+        CONDITION = 31,
+        CODE_PRECODE_MASK = 32,
+        COLUMN_MASK = 33,
+        CODE_MASK = 34,
+        IMAGE_GRID_SCALE_MASK = 35,
+        QUESTION_MASK = 36,
+        VALIDATION_SCRIPT = 37,
+        SCRIPT_NODE = 38,
+        TEXT_SUBSTITUTION = 39,
+        VISUAL_MASTER_NODE_INFO = 40,
+        STANDALONE_PAGE_NODE = 41,
+        VISUAL_SKIN_NODE_QUESTION = 42,
+        ROW_MASK = 43,
+        Info = 44,
+        LoopQualifierExpression = 45
     }
 }

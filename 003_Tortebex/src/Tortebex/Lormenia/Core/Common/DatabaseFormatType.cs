@@ -14,6 +14,8 @@ namespace Tortebex.Lormenia.Core.Common
         Classic = 1,
         EnterprisePanel = 2,
         Lormenia125_DBFormat_Supported = 3,
-        ContactDatabase = 4
+        ContactDatabase = 4,
+        Revision = 5,
+        MemoryDatabase = 6
     }
 }

@@ -1,11 +1,8 @@
 using System;
 using System.Data.SqlClient;
-using Tortebex.Framework.Common.Observer;
 
 namespace Tortebex.Lormenia.Core.Common
 {
-    public delegate void PDIStateChangedEventHandler(object sender, PDIStateChangedEventArgs eventArgs);
-
     public static class PrimarySqlConnectionChecker
     {
         public static PDIStateChangedEventHandler PDIStateChanged;

@@ -9,7 +9,7 @@ namespace Tortebex.Lormenia.Core.Common
 {
     public static class QueryStringUtil
     {
-        public static NameValueCollection ToNameValueCollection(String queryString)
+        public static NameValueCollection ToNameValueCollection(this String queryString)
         {
             var nvc = new NameValueCollection();
             if (!String.IsNullOrEmpty(queryString))
@@ -49,7 +49,7 @@ namespace Tortebex.Lormenia.Core.Common
             return result;
         }
 
-        public static String ToQueryString(NameValueCollection queryString)
+        public static String ToQueryString(this NameValueCollection queryString)
         {
             return ToQueryStringWithoutSomeFields(queryString);
         }

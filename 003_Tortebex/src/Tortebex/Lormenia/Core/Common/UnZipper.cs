@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Ionic.Zlib;
 
@@ -9,6 +10,19 @@ namespace Tortebex.Lormenia.Core.Common
         public static IEnumerable<string> GetFileEntries(string sourceFilePath)
         {
             return GetFileEntries(sourceFilePath, null);
+        }
+
+        /// <summary>
+        /// Names of the files in the zip archive; a selection criteria such as "name = *.xml"
+        /// keeps only the entries it selects, null keeps all.
+        /// </summary>
+        public static IEnumerable<string> GetFileEntries(string sourceFilePath, string selectionCriteria)
+        {
+            using (var zip = Ionic.Zip.ZipFile.Read(sourceFilePath))
+            {
+                var entries = selectionCriteria == null ? zip.Entries : zip.SelectEntries(selectionCriteria);
+                return entries.Where(entry => !entry.IsDirectory).Select(entry => entry.FileName).ToList();
+            }
         }
 
         public string ByteArray2String(byte[] compressed)

@@ -80,7 +80,7 @@ namespace Tortebex.Lormenia.Core.Common
 		}
 
 		#region Strip methods
-		public static string Strip(string html, bool stripTagContent, IList<string> exceptions = null)
+		public static string Strip(string html, bool stripTagContent = true, IList<string> exceptions = null)
 		{
 			if (exceptions == null)
 			{

@@ -6,6 +6,8 @@ using VisualElement = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualE
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Context;
+using AudioCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.AudioCaptureQuestion;
+using VideoCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.VideoCaptureQuestion;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Facade
 {

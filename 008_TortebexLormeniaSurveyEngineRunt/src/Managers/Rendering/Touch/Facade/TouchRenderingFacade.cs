@@ -11,6 +11,8 @@ using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.MediaUploa
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.ScriptRenderer;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.StyleSheetsProvider;
 using Tortebex.Lormenia.SurveyEngine.Common;
+using AudioCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.AudioCaptureQuestion;
+using VideoCaptureQuestion = Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.VideoCaptureQuestion;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Facade
 {

@@ -2,6 +2,7 @@ using System.CodeDom.Compiler;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.Context;
+using ServiceLocator = Tortebex.Lormenia.SurveyEngine.Common.ServiceLocator;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.ImageUploader
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch.ScriptRenderer

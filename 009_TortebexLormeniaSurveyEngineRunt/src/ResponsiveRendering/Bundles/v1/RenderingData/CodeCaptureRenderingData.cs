@@ -27,7 +27,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         /// <summary>
         /// A fresh template is created on each read, around the single cached view model.
         /// </summary>
-        public IHtmlTemplate Template { get { return new CodeCaptureQuestionContentTemplate(_viewModel); } }
+        public IHtmlTemplate Template { get { return new Templates.CodeCaptureQuestionContentTemplate(_viewModel); } }
         public string CssClass { get { return "cf-question--code-capture"; } }
     }
 }

@@ -24,7 +24,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         /// <summary>
         /// Each read builds a new template over the cached view model.
         /// </summary>
-        public IHtmlTemplate Template { get { return new DateQuestionContentTemplate(_viewModel); } }
+        public IHtmlTemplate Template { get { return new Templates.DateQuestionContentTemplate(_viewModel); } }
         public string CssClass { get { return "cf-question--date"; } }
         public QuestionViewModelBase ViewModel { get { return _viewModel; } }
     }

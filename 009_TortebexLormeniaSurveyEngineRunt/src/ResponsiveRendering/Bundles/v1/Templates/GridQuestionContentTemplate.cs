@@ -3,7 +3,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 using System.Linq;
 using global::Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
 using global::Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
-using global::Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates.Common;
 using global::Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.Templates.Common;
 using System.Collections.Generic;
 

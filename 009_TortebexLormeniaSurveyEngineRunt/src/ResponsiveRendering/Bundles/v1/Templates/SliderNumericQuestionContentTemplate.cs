@@ -6,7 +6,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     using System.Collections.Generic;
     using System.Linq;
     using System.Globalization;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.ScriptObjects;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
     

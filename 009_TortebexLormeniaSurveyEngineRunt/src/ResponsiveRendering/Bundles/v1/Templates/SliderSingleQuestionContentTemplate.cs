@@ -4,7 +4,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 {
     using System;
     using System.Collections.Generic;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.ScriptObjects;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
     

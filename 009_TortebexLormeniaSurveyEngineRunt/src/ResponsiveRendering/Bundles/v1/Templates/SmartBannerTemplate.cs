@@ -2,8 +2,6 @@
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.Templates
 {
-    using Tortebex.Lormenia.SurveyEngine.Runtime.InternalData.State;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.ScriptObjects;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
     

@@ -6,7 +6,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Builders;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Question;
 
     /// <summary>
     /// Picks the view model, template and CSS class for a code capture question. The view model is
@@ -35,7 +34,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         /// <summary>
         /// A new template is built on each read of this property, all sharing one view model.
         /// </summary>
-        public IHtmlTemplate Template => new Templates.CodeCaptureQuestionContentTemplate(_viewModel);
+        public IHtmlTemplate Template => new ResponsiveRendering.Templates.CodeCaptureQuestionContentTemplate(_viewModel);
         public string CssClass => "cf-question--code-capture";
     }
 }

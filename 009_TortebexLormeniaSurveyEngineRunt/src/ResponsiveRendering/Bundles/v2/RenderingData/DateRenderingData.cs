@@ -6,7 +6,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Builders;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Question;
 
     /// <summary>
     /// Picks the view model, template and CSS class for a date question. The view model is built
@@ -33,7 +32,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         /// <summary>
         /// A new template instance is returned on every read, each wrapping the same view model.
         /// </summary>
-        public IHtmlTemplate Template => new Templates.DateQuestionContentTemplate(_viewModel);
+        public IHtmlTemplate Template => new ResponsiveRendering.Templates.DateQuestionContentTemplate(_viewModel);
 
         public string CssClass => "cf-question--date";
         public QuestionViewModelBase ViewModel => _viewModel;

@@ -4,7 +4,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.RenderingData;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Question;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Builders;
 

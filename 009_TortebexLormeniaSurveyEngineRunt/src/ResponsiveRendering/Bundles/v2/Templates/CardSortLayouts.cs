@@ -1,6 +1,4 @@
-using Lormenia.Zetouf;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v2.Templates.CardSort;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
 
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v2.Templates

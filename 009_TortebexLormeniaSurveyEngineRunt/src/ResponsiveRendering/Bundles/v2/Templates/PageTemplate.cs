@@ -1,5 +1,4 @@
 using System.Linq;
-using Tortebex.Lormenia.SurveyEngine.Core.Usage;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
 

@@ -5,7 +5,6 @@ using CoreLibrary.Data;
 using CoreLibrary.Data.Model;
 using CoreLibrary.Dev;
 using CoreLibrary.Sychronization.Http;
-using CoreLibrary.Sychronization.Http.Version2;
 using Lormenia.Capi.Mobile.Common;
 using Lormenia.Capi.Mobile.Common.Payloads;
 using System;

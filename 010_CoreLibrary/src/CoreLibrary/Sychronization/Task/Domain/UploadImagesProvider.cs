@@ -2,7 +2,6 @@ using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Dev;
 using CoreLibrary.Sychronization.Http;
-using CoreLibrary.Sychronization.Http.Version2;
 using Lormenia.Capi.Mobile.Common;
 using Lormenia.Capi.Mobile.Common.Payloads;
 using Lormenia.SurveyEngine.Mobile.Data;

@@ -8,7 +8,6 @@ using Lormenia.SurveyEngine.Mobile;
 using Lormenia.SurveyEngine.Mobile.API;
 using Lormenia.SurveyEngine.Mobile.Data;
 using Lormenia.SurveyEngine.Mobile.Data.Model;
-using Lormenia.SurveyEngine.Mobile.Logging;
 using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Dev;

@@ -13,7 +13,6 @@ using CoreLibrary.App.Configs;
 using com.lormenia.selfcompapp.utils;
 using CoreLibrary.App.MessageSystem;
 using com.lormenia.selfcompapp.activities;
-using CoreLibrary.App.Messages;
 
 namespace com.lormenia.selfcompapp.fragments
 {

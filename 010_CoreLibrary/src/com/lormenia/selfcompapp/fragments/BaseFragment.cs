@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 using Android.Views;
-using com.lormenia.selfcompapp.callback;
 using com.lormenia.selfcompapp.testutils;
 using CoreLibrary.App.Logging;
 using System;

@@ -11,7 +11,6 @@ using CoreLibrary.App;
 using CoreLibrary.App.MessageSystem;
 using CoreLibrary.App.Presenters;
 using CoreLibrary.App.Presenters.Model;
-using CoreLibrary.Data.DataAccess.DAO;
 using com.lormenia.selfcompapp.utils;
 using com.lormenia.selfcompapp.activities;
 using AndroidX.RecyclerView.Widget;

@@ -17,7 +17,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using com.lormenia.selfcompapp.activities;
-using com.lormenia.selfcompapp.application;
 using com.lormenia.selfcompapp.mediaupload;
 using com.lormenia.selfcompapp.surveyengine;
 using com.lormenia.selfcompapp.ui;
@@ -373,7 +372,7 @@ namespace com.lormenia.selfcompapp.fragments
                 // The recording banner is added to the layout before the web view, so it sits
                 // above it and can appear without covering the survey.
                 SetupActiveRecordingView(surveyRelativeLayout);
-                surveyRelativeLayout.AddView(_surveyEngineWebView, new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+                surveyRelativeLayout.AddView(surveyEngineWebView, new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
 
                 // The last argument is true only in Test execution mode, so each upload manager
                 // can tell a test run from a live one.

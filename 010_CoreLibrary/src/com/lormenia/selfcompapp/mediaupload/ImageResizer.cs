@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.Media;
 using CoreLibrary.MediaUpload;
 using CoreLibrary.SurveyEngine;
+using Path = System.IO.Path;
 
 namespace com.lormenia.selfcompapp.mediaupload
 {

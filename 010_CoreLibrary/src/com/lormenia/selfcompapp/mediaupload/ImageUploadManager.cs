@@ -13,11 +13,7 @@ using CoreLibrary.App;
 using CoreLibrary.App.Configs;
 using CoreLibrary.App.Logging;
 using CoreLibrary.MediaUpload;
-using CoreLibrary.SelfComp;
-using CoreLibrary.SelfComp.Network;
-using CoreLibrary.Storage;
 using CoreLibrary.SurveyEngine;
-using CoreLibrary.SurveyEngine.MediaUpload;
 using Environment = System.Environment;
 using Uri = Android.Net.Uri;
 

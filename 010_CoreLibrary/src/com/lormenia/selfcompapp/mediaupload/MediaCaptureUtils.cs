@@ -10,6 +10,7 @@ using CoreLibrary.App;
 using System.Collections.Generic;
 using System.Linq;
 using Math = System.Math;
+using ScreenOrientation = Android.Content.PM.ScreenOrientation;
 
 namespace com.lormenia.selfcompapp.mediaupload
 {

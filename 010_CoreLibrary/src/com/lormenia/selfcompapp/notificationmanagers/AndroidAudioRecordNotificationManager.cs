@@ -14,12 +14,12 @@ namespace com.lormenia.selfcompapp.notificationmanagers
         public void ClearAudioRecordingNotification()
         {
             var notificationManager = (NotificationManager)MainApplication.AppContext.GetSystemService(Context.NotificationService);
-            notificationManager.Cancel((int)NotificationIds.AudioRecord);
+            notificationManager.Cancel((int)LocalNotificationType.AudioRecordingInBackground);
         }
 
         public void NotifyBackgroundAudioRecording()
         {
-            int notificationId = (int)NotificationIds.AudioRecord;
+            int notificationId = (int)LocalNotificationType.AudioRecordingInBackground;
 
             var appName = SelfCompMobile.Instance.GetService<IDeviceManager>().AppName;
             var content = SelfCompMobile.Instance.GetService<BaseStringService>().GetString(Resource.String.background_recording_notification_content);

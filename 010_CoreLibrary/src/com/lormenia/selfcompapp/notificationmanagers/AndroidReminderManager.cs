@@ -46,7 +46,7 @@ namespace com.lormenia.selfcompapp.notificationmanagers
         public void ClearDeliveredSurveyReminderNotifications()
         {
             var notificationManager = (NotificationManager)MainApplication.AppContext.GetSystemService(Context.NotificationService);
-            notificationManager.Cancel((int)NotificationIds.Reminder);
+            notificationManager.Cancel((int)LocalNotificationType.SurveyResume);
         }
 
         public void NotifySurveyReminder()
@@ -105,7 +105,7 @@ namespace com.lormenia.selfcompapp.notificationmanagers
 
         private void ShowNotification()
         {
-            int notificationId = (int)NotificationIds.Reminder;
+            int notificationId = (int)LocalNotificationType.SurveyResume;
 
             var appName = SelfCompMobile.Instance.GetService<IDeviceManager>().AppName;
             var content = SelfCompMobile.Instance.GetService<BaseStringService>().GetString(Resource.String.remind_me_later_notification_content);

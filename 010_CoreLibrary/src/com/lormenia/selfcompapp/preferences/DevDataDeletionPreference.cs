@@ -4,8 +4,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using CoreLibrary.DataModel.Definition;
-using CoreLibrary.DataModel.Service;
 using CoreLibrary.Scheduler;
 
 namespace com.lormenia.selfcompapp.preferences

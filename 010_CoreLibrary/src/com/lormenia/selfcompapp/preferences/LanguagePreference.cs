@@ -9,7 +9,6 @@ using Android.Widget;
 using com.lormenia.selfcompapp.activities;
 using com.lormenia.selfcompapp.utils;
 using CoreLibrary.App;
-using Animate = CoreLibrary.Utils.Animate;
 
 namespace com.lormenia.selfcompapp.preferences
 {

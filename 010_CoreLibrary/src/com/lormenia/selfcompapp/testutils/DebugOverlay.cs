@@ -1,5 +1,4 @@
 using Android.App;
-using Android.Appwidget;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -34,12 +33,36 @@ namespace com.lormenia.selfcompapp.testutils
         private static int WindowWidth = 40;
         private static int WindowHeight = 20;
 
+        /// <summary>
+        /// Puts the overlay over the activity's content: the current screen's name and a button
+        /// whose long press opens the action list.
+        /// </summary>
         public static void Connect(Android.App.Activity activity)
         {
+            Disconnect();
+            _activity = activity;
+            _uiHandler = new UiHandler(typeof(DebugOverlay));
+            _uiHandler.CreateHandler();
+
+            _overlayContainer = new FrameLayout(activity);
+            _overlayInfo = new TextView(activity);
+            _overlayAction = new Android.Widget.Button(activity) { Text = "debug_overlay" };
+            _overlayAction.LongClick += OnOverlayActionClicked;
+            _overlayContainer.AddView(_overlayInfo);
+            _overlayContainer.AddView(_overlayAction, new FrameLayout.LayoutParams(Px(activity, WindowWidth), Px(activity, WindowHeight)));
+            activity.AddContentView(_overlayContainer, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
+            SetOverlayInfo();
         }
 
         public static void Disconnect()
         {
+            (_overlayContainer?.Parent as ViewGroup)?.RemoveView(_overlayContainer);
+            _uiHandler?.ReleaseHandler();
+            _uiHandler = null;
+            _overlayContainer = null;
+            _overlayInfo = null;
+            _overlayAction = null;
+            _activity = null;
         }
 
         /// <summary>
@@ -52,10 +75,19 @@ namespace com.lormenia.selfcompapp.testutils
 
         public static void ConnectFragment(Android.App.Fragment fragment)
         {
+            _contextName = fragment.GetType().Name;
+            if (_uiHandler != null)
+            {
+                SetOverlayInfo();
+            }
         }
 
         public static void DisconnectFragment(Android.App.Fragment fragment)
         {
+            if (_contextName == fragment.GetType().Name)
+            {
+                _contextName = null;
+            }
         }
 
         private static void OnOverlayActionClicked(object sender, Android.Views.View.LongClickEventArgs e)

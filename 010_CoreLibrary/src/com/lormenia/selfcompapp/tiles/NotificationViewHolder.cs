@@ -63,14 +63,14 @@ namespace com.lormenia.selfcompapp.tiles
         }
 
         /// <summary>
-        /// Only DeleteInprogress sets text and icon; other types leave whatever a recycled holder
+        /// Only RespondentAvailableToUpload sets text and icon; other types leave whatever a recycled holder
         /// showed.
         /// </summary>
         private void ProcessNotificationType(AppNotificationType type)
         {
             switch (type)
             {
-                case AppNotificationType.DeleteInprogress:
+                case AppNotificationType.RespondentAvailableToUpload:
                     SetNotificationTile(Resource.String.tile_delete_inprogress_title, Resource.String.tile_delete_inprogress_description);                    
                     SetAlertIcon(Resource.Drawable.baseline_error_outline_18, Resource.Color.mediaAlertIcon);
                     break;

@@ -17,15 +17,15 @@ using CoreLibrary.App.Presenters;
 using CoreLibrary.App.Presenters.Model;
 using Object = Java.Lang.Object;
 using View = Android.Views.View;
-using CoreLibrary.App.Interfaces;
 using com.lormenia.selfcompapp.ui;
 using com.lormenia.selfcompapp.tiles.utils;
-using SelfCompApp = SelfCompApp.Core.Automation.SurveyList;
 using com.lormenia.selfcompapp.activities;
 using com.lormenia.selfcompapp.utils;
 using CoreLibrary.MediaUpload;
 namespace com.lormenia.selfcompapp.tiles
 {
+    using SelfCompApp = SelfCompApp.Core.Automation.SurveyList;
+
     /// <summary>
     /// Holders are recycled, so every bind must reset each view's visibility and text rather than
     /// rely on defaults.

@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using CoreLibrary.Utils;
-using LogLevel = CoreLibrary.Utils.LogLevel;
 
 namespace com.lormenia.selfcompapp.ui
 {

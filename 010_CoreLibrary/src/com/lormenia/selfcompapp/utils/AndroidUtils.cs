@@ -11,10 +11,8 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.Core.Content;
 using Uri = Android.Net.Uri;
-using Com.Lormenia.Capi.Mobile.Common;
 using CoreLibrary.App;
 using CoreLibrary.Data;
-using CoreLibrary.RemoteServices;
 using CoreLibrary.Utils;
 using AndroidX.Browser.CustomTabs;
 
@@ -90,7 +88,7 @@ namespace com.lormenia.selfcompapp.utils {
 		/// Returns 0 for any value without a mapped animation, which Android treats as no
 		/// animation.
 		/// </summary>
-		private static int GetEnterTransition (Animate transition) {
+		internal static int GetEnterTransition (Animate transition) {
 			switch(transition) {
 				case Animate.RightSlideIn:
 					return Resource.Animation.slide_in_right;
@@ -103,7 +101,7 @@ namespace com.lormenia.selfcompapp.utils {
 			}
 		}
 
-		private static int GetExitTransition (Animate transition) {
+		internal static int GetExitTransition (Animate transition) {
 			switch(transition) {
 				case Animate.RightSlideIn:
 					return Resource.Animation.slide_out_right;
@@ -270,7 +268,7 @@ namespace com.lormenia.selfcompapp.utils {
 			}
 		}
 
-		public static void RequestPermission(Fragment fragment, int requestCode, String[] permissions) {
+		public static void RequestPermission(Fragment fragment, int requestCode, params String[] permissions) {
 			// Always asks, even for permissions already granted.
 			fragment.RequestPermissions(permissions, requestCode);
 		}
@@ -318,12 +316,12 @@ namespace com.lormenia.selfcompapp.utils {
 			return MainApplication.AppContext.FilesDir.Parent;
 		}
 
-		public static void OpenEmailIntent(Context context, List<string> recipients, List<string> cc, string subject, string body) {
+		public static void OpenEmailIntent(Context context, List<string> address, List<string> carbonCopyEmailAddresses, string emailSubject, string emailBody) {
 			Intent intent = new Intent(Intent.ActionSend);
-			intent.PutExtra(Intent.ExtraEmail, recipients.ToArray());
-			intent.PutExtra(Intent.ExtraSubject, subject);
-			intent.PutExtra(Intent.ExtraText, body);
-			intent.PutExtra(Intent.ExtraCc, cc.ToArray());
+			intent.PutExtra(Intent.ExtraEmail, address.ToArray());
+			intent.PutExtra(Intent.ExtraSubject, emailSubject);
+			intent.PutExtra(Intent.ExtraText, emailBody);
+			intent.PutExtra(Intent.ExtraCc, carbonCopyEmailAddresses.ToArray());
 			intent.SetType("message/rfc822");
 			// Checks for a handling app first, since StartActivity would throw when none exists.
 			if(intent.ResolveActivity(context.PackageManager) != null) {

@@ -11,5 +11,14 @@ namespace Tortebex.Lormenia.Authoring.Schema.Telephony
         AllowIgnoreDialing = 5,
         ExternalTransfer = 6,
         InternalTransfer = 7,
+        DiallingDone = 8,
+        BeginDialling = 9,
+        HandoverControlToAPhone = 10,
+        TakeControlFromPhone = 11,
+        HandOverToAnAgent = 12,
+        Dialout = 13,
+        Shutdown = 14,
+        Text = 15,
+        Transfer = 16,
     }
 }

@@ -15,5 +15,7 @@ namespace Tortebex.Lormenia.Core.Common.SurveyEngine
         public static void GetThreadTimes(IntPtr threadHandle, ref FileTime creationTime, ref FileTime exitTime, ref FileTime kernelTime, ref FileTime userTime) { }
 
         public static Int32 GetTickCount() { return 0; }
+
+        public static void QueryPerformanceCounter(out FileTime performanceCount) { performanceCount = new FileTime(); }
     }
 }

@@ -1,4 +1,3 @@
-using Tortebex.Lormenia.SurveyEngine.Runtime.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
 

@@ -1,13 +1,8 @@
 using System;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Export;
-using Tortebex.Lormenia.SurveyEngine.Runtime.RuntimeModel;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Extensions;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.Templates;
-using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.ViewModels;
-using Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Extensibility.Android;
 namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles.v1.Templates.Grid3D.Mobile
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.TextTemplating", "15.0.0.0")]

@@ -3,7 +3,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     using System.CodeDom.Compiler;
     using System.Text;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
-    using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels.Question;
     using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates;
 
     [GeneratedCode("Microsoft.VisualStudio.TextTemplating", "15.0.0.0")]

@@ -1,0 +1,7 @@
+namespace Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel
+{
+    public interface IKey
+    {
+        string Key { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel
+{
+    public interface ITriggerQuestion
+    {
+        IEnumerable<string> TriggerTargets { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel
+{
+    public enum LowerLimitDataType
+    {
+        ItemInclusive,
+        ItemExclusive
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel
+{
+    [Serializable, DataContract(Namespace = "")]
+    public class VideoCaptureQuestion : MediaCaptureQuestion
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Lormenia.Extensibility.Sdk.SurveyEngine
+{
+    public enum StartEventStatus
+    {
+    }
+}

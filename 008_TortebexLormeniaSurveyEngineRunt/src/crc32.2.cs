@@ -1,3 +1,0 @@
-namespace Tortebex.Lormenia.SurveyEngine.Runtime
-{
-}

@@ -1,0 +1,57 @@
+using Android.App;
+using Android.OS;
+using com.lormenia.selfcompapp.utils;
+using CoreLibrary.App;
+using CoreLibrary.App.Presenters;
+
+namespace com.lormenia.selfcompapp.activities
+{
+    /// <summary>
+    /// Downloads the survey a deep link names (server, project and token, as link parameters or
+    /// extras), then opens it. Without a server, as when opened from the deep link notification,
+    /// it shows the console.
+    /// </summary>
+    [Activity(Label = "com.lormenia.selfcompapp.activities.DeepLinkActivity")]
+    public class DeepLinkActivity : Activity
+    {
+        private DeepLinkPresenter _presenter;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            _presenter = new DeepLinkPresenter();
+            _presenter.DeepLinkProjectSyncFinished += (sender, e) => RunOnUiThread(() =>
+                _presenter.StartSurvey(
+                    () => AndroidUtils.StartNewActivityWithClearBackStack(this, typeof(SurveyActivity), null, Animate.FadeIn),
+                    () => AndroidUtils.StartConsoleActivityWithClearBackStack(this)));
+            _presenter.DeepLinkProjectSyncErrored += (sender, e) => RunOnUiThread(() => AndroidUtils.StartConsoleActivityWithClearBackStack(this));
+            _presenter.MandatoryAppUpdateRequired += (sender, e) => RunOnUiThread(() =>
+                AndroidUtils.ShowBlockedAlert(this, _presenter.GetString(Resource.String.progress_Upgrade_required), (s, args) => AndroidUtils.OpenGooglePlayStore(this)));
+            _presenter.RegisterMessageSystem();
+
+            string server = GetDeepLinkParam(DeepLinkParamKeys.Server);
+            if (string.IsNullOrEmpty(server))
+            {
+                AndroidUtils.StartConsoleActivityWithClearBackStack(this);
+                return;
+            }
+
+            _presenter.StartDeepLink(server, GetDeepLinkParam(DeepLinkParamKeys.ProjectId), GetDeepLinkParam(DeepLinkParamKeys.SelfCompleteToken) ?? "");
+        }
+
+        /// <summary>
+        /// A link's query parameters come first, then the extras the app itself sends.
+        /// </summary>
+        private string GetDeepLinkParam(string key)
+        {
+            return Intent?.Data?.GetQueryParameter(key) ?? Intent?.Extras?.GetString(key);
+        }
+
+        protected override void OnDestroy()
+        {
+            _presenter.UnregisterMessageSystem();
+            base.OnDestroy();
+        }
+    }
+}

@@ -1,0 +1,52 @@
+// Stand-in for the survey server's survey store: a questionnaire file (surveys/<projectId>.json in the
+// server's folder) takes the place of a survey authored and compiled on the real server.
+using System.Collections.Generic;
+using System.IO;
+using Lormenia.Capi.Mobile.Common.Payloads;
+using Newtonsoft.Json;
+
+namespace SurveyServer
+{
+    /// <summary>
+    /// One survey: what the survey info call answers, the package version, tokens handed out
+    /// beforehand (as in a deep link) and the questions the package is built from.
+    /// </summary>
+    public class Questionnaire
+    {
+        public SelfCompletionSurveyInfo SurveyInfo { get; set; }
+        public int Version { get; set; } = 1;
+        public List<string> Tokens { get; set; } = new List<string>();
+        public List<QuestionnaireQuestion> Questions { get; set; } = new List<QuestionnaireQuestion>();
+
+        [JsonIgnore]
+        public string ProjectId { get; private set; }
+
+        [JsonIgnore]
+        public string FilePath { get; private set; }
+
+        public static Questionnaire Load(string path)
+        {
+            var questionnaire = JsonConvert.DeserializeObject<Questionnaire>(File.ReadAllText(path));
+            questionnaire.ProjectId = Path.GetFileNameWithoutExtension(path);
+            questionnaire.FilePath = path;
+            questionnaire.SurveyInfo = questionnaire.SurveyInfo ?? new SelfCompletionSurveyInfo();
+            return questionnaire;
+        }
+    }
+
+    /// <summary>
+    /// Type is one of single, multi, open, numeric, info, grid, image, audio, video, barcode,
+    /// geolocation. Answers are the choices (columns of a grid), Rows the grid's rows. Condition
+    /// asks the question only when it holds, e.g. "q1 = 1" (answer 1 of q1 chosen).
+    /// </summary>
+    public class QuestionnaireQuestion
+    {
+        public string Id { get; set; }
+        public string Type { get; set; }
+        public string Title { get; set; }
+        public List<string> Answers { get; set; } = new List<string>();
+        public List<string> Rows { get; set; } = new List<string>();
+        public bool Required { get; set; }
+        public string Condition { get; set; }
+    }
+}

@@ -1,0 +1,333 @@
+// Stand-in for the authoring compiler that makes survey packages on the real server: builds a
+// SurveyPackage (part 006's classes) and its GeneratorCode.js from a questionnaire, for the files the
+// app unzips into a project folder (SurveyPackage.bin, read by 008 SurveyPackageDeserializer).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using Tortebex.Framework.Node;
+using StopDataType = Tortebex.Lormenia.Authoring.Schema.StopDataType;
+using Tortebex.Lormenia.Authoring.SurveyScripting;
+using Tortebex.Lormenia.SurveyEngine.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models.Features;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
+
+namespace SurveyServer
+{
+    public partial class SurveyServer
+    {
+        partial void BuildSurveyPackage(Questionnaire questionnaire, ref Dictionary<string, byte[]> files)
+        {
+            files = new SurveyPackageBuilder(questionnaire).Build();
+        }
+    }
+
+    /// <summary>
+    /// One page per question. The questions' entry states form one section: a page's return
+    /// state stores the answers, checks a required answer (back to the page on error) and steps
+    /// through the section, forward or back. A question with a condition is entered through a
+    /// state that shows it when the condition holds and steps on otherwise. SYS_START enters the
+    /// first question; leaving the section forward ends the interview as complete.
+    /// </summary>
+    public class SurveyPackageBuilder
+    {
+        private readonly Questionnaire _questionnaire;
+        private readonly int _languageId;
+        private readonly StateMachine _fsm = new StateMachine();
+        private readonly Hashtable _questionStmtMap = new Hashtable(StringComparer.OrdinalIgnoreCase);
+        private readonly Hashtable _uniqueIdentStatementMap = new Hashtable(StringComparer.OrdinalIgnoreCase);
+        private readonly Hashtable _statementStateMap = new Hashtable();
+        private readonly CodeFragments _codeFragments = new CodeFragments();
+        private readonly StringBuilder _generatorCode = new StringBuilder();
+
+        public SurveyPackageBuilder(Questionnaire questionnaire)
+        {
+            _questionnaire = questionnaire;
+            _languageId = questionnaire.SurveyInfo.LanguageId != 0 ? questionnaire.SurveyInfo.LanguageId : 9;
+        }
+
+        /// <summary>
+        /// The files of the package's project folder, by name.
+        /// </summary>
+        public Dictionary<string, byte[]> Build()
+        {
+            var section = new FSM_Section(_fsm, TraverseOrderType.INORDER) { Name = "main" };
+            foreach (var question in _questionnaire.Questions)
+            {
+                section.AddState(AddQuestion(question, section, section.States.Length));
+            }
+
+            var first = section.States.Length > 0 ? section.States[0] : section.FwdExitState;
+            AddState(new FSM_State((int)StateMachine.StateId.SYS_START), new FSM_Start(), new FSM_Jmp(first));
+            var complete = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT_SURVEY_COMPLETE), new FSM_Status(StopDataType.Complete), new FSM_Stop(), new FSM_Exit());
+            section.FwdExitState.Actions.Add(new FSM_Jmp(complete));
+            section.BckExitState.Actions.Add(new FSM_Jmp(first));
+            foreach (var exit in new[]
+            {
+                StateMachine.StateId.SYS_EXIT, StateMachine.StateId.SYS_EXIT_SURVEY_CLOSED, StateMachine.StateId.SYS_EXIT_MISSING_ID,
+                StateMachine.StateId.SYS_EXIT_MISSING_FIRST_REQUEST, StateMachine.StateId.SYS_EXIT_SURVEY_MODIFY_NOT_ALLOWED,
+                StateMachine.StateId.SYS_EXIT_RESPONDENT_NOT_FOUND
+            })
+            {
+                AddState(new FSM_State((int)exit), new FSM_Exit());
+            }
+
+            var package = new SurveyPackage(_questionnaire.Version, CreateSurveyInfo(), _fsm, _questionStmtMap, new SurveyLayout { Responsive = true },
+                _uniqueIdentStatementMap, _statementStateMap, _codeFragments, null, null);
+
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, package);
+                return new Dictionary<string, byte[]>
+                {
+                    { "SurveyPackage.bin", stream.ToArray() },
+                    { "GeneratorCode.js", Encoding.UTF8.GetBytes(_generatorCode.ToString()) }
+                };
+            }
+        }
+
+        private SurveyInfo CreateSurveyInfo()
+        {
+            return new SurveyInfo
+            {
+                Name = _questionnaire.SurveyInfo.SurveyName,
+                Description = _questionnaire.SurveyInfo.SurveyDescription,
+                DefaultLang = _languageId,
+                Languages = new ArrayList { _languageId },
+                ScriptCodeType = SurveyScriptCodeType.JavaScript,
+                ValidateRequired = true,
+                GenerateBackButton = true,
+                ProgressBar = true,
+                UseNewRenderer = true
+            };
+        }
+
+        /// <summary>
+        /// A state made without an id gets the next free one from the state machine.
+        /// </summary>
+        private FSM_State AddState(FSM_State state, params FSM_Action[] actions)
+        {
+            foreach (var action in actions)
+            {
+                state.Actions.Add(action);
+            }
+
+            _fsm.AddState(state);
+            return state;
+        }
+
+        private FSM_State NewState(params FSM_Action[] actions)
+        {
+            return AddState(new FSM_State(), actions);
+        }
+
+        /// <summary>
+        /// Returns the question's entry state.
+        /// </summary>
+        private FSM_State AddQuestion(QuestionnaireQuestion question, FSM_Section section, int index)
+        {
+            var page = new FSM_Page();
+            FSM_State display;
+            IVisualStmt statement;
+            if (question.Type == "info")
+            {
+                var info = new Info(question.Id) { Text = Text(question.Title), Comment = Text(string.Empty) };
+                info.Model = new InfoQuestionModel(info, QuestionnaireNodeType.Info, null);
+                var infoStmt = new InfoStmt(_questionnaire.ProjectId, false, question.Id) { Info = info };
+                info.VisualStmt = infoStmt;
+                statement = infoStmt;
+                page.Add(info);
+                display = NewState(new FSM_Display(page));
+                page.RetState = NewState(new FSM_SJmp(section, index));
+            }
+            else
+            {
+                var stmt = CreateQuestionStmt(question);
+                page.Add(stmt.Question);
+                display = NewState(new FSM_Display(page));
+                var ret = NewState(new FSM_PreProc(stmt), new FSM_Store(stmt));
+                if (question.Required)
+                {
+                    var required = new LogicalConstraint(stmt.Question, question.Id, LogicalConstraint.ConstraintRules.REQUIRED);
+                    foreach (VarCol varCol in stmt.VarCols)
+                    {
+                        foreach (Declarator declarator in varCol.Decls)
+                        {
+                            required.Facts[declarator.Ident] = new BoolFact(true);
+                        }
+                    }
+
+                    stmt.LogicalConstraints.Add(required);
+                    ret.Actions.Add(new FSM_CReq(stmt, stmt.LogicalConstraints.Count - 1));
+                    ret.Actions.Add(new FSM_ErrJmp(display));
+                }
+
+                ret.Actions.Add(new FSM_SJmp(section, index));
+                page.RetState = ret;
+                _questionStmtMap[question.Id] = stmt;
+                statement = stmt;
+            }
+
+            _uniqueIdentStatementMap[question.Id] = statement;
+            _statementStateMap[statement] = display.Id;
+            if (string.IsNullOrEmpty(question.Condition))
+            {
+                return display;
+            }
+
+            return NewState(new FSM_Cnd(AddCondition(question), new FSM_Jmp(display), new FSM_SJmp(section, index)));
+        }
+
+        /// <summary>
+        /// "q1 = 2": answer 2 of q1 is chosen (for a multi question, ticked).
+        /// </summary>
+        private int AddCondition(QuestionnaireQuestion question)
+        {
+            var parts = question.Condition.Split('=');
+            var targetId = parts[0].Trim();
+            var code = parts[1].Trim();
+            var target = _questionnaire.Questions.First(q => q.Id.Equals(targetId, StringComparison.OrdinalIgnoreCase));
+            var expression = target.Type == "multi"
+                ? $"StandardCode.f(\"{target.Id}_{code}\").get() == \"1\""
+                : $"StandardCode.f(\"{target.Id}\").get() == \"{code}\"";
+
+            var fragment = new CodeFragment(question.Id, new EntityId(question.Id), ScriptTypes.If, true);
+            fragment.FragmentId = _codeFragments.Count + 1;
+            _codeFragments.Add(fragment);
+            _generatorCode.AppendLine($"function {CodeFragment.GetFragmentName(fragment.FragmentId)}() {{ return {expression}; }}");
+            return fragment.FragmentId;
+        }
+
+        private QuestionStmt CreateQuestionStmt(QuestionnaireQuestion question)
+        {
+            var visual = new Question(question.Id) { Title = Text(question.Title), Comment = Text(string.Empty) };
+            var stmt = new QuestionStmt(_questionnaire.ProjectId, false, question.Id) { Question = visual };
+            visual.VisualStmt = stmt;
+            var varCol = new VarCol(question.Id) { Dir = new Dir(TraverseOrderType.INORDER) };
+            stmt.VarCols.Add(varCol);
+            var answers = question.Answers.Select((text, i) => new AnswerModel { Code = (i + 1).ToString(), Text = Text(text) }).ToList();
+
+            QuestionModel model;
+            switch (question.Type)
+            {
+                case "single":
+                    stmt.QuestionType = QuestionType.Single;
+                    AddDeclarator(stmt, varCol, question.Id, question.Title, DeclSpecifiers.CODED, AnswerDomain(question.Answers));
+                    model = new SingleQuestionModel(visual, QuestionnaireNodeType.Single, null) { FieldName = question.Id, Answers = answers, AnswersDir = AnswerDir(answers.Count) };
+                    break;
+                case "multi":
+                    stmt.QuestionType = QuestionType.Multi;
+                    foreach (var answer in answers)
+                    {
+                        answer.FieldName = question.Id + "_" + answer.Code;
+                        AddDeclarator(stmt, varCol, answer.FieldName, answer.Text.get(_languageId), DeclSpecifiers.DICHOTOMY, null);
+                    }
+
+                    AddCompoundDeclarator(stmt, varCol, question, false);
+                    model = new MultiQuestionModel(visual, QuestionnaireNodeType.Multi, null) { Answers = answers, AnswersDir = AnswerDir(answers.Count), MultiCount = new MultiCountModel() };
+                    break;
+                case "grid":
+                    stmt.QuestionType = QuestionType.Grid;
+                    var rows = question.Rows.Select((text, i) => new AnswerModel { Code = (i + 1).ToString(), Text = Text(text), FieldName = question.Id + "_" + (i + 1) }).ToList();
+                    foreach (var row in rows)
+                    {
+                        AddDeclarator(stmt, varCol, row.FieldName, row.Text.get(_languageId), DeclSpecifiers.CODED, AnswerDomain(question.Answers));
+                    }
+
+                    AddCompoundDeclarator(stmt, varCol, question, true);
+                    model = new GridQuestionModel(visual, QuestionnaireNodeType.Grid, null)
+                    {
+                        Answers = rows,
+                        AnswersDir = AnswerDir(rows.Count),
+                        Scales = answers.Select(a => new ScaleModel { Code = a.Code, Text = a.Text }).ToList(),
+                        ScalesDir = AnswerDir(answers.Count)
+                    };
+                    break;
+                default:
+                    stmt.QuestionType = question.Type == "audio" ? QuestionType.AudioCapture : question.Type == "video" ? QuestionType.VideoCapture : QuestionType.OpenText;
+                    var oneValue = OneValueQuestions[question.Type];
+                    AddDeclarator(stmt, varCol, question.Id, question.Title, oneValue.Item1, null);
+                    model = oneValue.Item2(visual);
+                    break;
+            }
+
+            model.Required = question.Required;
+            visual.Model = model;
+            return stmt;
+        }
+
+        /// <summary>
+        /// The declarator kind and the rendering model of each question type with one open value.
+        /// </summary>
+        private static readonly Dictionary<string, Tuple<int, Func<Question, QuestionModel>>> OneValueQuestions = new Dictionary<string, Tuple<int, Func<Question, QuestionModel>>>
+        {
+            { "open", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.OPEN, q => new OpenQuestionModel(q, QuestionnaireNodeType.Open, null) { Rows = 3, Columns = 40 }) },
+            { "numeric", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.NUMERIC, q => new NumericQuestionModel(q, QuestionnaireNodeType.Numeric, null) { Numeric = new NumericModel { Precision = 10 } }) },
+            { "image", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.OPEN_PHOTO, q => new ImageUploadQuestionModel(q, QuestionnaireNodeType.ImageUpload, null)) },
+            { "audio", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.AUDIO_CAPTURE, q => new AudioUploadQuestionModel(q, QuestionnaireNodeType.AudioUpload, null)) },
+            { "video", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.VIDEO_CAPTURE, q => new VideoUploadQuestionModel(q, QuestionnaireNodeType.VideoUpload, null)) },
+            { "barcode", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.OPEN, q => new CodeCaptureQuestionModel(q, QuestionnaireNodeType.CodeCapture, null)) },
+            { "geolocation", Tuple.Create<int, Func<Question, QuestionModel>>(DeclSpecifiers.OPEN_GEO, q => new GeolocationQuestionModel(q, QuestionnaireNodeType.Geolocation, null)) }
+        };
+
+        private void AddDeclarator(QuestionStmt stmt, VarCol varCol, string ident, string label, int specifiers, Domain domain)
+        {
+            var declarator = new NormalDeclarator(ident, null, domain, Text(label), specifiers, 0, specifiers == DeclSpecifiers.OPEN ? 4000 : 0, Text(label), null);
+            stmt.Declarators.Add(ident, declarator);
+            varCol.Add(declarator);
+            varCol.Dir.Add();
+        }
+
+        /// <summary>
+        /// A question with one variable per answer (multi) or row (grid) also declares its own id,
+        /// over those variables, so that the id finds the question.
+        /// </summary>
+        private void AddCompoundDeclarator(QuestionStmt stmt, VarCol varCol, QuestionnaireQuestion question, bool isGrid)
+        {
+            var members = new Domain(AnswerDir(varCol.Decls.Count)) { Type = DomainType.VarDomain };
+            foreach (Declarator declarator in varCol.Decls)
+            {
+                members.Add(new DomainMember(declarator.Ident, declarator));
+            }
+
+            stmt.Declarators.Add(question.Id, new CompoundDeclarator(question.Id, null, members, Text(question.Title), Text(question.Title), null) { IsGrid = isGrid });
+        }
+
+        private Domain AnswerDomain(IList<string> answers)
+        {
+            var domain = new Domain(AnswerDir(answers.Count)) { Type = DomainType.ValueDomain };
+            for (var i = 0; i < answers.Count; i++)
+            {
+                domain.Add(new DomainMember((i + 1).ToString(), Text(answers[i])));
+            }
+
+            return domain;
+        }
+
+        private static Dir AnswerDir(int count)
+        {
+            var dir = new Dir(TraverseOrderType.INORDER);
+            for (var i = 0; i < count; i++)
+            {
+                dir.Add();
+            }
+
+            return dir;
+        }
+
+        private LangObj Text(string text)
+        {
+            var langObj = new LangObj();
+            langObj.set(_languageId, text ?? string.Empty);
+            return langObj;
+        }
+    }
+}

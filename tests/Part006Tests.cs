@@ -1,0 +1,164 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Tortebex.Framework.Collections;
+using Tortebex.Lormenia;
+using Tortebex.Lormenia.SurveyEngine.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
+using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
+using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
+using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Javascript;
+using Xunit;
+
+namespace Tests
+{
+    public class Part006Tests
+    {
+        private const int English = 9;
+
+        /// <summary>
+        /// Answers the runtime-context calls an expression object makes for a stored response.
+        /// </summary>
+        public class AnswersContext : DispatchProxy
+        {
+            public Dictionary<string, string> Answers = new Dictionary<string, string>();
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                switch (targetMethod.Name)
+                {
+                    case "GetResponse":
+                        string answer;
+                        return Answers.TryGetValue(((Declarator)args[0]).Ident, out answer) ? answer : null;
+                    case "get_RespondentLangId":
+                        return English;
+                    case "get_DisplayContext":
+                        return DisplayContext.Runtime;
+                    default:
+                        throw new NotSupportedException(targetMethod.Name);
+                }
+            }
+        }
+
+        private static LangObj Text(string text)
+        {
+            var langObj = new LangObj();
+            langObj.set(English, text);
+            return langObj;
+        }
+
+        private static NormalDeclarator SingleQuestion(string ident, params string[] labels)
+        {
+            var domain = new Domain(new Dir());
+            for (int i = 0; i < labels.Length; i++)
+            {
+                domain.Add(new DomainMember((i + 1).ToString(), Text(labels[i])));
+            }
+            return new NormalDeclarator(ident, null, domain, Text(ident), 0, 0, 0, Text(ident), null);
+        }
+
+        private static JavascriptSet Members(params object[] members)
+        {
+            var set = new JavascriptSet();
+            foreach (object member in members)
+            {
+                set.add(member);
+            }
+            return set;
+        }
+
+        private static string[] Sorted(object[] members)
+        {
+            return members.Cast<string>().OrderBy(m => m).ToArray();
+        }
+
+        [Fact]
+        public void ScriptSet_DiffIsectUnion_LeaveOperands_AndIntAndStringAreOneMember()
+        {
+            var picked = Members(1, "2", 3);
+            var other = Members("2", "4");
+
+            Assert.Equal(new[] { "1", "3" }, Sorted(picked.diff(other).members()));
+            Assert.Equal(new[] { "2" }, Sorted(picked.isect(other).members()));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, Sorted(picked.union(other).members()));
+            Assert.Equal(3, picked.size());
+
+            Assert.Equal(3, picked.add("3").size());
+            Assert.True(picked.any("4", "3"));
+            Assert.True(picked.none("4", "5"));
+            Assert.False(picked.all("1", "4"));
+        }
+
+        [Fact]
+        public void SingleQuestionExpression_ReadsTheGivenAnswer_ForIncLabelAndSetOperations()
+        {
+            var context = DispatchProxy.Create<IRuntimeContext, AnswersContext>();
+            RuntimeContextProvider.SetCurrentContext(context);
+            var q1 = SingleQuestion("q1", "Yes", "No", "Maybe");
+
+            ((AnswersContext)(object)context).Answers["q1"] = "2";
+            var answered = new JavascriptExprObj(new ExprObjCoded(q1));
+            Assert.True(answered.inc("2"));
+            Assert.False(answered.inc("1"));
+            Assert.Equal("No", answered.valueLabel());
+            Assert.Equal(new[] { "2", "3" }, Sorted(answered.union(Members("3")).members()));
+            Assert.Empty(answered.diff(Members("2")).members());
+
+            ((AnswersContext)(object)context).Answers.Remove("q1");
+            var unanswered = new JavascriptExprObj(new ExprObjCoded(q1));
+            Assert.Equal(0, unanswered.size());
+            Assert.True(unanswered.none("1", "2", "3"));
+            Assert.Empty(unanswered.isect(Members("2")).members());
+        }
+
+        [Fact]
+        public void CapiSurveyRun_ReadsTheProductionPackageCache_AndAnUnknownModeIsRefused()
+        {
+            Assert.Equal(CacheVariant.Production, DatabaseProviderMode.Instance.GetCacheVariant(LormeniaConstants.SurveyExecutionMode.Capi));
+            Assert.Equal(CacheVariant.Preview, DatabaseProviderMode.Instance.GetCacheVariant(LormeniaConstants.SurveyExecutionMode.Preview));
+            Assert.Throws<SurveyEngineException>(() => DatabaseProviderMode.Instance.GetCacheVariant(LormeniaConstants.SurveyExecutionMode.Cati));
+        }
+
+        [Fact]
+        public void SurveyPackage_RoundTripsThroughBinarySerializer_WithStatesQuestionsAndTriggers()
+        {
+            var q1 = SingleQuestion("q1", "Yes", "No");
+            var question = new Question("q1") { number = "1.", Text = Text("Do you agree?") };
+            question.Flag = Question.MetaVariableType.Hidden;
+            question.InputLayout = new ListLayout(q1.Domain.Dir, null, null, false, false, false, false, null, null, null, 0, 0,
+                "single", false, null, false, null, null, false, null, null, null, null, false, false, false);
+            var statement = new QuestionStmt("p1", false, "q1") { Question = question };
+            var fsm = new StateMachine();
+            fsm.AddState(new FSM_State());
+            var package = new SurveyPackage(
+                7,
+                null,
+                fsm,
+                new Hashtable { { "q1", statement }, { "q1.decl", q1 } },
+                null,
+                null,
+                null,
+                null,
+                new Dictionary<string, Set<string>> { { "q1", new Set<string> { "q2" } } },
+                new Set<string> { "q2" });
+
+            var copy = BinarySerializer.DeserialiazeWithUnpack<SurveyPackage>(BinarySerializer.SerialiazeAndPack(package));
+
+            Assert.Equal(7, copy.Version);
+            Assert.Equal(1, copy.FSM.States[1].Id);
+            var copiedQuestion = ((QuestionStmt)copy.QuestionStmtMap["q1"]).Question;
+            Assert.Equal("q1", copiedQuestion.Id);
+            Assert.Equal("1.", copiedQuestion.number);
+            Assert.Equal(Question.MetaVariableType.Hidden, copiedQuestion.Flag);
+            Assert.Equal("Do you agree?", copiedQuestion.Text.get(English));
+            Assert.Equal("q1", ((Declarator)copy.QuestionStmtMap["q1.decl"]).Label.get(English));
+            Assert.True(copy.DynamicQuestionTriggers["q1"].Contains("q2"));
+            Assert.True(copy.DynamicQuestions.Contains("q2"));
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+using System.Linq;
+using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.ModelRendererValidation;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The survey engine runtime: the checks the model renderer puts on each question of a page,
+	/// which the page applies before an answer is sent (an empty required answer, a too long text,
+	/// a number out of range, too few or too many answers), and the progress kept across nested
+	/// call blocks.
+	/// </summary>
+	public class Part008Tests
+	{
+		private static readonly Dictionary<string, string> Texts = new Dictionary<string, string>
+		{
+			{ "WI_OPEN_REQUIRED_11", "Please answer." },
+			{ "WI_TOO_LONG_11", "At most ^MAX_SIZE^ characters." },
+			{ "WI_NUMERIC_ERROR_11", "Not a number." },
+			{ "WI_RANGE_ERROR_11", "Out of range." },
+			{ "WI_CTRL_ITEMS_SELECTED_MINMAX", "Choose ^MIN_ITEMS^ to ^MAX_ITEMS^." },
+		};
+
+		private static string Text(string key)
+		{
+			return Texts.ContainsKey(key) ? Texts[key] : key;
+		}
+
+		private static List<ValidationRule> Rules(Question question)
+		{
+			return question.Validations.Select(v => v.Rule).ToList();
+		}
+
+		[Fact]
+		public void RequiredOpenQuestionRejectsAnEmptyAnswerAndLimitsItsLength()
+		{
+			var question = new OpenQuestion { QuestionId = "q1", QuestionType = QuestionType.Open, Required = true, MaxLength = 20 };
+
+			ValidationProviderBase.CreateValidations(question, Text);
+			// Building the checks again replaces them instead of adding a second set.
+			ValidationProviderBase.CreateValidations(question, Text);
+
+			Assert.Equal(new List<ValidationRule> { ValidationRule.Required, ValidationRule.MaxLength }, Rules(question));
+			Assert.Equal("Please answer.", question.Validations[0].Message);
+			Assert.Equal("At most 20 characters.", question.Validations[1].Message);
+
+			var optional = new OpenQuestion { QuestionId = "q2", QuestionType = QuestionType.Open };
+			ValidationProviderBase.CreateValidations(optional, Text);
+			Assert.Empty(optional.Validations);
+		}
+
+		[Fact]
+		public void NumericAndMultiQuestionsGetTheirLimitChecks()
+		{
+			var numeric = new NumericQuestion { QuestionId = "age", QuestionType = QuestionType.Numeric, Required = true, LowerLimit = 18, UpperLimit = 99 };
+			ValidationProviderBase.CreateValidations(numeric, Text);
+			Assert.Equal(new List<ValidationRule> { ValidationRule.Required, ValidationRule.Numeric, ValidationRule.MaxValue, ValidationRule.MinValue }, Rules(numeric));
+
+			// With both a minimum and a maximum count one range check stands for both.
+			var multi = new MultiQuestion { QuestionId = "brands", QuestionType = QuestionType.MultipleChoice, MultiItemsSelectedMin = 2, MultiItemsSelectedMax = 3 };
+			ValidationProviderBase.CreateValidations(multi, Text);
+			Assert.Contains(multi.Validations, v => v.Rule == ValidationRule.MultiItemsSelectedRange && v.Message == "Choose 2 to 3.");
+			Assert.DoesNotContain(multi.Validations, v => v.Rule == ValidationRule.MultiItemsSelectedMin || v.Rule == ValidationRule.MultiItemsSelectedMax);
+		}
+
+		[Fact]
+		public void CallBlockProgressIsRestoredInReverseOrderWhateverTheDeviceCulture()
+		{
+			var culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				var progress = new CallBlockProgressManager(null);
+				progress.PushProgressFraction(0.25);
+				progress.PushProgressFraction(0.5);
+
+				// The stack travels in the page form, so it is written with '.' on any device.
+				Assert.Equal("0.5;0.25;", progress.ProgressStack);
+				var restored = new CallBlockProgressManager(progress.ProgressStack);
+				Assert.Equal(0.5, restored.PopProgressFraction());
+				Assert.Equal(0.25, restored.PopProgressFraction());
+				Assert.Null(restored.PopProgressFraction());
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+	}
+}
