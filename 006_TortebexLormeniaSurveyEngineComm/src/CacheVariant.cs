@@ -29,5 +29,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         /// Denotes Single Page Preview Mode
         /// </summary>
         SinglePage = 5,
+
+        InMemoryPreview,
+
+        DatabaseOffline,
+
+        PrepareCati,
+
+        Primary,
+
+        Secondary,
     }
 }

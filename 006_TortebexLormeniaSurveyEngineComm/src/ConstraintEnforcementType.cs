@@ -22,6 +22,24 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 		/// <summary>
 		/// Constraint is declared using "Panel Options --> Panelist profile variable" pane
 		/// </summary>
-		CommunityPanelVariable
+		CommunityPanelVariable,
+
+		Background = BackgroundVariable,
+
+		RespondentTransfer = BackgroundVariable,
+
+		Panel = PanelVariable,
+
+		PanelTransfer = PanelVariable,
+
+		CommunityPanelTransfer = CommunityPanelVariable,
+
+		Professional,
+
+		TruncateString,
+
+		RoundNumber,
+
+		TruncateAndRoundNumber
     }
 }

@@ -7,6 +7,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         /// </summary>
         DatabaseProvider = 0,
         FileProvider = 1,
-        InMemoryProvider = 2
+        InMemoryProvider = 2,
+
+        Database = DatabaseProvider,
+
+        InterviewHistorySql = DatabaseProvider,
+
+        ProjectFile = FileProvider,
+
+        MemoryBuffer = InMemoryProvider
     }
 }

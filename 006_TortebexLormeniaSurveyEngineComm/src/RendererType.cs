@@ -23,6 +23,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         RdgLegacy = 6,
         Flex = 7,
         Dynamic = 8,
-        Responsive = 9
+        Responsive = 9,
+
+        LOE,
+
+        TOAST,
+
+        Web4
     }
 }

@@ -13,6 +13,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 		/// <summary>
 		/// HTTP POST request
 		/// </summary>
-		POST
+		POST,
+
+		Get = GET,
+
+		Post = POST,
+
+		InitialPageRequest,
+
+		DynamicJavascriptCall
 	}
 }

@@ -16,6 +16,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 
 		Static,
 
-		Default = Html
+		Default = Html,
+
+		Survey = Html,
+
+		HtmlPage = Html
 	}
 }

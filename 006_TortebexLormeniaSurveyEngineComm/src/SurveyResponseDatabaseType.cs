@@ -20,6 +20,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 		/// <summary>
 		/// Quick Test
 		/// </summary>
-		QuickTest
+		QuickTest,
+
+		Relay,
+
+		Enterprise
 	}
 }

@@ -19,5 +19,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.Interfaces
 	  /// Copies package files to the destination folder and returns whether that worked.
 	  /// </summary>
 	  bool GetSurveyPackageFiles(string projectId, int packageId, LormeniaConstants.DatabaseType? databaseType, string destFolder, bool isExternalQuickTest);
+    int GetLastSurveyPackageVersion(string projectId, CacheVariant cacheVariant);
 	}
 }

@@ -53,7 +53,7 @@ public class FusionIntegrationService : IFusionIntegrationService
     {
         _taskScheduler.Add(() =>
            {
-               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().UpdateActiveQuestion(companyId, projectId, catiInterviewerId, questionId);
+               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().UpdateActiveQuestionAsync(companyId, projectId, catiInterviewerId, questionId).Wait();
            }, "CATIAsyncCall");
     }
 
@@ -86,7 +86,7 @@ public class FusionIntegrationService : IFusionIntegrationService
         // calls are kept in a separate sequence from the other queued calls.
         _taskScheduler.AddToSequence(() =>
            {
-               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().StopVoiceRecording(companyId, projectId, respondentId, stopRecordingMode);
+               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().StopVoiceRecordingAsync(companyId, projectId, respondentId, stopRecordingMode).Wait();
            }, "CATIAsyncCall");
     }
 
@@ -94,7 +94,7 @@ public class FusionIntegrationService : IFusionIntegrationService
     {
         _taskScheduler.AddToSequence(() =>
            {
-               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().StartVoiceRecording(companyId, projectId, respondentId, label);
+               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().StartVoiceRecordingAsync(companyId, projectId, respondentId, label).Wait();
            }, "CATIAsyncCall");
     }
 
@@ -145,7 +145,7 @@ public class FusionIntegrationService : IFusionIntegrationService
     {
         _taskScheduler.Add(() =>
            {
-               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().AddToCATIBlacklist(companyId, telephoneNumber);
+               ServiceLocator.Locator.GetService<IFusionEnterpriseService>().AddToCatiBlackListAsync(companyId, telephoneNumber).Wait();
            }, "CATIAsyncCall");
     }
 
@@ -154,7 +154,7 @@ public class FusionIntegrationService : IFusionIntegrationService
         _taskScheduler.Add(() =>
            {
                ServiceLocator.Locator.GetService<IFusionEnterpriseService>()
-                   .TransferToIvr(companyId, projectId, respondentId, endpoint, attributes);
+                   .TransferToIvrAsync(companyId, projectId, respondentId, endpoint, attributes).Wait();
            }, "CATIAsyncCall");
     }
 

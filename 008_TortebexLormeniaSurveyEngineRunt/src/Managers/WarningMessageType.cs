@@ -7,6 +7,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 	{
 		UnknownPrecodeReturnNull,
 		UnknownPrecodeUpdateSuccessful,
+		UnknownPrecodeNoUpdate,
 		NotNumericReturnNull,
 		NumericPrecisionErrorReturnNull,
 		Truncate,

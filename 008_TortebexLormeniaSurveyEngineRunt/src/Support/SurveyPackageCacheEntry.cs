@@ -37,7 +37,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 
     public bool IsInMemorySurveyPackage { get { return _cacheVariant.IsInMemory(); } }
 
-    public bool IsPreview { get { return _cacheVariant == CacheVariant.InMemoryPreview; } }
+    public bool IsPreview { get { return _cacheVariant == CacheVariant.Preview; } }
     public bool IsQuickTest { get { return IsInMemorySurveyPackage && !IsPreview; } }
     
     private bool _isOffline;

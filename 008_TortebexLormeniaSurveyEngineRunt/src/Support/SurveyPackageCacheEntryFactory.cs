@@ -29,7 +29,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
     {
       if (!DatabaseProviderMode.Instance.IsInMemoryMode(surveyExecutionMode))
       {
-        var databaseType = cacheVariant.GetDatabaseTypeFromCacheVariant();
+        var databaseType = CacheVariantFunctions.GetDatabaseTypeFromCacheVariant(cacheVariant);
 
         if (databaseType != null)
         {
@@ -52,7 +52,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 
       if (!surveyPackageCacheEntry.IsInitialized || (packageVersion.HasValue && surveyPackageCacheEntry.SurveyPackage.Version != packageVersion))
       {
-        var databaseType = cacheVariant.GetDatabaseTypeFromCacheVariant();
+        var databaseType = CacheVariantFunctions.GetDatabaseTypeFromCacheVariant(cacheVariant);
         {
           if (
           ServiceLocator.Locator.GetService<ISurveyInfoService>()

@@ -19,6 +19,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 
 		ExpandableAnswer,
 
-		ExternalAnswer
+		ExternalAnswer,
+
+		ExpandableDirEnt = ExpandableAnswer,
+
+		ExternalDirEnt = ExternalAnswer
 	}
 }

@@ -35,6 +35,27 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
         /// The mask of flags that name the declarator's type; TRANSIENT, EXCLUSIVE, EXPANDABLE,
         /// CAPTUREORDER, SEARCHABLE and OTHER are left out.
         /// </summary>
+        /// <summary>
+        /// Declarator types as the type flags of DECL_TYPE_SPEC combine for each of them.
+        /// </summary>
+        public const int TYP_allocation = CODED;
+        public const int TYP_dichotomy = DICHOTOMY;
+        public const int TYP_constant = OPEN;
+        public const int TYP_integer = NUMERIC;
+        public const int TYP_float = OPEN | NUMERIC;
+        public const int TYP_compound = COMPOUND;
+        public const int TYP_boolean = BOOL;
+        public const int TYP_open_date = OPEN_DATE;
+        public const int TYP_external = EXTERNAL;
+        public const int TYP_lookup = EXTERNAL | CODED;
+        public const int TYP_open_geo = OPEN_GEO;
+        public const int TYP_open_image_upload = OPEN_PHOTO;
+        public const int TYP_3dgrid = GRID3D;
+        public const int TYP_3dgrid_summary = GRID3D | TRANSPOSED;
+        public const int TYP_audiocapture = AUDIO_CAPTURE;
+        public const int TYP_videocapture = VIDEO_CAPTURE;
+        public const int TYP_qualifiedidentifier = AUTOINCREMENT;
+
         public static int DECL_TYPE_SPEC = CODED | DICHOTOMY | OPEN | NUMERIC | COMPOUND | OPEN_DATE | EXTERNAL | BOOL |
                                            GRID3D | TRANSPOSED | OPEN_GEO | OPEN_PHOTO | AUDIO_CAPTURE |
                                            VIDEO_CAPTURE | ORDERED | AUTOINCREMENT;

@@ -43,6 +43,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
     [Serializable]
     public abstract class Declarator
     {
+        /// <summary>
+        /// Specifier flags under the names the validation code tests them by.
+        /// </summary>
+        public const int CHECKBOX = DeclSpecifiers.DICHOTOMY;
+        public const int TEXT = DeclSpecifiers.OPEN;
+        public const int NUMERIC = DeclSpecifiers.NUMERIC;
+        public const int CAPTUREORDER = DeclSpecifiers.CAPTUREORDER;
+        public const int RANKING = DeclSpecifiers.ORDERED;
+
         #region Set in the constructor:
 
         private int specifiers;
@@ -619,6 +628,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
         {
             LazyDeserialisation();
             return base.GetEnumerator();
+        }
+
+        public ICollection Values
+        {
+            get
+            {
+                LazyDeserialisation();
+                return InnerHashtable.Values;
+            }
         }
 
         #endregion

@@ -419,6 +419,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
             this.ident = ident;
             this.val   = val;
         }
+
+        public LangObj extractLabel()
+        {
+            return ParseTreeExtension.QuestionStmtExtension.extractLabel(this);
+        }
     }
 
     

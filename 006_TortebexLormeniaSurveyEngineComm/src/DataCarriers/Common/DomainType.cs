@@ -10,6 +10,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 	{
 		VarDomain,
 
-		ValueDomain
+		ValueDomain,
+
+		Categorical = ValueDomain
 	}
 }

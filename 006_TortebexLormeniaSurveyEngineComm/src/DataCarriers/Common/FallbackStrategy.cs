@@ -31,7 +31,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// Response value of the question will not be saved to the database, 
 		/// but script will be executed. After that interview will proceed to the next page.
 		/// </summary>
-		ContinueWithoutStoring
+		ContinueWithoutStoring,
+
+		Normal = Abort,
+
+		InvalidNumericDataReturnsNull = ContinueWithoutStoring
 	}
 
 	/// <summary>
@@ -51,7 +55,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// <summary>
 		/// Abort the interview immediately.
 		/// </summary> 
-		Abort
+		Abort,
+
+		Truncate = ContinueAndTruncate,
+
+		RaiseRuntimeError = Abort
 	}
 
 	/// <summary>
@@ -72,6 +80,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// <summary>
 		/// Abort the interview immediately.
 		/// </summary>
-		Abort
+		Abort,
+
+		ReturnNull = ContinueWithoutStoring,
+
+		AssumeUndefined = ContinueAndStoreIfPossibleOrAbort,
+
+		RaiseRuntimeError = Abort
 	}
 }

@@ -12,7 +12,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// </summary>
 		NoCookie,
 		BlockRepeatRespondent,
-		RememberRespondent
+		RememberRespondent,
+
+		PreventStorageAfterJumpPageThrough
 	}
 
 	/// <summary>

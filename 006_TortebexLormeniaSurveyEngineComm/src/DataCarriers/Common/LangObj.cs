@@ -74,6 +74,17 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 			return this.get(langId, true);
 		}
 
+		public string Get(int langId)
+		{
+			return this.get(langId);
+		}
+
+		public string this[int langId]
+		{
+			get { return this.get(langId); }
+			set { this.set(langId, value); }
+		}
+
 		/// <summary>
 		/// Method to check if langobj is empty
 		/// </summary>

@@ -26,6 +26,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// <summary>
 		/// Final status has been set.
 		/// </summary>
-		StatusSet
+		StatusSet,
+
+		Allowed,
+
+		Open,
+
+		Closed
 	}
 }

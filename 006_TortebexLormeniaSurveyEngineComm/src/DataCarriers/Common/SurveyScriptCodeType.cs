@@ -7,6 +7,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 	{
 		JScriptDotNet,
 
-		JavaScript
+		JavaScript,
+
+		CSharp
 	}
 }

@@ -24,6 +24,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		/// <summary>
 		/// Mini transaction
 		/// </summary>
-		Mini
+		Mini,
+
+		Interview,
+
+		Assessment,
+
+		Web360,
+
+		Education
 	}
 }

@@ -16,6 +16,26 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 
 		ALPHABETIC,
 
-		FLIP
+		FLIP,
+
+		Static = INORDER,
+
+		NonShuffled = INORDER,
+
+		Randomize = RANDOMIZED,
+
+		Randomized = RANDOMIZED,
+
+		Round = ROTATED,
+
+		Rotate = ROTATED,
+
+		Alphabetic = ALPHABETIC,
+
+		Alphabetically = ALPHABETIC,
+
+		AlphaNumeric = ALPHABETIC,
+
+		Flip = FLIP
 	}
 }

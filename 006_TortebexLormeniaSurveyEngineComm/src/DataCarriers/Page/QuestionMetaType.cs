@@ -13,6 +13,16 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page
 
 		HiddenQuestion,
 
-		PanelVaribaleVisibleQuestion
+		PanelVaribaleVisibleQuestion,
+
+		None,
+
+		Customer,
+
+		Internal,
+
+		TestAttribute,
+
+		Harm
 	}
 }

@@ -19,6 +19,48 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree
 
 		VideoCapture,
 
-		AudioCapture
+		AudioCapture,
+
+		Info,
+
+		Image,
+
+		DontKnow,
+
+		Segment,
+
+		Signature,
+
+		Unknown,
+
+		Numeric,
+
+		YNQuestion,
+
+		MultiRefusal,
+
+		ListDynamic,
+
+		TextBlockElement,
+
+		ImageElement,
+
+		Class,
+
+		SingleChoice = Single,
+
+		MultipleChoice = Multi,
+
+		MultipleAnswer = Multi,
+
+		Multiple = Multi,
+
+		GridSingle = Grid,
+
+		Grid3dSingle = Grid3d,
+
+		Grid3D = Grid3d,
+
+		MultiGrid = Grid3d
 	}
 }

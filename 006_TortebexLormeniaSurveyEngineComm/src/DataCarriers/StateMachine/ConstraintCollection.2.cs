@@ -15,6 +15,18 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
             RANGE,
             EXCLUSIVITY,
             MAXDIFF,
+
+            Required = REQUIRED,
+
+            Requested = REQUIRED,
+
+            Ranking = RANKED,
+
+            CodeSpecDependency = SPECIFY,
+
+            Range = RANGE,
+
+            ExclusiveAnswerSelection = EXCLUSIVITY
         }
 
         private ConstraintRules constraintRule;

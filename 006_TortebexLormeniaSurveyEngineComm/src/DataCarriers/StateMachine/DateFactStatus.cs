@@ -10,5 +10,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 		NotAnsweredError,
 
 		InvalidDateError,
+
+		NoAnswer = NotAnsweredError,
+
+		EmptyResponse = NotAnsweredError,
+
+		InvalidDate = InvalidDateError,
+
+		Invalid = InvalidDateError,
 	}
 }

@@ -10,5 +10,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 		NotAnsweredError,
 
 		InvalidEmailError,
+
+		NoAnswer = NotAnsweredError,
+
+		EmptyResponse = NotAnsweredError,
+
+		InvalidOpenFormat = InvalidEmailError,
+
+		Invalid = InvalidEmailError,
 	}
 }

@@ -14,5 +14,23 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 		MinError,
 
 		MaxError,
+
+		Correct = Ok,
+
+		Equal = EqualError,
+
+		MustEqual = EqualError,
+
+		Between = MinMaxError,
+
+		MustBeBetween = MinMaxError,
+
+		More = MinError,
+
+		MustBeAtLeast = MinError,
+
+		Less = MaxError,
+
+		MustBeAtMost = MaxError,
 	}
 }

@@ -14,5 +14,23 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 		PrecisionError,
 
 		ScaleError,
+
+		Wellformed = Ok,
+
+		NoAnswer = NotAnsweredError,
+
+		EmptyResponse = NotAnsweredError,
+
+		InvalidNumber = NotNumericError,
+
+		NaN = NotNumericError,
+
+		TooBigInteger = PrecisionError,
+
+		TooManyDigits = PrecisionError,
+
+		TooBigDecimal = ScaleError,
+
+		TooManyDecimals = ScaleError,
 	}
 }

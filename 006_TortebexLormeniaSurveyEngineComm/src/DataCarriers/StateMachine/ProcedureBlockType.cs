@@ -11,6 +11,16 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 
 		Normal,
 
-		None
+		None,
+
+		CallBlock = Start,
+
+		EndBlock = End,
+
+		AnyOrNone = Normal,
+
+		TriggeredCallBlock,
+
+		GoToQuestion
 	}
 }

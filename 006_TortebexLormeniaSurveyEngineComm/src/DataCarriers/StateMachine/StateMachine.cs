@@ -15,6 +15,31 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 	[System.Serializable]
 	public class StateMachine
 	{
+		/// <summary>
+		/// Built-in states the kernel moves to. They share the negative codes of States where one
+		/// stands for the same state; the others take negative codes of their own, so no
+		/// generated state id matches them.
+		/// </summary>
+		public enum StateId
+		{
+			SYS_START = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.INTERVIEW_START,
+			SYS_EXIT = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.EXIT,
+			SYS_EXIT_SURVEY_COMPLETE = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.COMPLETED,
+			LOG_LOGGEDOUT = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.LOGIN,
+			LOG_LOGIN_FAILED = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.LOGIN_FAILED,
+			SYS_SURVEY_ERROR = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.INTERNAL_ERROR,
+			LOG_TOO_MANY_ATTEMPTS = global::Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine.States.TOO_MANY_LOGIN_ATTEMPTS,
+			SYS_ENTER_IVU = -19,
+			SYS_EXIT_IVU = -20,
+			SYS_EXIT_FORWARD = -21,
+			SYS_EXIT_MISSING_FIRST_REQUEST = -22,
+			SYS_EXIT_MISSING_ID = -23,
+			SYS_EXIT_PREVIEW = -24,
+			SYS_EXIT_RESPONDENT_NOT_FOUND = -25,
+			SYS_EXIT_SURVEY_CLOSED = -26,
+			SYS_EXIT_SURVEY_MODIFY_NOT_ALLOWED = -27
+		}
+
         private FSM_SectionCollection sections = new FSM_SectionCollection();
         public FSM_SectionCollection Sections
 		{

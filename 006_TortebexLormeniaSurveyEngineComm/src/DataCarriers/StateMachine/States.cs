@@ -7,7 +7,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2227:CollectionPropertiesShouldBeReadOnly")]
 	[System.Serializable]
-    public class States
+    public static class States
     {
 		/// <summary>
 		/// Built-in state codes are negative so they never clash with the positive ids numbered by
@@ -36,12 +36,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 		/// <summary>
 		/// A null state matches neither code, so the result is false.
 		/// </summary>
-		public static bool IsLoginFailedOrTooManyAttempts(int? state)
+		public static bool IsLoginFailedOrTooManyAttempts(this int? state)
 		{
 			return state == LOGIN_FAILED || state == TOO_MANY_LOGIN_ATTEMPTS;
 		}
 
-		public static bool IsLoginState(int? state)
+		public static bool IsLoginState(this int? state)
 		{
 			return state == LOGIN || IsLoginFailedOrTooManyAttempts(state);
 		}

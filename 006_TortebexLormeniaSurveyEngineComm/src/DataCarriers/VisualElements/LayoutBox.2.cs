@@ -10,7 +10,19 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 		None=0,
 		Normal,
 		GroupHeader,
-		GroupAnswer
+		GroupAnswer,
+
+		Banner,
+
+		Cell,
+
+		Element,
+
+		Header,
+
+		List,
+
+		ListBoxGroupHeader
 	}
 
 	/// <summary>
@@ -21,6 +33,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 		None=0,
 		Double,
 		Label,
-		Input
+		Input,
+
+		Question
 	}
 }

@@ -14,6 +14,16 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
 		MultiNumeric,
 		Ranking,
 		Date,
-		Photo	
+		Photo,
+
+		HiddenValue,
+
+		KeyinNumeric,
+
+		NumbersText,
+
+		SliderNumericOpen,
+
+		TextBox	
 	}
 }

@@ -22,6 +22,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             Panel,
             Hidden,
             PanelVisible,
+            Text,
+            Paradata,
+            PreloadTitle,
+            Customer,
+            Internal,
+            TestAttribute,
+            Harm,
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support.SurveyPackageCacheEntry
         {
             // Value throws if the variant maps to no database type; callers reach this only for
             // Primary and Secondary.
-            var dbType = cacheVariant.GetDatabaseTypeFromCacheVariant().Value;
+            var dbType = CacheVariantFunctions.GetDatabaseTypeFromCacheVariant(cacheVariant).Value;
             var service = ServiceLocator.Locator.GetService<ISurveyInfoService>();
             var databaseFormatType = service.GetDatabaseFormatType(projectId, dbType);
             var dbVersion = service.GetDBVersion(projectId, dbType);

@@ -74,7 +74,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support.SurveyPackageCacheEntry
                         // nothing.
                         if (packageVersion.HasValue)
                         {
-                            var databaseType = cacheVariant.GetDatabaseTypeFromCacheVariant();
+                            var databaseType = CacheVariantFunctions.GetDatabaseTypeFromCacheVariant(cacheVariant);
                             if (!databaseType.HasValue)
                                 return null;
 

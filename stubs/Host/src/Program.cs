@@ -1,0 +1,76 @@
+// Stands in for the Android host (the phone): the console program that starts the app on a data folder and reads the
+// user's commands from standard input, one a line.
+using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Threading;
+
+namespace Host
+{
+    public static class Program
+    {
+        public const string Commands = "show | tap <view> | hold <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | run [<minutes>] | wait [<seconds>] | quit";
+
+        public static int Main(string[] args)
+        {
+            if (args.Length != 1)
+            {
+                Console.Error.WriteLine("usage: Host <data folder>");
+                Console.Error.WriteLine("commands: " + Commands);
+                return 2;
+            }
+
+            var phone = new Phone(args[0], Assembly.Load("010_CoreLibrary"));
+            var input = new BlockingCollection<string>();
+            var reader = new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    input.Add(line);
+                }
+
+                input.CompleteAdding();
+            }) { IsBackground = true };
+
+            try
+            {
+                phone.Start();
+                Console.WriteLine(phone.Execute("show"));
+                reader.Start();
+                while (!input.IsCompleted)
+                {
+                    if (input.TryTake(out var line, 50))
+                    {
+                        if (line.Trim() == "quit")
+                        {
+                            break;
+                        }
+
+                        var answer = phone.Execute(line);
+                        if (answer.Length > 0)
+                        {
+                            Console.WriteLine(answer);
+                        }
+                    }
+                    else
+                    {
+                        // The main thread keeps running while the user looks at the screen.
+                        phone.Pump();
+                        foreach (var message in phone.TakeMessages())
+                        {
+                            Console.WriteLine(message);
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("The app stopped: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+                return 1;
+            }
+
+            return 0;
+        }
+    }
+}
