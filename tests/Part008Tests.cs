@@ -1,10 +1,12 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Threading;
 using System.Linq;
+using System.Threading;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.ModelRendererValidation;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Xunit;
 
 namespace Tests
@@ -12,8 +14,8 @@ namespace Tests
 	/// <summary>
 	/// The survey engine runtime: the checks the model renderer puts on each question of a page,
 	/// which the page applies before an answer is sent (an empty required answer, a too long text,
-	/// a number out of range, too few or too many answers), and the progress kept across nested
-	/// call blocks.
+	/// a number out of range, too few or too many answers), the progress kept across nested call
+	/// blocks, and the order in which answers and loop iterations are shown.
 	/// </summary>
 	public class Part008Tests
 	{
@@ -90,6 +92,24 @@ namespace Tests
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
 			}
+		}
+			[Fact]
+		public void ShuffledOrdersKeepAnchoredItemsInPlaceAndRepeatForTheSameSeed()
+		{
+			var items = new ArrayList { "A", "B", "C", "D" };
+			// "D" (say "None of these") is anchored at the end, "A" at the start.
+			var lastAnchored = new ArrayList { 3 };
+			var firstAnchored = new ArrayList { 0 };
+
+			Assert.Equal(new ArrayList { "B", "C", "A", "D" }, new Shuffler(1).Rotate(items, lastAnchored));
+			Assert.Equal(new ArrayList { "A", "D", "C", "B" }, new Shuffler(1).Flip(items, firstAnchored));
+			Assert.Equal(items, new Shuffler(2).Flip(items, firstAnchored));
+
+			var randomized = new Shuffler(42).Randomize(items, lastAnchored);
+			// The respondent's seed gives the same order on every page request.
+			Assert.Equal(randomized, new Shuffler(42).Randomize(items, lastAnchored));
+			Assert.Equal("D", randomized[3]);
+			Assert.Equal(new[] { "A", "B", "C", "D" }, randomized.Cast<string>().OrderBy(x => x).ToArray());
 		}
 	}
 }

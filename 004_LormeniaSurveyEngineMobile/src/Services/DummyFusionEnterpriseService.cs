@@ -1,3 +1,4 @@
+using Tortebex.Lormenia.Authoring.FusionIntergration;
 using Tortebex.Lormenia.Core.Common.CATI;
 using static Tortebex.Lormenia.LormeniaConstants;
 using Tortebex.Lormenia.SurveyEngine.Common;
@@ -15,6 +16,11 @@ namespace Lormenia.SurveyEngine.Mobile.Services
     public class DummyFusionEnterpriseService : IFusionEnterpriseService
     {
         public void OnQuotaCellsStateChanged(int companyId, string projectId, List<QuotaCellsCountersStates> quotasCellsCountersStates)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void OnQuotaCellsChanged(int companyId, string projectId, List<QuotaCellStatus> cellChangesPerQuota)
         {
             throw new NotImplementedException();
         }

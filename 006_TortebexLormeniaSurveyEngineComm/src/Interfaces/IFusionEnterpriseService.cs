@@ -16,6 +16,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.Interfaces
         /// Sends the new states of quota cell counters for a project.
         /// </summary>
         void OnQuotaCellsStateChanged(int companyId, string projectId, List<QuotaCellsCountersStates> quotasCellsCountersStates);
+        /// <summary>
+        /// Sends the cells of a project's quotas that opened or closed.
+        /// </summary>
+        void OnQuotaCellsChanged(int companyId, string projectId, List<Tortebex.Lormenia.Authoring.FusionIntergration.QuotaCellStatus> cellChangesPerQuota);
         string GetCATIInterviewerName(int companyId, int catiInterviewerId);
         string GetCATIStationId(int companyId, int catiInterviewerId);
         /// <summary>

@@ -10,7 +10,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
   {
     public SurveyPackage DeserializeSurveyPackage(string packageFullPath)
     {
-      var bf = new BinaryFormatter {AssemblyFormat = FormatterAssemblyStyle.Simple};
+      var bf = new BinaryFormatter {AssemblyFormat = FormatterAssemblyStyle.Simple, SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector()};
       using (var fs = new FileStream(packageFullPath, FileMode.Open, FileAccess.Read, FileShare.Read))
       {
         return (SurveyPackage) bf.Deserialize(fs);
@@ -27,7 +27,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 
     public T Deserialize<T>(Stream stream)
     {
-      var bf = new BinaryFormatter {AssemblyFormat = FormatterAssemblyStyle.Simple};
+      var bf = new BinaryFormatter {AssemblyFormat = FormatterAssemblyStyle.Simple, SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector()};
       return (T) bf.Deserialize(stream);
     }
   }
