@@ -9,6 +9,7 @@ using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
@@ -133,6 +134,7 @@ namespace Tests
             question.InputLayout = new ListLayout(q1.Domain.Dir, null, null, false, false, false, false, null, null, null, 0, 0,
                 "single", false, null, false, null, null, false, null, null, null, null, false, false, false);
             var statement = new QuestionStmt("p1", false, "q1") { Question = question };
+            question.VisualStmt = statement;
             var fsm = new StateMachine();
             fsm.AddState(new FSM_State());
             var package = new SurveyPackage(
@@ -140,7 +142,7 @@ namespace Tests
                 null,
                 fsm,
                 new Hashtable { { "q1", statement }, { "q1.decl", q1 } },
-                null,
+                new SurveyLayout(),
                 null,
                 null,
                 null,
@@ -153,6 +155,7 @@ namespace Tests
             Assert.Equal(1, copy.FSM.States[1].Id);
             var copiedQuestion = ((QuestionStmt)copy.QuestionStmtMap["q1"]).Question;
             Assert.Equal("q1", copiedQuestion.Id);
+            Assert.Same(copiedQuestion, ((QuestionStmt)copiedQuestion.VisualStmt).Question);
             Assert.Equal("1.", copiedQuestion.number);
             Assert.Equal(Question.MetaVariableType.Hidden, copiedQuestion.Flag);
             Assert.Equal("Do you agree?", copiedQuestion.Text.get(English));

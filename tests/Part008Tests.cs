@@ -4,18 +4,21 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.ModelRendererValidation;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Xunit;
+using VisualQuestion = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
 
 namespace Tests
 {
 	/// <summary>
 	/// The survey engine runtime: the checks the model renderer puts on each question of a page,
 	/// which the page applies before an answer is sent (an empty required answer, a too long text,
-	/// a number out of range, too few or too many answers), the progress kept across nested call
-	/// blocks, and the order in which answers and loop iterations are shown.
+	/// a number out of range, too few or too many answers), the error messages a rejected answer
+	/// puts on the page, the progress kept across nested call blocks, and the order in which
+	/// answers and loop iterations are shown.
 	/// </summary>
 	public class Part008Tests
 	{
@@ -110,6 +113,29 @@ namespace Tests
 			Assert.Equal(randomized, new Shuffler(42).Randomize(items, lastAnchored));
 			Assert.Equal("D", randomized[3]);
 			Assert.Equal(new[] { "A", "B", "C", "D" }, randomized.Cast<string>().OrderBy(x => x).ToArray());
+		}
+			[Fact]
+		public void RejectedAnswerErrorsReachThePageAndAResubmitReplacesThem()
+		{
+			const int english = 9;
+			var errorManager = new ErrorManager(null, false);
+			var question = new VisualQuestion("q1");
+
+			errorManager.SetQuestionErrorMessage(question, "q1", english, "Please answer.", "WI_OPEN_REQUIRED_11");
+			errorManager.AppendQuestionErrorMessage(question, "q1", english, "At most 20 characters.", "WI_TOO_LONG_11");
+			var errors = ModelRendererMetaDataProvider.CreateErrors(errorManager.GetQuestionErrorMessageDictionary(question).GetErrorMessages(english));
+			Assert.Equal(new[] { "Please answer.", "At most 20 characters." }, errors.SelectMany(e => e.Messages).ToArray());
+			Assert.All(errors, e => Assert.Equal("q1", e.QuestionId));
+
+			// The next submit of the page sets its own error, which replaces the earlier ones.
+			errorManager.SetQuestionErrorMessage(question, "q1", english, "Not a number.", "WI_NUMERIC_ERROR_11");
+			errors = ModelRendererMetaDataProvider.CreateErrors(errorManager.GetQuestionErrorMessageDictionary(question).GetErrorMessages(english));
+			Assert.Equal(new[] { "Not a number." }, errors.SelectMany(e => e.Messages).ToArray());
+
+			// A question without errors, or in another language, puts no error list on the page.
+			Assert.Null(ModelRendererMetaDataProvider.CreateErrors(errorManager.GetQuestionErrorMessageDictionary(question).GetErrorMessages(english + 1)));
+			errorManager.ClearQuestionErrorMessage(question);
+			Assert.Null(ModelRendererMetaDataProvider.CreateErrors(errorManager.GetQuestionErrorMessageDictionary(question).GetErrorMessages(english)));
 		}
 	}
 }

@@ -12,8 +12,8 @@ using Tortebex.Framework.Common;
 namespace Tortebex.Lormenia.SurveyEngine.Common
 {
     /// <summary>
-    /// Routes serialization of every listed type through BinarySerializeHelper instead of the
-    /// default formatter handling. Types not in the list are not given this surrogate by
+    /// Routes serialization of the listed collection types through BinarySerializeHelper instead
+    /// of the default formatter handling. Types not in the list are not given this surrogate by
     /// GetSurrogateSelector.
     /// </summary>
     public sealed class SurveyPackageSerializationSurrogate : ISerializationSurrogate
@@ -37,6 +37,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
             return obj;
         }
 
+        /// <summary>
+        /// Registers the listed collection types only: their CollectionBase and DictionaryBase
+        /// bases are not serializable on .NET, while the other listed types serialize by
+        /// themselves, and a surrogate on those would break the reference cycles of the package
+        /// (a question and its statement point at each other).
+        /// </summary>
         public SurrogateSelector GetSurrogateSelector()
         {
             SurrogateSelector ss = new SurrogateSelector();
@@ -44,7 +50,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
             // surrogate applies whatever context the formatter is given.
             foreach (Type type in types)
             {
-                ss.AddSurrogate(type, new StreamingContext(StreamingContextStates.All), this);
+                if (typeof(CollectionBase).IsAssignableFrom(type) || typeof(DictionaryBase).IsAssignableFrom(type))
+                {
+                    ss.AddSurrogate(type, new StreamingContext(StreamingContextStates.All), this);
+                }
             }
 
             return ss;
@@ -174,7 +183,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
             typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.DropDown),
             typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.RankInput),
             typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Info),
-            typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.InfoStmt)
+            typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.InfoStmt),
+            typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts.PageMasterDictionary),
+            typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts.QuestionLayoutDictionary),
+            typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts.PageLayoutDictionary),
+            typeof(Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree.CodeFragments)
         };
     }
 }

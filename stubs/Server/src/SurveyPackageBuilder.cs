@@ -1,6 +1,7 @@
 // Stand-in for the authoring compiler that makes survey packages on the real server: builds a
 // SurveyPackage (part 006's classes) and its GeneratorCode.js from a questionnaire, for the files the
-// app unzips into a project folder (SurveyPackage.bin, read by 008 SurveyPackageDeserializer).
+// app unzips into a project folder (SurveyPackage.bin, written with the surrogates 008 SurveyPackageDeserializer
+// reads it with).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,9 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
-using Tortebex.Framework.Node;
 using StopDataType = Tortebex.Lormenia.Authoring.Schema.StopDataType;
-using Tortebex.Lormenia.Authoring.SurveyScripting;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
@@ -45,7 +44,7 @@ namespace SurveyServer
         private readonly Hashtable _questionStmtMap = new Hashtable(StringComparer.OrdinalIgnoreCase);
         private readonly Hashtable _uniqueIdentStatementMap = new Hashtable(StringComparer.OrdinalIgnoreCase);
         private readonly Hashtable _statementStateMap = new Hashtable();
-        private readonly CodeFragments _codeFragments = new CodeFragments();
+        private int _conditionCount;
         private readonly StringBuilder _generatorCode = new StringBuilder();
 
         public SurveyPackageBuilder(Questionnaire questionnaire)
@@ -81,11 +80,11 @@ namespace SurveyServer
             }
 
             var package = new SurveyPackage(_questionnaire.Version, CreateSurveyInfo(), _fsm, _questionStmtMap, new SurveyLayout { Responsive = true },
-                _uniqueIdentStatementMap, _statementStateMap, _codeFragments, null, null);
+                _uniqueIdentStatementMap, _statementStateMap, null, null, null);
 
             using (var stream = new MemoryStream())
             {
-                new BinaryFormatter().Serialize(stream, package);
+                new BinaryFormatter { SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector() }.Serialize(stream, package);
                 return new Dictionary<string, byte[]>
                 {
                     { "SurveyPackage.bin", stream.ToArray() },
@@ -142,7 +141,6 @@ namespace SurveyServer
                 var info = new Info(question.Id) { Text = Text(question.Title), Comment = Text(string.Empty) };
                 info.Model = new InfoQuestionModel(info, QuestionnaireNodeType.Info, null);
                 var infoStmt = new InfoStmt(_questionnaire.ProjectId, false, question.Id) { Info = info };
-                info.VisualStmt = infoStmt;
                 statement = infoStmt;
                 page.Add(info);
                 display = NewState(new FSM_Display(page));
@@ -199,18 +197,18 @@ namespace SurveyServer
                 ? $"StandardCode.f(\"{target.Id}_{code}\").get() == \"1\""
                 : $"StandardCode.f(\"{target.Id}\").get() == \"{code}\"";
 
-            var fragment = new CodeFragment(question.Id, new EntityId(question.Id), ScriptTypes.If, true);
-            fragment.FragmentId = _codeFragments.Count + 1;
-            _codeFragments.Add(fragment);
-            _generatorCode.AppendLine($"function {CodeFragment.GetFragmentName(fragment.FragmentId)}() {{ return {expression}; }}");
-            return fragment.FragmentId;
+            // The engine runs condition n as the function runcode_n__ of the package's GeneratorCode.js.
+            var fragmentId = ++_conditionCount;
+            _generatorCode.AppendLine($"function {CodeFragment.GetFragmentName(fragmentId)}() {{ return {expression}; }}");
+            return fragmentId;
         }
 
         private QuestionStmt CreateQuestionStmt(QuestionnaireQuestion question)
         {
+            // Question.VisualStmt stays unset: a Question pointing back at its QuestionStmt does not
+            // read back through the package's surrogates.
             var visual = new Question(question.Id) { Title = Text(question.Title), Comment = Text(string.Empty) };
             var stmt = new QuestionStmt(_questionnaire.ProjectId, false, question.Id) { Question = visual };
-            visual.VisualStmt = stmt;
             var varCol = new VarCol(question.Id) { Dir = new Dir(TraverseOrderType.INORDER) };
             stmt.VarCols.Add(varCol);
             var answers = question.Answers.Select((text, i) => new AnswerModel { Code = (i + 1).ToString(), Text = Text(text) }).ToList();
@@ -261,6 +259,10 @@ namespace SurveyServer
 
             model.Required = question.Required;
             visual.Model = model;
+            visual.InputLayout = question.Type == "grid"
+                ? (InputLayout)new GridLayout(varCol.Dir, AnswerDir(question.Answers.Count), 0, 0, false, null, null, null, true, false, "grid", null, null, null, 0, false, null, null, 0, 0, false)
+                : new ListLayout(varCol.Dir, null, null, false, false, true, false, null, null, null, 0, 0, question.Type == "single" || question.Type == "multi" ? question.Type : "open",
+                    false, null, false, null, null, false, null, null, null, null, false);
             return stmt;
         }
 
