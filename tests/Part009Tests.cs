@@ -30,6 +30,44 @@ namespace Tests
 		private const int English = 9;
 
 		[Fact]
+		public void ResponsivePage_HoldsTheAnswerControls_TheStoredAnswer_AndTheSubmitForm()
+		{
+			var context = RuntimeContextStub.Install();
+			((RuntimeContextStub)(object)context).Answers["q1"] = "2";
+			var version = new ResponsiveVersionV2();
+
+			var question = version.RenderQuestion(SingleQuestion("q1", ("1", "Red"), ("2", "Blue")), PageContext(), QuestionContext(), context, context, null, context);
+			var page = version.RenderPage(PageViewModel(question, new Dictionary<string, string> { { "__sid__", "abc" } }), PageMasterWithPageArea());
+
+			Assert.Contains("<form", page);
+			Assert.Contains("<input type=\"hidden\" name=\"__sid__\" value=\"abc\">", page);
+			Assert.Contains("id=\"q1\"", page);
+			Assert.Contains("id=\"q1_1_control\" class=\"cf-radio \"", page);
+			Assert.Contains("Blue", page);
+			// Only the stored answer is shown as chosen.
+			Assert.Matches("id=\"q1_2_control\" class=\"cf-radio cf-radio--selected\"[^>]*aria-checked=\"true\"", page);
+			Assert.Matches("id=\"q1_1_control\"[^>]*aria-checked=\"false\"", page);
+			Assert.Contains("cf-navigation-next", page);
+		}
+
+		[Fact]
+		public void QuestionErrors_AreListedOnTheQuestion_AndTheBlockIsHiddenWithoutThem()
+		{
+			var context = RuntimeContextStub.Install();
+			var version = new ResponsiveVersionV2();
+			var withError = QuestionContext();
+			withError.QuestionErrors = new[] { new ErrorMessage("WI_REQUIRED", "Please answer this question.", "q2") };
+
+			var failed = version.RenderQuestion(SingleQuestion("q2", ("1", "Yes")), PageContext(), withError, context, context, null, context).Html;
+			var passed = version.RenderQuestion(SingleQuestion("q3", ("1", "Yes")), PageContext(), QuestionContext(), context, context, null, context).Html;
+
+			Assert.Contains("<li class=\"cf-error-list__item\">Please answer this question.</li>", failed);
+			Assert.DoesNotContain("cf-error-block--hidden", failed);
+			Assert.Contains("cf-error-block--hidden", passed);
+			Assert.DoesNotContain("cf-error-list__item", passed);
+		}
+
+		[Fact]
 		public void JavascriptUserCode_RunsConditions_ConvertsResults_AndWrapsScriptErrors()
 		{
 			var provider = new EngineProvider(
@@ -51,6 +89,123 @@ namespace Tests
 
 			var error = Assert.Throws<UserCodeException>(() => userCode.RunFragment(4));
 			Assert.Contains("undefinedVariable", error.Message);
+		}
+
+		private static SingleQuestionModel SingleQuestion(string id, params (string Code, string Text)[] answers)
+		{
+			var model = new SingleQuestionModel(id, Text("Title of " + id), Text("Text of " + id), null, null) { FieldName = id };
+			var answerModels = new List<AnswerModel>();
+			model.AnswersDir = new Dir();
+			foreach (var answer in answers)
+			{
+				answerModels.Add(new AnswerModel { Code = answer.Code, FieldName = id, Text = Text(answer.Text), StyleName = string.Empty });
+				model.AnswersDir.Add(answer.Code);
+			}
+			model.Answers = answerModels;
+			return model;
+		}
+
+		private static LangObj Text(string text)
+		{
+			var langObj = new LangObj();
+			langObj.set(English, text);
+			return langObj;
+		}
+
+		private static PageContext PageContext()
+		{
+			return new PageContext
+			{
+				LanguageId = English,
+				ValidationSettings = new ValidationSettings { ValidateRequired = true },
+				ImageUploadSettings = new ImageUploadSettings(),
+				DynamicQuestionTriggers = new Dictionary<string, Set<string>>()
+			};
+		}
+
+		/// <summary>
+		/// A question layout whose body holds the error list and the answers, as a compiled layout
+		/// places them.
+		/// </summary>
+		private static QuestionContext QuestionContext()
+		{
+			var layout = new ResponsiveQuestionLayout();
+			layout.Body.AddPart(layout.Title);
+			layout.Body.AddPart(layout.Error);
+			layout.Body.AddPart(layout.Inputs);
+			return new QuestionContext { QuestionLayout = layout, QuestionErrors = new ErrorMessage[0], MaskingHelper = new MaskingHelper(), IsFirst = true };
+		}
+
+		private static PageMaster PageMasterWithPageArea()
+		{
+			var pageMaster = new PageMaster();
+			pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.PageArea));
+			pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.Navigation));
+			return pageMaster;
+		}
+
+		private static PageViewModel PageViewModel(RenderedQuestion question, Dictionary<string, string> hiddenInputs)
+		{
+			return new PageViewModel
+			{
+				Title = "Survey",
+				HtmlTagAttributes = new string[0],
+				MetaTags = new string[0],
+				StyleSheetReferences = new Dictionary<string, string>(),
+				InlineStyleSheets = new Dictionary<string, string>(),
+				HeadScriptFiles = new string[0],
+				PageEndScriptFiles = new string[0],
+				FormAttributes = new Dictionary<string, string> { { "method", "get" }, { "action", "survey" } },
+				HiddenInputs = hiddenInputs,
+				PageErrors = new string[0],
+				SurveyTitle = "Survey",
+				NavigationViewModel = new NavigationViewModel { NavigationButtons = NavigationButtons.Forward, ForwardButtonText = "Next" },
+				PageAreaViewModel = new PageAreaViewModel
+				{
+					RenderedVisualElements = new[] { new RenderedVisualElement { Id = question.Model.QuestionId, Question = question } }
+				}
+			};
+		}
+
+		/// <summary>
+		/// The runtime context the templates read: the stored answers, the layout placeholder texts
+		/// and the survey resources; the answer order is the static one.
+		/// </summary>
+		public class RuntimeContextStub : DispatchProxy
+		{
+			public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
+			private readonly Dictionary<IPlaceholder, string> _placeholderTexts = new Dictionary<IPlaceholder, string>();
+
+			public static IRuntimeContext Install()
+			{
+				// The engine's HTML encoding is the one the mobile engine registers.
+				Lormenia.SurveyEngine.Mobile.Dependencies.Load();
+				var context = Create<IRuntimeContext, RuntimeContextStub>();
+				RuntimeContextProvider.SetCurrentContext(context);
+				return context;
+			}
+
+			protected override object Invoke(MethodInfo targetMethod, object[] args)
+			{
+				switch (targetMethod.Name)
+				{
+					case "get_TraverseMode":
+						return TraverseModeType.STATIC;
+					case "get_RespondentLangId":
+						return English;
+					case "GetPlaceholderText":
+						return _placeholderTexts.TryGetValue((IPlaceholder)args[0], out var text) ? text : null;
+					case "SetPlaceholderText":
+						_placeholderTexts[(IPlaceholder)args[0]] = (string)args[1];
+						return null;
+					case "GetDisplayValue":
+						return Answers.TryGetValue((string)args[0], out var value) ? value : null;
+					case "GetResource":
+						return Text((string)args[0]);
+				}
+
+				return targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
+			}
 		}
 
 		/// <summary>

@@ -29,8 +29,8 @@ namespace Lormenia.SurveyEngine.Mobile
 
         private readonly Respondent _openedRespondent;
 
-        private LormeniaConstants.SurveyPageRenderingMode _surveyPageRenderingMode = LormeniaConstants.SurveyPageRenderingMode.Html;
-        private LormeniaConstants.SurveyPageRenderingMode _initialRenderingMode = LormeniaConstants.SurveyPageRenderingMode.Html;
+        private LormeniaConstants.SurveyPageRenderingMode _surveyPageRenderingMode = LormeniaConstants.SurveyPageRenderingMode.Desktop;
+        private LormeniaConstants.SurveyPageRenderingMode _initialRenderingMode = LormeniaConstants.SurveyPageRenderingMode.Desktop;
 
         public Respondent OpenedRespondent
         {
@@ -82,13 +82,13 @@ namespace Lormenia.SurveyEngine.Mobile
             // This reads the current survey package, so it must only be called once
             // SurveyPackageEntry holds a loaded package.
             var surveyInfo = SurveyPackageEntry.SurveyPackage.SurveyInfo;
-            // Responsive layouts always render as Html, whatever mode is requested. Touch is also
-            // replaced by Html when the survey does not enable touch phones; any other mode passes
+            // Responsive layouts always render as Desktop, whatever mode is requested. Touch is also
+            // replaced by Desktop when the survey does not enable touch phones; any other mode passes
             // through unchanged.
             if (SurveyPackageEntry.SurveyPackage.SurveyLayout.Responsive
                 || !surveyInfo.TouchPhoneEnabled && surveyPageRenderingMode == LormeniaConstants.SurveyPageRenderingMode.Touch)
             {
-                surveyPageRenderingMode = LormeniaConstants.SurveyPageRenderingMode.Html;
+                surveyPageRenderingMode = LormeniaConstants.SurveyPageRenderingMode.Desktop;
             }
 
             return surveyPageRenderingMode;

@@ -477,7 +477,8 @@ namespace Lormenia.SurveyEngine.Mobile.Services {
 			var formatter = new BinaryFormatter
 			{
 				Binder = new SurveyEngineBinder(),
-				AssemblyFormat = FormatterAssemblyStyle.Simple
+				AssemblyFormat = FormatterAssemblyStyle.Simple,
+				SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector()
 			};
 
 			var package = formatter.Deserialize(stream);
@@ -494,7 +495,8 @@ namespace Lormenia.SurveyEngine.Mobile.Services {
 			var formatter = new BinaryFormatter
 			{
 				Binder = new SurveyEngineBinder(),
-				AssemblyFormat = FormatterAssemblyStyle.Simple
+				AssemblyFormat = FormatterAssemblyStyle.Simple,
+				SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector()
 			};
 
 			var package = (SurveyPackage)formatter.Deserialize(input);

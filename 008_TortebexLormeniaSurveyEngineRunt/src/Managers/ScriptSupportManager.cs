@@ -1596,10 +1596,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 				}
 			}
 
-			// For Html and MultipartHtml bodies, the HTML is added as a UTF-8 quoted-printable
-			// alternate view, and the plain text stays the main body.
-			if (bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.Html ||
-				bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.MultipartHtml)
+			// For MultipartHtml bodies, the HTML is added as a UTF-8 quoted-printable alternate
+			// view, and the plain text stays the main body.
+			if (bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.MultipartHtml)
 			{
 				AlternateView view = AlternateView.CreateAlternateViewFromString(bodyHtml, Encoding.UTF8, "text/html");
 				view.TransferEncoding = System.Net.Mime.TransferEncoding.QuotedPrintable;
@@ -1607,9 +1606,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			}
 			else
 			{
-				// Only the PlainText format sets IsBodyHtml to true, so a format outside the three
-				// named ones leaves the body as non-HTML.
-				message.IsBodyHtml = bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.PlainText;
+				// A single-part Html body is sent as HTML; any other format leaves it as plain text.
+				message.IsBodyHtml = bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.Html;
 			}
 
 			// The message is fully built, so address errors still surface, but it is not sent
