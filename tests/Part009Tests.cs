@@ -20,9 +20,17 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
+	/// The mobile engine keeps the runtime context process-wide once its dependencies are loaded,
+	/// so these tests run on their own, after the others.
+	/// </summary>
+	[CollectionDefinition("Part009", DisableParallelization = true)]
+	public class Part009Collection
+	{
+	}
+
+	/// <summary>
 	/// The runtime web part: a responsive page of questions rendered to the HTML the WebView shows,
-	/// question errors on it, and script conditions run through Jint. The runtime context is
-	/// process-wide, so the rendering tests share one collection.
+	/// question errors on it, and script conditions run through Jint.
 	/// </summary>
 	[Collection("Part009")]
 	public class Part009Tests

@@ -1,15 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using CoreLibrary.App;
+using CoreLibrary.App.Configs;
+using CoreLibrary.App.Logging;
+using CoreLibrary.App.Presenters;
+using CoreLibrary.Data;
+using CoreLibrary.Data.Model;
 using CoreLibrary.Dev;
+using CoreLibrary.Sychronization;
+using CoreLibrary.Sychronization.Http;
+using CoreLibrary.Sychronization.Task;
+using Lormenia.Capi.Mobile.Common;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// The app's own rules under its jobs.
+    /// The app's own rules under its jobs: the survey list built from the core database, the event
+    /// log upload that keeps its batch until the server takes it, survey alarms, and the developer
+    /// force failures. SelfCompMobile and MultiServerManager are process-wide, so these tests share
+    /// one collection and one root folder.
     /// </summary>
+    [Collection("Part010")]
     public class Part010Tests
     {
+        static Part010Tests()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "part010_" + Guid.NewGuid().ToString("N"));
+            MultiServerManager.Instance.Initialize(new TestPlatformInitializer(root));
+            new CoreDatabaseManager().CreateDatabase();
+            EventLogDataManager.Initialize(root);
+            ConfigService.Initialize(new TestFileManager());
+            SelfCompMobile.Instance.Provide<BaseStringService>(new TestStringService());
+            SelfCompMobile.Instance.Provide<IDeviceManager>(new TestDeviceManager());
+            SelfCompMobile.Instance.Provide<IHttpRequestProvider>(new DefaultHttpRequestProvider());
+        }
+
+        private static int AddSurvey(string projectId, SurveySyncStatus syncStatus, int serverVersion = 1)
+        {
+            int serverInfoId = MultiServerManager.Instance.InitializeServer("survey.test").Id;
+            new CoreDatabaseManager().Perform(connection => connection.Insert(new MobileSurvey
+            {
+                ServerInfoId = serverInfoId,
+                ProjectId = projectId,
+                SurveyName = "Survey " + projectId,
+                SyncStatus = syncStatus,
+                Version = 1,
+                ServerVersion = serverVersion,
+                MaxCompletionCount = 5
+            }));
+            return serverInfoId;
+        }
+
+        private static MobileSurveyEntry AddEntry(int serverInfoId, string projectId, int currentRespondentId, bool isRemoved = false)
+        {
+            var entry = new MobileSurveyEntry
+            {
+                ServerInfoId = serverInfoId,
+                ProjectId = projectId,
+                CurrentRespondentId = currentRespondentId,
+                IsRemoved = isRemoved,
+                Created = DateTime.Now,
+                SurveyDescription = "from server"
+            };
+            new CoreDatabaseManager().Perform(connection => connection.Insert(entry));
+            return entry;
+        }
+
+        [Fact]
+        public void SurveyListPresenterBuildsTheTilesOfTheLiveEntries()
+        {
+            int serverInfoId = AddSurvey("list_ready", SurveySyncStatus.Ready, serverVersion: 2);
+            var inProgress = AddEntry(serverInfoId, "list_ready", currentRespondentId: 7);
+            inProgress.SurveyDescriptionOverride = "set on the device";
+            new CoreDatabaseManager().Perform(connection => connection.Update(inProgress));
+            var notStarted = AddEntry(serverInfoId, "list_ready", currentRespondentId: -1);
+            var removed = AddEntry(serverInfoId, "list_ready", currentRespondentId: -1, isRemoved: true);
+            AddSurvey("list_failed", SurveySyncStatus.Failed);
+            var failed = AddEntry(serverInfoId, "list_failed", currentRespondentId: -1);
+
+            var presenter = new SurveyListPresenter();
+            presenter.PopulateSurveyEntryList();
+            var tiles = presenter.GetSurveyEntryList().Where(e => e.ProjectId.StartsWith("list_")).ToDictionary(e => e.Id);
+
+            Assert.DoesNotContain(removed.Id, tiles.Keys);
+            Assert.Equal(SurveyProgressStatus.InProgress, tiles[inProgress.Id].Status);
+            Assert.Equal(SurveyProgressStatus.NotStarted, tiles[notStarted.Id].Status);
+            Assert.Equal(SurveyProgressStatus.NotDownloaded, tiles[failed.Id].Status);
+            Assert.Equal("set on the device", tiles[inProgress.Id].Description);
+            Assert.Equal("from server", tiles[notStarted.Id].Description);
+            Assert.True(tiles[inProgress.Id].IsSurveyUpdateAvailable);
+            Assert.False(tiles[failed.Id].IsSurveyUpdateAvailable);
+        }
+
+        [Theory]
+        [InlineData("true", true)]
+        [InlineData("false", false)]
+        public void EventLogUploadDeletesItsBatchOnlyWhenTheServerTakesItAndQueuesTheNextRun(string serverAnswer, bool deleted)
+        {
+            var syncTaskService = new TestSyncTaskService();
+            SelfCompMobile.Instance.Provide<ISyncTaskService>(syncTaskService);
+            SelfCompMobile.Instance.Provide<IHttpClientProvider>(new TestHttpClientProvider(HttpStatusCode.OK, serverAnswer));
+            var eventLogDataManager = new EventLogDataManager();
+            eventLogDataManager.Perform(connection => connection.DeleteAll<EventLog>());
+            EventLogger.AppInfo("first");
+            EventLogger.AppInfo("second");
+
+            new UploadEventLogsTask().Sync();
+
+            Assert.Equal(deleted ? 0 : 2, eventLogDataManager.GetEventLogs(0, int.MaxValue).Count(l => l.Message == "first" || l.Message == "second"));
+            Assert.IsType<UploadEventLogsTask>(Assert.Single(syncTaskService.Added));
+        }
+
+        [Fact]
+        public void EventLogUploadThatFailsKeepsTheBatchAndRaisesTaskErrored()
+        {
+            var syncTaskService = new TestSyncTaskService();
+            SelfCompMobile.Instance.Provide<ISyncTaskService>(syncTaskService);
+            SelfCompMobile.Instance.Provide<IHttpClientProvider>(new TestHttpClientProvider(HttpStatusCode.InternalServerError, "down"));
+            var eventLogDataManager = new EventLogDataManager();
+            eventLogDataManager.Perform(connection => connection.DeleteAll<EventLog>());
+            EventLogger.AppInfo("kept");
+            var task = new UploadEventLogsTask();
+            Exception failure = null;
+            task.TaskErrored += (sender, args) => failure = args.FailedExcpetion;
+
+            task.Sync();
+
+            Assert.NotNull(failure);
+            Assert.Contains(eventLogDataManager.GetEventLogs(0, int.MaxValue), l => l.Message == "kept");
+            Assert.Empty(syncTaskService.Added);
+        }
+
+        [Fact]
+        public void SurveyAlarmIsUpdatedForTheSameEntryAndAddedForAnother()
+        {
+            var alarms = new SurveyAlarmDataManager();
+            var first = new DateTime(2030, 1, 2, 9, 30, 0);
+            var moved = new DateTime(2030, 1, 3, 18, 0, 0);
+
+            alarms.Create("alarm_a", "reminder", 1, "alarm_p", 10, "body", first);
+            alarms.Create("alarm_a", "reminder", 1, "alarm_p", 10, "new body", moved);
+            alarms.Create("alarm_a", "reminder", 1, "alarm_p", 11, "other entry", first);
+            alarms.Create("alarm_daily", "daily", 1, "alarm_p", 10, "every day", 15, 8);
+
+            var ofProject = alarms.GetSurveyAlarms("alarm_p");
+            var updated = alarms.GetSurveyAlarmBySurveyIdNotificationId(10, "alarm_a");
+            var daily = alarms.GetSurveyAlarmByNotificationId("alarm_daily");
+            Assert.Equal(3, ofProject.Count);
+            Assert.Equal(moved, updated.StartDateTime);
+            Assert.Equal("new body", updated.Body);
+            Assert.False(updated.Repeating);
+            Assert.True(daily.Repeating);
+            Assert.Equal((8, 15), (daily.Hour, daily.Minute));
+            Assert.True(alarms.CheckNotificationIdExists("alarm_daily"));
+            Assert.False(alarms.CheckNotificationIdExists("alarm_none"));
+        }
+
         [Fact]
         public void DevForceFailureFailsOnlyTheMarkedStepsUntilCleared()
         {
@@ -34,6 +187,112 @@ namespace Tests
 
             Assert.False(DevForceFailureTrigger.Check(DevForceFailure.SurveyPackageError));
             Assert.Empty(trigger.GetSelectedForceFailures());
+        }
+
+        private class TestPlatformInitializer : IPlatformInitializer
+        {
+            private readonly string _root;
+
+            public TestPlatformInitializer(string root)
+            {
+                _root = root;
+            }
+
+            public string GetRoot() => _root;
+            public string GetAssetFolderUrl() => Path.Combine(_root, "assets");
+            public void InitializeServices() { }
+            public void RegisterSystemScheduledJobs() { }
+            public void CopyAssetToPath(string assetName, string destinationFolder, string newFilename = null) { }
+            public void InitializeConfigurableServices() { }
+        }
+
+        private class TestFileManager : FileManager
+        {
+            public override string ReadAssetFile(string filename)
+            {
+                return filename == "brand.json"
+                    ? "{\"defaultSurveyServerHost\":\"survey.test\",\"defaultSurveyProjectId\":\"default\",\"defaultSurveyToken\":\"token\"}"
+                    : "{}";
+            }
+        }
+
+        private class TestStringService : BaseStringService
+        {
+            protected override void InitLanguage() { }
+            protected override string ReadInfoListText() => "[]";
+            public override void SetLanguage(string newLanguage) { }
+            public override bool isRTL() => false;
+            public override string GetString(object stringId) => stringId.ToString();
+            public override string GetCurrentLangaugeIsoCode() => "en";
+            public override LocalizationInfo GetInfo(string languageCode) => null;
+        }
+
+        private class TestDeviceManager : IDeviceManager
+        {
+            public string DeviceId => "device";
+            public string OS => "test";
+            public string Model => "test";
+            public CommonConstants.PlatformType PlatformType => CommonConstants.PlatformType.Android;
+            public string AppName => "app";
+            public string AppVersion => "1.0.0";
+            public ConnectionInfo ConnectionStatus => new ConnectionInfo();
+            public bool IsEncrypted => false;
+            public bool IsCCLSupproted => false;
+            public bool IsAppInBackground => false;
+            public AdvertisingIdInfo AdvertisingIdInfo => new AdvertisingIdInfo();
+        }
+
+        private class TestSyncTaskService : ISyncTaskService
+        {
+            public List<BaseSyncTask> Added { get; } = new List<BaseSyncTask>();
+
+            public bool IsSyncing => false;
+            public void Start() { }
+            public void Stop() { }
+            public void StopAndWait() { }
+            public bool IsRunning() => false;
+            public SyncDirection GetCurrentDirection() => SyncDirection.Sending;
+            public void CancelQueuedSyncTasks() { }
+
+            public int AddSyncTask(BaseSyncTask task)
+            {
+                Added.Add(task);
+                return Added.Count;
+            }
+        }
+
+        /// <summary>
+        /// Answers every request with one status and body, as the survey server would.
+        /// </summary>
+        private class TestHttpClientProvider : IHttpClientProvider
+        {
+            private readonly HttpStatusCode _statusCode;
+            private readonly string _body;
+
+            public TestHttpClientProvider(HttpStatusCode statusCode, string body)
+            {
+                _statusCode = statusCode;
+                _body = body;
+            }
+
+            public HttpClient CreateHttpClient() => new HttpClient(new Handler(_statusCode, _body));
+
+            private class Handler : HttpMessageHandler
+            {
+                private readonly HttpStatusCode _statusCode;
+                private readonly string _body;
+
+                public Handler(HttpStatusCode statusCode, string body)
+                {
+                    _statusCode = statusCode;
+                    _body = body;
+                }
+
+                protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+                {
+                    return Task.FromResult(new HttpResponseMessage(_statusCode) { Content = new StringContent(_body) });
+                }
+            }
         }
     }
 }
