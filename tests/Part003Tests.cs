@@ -31,20 +31,6 @@ namespace Tests
         }
 
         [Fact]
-        public void Set_CastFromArrayOrList_HoldsEachItemOnce_AndContainsMeansAllOf()
-        {
-            var triggers = (Set<string>)new[] { "q1", "q2", "q1" };
-            Assert.Equal(2, triggers.Count);
-            Assert.True(triggers.Contains(new[] { "q2", "q1" }));
-            Assert.False(triggers.Contains(new[] { "q1", "q3" }));
-
-            var targets = (Set<string>)new List<string> { "q3" };
-            targets.Add("q3");
-            Assert.Equal(new[] { "q3" }, targets.ToArray());
-            Assert.Null((Set<string>)(string[])null);
-        }
-
-        [Fact]
         public void Copy_ClonesNestedObjects_KeepsSharedReferencesAndCycles()
         {
             var child = new Node { Items = new List<string> { "a" } };

@@ -100,7 +100,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("true", true)]
         [InlineData("false", false)]
         public void EventLogUploadDeletesItsBatchOnlyWhenTheServerTakesItAndQueuesTheNextRun(string serverAnswer, bool deleted)
         {

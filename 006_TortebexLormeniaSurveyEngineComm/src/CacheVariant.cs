@@ -30,8 +30,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
         /// </summary>
         SinglePage = 5,
 
-        InMemoryPreview,
-
         DatabaseOffline,
 
         PrepareCati,

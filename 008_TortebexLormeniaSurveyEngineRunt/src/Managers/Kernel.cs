@@ -2082,6 +2082,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
             var transactionTypeMap = new Dictionary<SurveyTransactionType, LormeniaConstants.ActivityType>
             {
+                { SurveyTransactionType.Normal, LormeniaConstants.ActivityType.InterviewComplete},
                 { SurveyTransactionType.Interview, LormeniaConstants.ActivityType.InterviewComplete},
                 { SurveyTransactionType.Assessment, LormeniaConstants.ActivityType.QuestionnaireAssessmentComplete },
                 { SurveyTransactionType.Web360, LormeniaConstants.ActivityType.QuestionnaireWeb360Complete },

@@ -1596,9 +1596,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 				}
 			}
 
-			// For MultipartHtml bodies, the HTML is added as a UTF-8 quoted-printable alternate
-			// view, and the plain text stays the main body.
-			if (bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.MultipartHtml)
+			// For Html and MultipartHtml bodies, the HTML is added as a UTF-8 quoted-printable
+			// alternate view, and the plain text stays the main body.
+			if (bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.Html ||
+				bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.MultipartHtml)
 			{
 				AlternateView view = AlternateView.CreateAlternateViewFromString(bodyHtml, Encoding.UTF8, "text/html");
 				view.TransferEncoding = System.Net.Mime.TransferEncoding.QuotedPrintable;
@@ -1606,8 +1607,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			}
 			else
 			{
-				// A single-part Html body is sent as HTML; any other format leaves it as plain text.
-				message.IsBodyHtml = bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.Html;
+				// Only the PlainText format sets IsBodyHtml to true, so a format outside the three
+				// named ones leaves the body as non-HTML.
+				message.IsBodyHtml = bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.PlainText;
 			}
 
 			// The message is fully built, so address errors still surface, but it is not sent

@@ -6,7 +6,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 {
 	/// <summary>
 	/// The one layout every survey shares when rendered for generic mobiles. It is read once
-	/// from genericmobilelayout.bin in the surveys root folder, beside resourcetexts.bin.
+	/// from mobilelayout.bin in the surveys root folder, beside resourcetexts.bin (the app downloads both).
 	/// </summary>
 	public static class GenericMobileLayoutCacheManager
 	{
@@ -23,7 +23,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 					{
 						if (_genericMobileLayout == null)
 						{
-							string path = Path.Combine(new SurveyPathProvider().GetSurveysRootFolder(), "genericmobilelayout.bin");
+							string path = Path.Combine(new SurveyPathProvider().GetSurveysRootFolder(), "mobilelayout.bin");
 							using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
 							{
 								_genericMobileLayout = Common.ServiceLocator.Locator.GetService<ISurveyPackageDeserializer>().Deserialize<SurveyLayout>(stream);

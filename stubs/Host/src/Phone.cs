@@ -46,6 +46,7 @@ namespace Host
         public void Start()
         {
             Looper.MainLooper.BindCurrentThread();
+            SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
             var types = _app.GetTypes();
             var application = types.FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false)) ?? throw new InvalidOperationException("The app has no class marked [Application]");
             Application = (Application)Create(application);
@@ -463,6 +464,29 @@ namespace Host
             }
 
             return null;
+        }
+
+        /// <summary>The main thread's context, as on Android: work posted to it runs on the main looper.</summary>
+        private sealed class MainThreadContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => new Handler(Looper.MainLooper).Post(() => d(state));
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (Looper.MainLooper.IsCurrentThread)
+                {
+                    d(state);
+                    return;
+                }
+
+                using (var done = new ManualResetEventSlim())
+                {
+                    Post(s => { d(s); done.Set(); }, state);
+                    done.Wait();
+                }
+            }
+
+            public override SynchronizationContext CreateCopy() => this;
         }
 
         internal static (string first, string rest) Split(string line)

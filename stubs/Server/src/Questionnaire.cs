@@ -36,8 +36,11 @@ namespace SurveyServer
 
     /// <summary>
     /// Type is one of single, multi, open, numeric, info, grid, image, audio, video, barcode,
-    /// geolocation. Answers are the choices (columns of a grid), Rows the grid's rows. Condition
-    /// asks the question only when it holds, e.g. "q1 = 1" (answer 1 of q1 chosen).
+    /// geolocation, script: no question but JavaScript (Script) run where it stands, e.g.
+    /// f("q3").set(f("q1").get()), or loop: its Questions asked once for each of its Answers.
+    /// Answers are the choices (columns of a grid), Rows the grid's rows. Condition asks the
+    /// question only when it holds, e.g. "q1 = 1" (answer 1 of q1 chosen). A numeric answer must
+    /// be a number.
     /// </summary>
     public class QuestionnaireQuestion
     {
@@ -48,5 +51,7 @@ namespace SurveyServer
         public List<string> Rows { get; set; } = new List<string>();
         public bool Required { get; set; }
         public string Condition { get; set; }
+        public string Script { get; set; }
+        public List<QuestionnaireQuestion> Questions { get; set; } = new List<QuestionnaireQuestion>();
     }
 }

@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
+using Tortebex.Framework.Collections;
 using StopDataType = Tortebex.Lormenia.Authoring.Schema.StopDataType;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
@@ -33,8 +34,10 @@ namespace SurveyServer
     /// One page per question. The questions' entry states form one section: a page's return
     /// state stores the answers, checks a required answer (back to the page on error) and steps
     /// through the section, forward or back. A question with a condition is entered through a
-    /// state that shows it when the condition holds and steps on otherwise. SYS_START enters the
-    /// first question; leaving the section forward ends the interview as complete.
+    /// state that shows it when the condition holds and steps on otherwise. A script is a state
+    /// that runs it and steps on; a loop is a state that runs its own section once per iteration.
+    /// SYS_START enters the first question; leaving the section forward ends the interview as
+    /// complete.
     /// </summary>
     public class SurveyPackageBuilder
     {
@@ -44,8 +47,14 @@ namespace SurveyServer
         private readonly Hashtable _questionStmtMap = new Hashtable(StringComparer.OrdinalIgnoreCase);
         private readonly Hashtable _uniqueIdentStatementMap = new Hashtable(StringComparer.OrdinalIgnoreCase);
         private readonly Hashtable _statementStateMap = new Hashtable();
-        private int _conditionCount;
+        private int _codeFragmentCount;
         private readonly StringBuilder _generatorCode = new StringBuilder();
+
+        /// <summary>
+        /// The idents of the loops the questions being added stand in; their answers are kept per
+        /// iteration. Null outside a loop.
+        /// </summary>
+        private ArrayList _loopIdents;
 
         public SurveyPackageBuilder(Questionnaire questionnaire)
         {
@@ -66,21 +75,24 @@ namespace SurveyServer
 
             var first = section.States.Length > 0 ? section.States[0] : section.FwdExitState;
             AddState(new FSM_State((int)StateMachine.StateId.SYS_START), new FSM_Start(), new FSM_Jmp(first));
-            var complete = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT_SURVEY_COMPLETE), new FSM_Status(StopDataType.Complete), new FSM_Stop(), new FSM_Exit());
+            // A completed interview ends in SYS_EXIT, the state the engine records the end time in
+            // and the app takes as the interview's end.
+            var exit = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT), new FSM_Exit());
+            var complete = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT_SURVEY_COMPLETE), new FSM_Status(StopDataType.Complete), new FSM_Stop(), new FSM_Jmp(exit));
             section.FwdExitState.Actions.Add(new FSM_Jmp(complete));
             section.BckExitState.Actions.Add(new FSM_Jmp(first));
-            foreach (var exit in new[]
+            foreach (var exitId in new[]
             {
-                StateMachine.StateId.SYS_EXIT, StateMachine.StateId.SYS_EXIT_SURVEY_CLOSED, StateMachine.StateId.SYS_EXIT_MISSING_ID,
+                StateMachine.StateId.SYS_EXIT_SURVEY_CLOSED, StateMachine.StateId.SYS_EXIT_MISSING_ID,
                 StateMachine.StateId.SYS_EXIT_MISSING_FIRST_REQUEST, StateMachine.StateId.SYS_EXIT_SURVEY_MODIFY_NOT_ALLOWED,
                 StateMachine.StateId.SYS_EXIT_RESPONDENT_NOT_FOUND
             })
             {
-                AddState(new FSM_State((int)exit), new FSM_Exit());
+                AddState(new FSM_State((int)exitId), new FSM_Exit());
             }
 
-            var package = new SurveyPackage(_questionnaire.Version, CreateSurveyInfo(), _fsm, _questionStmtMap, new SurveyLayout { Responsive = true },
-                _uniqueIdentStatementMap, _statementStateMap, null, null, null);
+            var package = new SurveyPackage(_questionnaire.Version, CreateSurveyInfo(), _fsm, _questionStmtMap, CreateLayout(),
+                _uniqueIdentStatementMap, _statementStateMap, null, new Dictionary<string, Set<string>>(), new Set<string>());
 
             using (var stream = new MemoryStream())
             {
@@ -91,6 +103,22 @@ namespace SurveyServer
                     { "GeneratorCode.js", Encoding.UTF8.GetBytes(_generatorCode.ToString()) }
                 };
             }
+        }
+
+        /// <summary>
+        /// One page master, which places the page's questions, its navigation and the progress
+        /// bar, and one question layout, both the survey's defaults.
+        /// </summary>
+        internal static SurveyLayout CreateLayout()
+        {
+            var pageMaster = new PageMaster();
+            pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.PageArea));
+            pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.Navigation));
+            pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.Progressbar));
+            var layout = new SurveyLayout { Responsive = true, DefaultPageMasterName = "default", DefaultQuestionLayoutName = "default" };
+            layout.PageMasters.Add(layout.DefaultPageMasterName, pageMaster);
+            layout.QuestionLayouts.Add(layout.DefaultQuestionLayoutName, new ResponsiveQuestionLayout());
+            return layout;
         }
 
         private SurveyInfo CreateSurveyInfo()
@@ -105,7 +133,11 @@ namespace SurveyServer
                 ValidateRequired = true,
                 GenerateBackButton = true,
                 ProgressBar = true,
-                UseNewRenderer = true
+                UseNewRenderer = true,
+                AllowModify = true,
+                EndLink = new LangObj(),
+                HelpLink = null,
+                HelpText = null
             };
         }
 
@@ -133,7 +165,21 @@ namespace SurveyServer
         /// </summary>
         private FSM_State AddQuestion(QuestionnaireQuestion question, FSM_Section section, int index)
         {
-            var page = new FSM_Page();
+            if (question.Type == "script")
+            {
+                var script = new ScriptStmt { Id = question.Id, ScriptFragmentId = AddCodeFragment(question.Script) };
+                return NewState(new FSM_Script(script), new FSM_SJmp(section, index));
+            }
+
+            if (question.Type == "loop")
+            {
+                return AddLoop(question, section, index);
+            }
+
+            // The share of the survey done once this page is answered, which the progress bar shows;
+            // navigation type 4 gives the page a next and a back button (the engine leaves the first
+            // page only the next one).
+            var page = new FSM_Page { ProgressFraction = (index + 1.0) / _questionnaire.Questions.Count, NavType = 4 };
             FSM_State display;
             IVisualStmt statement;
             if (question.Type == "info")
@@ -151,7 +197,17 @@ namespace SurveyServer
                 var stmt = CreateQuestionStmt(question);
                 page.Add(stmt.Question);
                 display = NewState(new FSM_Display(page));
-                var ret = NewState(new FSM_PreProc(stmt), new FSM_Store(stmt));
+                var ret = NewState(new FSM_PreProc(stmt));
+                if (question.Type == "numeric")
+                {
+                    // Checked before the store, which keeps no answer that fails the check.
+                    var numeric = new NumConstraint(stmt.Question, question.Id);
+                    numeric.Facts[question.Id] = new NumFact(10, 0);
+                    stmt.NumConstraints.Add(numeric);
+                    ret.Actions.Add(new FSM_CNum(stmt));
+                }
+
+                ret.Actions.Add(new FSM_Store(stmt));
                 if (question.Required)
                 {
                     var required = new LogicalConstraint(stmt.Question, question.Id, LogicalConstraint.ConstraintRules.REQUIRED);
@@ -165,6 +221,10 @@ namespace SurveyServer
 
                     stmt.LogicalConstraints.Add(required);
                     ret.Actions.Add(new FSM_CReq(stmt, stmt.LogicalConstraints.Count - 1));
+                }
+
+                if (question.Required || question.Type == "numeric")
+                {
                     ret.Actions.Add(new FSM_ErrJmp(display));
                 }
 
@@ -185,6 +245,34 @@ namespace SurveyServer
         }
 
         /// <summary>
+        /// The loop's questions form a section of their own, run once per iteration (an answer of
+        /// the loop) and left for the outer section after the last one, forward or back.
+        /// </summary>
+        private FSM_State AddLoop(QuestionnaireQuestion question, FSM_Section section, int index)
+        {
+            var loop = new LoopStmt(_questionnaire.ProjectId, false, question.Id, 0)
+            {
+                LoopId = question.Id,
+                Dir = AnswerDir(question.Answers.Count),
+                Decl = new NormalDeclarator(question.Id, _loopIdents, AnswerDomain(question.Answers), Text(question.Title), DeclSpecifiers.CODED, 0, 0, Text(question.Title), null)
+            };
+            var body = new FSM_Section(_fsm, TraverseOrderType.INORDER) { Name = question.Id };
+            var outerLoopIdents = _loopIdents;
+            _loopIdents = new ArrayList(outerLoopIdents ?? new ArrayList()) { question.Id };
+            foreach (var inner in question.Questions)
+            {
+                body.AddState(AddQuestion(inner, body, body.States.Length));
+            }
+
+            _loopIdents = outerLoopIdents;
+            var loopState = NewState(new FSM_Loop(loop, new FSM_SJmp(body, -1), new FSM_SJmp(body, body.States.Length), new FSM_SJmp(section, index), new FSM_SJmp(section, index)));
+            body.FwdExitState.Actions.Add(new FSM_Jmp(loopState));
+            body.BckExitState.Actions.Add(new FSM_Jmp(loopState));
+            _questionStmtMap[question.Id] = loop;
+            return loopState;
+        }
+
+        /// <summary>
         /// "q1 = 2": answer 2 of q1 is chosen (for a multi question, ticked).
         /// </summary>
         private int AddCondition(QuestionnaireQuestion question)
@@ -197,9 +285,17 @@ namespace SurveyServer
                 ? $"StandardCode.f(\"{target.Id}_{code}\").get() == \"1\""
                 : $"StandardCode.f(\"{target.Id}\").get() == \"{code}\"";
 
-            // The engine runs condition n as the function runcode_n__ of the package's GeneratorCode.js.
-            var fragmentId = ++_conditionCount;
-            _generatorCode.AppendLine($"function {CodeFragment.GetFragmentName(fragmentId)}() {{ return {expression}; }}");
+            return AddCodeFragment($"return {expression};");
+        }
+
+        /// <summary>
+        /// The engine runs code fragment n (a condition or a script) as the function runcode_n__ of
+        /// the package's GeneratorCode.js.
+        /// </summary>
+        private int AddCodeFragment(string code)
+        {
+            var fragmentId = ++_codeFragmentCount;
+            _generatorCode.AppendLine($"function {CodeFragment.GetFragmentName(fragmentId)}() {{ {code} }}");
             return fragmentId;
         }
 
@@ -282,7 +378,7 @@ namespace SurveyServer
 
         private void AddDeclarator(QuestionStmt stmt, VarCol varCol, string ident, string label, int specifiers, Domain domain)
         {
-            var declarator = new NormalDeclarator(ident, null, domain, Text(label), specifiers, 0, specifiers == DeclSpecifiers.OPEN ? 4000 : 0, Text(label), null);
+            var declarator = new NormalDeclarator(ident, _loopIdents, domain, Text(label), specifiers, 0, specifiers == DeclSpecifiers.OPEN ? 4000 : 0, Text(label), null);
             stmt.Declarators.Add(ident, declarator);
             varCol.Add(declarator);
             varCol.Dir.Add();
@@ -300,7 +396,7 @@ namespace SurveyServer
                 members.Add(new DomainMember(declarator.Ident, declarator));
             }
 
-            stmt.Declarators.Add(question.Id, new CompoundDeclarator(question.Id, null, members, Text(question.Title), Text(question.Title), null) { IsGrid = isGrid });
+            stmt.Declarators.Add(question.Id, new CompoundDeclarator(question.Id, _loopIdents, members, Text(question.Title), Text(question.Title), null) { IsGrid = isGrid });
         }
 
         private Domain AnswerDomain(IList<string> answers)
@@ -319,7 +415,8 @@ namespace SurveyServer
             var dir = new Dir(TraverseOrderType.INORDER);
             for (var i = 0; i < count; i++)
             {
-                dir.Add();
+                // The mask id is the answer's code, which the page's answer order is matched by.
+                dir.Add((i + 1).ToString());
             }
 
             return dir;

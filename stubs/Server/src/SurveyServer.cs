@@ -73,6 +73,7 @@ namespace SurveyServer
             Directory.CreateDirectory(SurveysFolder);
             Directory.CreateDirectory(ReceivedFolder);
             Directory.CreateDirectory(FilesFolder);
+            ResourceFilesBuilder.WriteMissing(Path.Combine(_folder, "resources"));
             _tokens = File.Exists(TokensFile)
                 ? JsonConvert.DeserializeObject<Dictionary<string, IssuedToken>>(File.ReadAllText(TokensFile))
                 : new Dictionary<string, IssuedToken>();

@@ -15,7 +15,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
 
 		ScaleError,
 
-		Wellformed = Ok,
+		// The answer that is no well-formed number (ValidationManager.CheckNumeric lists it as invalid).
+		Wellformed = NotNumericError,
 
 		NoAnswer = NotAnsweredError,
 

@@ -3,6 +3,7 @@ using System.IO;
 using CoreLibrary.Data;
 using CoreLibrary.Data.Model;
 using Lormenia.SurveyEngine.Mobile.API;
+using Lormenia.SurveyEngine.Mobile.Data;
 
 namespace CoreLibrary.App
 {
@@ -49,6 +50,7 @@ namespace CoreLibrary.App
                 if (!_pathProviders.TryGetValue(serverInfoId, out SurveyEnginePathProvider pathProvider))
                 {
                     pathProvider = new SurveyEnginePathProvider(Path.Combine(Root, serverInfoId.ToString()), _initializer.GetAssetFolderUrl());
+                    new SurveyEngineDatabaseManager(pathProvider).CreateSurveyEngineDatabase();
                     _pathProviders[serverInfoId] = pathProvider;
                 }
 

@@ -2,7 +2,8 @@ namespace CoreLibrary.App
 {
     public enum SyncSkipReason
     {
-        NoConnection
+        NoConnection,
+        SyncDownloadSettingsError
     }
 
 }

@@ -25,9 +25,9 @@ namespace CoreLibrary.Data
         }
 
         /// <summary>
-        /// Status rules. Null or no control values gives NotAnswered. Any control values start as
-        /// Incomplete. A "status" key overrides that default. An Undefined status counts as
-        /// Uploaded or Incomplete only when "interview_start" exists, and stays Undefined
+        /// Status rules. Null or no control values gives NotStarted. Any control values start as
+        /// Incomplete. A "status" key overrides that default. An Unknown status counts as
+        /// Uploaded or Incomplete only when "interview_start" exists, and stays Unknown
         /// otherwise. Incomplete becomes Uploaded once the respondent is flagged uploaded or has a
         /// non-empty Description.
         /// </summary>
@@ -45,7 +45,7 @@ namespace CoreLibrary.Data
                     respondentStatus = ConvertRespondentStatusValue(responseControlValues.First(rc => rc.Key.Equals("status")).Value);
                 }
 
-                // Undefined here means the "status" value did not match any known string. Without
+                // Unknown here means the "status" value did not match any known string. Without
                 // an "interview_start" row it is returned unchanged.
                 if (respondentStatus == RespondentStatus.Unknown)
                 {
@@ -86,7 +86,7 @@ namespace CoreLibrary.Data
 
 		public RespondentStatus GetRespondentStatus(string projectId, int respondentId)
         {
-            // Undefined is returned when no respondent has this id.
+            // Unknown is returned when no respondent has this id.
             var result = RespondentStatus.Unknown;
 
             Perform(projectId, connection =>
@@ -129,8 +129,8 @@ namespace CoreLibrary.Data
         }
 
         /// <summary>
-        /// Matching ignores case, so "Complete" and "COMPLETE" both map to Completed. Any other
-        /// value, including null, maps to Undefined.
+        /// Matching ignores case, so "Complete" and "COMPLETE" both map to Complete. Any other
+        /// value, including null, maps to Unknown.
         /// </summary>
         private RespondentStatus ConvertRespondentStatusValue(string statusValue)
         {
@@ -327,8 +327,8 @@ namespace CoreLibrary.Data
 		    var respondentStatus = GetRespondentStatus(connection, respondent);
 
 			// Incomplete interviews upload only when the caller lists their id in
-			// uploadIncompleteIds. Completed, QuotaFull, Screened and Error upload
-			// unconditionally. NotAnswered, Uploaded and Undefined never upload.
+			// uploadIncompleteIds. Complete, QuotaFull, Screened and Error upload
+			// unconditionally. NotStarted, Uploaded and Unknown never upload.
 			return respondentStatus == RespondentStatus.Incomplete
 				       ? uploadIncompleteIds.Contains(respondent.RespondentId)
 				       : (respondentStatus == RespondentStatus.Complete ||

@@ -595,7 +595,7 @@ namespace Android.Views
                 throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             }
 
-            child.LayoutParameters = @params ?? child.LayoutParameters ?? new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+            child.LayoutParameters = @params ?? child.LayoutParameters ?? new MarginLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent); // the layouts' default params (FrameLayout, LinearLayout, RelativeLayout) carry margins
             if (index < 0 || index > _children.Count)
             {
                 _children.Add(child);

@@ -6,7 +6,8 @@ using CoreLibrary.Sychronization.Task;
 namespace CoreLibrary.Scheduler.Job
 {
     /// <summary>
-    /// Recurring job that queues an event log upload every 60 minutes.
+    /// Recurring job that queues the log upload (bug reports of every server, then event logs)
+    /// every 60 minutes.
     /// </summary>
     public class UploadEventLogJob : BaseScheduledJob
     {
@@ -37,7 +38,7 @@ namespace CoreLibrary.Scheduler.Job
         protected override void ProcessJob()
         {
             var service = SelfCompMobile.Instance.GetService<ISyncTaskService>();
-            service.AddSyncTask(new UploadEventLogsTask());
+            service.AddSyncTask(new UploadAllLogsTask());
 
             SetNextRunTime(LastRunFromMin);
         }

@@ -7,7 +7,7 @@ using CoreLibrary.Data;
 namespace CoreLibrary.Sychronization.Task
 {
     /// <summary>
-    /// Periodic sync: settings, optional resources, the survey check, respondent upload and e-mail
+    /// Periodic sync: settings, optional resources, the survey and package checks, respondent upload and e-mail
     /// upload. It stops if a mandatory update is required.
     /// </summary>
     public class BackgroundSyncTask : BaseSyncTask
@@ -60,6 +60,7 @@ namespace CoreLibrary.Sychronization.Task
         private void ProjectSync()
         {
             SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new CheckSurveyInfoTask());
+            SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new CheckSurveyPackageTask());
         }
 
         private void ResourcesSync()

@@ -33,8 +33,8 @@ namespace CoreLibrary.Sychronization.Task
 
         private void OnTaskSkipped(object sender, SyncTaskEventArgs args)
         {
-            // A skip (no connection) ends the run too, so listeners still get the finished message.
-            if (args.SkipReason == SyncSkipReason.NoConnection)
+            // Only a settings-download skip sends the finished message here.
+            if (args.SkipReason == SyncSkipReason.SyncDownloadSettingsError)
             {
                 MessageHub.Open.Send(MessageFactory.CreateFullSyncFinished());
             }

@@ -44,7 +44,6 @@ using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia;
 using SelfCompApp.Core;
 using static Tortebex.Lormenia.LormeniaConstants;
-using HttpUtility = System.Web.HttpUtility;
 using AndroidNet = Android.Net;
 
 namespace com.lormenia.selfcompapp.fragments
@@ -440,9 +439,8 @@ namespace com.lormenia.selfcompapp.fragments
 
         private void SetBarcodeResult(string result)
         {
-            // The scanned text is JavaScript-string-encoded before it is passed to the web view,
-            // so quotes and line breaks in a code cannot break out of the script string.
-            _surveyEngineWebView.SetCapturedCode(_barcodeManager.QuestionId, HttpUtility.JavaScriptStringEncode(result));
+            // The web view escapes the scanned text for its script string itself.
+            _surveyEngineWebView.SetCapturedCode(_barcodeManager.QuestionId, result);
         }
 
         private void OnOpenWebView(string obj)

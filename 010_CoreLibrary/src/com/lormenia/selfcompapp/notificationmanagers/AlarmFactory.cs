@@ -36,7 +36,7 @@ namespace com.lormenia.selfcompapp.notificationmanagers
             RegisterRepeatingAlarm(intent, alarmRequestCode, calendar, 7 * 24 * 60 * 60 * 1000L);
         }
 
-        static void RegisterRepeatingAlarmForMonthly(Intent intent, AlarmRequestCode alarmRequestCode, Java.Util.Calendar calendar)
+        public static void RegisterRepeatingAlarmForMonthly(Intent intent, AlarmRequestCode alarmRequestCode, Java.Util.Calendar calendar)
         {
             RegisterRepeatingAlarm(intent, alarmRequestCode, calendar, 30 * 24 * 60 * 60 * 1000L);
         }

@@ -344,7 +344,7 @@ namespace com.lormenia.selfcompapp.notificationmanagers
             alarmCalendar.Set(Java.Util.CalendarField.DayOfMonth, dayOfMonth);
 
             // The trigger time is set as given, even if it is already in the past.
-            AlarmFactory.RegisterRepeatingAlarmForWeekly(alarmIntent, AlarmRequestCode.SurveyAlarm, alarmCalendar);
+            AlarmFactory.RegisterRepeatingAlarmForMonthly(alarmIntent, AlarmRequestCode.SurveyAlarm, alarmCalendar);
 
             return new ScheduleSurveyAlarmResult(ScheduleSurveyAlarmResultType.Success);
         }

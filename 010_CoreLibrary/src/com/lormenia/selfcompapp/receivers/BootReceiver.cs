@@ -4,6 +4,7 @@ using com.lormenia.selfcompapp.services;
 namespace com.lormenia.selfcompapp.receivers
 {
     [BroadcastReceiver(Name = "com.lormenia.selfcompapp.receivers.BootReceiver")]
+    [Android.App.IntentFilter(new[] { Intent.ActionBootCompleted })]
     public class BootReceiver : BroadcastReceiver
     {
         public override void OnReceive(Context context, Intent intent)

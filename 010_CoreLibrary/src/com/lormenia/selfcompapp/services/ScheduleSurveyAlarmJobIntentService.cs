@@ -55,11 +55,11 @@ namespace com.lormenia.selfcompapp.services
                 {
                     if (GetLocalNotificationType(surveyAlarm) == LocalNotificationType.ScriptedAppNotification)
                     {
-                        surveyAlarmManager.ScheduleNotification(surveyAlarm.NotificationId, surveyAlarm.Body, surveyAlarm.StartDateTime);
+                        surveyAlarmManager.ScheduleNotification(surveyAlarm.AlarmName, surveyAlarm.Body, surveyAlarm.StartDateTime);
                     }
                     else if (GetLocalNotificationType(surveyAlarm) == LocalNotificationType.ScriptedSurveyAlarm)
                     {
-                        surveyAlarmManager.ScheduleSurveyAlarmNotification(surveyAlarm.NotificationId, surveyAlarm.ServerInfoId, surveyAlarm.ProjectId, surveyAlarm.SurveyEntryId, surveyAlarm.Body, surveyAlarm.StartDateTime);
+                        surveyAlarmManager.ScheduleSurveyAlarmNotification(surveyAlarm.AlarmName, surveyAlarm.ServerInfoId, surveyAlarm.ProjectId, surveyAlarm.SurveyEntryId, surveyAlarm.Body, surveyAlarm.StartDateTime);
                     }
                 }
             }

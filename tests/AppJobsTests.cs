@@ -1,0 +1,471 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.App.Job;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using AndroidX.AppCompat.Widget;
+using AndroidX.Core.App;
+using com.lormenia.selfcompapp;
+using com.lormenia.selfcompapp.activities;
+using com.lormenia.selfcompapp.fragments;
+using com.lormenia.selfcompapp.receivers;
+using com.lormenia.selfcompapp.services;
+using com.lormenia.selfcompapp.testutils;
+using com.lormenia.selfcompapp.utils;
+using CoreLibrary.App;
+using CoreLibrary.App.Logging;
+using CoreLibrary.App.Presenters;
+using CoreLibrary.Data;
+using CoreLibrary.Data.Model;
+using CoreLibrary.Scheduler;
+using CoreLibrary.Sychronization;
+using CoreLibrary.Sychronization.Http;
+using CoreLibrary.Sychronization.Task;
+using Lormenia.SurveyEngine.Mobile.Data;
+using SelfCompApp.Core;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The app's own jobs that need no survey server, each started where the app starts it: the
+    /// scheduled jobs, removing a survey, the settings and developer options, the activity log,
+    /// survey alarms and their rescheduling at boot, the survey idle timeout and the query pad.
+    /// The application is created once (as the phone does); every test then starts the app's core
+    /// again on a fresh data folder. The app is process-wide, so these tests share Part010's
+    /// collection.
+    /// </summary>
+    [Collection("Part010")]
+    public class AppJobsTests : IDisposable
+    {
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "appjobs_" + Guid.NewGuid().ToString("N"));
+        private readonly List<Activity> _activities = new List<Activity>();
+
+        static AppJobsTests()
+        {
+            if (MainApplication.AppContext == null)
+            {
+                AndroidHost.DataDirectory = Path.Combine(Root, "first");
+                SelfCompMobile.Instance.ResetInitialized();
+                new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate();
+                SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
+                SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
+            }
+        }
+
+        public AppJobsTests()
+        {
+            AndroidHost.DataDirectory = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+            SelfCompMobile.Instance.ResetInitialized();
+            MultiServerManager.Instance.ClearPathProviders();
+            EventLogger.Initialize(AndroidUtils.ParentFileDirectory());
+            SelfCompMobileInitializer.Initialize();
+        }
+
+        public void Dispose()
+        {
+            foreach (var activity in _activities)
+            {
+                activity.PerformPause();
+                activity.PerformStop();
+                activity.PerformDestroy();
+            }
+
+            SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
+            SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
+        }
+
+        private static T SystemService<T>(string name) where T : class => (T)MainApplication.AppContext.GetSystemService(name);
+
+        private ConsoleActivity StartConsole()
+        {
+            var console = new ConsoleActivity();
+            _activities.Add(console);
+            console.PerformCreate(null);
+            console.PerformStart();
+            console.PerformResume();
+            AndroidHost.RunMainThreadWork();
+            return console;
+        }
+
+        private static IEnumerable<View> Rows(ListView list) => Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt);
+
+        private static IEnumerable<View> Views(View view)
+        {
+            yield return view;
+            for (var i = 0; view is ViewGroup group && i < group.ChildCount; i++)
+            {
+                foreach (var inner in Views(group.GetChildAt(i)))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        private static IEnumerable<string> Texts(View view) => Views(view).OfType<TextView>().Select(t => t.Text);
+
+        private static void TapRow(ListView list, string text)
+        {
+            var rows = Rows(list).ToList();
+            var index = rows.FindIndex(r => Texts(r).Contains(text));
+            Assert.True(index >= 0, "no row \"" + text + "\"");
+            list.PerformItemClick(rows[index], index, index);
+            AndroidHost.RunMainThreadWork();
+        }
+
+        private static bool WaitFor(Func<bool> condition, int seconds = 10)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > until)
+                {
+                    return false;
+                }
+
+                Thread.Sleep(50);
+            }
+
+            return true;
+        }
+
+        /// <summary>A downloaded survey with one entry, as the app stores them.</summary>
+        private static MobileSurveyEntry AddSurveyEntry(string projectId, int timeoutCount = 0, int currentRespondentId = -1)
+        {
+            var serverInfoId = MultiServerManager.Instance.InitializeServer("survey.test").Id;
+            new AppDatabaseManager(MultiServerManager.Instance.GetPathProvider(serverInfoId)).CreateProjectDatabase(projectId);
+            var entry = new MobileSurveyEntry { ServerInfoId = serverInfoId, ProjectId = projectId, CurrentRespondentId = currentRespondentId, Created = DateTime.Now };
+            entry.SetCompletedRespondentIdList(new List<int>());
+            new CoreDatabaseManager().Perform(connection =>
+            {
+                connection.Insert(new MobileSurvey
+                {
+                    ServerInfoId = serverInfoId,
+                    ProjectId = projectId,
+                    SurveyName = "Survey " + projectId,
+                    SyncStatus = SurveySyncStatus.Ready,
+                    Version = 1,
+                    ServerVersion = 1,
+                    MaxCompletionCount = 1,
+                    TimeoutCount = timeoutCount
+                });
+                connection.Insert(entry);
+            });
+            return entry;
+        }
+
+        [Fact]
+        public void ScheduledJobsAreRegisteredAtStartAndRunByTheirServicesWhenDue()
+        {
+            var jobs = new ScheduledJobDataManager();
+            Assert.Equal(new[] { ScheduledJobId.RespondentDeletion, ScheduledJobId.UploadEventLog, ScheduledJobId.UploadAllRespondentData }, jobs.GetJobInfos().Select(j => j.JobId).OrderBy(id => id));
+            jobs.UpdateJobInfoNextRunTime(ScheduledJobId.UploadAllRespondentData, -1);
+            jobs.UpdateJobInfoNextRunTime(ScheduledJobId.RespondentDeletion, -1);
+            var started = DateTime.UtcNow;
+            // Offline, so the sync the jobs queue is skipped instead of calling the brand's server.
+            AndroidHost.NetworkConnected = false;
+            MainApplication.NetworkManager.UpdateConnectionInfo();
+
+            SyncJobService.ScheduleSyncJobService(MainApplication.AppContext);
+
+            try
+            {
+                var scheduler = SystemService<JobScheduler>(Context.JobSchedulerService);
+                var syncJob = Assert.Single(scheduler.AllPendingJobs, j => j.Id == JobIntentServiceId.SyncJobServiceId);
+                Assert.Equal(typeof(SyncJobService), syncJob.Service.Type);
+                Assert.Equal(SchedulingTimes.BackgroundSyncJobService * 1000L, syncJob.IntervalMillis);
+                Assert.True(scheduler.RunDue(DateTime.Now.AddMinutes(16)) >= 1);
+                Assert.Contains(scheduler.AllPendingJobs, j => j.Id == JobIntentServiceId.SyncJobServiceId);
+                Assert.True(WaitFor(() => jobs.GetJobInfo(ScheduledJobId.UploadAllRespondentData).NextRunTime > started.AddMinutes(29)
+                    && jobs.GetJobInfo(ScheduledJobId.RespondentDeletion).NextRunTime > started.AddMinutes(59)), "the due jobs did not run");
+                Assert.True(jobs.GetJobInfo(ScheduledJobId.UploadEventLog).NextRunTime > started.AddMinutes(59));
+            }
+            finally
+            {
+                SelfCompMobile.Instance.GetService<ISyncTaskService>().StopAndWait();
+                SelfCompMobile.Instance.GetService<IScheduledJobService>().StopAndWait();
+                AndroidHost.NetworkConnected = true;
+                MainApplication.NetworkManager.UpdateConnectionInfo();
+            }
+        }
+
+        [Fact]
+        public void BackgroundSyncChecksForAPackageUpdateThatTheSurveyTileThenOffers()
+        {
+            var entry = AddSurveyEntry("update_p");
+            var tokens = new DeepLinkTokenDataManager();
+            tokens.UpdateProjectIdAndServerRespondentId(tokens.CreateDeepLinkToken(entry.ServerInfoId, "token"), "update_p", 1);
+            var queued = new QueuedSyncTasks();
+            SelfCompMobile.Instance.Provide<ISyncTaskService>(queued);
+            SelfCompMobile.Instance.Provide<IHttpClientProvider>(new PackageServer("{\"Guid\":\"" + Guid.NewGuid() + "\",\"Version\":2}"));
+
+            new BackgroundSyncTask().Sync();
+            Assert.Single(queued.Added.OfType<CheckSurveyPackageTask>()).Sync();
+
+            var presenter = new SurveyListPresenter();
+            presenter.PopulateSurveyEntryList();
+            Assert.True(presenter.GetSurveyEntryList().Single(e => e.Id == entry.Id).IsSurveyUpdateAvailable);
+        }
+
+        [Fact]
+        public void RemovedSurveyLeavesTheListAndTheDeletionJobDeletesItsRespondentsAndImages()
+        {
+            var pathProvider = MultiServerManager.Instance.GetPathProvider(MultiServerManager.Instance.InitializeServer("survey.test").Id);
+            AddSurveyEntry("remove_p");
+            var respondents = new AppRespondentDataManager(pathProvider);
+            var respondent = respondents.CreateMultiCompletionRespondent("remove_p", new RespondentTemplate { ColumnValues = "[]" });
+            respondents.SetRespondentUploaded("remove_p", respondent.RespondentId);
+            var images = new ImageUploadDataManager(pathProvider);
+            images.InsertImage("remove_p", "photo", respondent.RespondentId, "q1", null, false);
+            images.UpdateImage("remove_p", "photo", true);
+            var imageFile = pathProvider.GetImageUploadPath("remove_p", "photo");
+            var thumbFile = pathProvider.GetImageUploadThumbPath("remove_p", "photo");
+            Directory.CreateDirectory(Path.GetDirectoryName(thumbFile));
+            File.WriteAllText(imageFile, "jpeg");
+            File.WriteAllText(thumbFile, "jpeg");
+            var entries = new MobileSurveyEntryDataManager();
+            var entry = entries.GetLiveEntries().Single(e => e.ProjectId == "remove_p");
+            entry.SetCompletedRespondentIdList(new List<int> { respondent.RespondentId });
+            new CoreDatabaseManager().Perform(connection => connection.Update(entry));
+            var presenter = new SurveyListPresenter();
+            string refused = null;
+
+            // An unfinished survey is removed once the user confirms, as its tile does.
+            presenter.RemoveSurveyIfEligible(entry.Id, () => refused = "in progress", () => refused = "upload pending", () => presenter.RemoveSurvey(entry.Id));
+
+            Assert.Null(refused);
+            presenter.PopulateSurveyEntryList();
+            Assert.DoesNotContain(presenter.GetSurveyEntryList(), e => e.Id == entry.Id);
+            Assert.NotNull(respondents.GetRespondent("remove_p", respondent.RespondentId));
+
+            ScheduledJobInfoFactory.CreateRespondentDeletionJob().Process();
+
+            Assert.Null(entries.GetSurveyEntry(entry.Id));
+            Assert.Null(respondents.GetRespondent("remove_p", respondent.RespondentId));
+            Assert.False(File.Exists(imageFile) || File.Exists(thumbFile));
+            Assert.Null(images.GetImage("remove_p", "photo"));
+        }
+
+        [Fact]
+        public void SettingsTurnCellularDataOffAndDeveloperOptionsSwitchToLegacyGps()
+        {
+            var networkType = AndroidHost.NetworkType;
+            var legacyGps = AndroidGeolocationService.ForceUseLegacyCapture;
+            try
+            {
+                AndroidHost.NetworkType = Android.Net.ConnectivityType.Mobile;
+                MainApplication.NetworkManager.UpdateConnectionInfo();
+                var device = SelfCompMobile.Instance.GetService<IDeviceManager>();
+                Assert.True(device.ConnectionStatus.IsOnline);
+                var console = StartConsole();
+
+                console.FindViewById<View>(Resource.Id.fab_settings).PerformClick();
+                AndroidHost.RunMainThreadWork();
+                var settings = console.FindViewById<ListView>(Android.Resource.Id.List);
+                var toggle = Rows(settings).Select(r => r.FindViewById<SwitchCompat>(Resource.Id.toggle)).Single(t => t != null);
+                Assert.True(toggle.Checked);
+                toggle.PerformClick();
+
+                Assert.Equal("False", new DevicePrefDataManager().GetPref(DevicePrefKeys.CellularData).Value);
+                Assert.False(device.ConnectionStatus.IsOnline);
+                Assert.Contains(SelfCompMobile.Instance.GetService<IDeviceManager>().AppVersion, Rows(settings).SelectMany(Texts));
+
+                TapRow(settings, "Developer options");
+                var developerOptions = console.FindViewById<ListView>(Android.Resource.Id.List);
+                TapRow(developerOptions, "Force using legacy GPS capture - " + legacyGps);
+                Assert.Equal(!legacyGps, AndroidGeolocationService.ForceUseLegacyCapture);
+            }
+            finally
+            {
+                AndroidHost.NetworkType = networkType;
+                AndroidGeolocationService.ForceUseLegacyCapture = legacyGps;
+                MainApplication.NetworkManager.UpdateConnectionInfo();
+            }
+        }
+
+        [Fact]
+        public void ActivityLogScreenListsTheLoggedEventsNewestFirst()
+        {
+            EventLogger.AppInfo("survey list opened");
+            Thread.Sleep(20);
+            EventLogger.AppError("upload failed", new InvalidOperationException("server gone"));
+            var console = StartConsole();
+
+            console.AddFragment(new ActivityLogFragment(), Animate.None);
+            AndroidHost.RunMainThreadWork();
+
+            var rows = Rows(console.FindViewById<ListView>(Resource.Id.activity_log_fragment_log_list)).Select(r => string.Join("|", Texts(r))).ToList();
+            var error = rows.FindIndex(r => r.Contains("upload failed"));
+            var info = rows.FindIndex(r => r.Contains("survey list opened"));
+            Assert.True(error >= 0 && info > error, string.Join("\n", rows));
+            Assert.Contains("server gone", rows[error]);
+        }
+
+        [Fact]
+        public void SurveyAlarmPostsItsNotificationWhenDueAndIsScheduledAgainAfterBoot()
+        {
+            var entry = AddSurveyEntry("alarm_job");
+            new AppPrefDataManager().SetPref(AppPrefKeys.CurrentOpenedSurveyEntryId, -1);
+            var alarms = SystemService<AlarmManager>(Context.AlarmService);
+            var notifications = SystemService<NotificationManager>(Context.NotificationService);
+            var tag = entry.Id + "_reminder";
+            Func<ScheduledAlarm> alarmOfEntry = () => alarms.Alarms.SingleOrDefault(a => a.Operation.Intent.HasCategory(tag));
+
+            var notifier = new MobileOfflineAppNotifications(entry.ServerInfoId, entry.Id);
+            string failure = null;
+            notifier.OnShowErrorDialog += (sender, args) => failure = args.ErrorMessage;
+            notifier.SetSurveyNotification("alarm_job", "reminder", "Time for your survey", DateTime.Now.AddMinutes(5));
+
+            Assert.Null(failure);
+            Assert.NotNull(alarmOfEntry());
+            alarms.FireDue(DateTime.Now.AddMinutes(6));
+            var posted = Assert.Single(notifications.Posted, p => p.Tag == tag);
+            Assert.Equal("Time for your survey", posted.Notification.Text);
+            notifications.Cancel(posted.Tag, posted.Id);
+
+            // Scheduled again, then a reboot loses it; the boot receiver schedules the stored alarms again.
+            notifier.SetSurveyNotification("alarm_job", "reminder", "Time for your survey", DateTime.Now.AddMinutes(5));
+            alarms.Cancel(alarmOfEntry().Operation);
+            new BootReceiver().OnReceive(MainApplication.AppContext, new Intent(Intent.ActionBootCompleted));
+            JobIntentService.WaitForWork();
+
+            Assert.NotNull(alarmOfEntry());
+            Assert.Equal(new[] { tag }, new SurveyAlarmDataManager().GetSurveyAlarmsBySurveyEntryId(entry.Id).Select(a => a.NotificationId));
+        }
+
+        [Fact]
+        public void SurveyInProgressLeftInTheBackgroundGetsAReminderNotification()
+        {
+            AddSurveyEntry("reminder_p", currentRespondentId: 1);
+            var alarms = SystemService<AlarmManager>(Context.AlarmService);
+            var notifications = SystemService<NotificationManager>(Context.NotificationService);
+            try
+            {
+                AndroidX.Lifecycle.ProcessLifecycleOwner.MoveToBackground();
+
+                Assert.Contains(alarms.Alarms, a => a.Operation.Intent.HasCategory("SurveyReminder"));
+                alarms.FireDue(DateTime.Now.AddMinutes(SchedulingTimes.SurveyReminder / 60 + 1));
+                Assert.Contains(notifications.Posted, p => p.Id == (int)LocalNotificationType.SurveyResume);
+            }
+            finally
+            {
+                AndroidX.Lifecycle.ProcessLifecycleOwner.MoveToForeground();
+                notifications.Cancel((int)LocalNotificationType.SurveyResume);
+            }
+        }
+
+        [Fact]
+        public void MonthlySurveyAlarmRepeatsMonthly()
+        {
+            var entry = AddSurveyEntry("alarm_monthly");
+            var alarms = SystemService<AlarmManager>(Context.AlarmService);
+
+            new MobileOfflineAppNotifications(entry.ServerInfoId, entry.Id).SetRepeatingSurveyNotification("alarm_monthly", "monthly", "Monthly survey", 30, 9, null, 15);
+
+            var alarm = alarms.Alarms.Single(a => a.Operation.Intent.HasCategory(entry.Id + "_monthly"));
+            Assert.Equal(TimeSpan.FromDays(30).TotalMilliseconds, alarm.IntervalMillis);
+        }
+
+        [Fact]
+        public void IdleSurveyTimesOutOnlyWhileTheSurveyScreenIsShowing()
+        {
+            var entry = AddSurveyEntry("timeout_p", timeoutCount: 1, currentRespondentId: 1);
+            new AppPrefDataManager().SetPref(AppPrefKeys.CurrentOpenedSurveyEntryId, entry.Id);
+            var presenter = new SurveyViewPresenter();
+            var modals = 0;
+            presenter.TimeoutTriggered += (sender, args) =>
+            {
+                if (args.ShowTimeoutModal)
+                {
+                    Interlocked.Increment(ref modals);
+                }
+            };
+            presenter.RegisterMessageSystem();
+            try
+            {
+                presenter.NotifyTimeout();
+                presenter.StopTimeout();
+                Thread.Sleep(1500);
+                Assert.Equal(0, modals);
+
+                presenter.ResumeTimeout();
+                Assert.True(WaitFor(() => modals == 1, 5));
+            }
+            finally
+            {
+                presenter.ReleaseTimeoutSystem();
+                presenter.UnregisterMessageSystem();
+            }
+        }
+
+        [Fact]
+        public void QueryPadRunsATypedQueryOnTheAppDatabase()
+        {
+            AddSurveyEntry("query_p");
+            AddSurveyEntry("query_other");
+            var console = StartConsole();
+
+            // The debug overlay's button, held, offers the query pad.
+            Views(console.Window.DecorView).OfType<Button>().Single(b => b.Text == "debug_overlay").PerformLongClick();
+            var actions = Views(AndroidHost.ShowingDialogs.Last().Window.DecorView).OfType<ListView>().Single(l => l.Visibility == ViewStates.Visible);
+            actions.PerformItemClick(actions.GetChildAt(0), 0, 0);
+            AndroidHost.RunMainThreadWork();
+            var queryPad = (QueryPadFragment)console.FragmentManager.FindFragmentByTag("QueryPadFragment");
+            queryPad.View.FindViewById<EditText>(Resource.Id.devoption_querypad_txt_query).Text = "SELECT ProjectId, SurveyName FROM MobileSurvey WHERE ProjectId = ?";
+            queryPad.View.FindViewById<EditText>(Resource.Id.devoption_querypad_txt_args).Text = "query_p";
+            queryPad.View.FindViewById<EditText>(Resource.Id.devoption_querypad_txt_fields).Text = "ProjectId, SurveyName";
+            queryPad.View.FindViewById<Button>(Resource.Id.devoption_querypad_btn_query).PerformClick();
+
+            Assert.Equal("[{\"ProjectId\":\"query_p\",\"SurveyName\":\"Survey query_p\"}]", queryPad.View.FindViewById<EditText>(Resource.Id.devoption_querypad_txt_result).Text);
+        }
+
+        /// <summary>Keeps the sync tasks the app queues instead of running them.</summary>
+        private class QueuedSyncTasks : ISyncTaskService
+        {
+            public List<BaseSyncTask> Added { get; } = new List<BaseSyncTask>();
+
+            public bool IsSyncing => false;
+            public void Start() { }
+            public void Stop() { }
+            public void StopAndWait() { }
+            public bool IsRunning() => false;
+            public SyncDirection GetCurrentDirection() => SyncDirection.Receiving;
+            public void CancelQueuedSyncTasks() { }
+
+            public int AddSyncTask(BaseSyncTask task)
+            {
+                Added.Add(task);
+                return Added.Count;
+            }
+        }
+
+        /// <summary>Answers the survey package request with the given package info and any other request with 404.</summary>
+        private class PackageServer : HttpMessageHandler, IHttpClientProvider
+        {
+            private readonly string _packageInfo;
+
+            public PackageServer(string packageInfo)
+            {
+                _packageInfo = packageInfo;
+            }
+
+            public HttpClient CreateHttpClient() => new HttpClient(this, false);
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                return Task.FromResult(request.RequestUri.AbsolutePath.Contains("surveypackage")
+                    ? new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(_packageInfo) }
+                    : new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent("") });
+            }
+        }
+    }
+}

@@ -1,0 +1,329 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Mail;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography.X509Certificates;
+using Android.Content;
+using Android.Runtime;
+using com.lormenia.selfcompapp.activities;
+using CoreLibrary.App;
+using CoreLibrary.App.Branch;
+using CoreLibrary.App.Logging;
+using CoreLibrary.App.Presenters;
+using CoreLibrary.Data;
+using CoreLibrary.Scheduler.Job;
+using CoreLibrary.Sychronization;
+using CoreLibrary.Sychronization.Http;
+using CoreLibrary.Sychronization.Task;
+using Lormenia.Capi.Mobile.Common;
+using Lormenia.SurveyEngine.Mobile;
+using Lormenia.SurveyEngine.Mobile.API;
+using Lormenia.SurveyEngine.Mobile.Data;
+using Lormenia.SurveyEngine.Mobile.Services;
+using Microsoft.AspNetCore.Builder;
+using Tortebex.Lormenia;
+using Tortebex.Lormenia.SurveyEngine.Common;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Jobs 5 (upload) and 7 (deep link) through the app's own sync tasks against the survey server
+    /// stand-in on a free loopback port, each test with a fresh app data folder and server folder.
+    /// SelfCompMobile and MultiServerManager are process-wide, so these share Part010's collection.
+    /// </summary>
+    [Collection("Part010")]
+    public class SyncJobsTests : IDisposable
+    {
+        private const string ProjectId = "p1000001";
+        private const string LinkToken = "example-link-token";
+
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "syncjobs_" + Guid.NewGuid().ToString("N"));
+        private readonly string _serverFolder;
+        private readonly string _serverUrl;
+        private WebApplication _server;
+
+        public SyncJobsTests()
+        {
+            _serverFolder = Path.Combine(_root, "server");
+            CopyFolder(Path.Combine(RepositoryRoot(), "stubs", "Server", "example"), _serverFolder);
+            var port = FreePort();
+            _server = SurveyServer.Program.Start(port, _serverFolder);
+            _serverUrl = "https://127.0.0.1:" + port;
+            StartApp(Path.Combine(_root, "app"));
+        }
+
+        /// <summary>
+        /// The app's data folder stays, as the process-wide app keeps pointing at it; the next start
+        /// of the app initialises it afresh.
+        /// </summary>
+        public void Dispose()
+        {
+            StopServer();
+            Directory.Delete(_serverFolder, true);
+            SelfCompMobile.Instance.ResetInitialized();
+        }
+
+        [Fact]
+        public void DeepLinkActivityDownloadsTheSurveyAndOpensIt()
+        {
+            var activity = new DeepLinkActivity
+            {
+                Intent = new Intent().PutExtra(DeepLinkParamKeys.Server, _serverUrl).PutExtra(DeepLinkParamKeys.ProjectId, ProjectId).PutExtra(DeepLinkParamKeys.SelfCompleteToken, LinkToken)
+            };
+            AndroidHost.StartedActivities.Clear();
+            activity.PerformCreate(null);
+            RunQueuedSyncTasks();
+            AndroidHost.RunMainThreadWork();
+            activity.PerformDestroy();
+
+            Assert.Equal(typeof(SurveyActivity), Assert.Single(AndroidHost.StartedActivities).Intent.Component.Type);
+            var entry = new MobileSurveyEntryDataManager().GetSurveyEntry(new AppPrefDataManager().GetPrefInt(AppPrefKeys.CurrentOpenedSurveyEntryId));
+            Assert.Equal(ProjectId, entry.ProjectId);
+        }
+
+        [Fact]
+        public void SyncUploadsRespondentMediaEmailsEventLogsAndBugReports()
+        {
+            var (serverInfoId, respondentId) = DownloadSurveyByDeepLink();
+            StoreCompletedInterview(serverInfoId, respondentId);
+            EventLogger.AppInfo("sync test event");
+
+            SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new BackgroundSyncTask());
+            new UploadEventLogJob().Process();
+            RunQueuedSyncTasks();
+
+            var received = Directory.GetFiles(Path.Combine(_serverFolder, "received")).Select(Path.GetFileName).ToList();
+            var kinds = new[] { "respondentdata-" + ProjectId, "image-" + ProjectId, "audio-" + ProjectId, "video-" + ProjectId, "email", "eventlog", "bugreport" };
+            Assert.Empty(kinds.Where(kind => !received.Any(name => name.Contains(kind))));
+            var pathProvider = MultiServerManager.Instance.GetPathProvider(serverInfoId);
+            Assert.True(new AppRespondentDataManager(pathProvider).IsFullyUploadedOrUnassigned(ProjectId, respondentId));
+            Assert.Empty(new EmailDataManager(pathProvider).GetEmails(ProjectId));
+            Assert.Empty(new BugReportDataManager(pathProvider).GetPackedBugReports());
+        }
+
+        [Fact]
+        public void FailedUploadKeepsTheRespondentForRetry()
+        {
+            var (serverInfoId, respondentId) = DownloadSurveyByDeepLink();
+            StoreCompletedInterview(serverInfoId, respondentId);
+            StopServer();
+
+            SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new BackgroundSyncTask());
+            RunQueuedSyncTasks();
+
+            var pathProvider = MultiServerManager.Instance.GetPathProvider(serverInfoId);
+            var pending = new AppRespondentDataManager(pathProvider).GetPendingUploadRespondents(ProjectId, new List<int>());
+            Assert.Contains(pending, r => r.RespondentId == respondentId);
+            Assert.True(new UploadFailedRespondentDataManager().CheckFailedRespondentExist(serverInfoId, ProjectId, new List<int> { respondentId }));
+            Assert.Single(new ImageUploadDataManager(pathProvider).GetValidImages(ProjectId, respondentId), i => !i.IsUploaded);
+            Assert.Single(new EmailDataManager(pathProvider).GetEmails(ProjectId));
+        }
+
+        /// <summary>
+        /// The survey and its respondent come from the server, as a deep link brings them.
+        /// </summary>
+        private (int serverInfoId, int respondentId) DownloadSurveyByDeepLink()
+        {
+            new DeepLinkPresenter().StartDeepLink(_serverUrl, ProjectId, LinkToken);
+            RunQueuedSyncTasks();
+            var prefs = new AppPrefDataManager();
+            Assert.True(bool.Parse(prefs.GetPref(AppPrefKeys.DeepLinkSuccess).Value));
+            return (prefs.GetPrefInt(AppPrefKeys.DeepLinkServerInfoId), prefs.GetPrefInt(AppPrefKeys.DeepLinkRespondentId));
+        }
+
+        /// <summary>
+        /// What an ended interview leaves in the survey's stores: a complete status, an image, an
+        /// audio and a video file, and through the engine's e-mail service a survey e-mail and a
+        /// script error's bug report.
+        /// </summary>
+        private void StoreCompletedInterview(int serverInfoId, int respondentId)
+        {
+            var pathProvider = MultiServerManager.Instance.GetPathProvider(serverInfoId);
+            new AppResponseSetDataManager(pathProvider).InsertResponseControl(ProjectId, 1, respondentId, new Hashtable { { "status", "complete" }, { "interview_start", DateTime.Now.ToString("o") } });
+
+            new ImageUploadDataManager(pathProvider).InsertImage(ProjectId, "img1", respondentId, "q7", "", false);
+            WriteFile(pathProvider.GetImageUploadPath(ProjectId, "img1"), 3000);
+            var media = new MediaUploadDataManager(pathProvider);
+            media.InsertMediaUpload(ProjectId, "aud1", respondentId, "q8", "", MediaUploadType.Audio, false);
+            WriteFile(pathProvider.GetAudioUploadPath(ProjectId, "aud1"), 5000);
+            media.InsertMediaUpload(ProjectId, "vid1", respondentId, "q9", "", MediaUploadType.Video, false);
+            WriteFile(pathProvider.GetVideoUploadPath(ProjectId, "vid1"), 7000);
+
+            SurveyEnginePathProvider.SetCurrentPathProvider(pathProvider);
+            var emailService = new EmailService();
+            emailService.SendMailMessage(ProjectId, 0, new MailMessage("survey@example.org", "someone@example.org", "Thanks", "Thank you"), 0, null, SurveyChannels.Mobile);
+            emailService.SendEmail(new EmailMessage { Subject = "script error", Body = "q3", IsUserCodeError = true });
+        }
+
+        private static void WriteFile(string path, int length)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, Enumerable.Range(0, length).Select(i => (byte)i).ToArray());
+        }
+
+        /// <summary>
+        /// Drains the app's persisted sync queue on this thread, as the sync service's worker does.
+        /// </summary>
+        private static void RunQueuedSyncTasks()
+        {
+            new SyncTaskRunner().RunAll(() => true);
+        }
+
+        private void StopServer()
+        {
+            _server?.StopAsync().Wait();
+            _server = null;
+        }
+
+        /// <summary>
+        /// A freshly installed app: the app's own start sequence over a new data folder, with the
+        /// brand's server settings pointing at the stand-in.
+        /// </summary>
+        private void StartApp(string dataFolder)
+        {
+            AndroidHost.DataDirectory = dataFolder;
+            Directory.CreateDirectory(dataFolder);
+            MultiServerManager.Instance.ClearPathProviders();
+            EventLogDataManager.Initialize(dataFolder);
+            SelfCompMobile.Instance.ResetInitialized();
+            SelfCompMobile.Instance.Initialize(new TestInitializer(dataFolder, _serverUrl, Path.Combine(_serverFolder, "server.crt")));
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The work tree the tests were built from (the test output may lie elsewhere).
+        /// </summary>
+        private static string RepositoryRoot([CallerFilePath] string testFile = "")
+        {
+            return Path.GetDirectoryName(Path.GetDirectoryName(testFile));
+        }
+
+        private static void CopyFolder(string from, string to)
+        {
+            foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                var target = Path.Combine(to, Path.GetRelativePath(from, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+        }
+
+        private class TestInitializer : IPlatformInitializer
+        {
+            private readonly string _root;
+            private readonly string _serverUrl;
+            private readonly string _certificateFile;
+
+            public TestInitializer(string root, string serverUrl, string certificateFile)
+            {
+                _root = root;
+                _serverUrl = serverUrl;
+                _certificateFile = certificateFile;
+            }
+
+            public string GetRoot() => _root;
+            public string GetAssetFolderUrl() => Path.Combine(_root, "assets");
+            public void RegisterSystemScheduledJobs() { }
+            public void CopyAssetToPath(string assetName, string destinationFolder, string newFilename = null) { }
+
+            public void InitializeServices()
+            {
+                SelfCompMobile.Instance.Provide<IHttpRequestProvider>(new DefaultHttpRequestProvider());
+                SelfCompMobile.Instance.Provide<ISyncTaskService>(new SyncTaskService());
+                SelfCompMobile.Instance.Provide<IDeviceManager>(new WifiDeviceManager());
+                SelfCompMobile.Instance.Provide<IFileManager>(new BrandFileManager(_serverUrl));
+                SelfCompMobile.Instance.Provide<MobileCacheManager>(new MobileCacheManager());
+                SelfCompMobile.Instance.Provide<BaseStringService>(new EnglishStringService());
+                SelfCompMobile.Instance.Provide<IHttpClientProvider>(new StandInHttpClientProvider(_certificateFile));
+            }
+
+            public void InitializeConfigurableServices()
+            {
+                SelfCompMobile.Instance.Provide<IBranchManager>(new EmptyBranchManager());
+            }
+        }
+
+        /// <summary>
+        /// The app's asset files, with the brand's default survey server set to the stand-in.
+        /// </summary>
+        private class BrandFileManager : FileManager
+        {
+            private readonly string _serverUrl;
+
+            public BrandFileManager(string serverUrl)
+            {
+                _serverUrl = serverUrl;
+            }
+
+            public override string ReadAssetFile(string filename)
+            {
+                var text = File.ReadAllText(Path.Combine(RepositoryRoot(), "010_CoreLibrary", "Assets", filename));
+                return filename == "brand.json" ? text.Replace("https://127.0.0.1:8443", _serverUrl) : text;
+            }
+        }
+
+        /// <summary>
+        /// The platform's HTTP client, trusting the stand-in's self-signed certificate.
+        /// </summary>
+        private class StandInHttpClientProvider : DefaultHttpClientProvider
+        {
+            private readonly string _certificateFile;
+
+            public StandInHttpClientProvider(string certificateFile)
+            {
+                _certificateFile = certificateFile;
+            }
+
+            public override HttpClient CreateHttpClient()
+            {
+                var thumbprint = X509Certificate2.CreateFromPem(File.ReadAllText(_certificateFile)).Thumbprint;
+                return new HttpClient(new HttpClientHandler
+                {
+                    AllowAutoRedirect = AllowAutoRedirection,
+                    ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) => certificate?.Thumbprint == thumbprint
+                });
+            }
+        }
+
+        private class EnglishStringService : BaseStringService
+        {
+            protected override void InitLanguage() { }
+            protected override string ReadInfoListText() => "[]";
+            public override void SetLanguage(string newLanguage) { }
+            public override bool isRTL() => false;
+            public override string GetString(object stringId) => stringId.ToString();
+            public override string GetCurrentLangaugeIsoCode() => "en";
+            public override LocalizationInfo GetInfo(string languageCode) => null;
+        }
+
+        private class WifiDeviceManager : IDeviceManager
+        {
+            public string DeviceId => "device";
+            public string OS => "test";
+            public string Model => "test";
+            public CommonConstants.PlatformType PlatformType => CommonConstants.PlatformType.Android;
+            public string AppName => "app";
+            public string AppVersion => "1.0.0";
+            public ConnectionInfo ConnectionStatus => new ConnectionInfo { IsOnline = true, ConnectionType = ConnectionType.Wifi };
+            public bool IsEncrypted => false;
+            public bool IsCCLSupproted => false;
+            public bool IsAppInBackground => false;
+            public AdvertisingIdInfo AdvertisingIdInfo => new AdvertisingIdInfo();
+        }
+    }
+}
