@@ -74,21 +74,24 @@ namespace CoreLibrary.App
             var serverInfoDataManager = new ServerInfoDataManager();
             lock (BaseDatabaseManager.CoreLock)
             {
-                return serverInfoDataManager.GetServerInfo(serverHost) ?? serverInfoDataManager.InsertServerInfo(serverHost);
+                var serverInfo = serverInfoDataManager.GetServerInfo(serverHost);
+                if (serverInfo == null)
+                {
+                    serverInfo = serverInfoDataManager.InsertServerInfo(serverHost);
+                    DeployResources(serverInfo);
+                }
+
+                return serverInfo;
             }
         }
 
         /// <summary>
-        /// Copies the survey engine resource files shipped with the app into the server's surveys
-        /// folder.
+        /// Copies the survey engine resource shipped with the app (the script wrappers of this engine
+        /// version) into the server's surveys folder; the other resource files come from the server.
         /// </summary>
         public void DeployResources(ServerInfo serverInfo)
         {
-            string surveysRoot = GetPathProvider(serverInfo.Id).SurveysRoot;
-            foreach (string resourceFile in new[] { ResourceFiles.LanguageInfo, ResourceFiles.ResourceTexts, ResourceFiles.MobileLayout, ResourceFiles.ScriptCodeLanguages })
-            {
-                _initializer.CopyAssetToPath(resourceFile, surveysRoot);
-            }
+            _initializer.CopyAssetToPath(ResourceFiles.StandardCodeWrappers, GetPathProvider(serverInfo.Id).SurveysRoot);
         }
     }
 }

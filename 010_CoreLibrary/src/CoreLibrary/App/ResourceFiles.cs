@@ -9,5 +9,9 @@ namespace CoreLibrary.App
         /// Unlike the other .bin resource files, this script file keeps its full name.
         /// </summary>
         public const string ScriptCodeLanguages = "Tortebex.Lormenia.SurveyEngine.ScriptCode.Languages.js";
+        /// <summary>
+        /// Shipped with the app rather than downloaded: it wraps this engine version's standard code.
+        /// </summary>
+        public const string StandardCodeWrappers = "StandardCodeWrappers.js";
     }
 }

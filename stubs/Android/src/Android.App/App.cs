@@ -223,7 +223,7 @@ namespace Android.App
                 return;
             }
 
-            if (intent.Component == null)
+            if (intent.ResolveActivity(PackageManager) == null)
             {
                 throw new ActivityNotFoundException("No Activity found to handle " + intent);
             }
@@ -533,6 +533,9 @@ namespace Android.App
         internal int ContainerId;
         internal bool InLayout;
 
+        /// <summary>Set while the fragment waits on the back stack: it lost its view but keeps its instance (created, not destroyed).</summary>
+        internal bool KeepInstance;
+
         public Fragment()
         {
         }
@@ -675,10 +678,15 @@ namespace Android.App
                 switch (State)
                 {
                     case 0:
-                        IsDetached = false;
-                        OnAttach((Context)Activity);
-                        OnAttach(Activity);
-                        OnCreate(null);
+                        if (!KeepInstance)
+                        {
+                            IsDetached = false;
+                            OnAttach((Context)Activity);
+                            OnAttach(Activity);
+                            OnCreate(null);
+                        }
+
+                        KeepInstance = false;
                         BeforeCreateView();
                         View = OnCreateView(Activity.LayoutInflater, container, null);
                         if (View != null)
@@ -727,14 +735,24 @@ namespace Android.App
                         }
 
                         View = null;
-                        OnDestroy();
-                        OnDetach();
-                        IsDetached = true;
+                        if (!KeepInstance)
+                        {
+                            Destroy();
+                        }
+
                         break;
                 }
 
                 State--;
             }
+        }
+
+        internal void Destroy()
+        {
+            KeepInstance = false;
+            OnDestroy();
+            OnDetach();
+            IsDetached = true;
         }
 
         internal virtual void BeforeCreateView()
@@ -794,7 +812,7 @@ namespace Android.App
                 var (op, fragment) = entry.ops[i];
                 if (op == 'a')
                 {
-                    RemoveFragment(fragment);
+                    RemoveFragment(fragment, false);
                 }
                 else if (op == 'r')
                 {
@@ -824,7 +842,7 @@ namespace Android.App
                     case 'p':
                         foreach (var old in _fragments.Where(f => f.ContainerId == containerId && containerId != 0).ToList())
                         {
-                            RemoveFragment(old);
+                            RemoveFragment(old, addToBackStack);
                             done.Add(('r', old));
                         }
 
@@ -832,7 +850,7 @@ namespace Android.App
                         done.Add(('a', fragment));
                         break;
                     case 'r':
-                        RemoveFragment(fragment);
+                        RemoveFragment(fragment, addToBackStack);
                         done.Add(('r', fragment));
                         break;
                     case 'h':
@@ -861,7 +879,8 @@ namespace Android.App
             fragment.MoveTo(Math.Max(_state, 0), Container(containerId));
         }
 
-        private void RemoveFragment(Fragment fragment)
+        /// <summary>Takes the fragment off; one that goes to the back stack only loses its view, as on Android.</summary>
+        private void RemoveFragment(Fragment fragment, bool toBackStack)
         {
             if (!_fragments.Remove(fragment))
             {
@@ -869,6 +888,7 @@ namespace Android.App
             }
 
             fragment.IsRemoving = true;
+            fragment.KeepInstance = toBackStack && fragment.State > 0;
             fragment.MoveTo(0, Container(fragment.ContainerId));
         }
 
@@ -889,6 +909,14 @@ namespace Android.App
             foreach (var fragment in _fragments.ToList())
             {
                 fragment.MoveTo(state, Container(fragment.ContainerId));
+            }
+
+            if (state == 0)
+            {
+                foreach (var kept in _backStack.SelectMany(entry => entry.ops).Select(op => op.fragment).Where(f => f.KeepInstance).Distinct().ToList())
+                {
+                    kept.Destroy();
+                }
             }
         }
     }

@@ -471,8 +471,22 @@ namespace Android.Content
         public Java.Lang.Object GetParcelableExtra(string name) => _extras?.Get(name) as Java.Lang.Object;
         public void RemoveExtra(string name) => _extras?.Remove(name);
 
-        /// <summary>The component that handles the intent: the one it names, or none for an implicit intent (the host has no other apps).</summary>
-        public ComponentName ResolveActivity(Android.Content.PM.PackageManager packageManager) => Component;
+        /// <summary>The component that handles the intent: the one it names, else the phone's browser for a web address or its mail app for an e-mail; none for other implicit intents.</summary>
+        public ComponentName ResolveActivity(Android.Content.PM.PackageManager packageManager)
+        {
+            var scheme = Data?.Scheme;
+            if (Component == null && Action == ActionView && (scheme == "http" || scheme == "https"))
+            {
+                return new ComponentName("com.android.browser", "com.android.browser.BrowserActivity");
+            }
+
+            if (Component == null && ((Action == ActionSend && Type == "message/rfc822") || (Action == ActionSendto && scheme == "mailto")))
+            {
+                return new ComponentName("com.android.email", "com.android.email.activity.ComposeActivityEmail");
+            }
+
+            return Component;
+        }
 
         /// <summary>Equal for intent resolution: same action, data, type, component and categories (extras are ignored).</summary>
         public bool FilterEquals(Intent other)

@@ -47,17 +47,27 @@ namespace Clans.Fab
 
         public void Close(bool animate) => SetOpened(false);
 
+        /// <summary>A tap on the menu is a tap on its menu button: it opens or closes the menu.</summary>
+        public override bool PerformClick()
+        {
+            base.PerformClick();
+            Toggle(true);
+            return true;
+        }
+
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            if (e.Action == MotionEventActions.Up)
+            {
+                PerformClick();
+            }
+
+            return true;
+        }
+
         private void SetOpened(bool opened)
         {
             IsOpened = opened;
-            for (var i = 0; i < ChildCount; i++)
-            {
-                if (GetChildAt(i) is FloatingActionButton button)
-                {
-                    button.Visibility = opened ? ViewStates.Visible : ViewStates.Gone;
-                }
-            }
-
             MenuToggle?.Invoke(this, new MenuToggleEventArgs(opened));
         }
 
@@ -82,8 +92,17 @@ namespace Clans.Fab
 
         public FloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            var label = attrs?.GetAttributeValue("http://schemas.android.com/apk/res/android", "text");
+            LabelText = label == null ? null : context.Resources.ResolveText(label);
         }
 
         public string LabelText { get; set; }
+
+        /// <summary>A button the app has not made Gone shows only while its menu is open (a closed menu lays its buttons out hidden).</summary>
+        public override ViewStates Visibility
+        {
+            get => base.Visibility == ViewStates.Visible && Parent is FloatingActionMenu menu && !menu.IsOpened ? ViewStates.Invisible : base.Visibility;
+            set => base.Visibility = value;
+        }
     }
 }
