@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Android.App;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using com.lormenia.selfcompapp;
+using com.lormenia.selfcompapp.activities;
+using com.lormenia.selfcompapp.utils;
+using CoreLibrary.App;
+using CoreLibrary.App.Logging;
+using CoreLibrary.Data;
+using CoreLibrary.Data.Model;
+using CoreLibrary.Scheduler;
+using CoreLibrary.Sychronization;
+using Lormenia.SurveyEngine.Mobile;
+using Lormenia.SurveyEngine.Mobile.API;
+using Lormenia.SurveyEngine.Mobile.Data;
+using Lormenia.SurveyEngine.Mobile.Data.Model;
+using Lormenia.SurveyEngine.Platform.Android;
+using SurveyServer;
+using Tortebex.Lormenia.SurveyEngine.Common;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Media questions (job 13): the page's capture URL reaches the app's upload managers, the
+    /// stand-in camera or microphone hands back its file, the app saves it and records it for
+    /// upload, and the page shows the answer. The app is process-wide, so these tests share
+    /// Part010's collection and start the app's core on a fresh data folder each time.
+    /// </summary>
+    [Collection("Part010")]
+    public class MediaJobsTests : IDisposable
+    {
+        private const string ProjectId = "p13";
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "mediajobs_" + Guid.NewGuid().ToString("N"));
+
+        private readonly int _serverInfoId;
+        private readonly SurveyEnginePathProvider _pathProvider;
+        private SurveyActivity _surveyScreen;
+
+        static MediaJobsTests()
+        {
+            if (MainApplication.AppContext == null)
+            {
+                AndroidHost.DataDirectory = Path.Combine(Root, "first");
+                new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate();
+                SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
+                SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
+            }
+        }
+
+        public MediaJobsTests()
+        {
+            AndroidHost.DataDirectory = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+            SelfCompMobile.Instance.ResetInitialized();
+            MultiServerManager.Instance.ClearPathProviders();
+            EventLogger.Initialize(AndroidUtils.ParentFileDirectory());
+            SelfCompMobileInitializer.Initialize();
+            SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
+            SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
+
+            // The server the survey comes from, and the project database its download creates.
+            _serverInfoId = MultiServerManager.Instance.InitializeServer("media.test").Id;
+            _pathProvider = MultiServerManager.Instance.GetPathProvider(_serverInfoId);
+            SurveyEnginePathProvider.SetCurrentPathProvider(_pathProvider);
+            new AppDatabaseManager(_pathProvider).CreateProjectDatabase(ProjectId);
+            Looper.MainLooper.BindCurrentThread();
+        }
+
+        private string HostFile(string name, byte[] content)
+        {
+            var path = Path.Combine(Root, Guid.NewGuid().ToString("N") + name);
+            File.WriteAllBytes(path, content);
+            return path;
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                AndroidHost.RunMainThreadWork();
+                Thread.Sleep(20);
+            }
+
+            return condition();
+        }
+
+        /// <summary>
+        /// A downloaded survey (the package the server stand-in builds from the questionnaire, the
+        /// resource files the app downloads beside it, the survey and its entry) opened in the
+        /// survey screen as the survey list opens it; waits for the first page.
+        /// </summary>
+        private SurveyEngineWebView OpenSurveyScreen(string questionsJson)
+        {
+            var projectPath = _pathProvider.GetProjectPath(ProjectId);
+            var questionnaireFile = Path.Combine(projectPath, ProjectId + ".json");
+            File.WriteAllText(questionnaireFile, "{ \"SurveyInfo\": { \"SurveyName\": \"Media\", \"LanguageId\": 9 }, \"Questions\": " + questionsJson + " }");
+            foreach (var file in new SurveyPackageBuilder(Questionnaire.Load(questionnaireFile)).Build())
+            {
+                File.WriteAllBytes(Path.Combine(projectPath, file.Key), file.Value);
+            }
+
+            foreach (var file in ResourceFilesBuilder.Build())
+            {
+                File.WriteAllBytes(Path.Combine(_pathProvider.SurveysRoot, file.Key), file.Value);
+            }
+
+            ResourceCache.Clear();
+            var entry = new MobileSurveyEntry { ServerInfoId = _serverInfoId, ProjectId = ProjectId, Created = DateTime.Now };
+            entry.CurrentRespondentId = new RespondentDataManager(_pathProvider).InsertRespondent(ProjectId, Respondent.CreateMultiCompletion("[]")).RespondentId;
+            entry.SetCompletedRespondentIdList(new List<int>());
+            new CoreDatabaseManager().Perform(connection =>
+            {
+                connection.Insert(new MobileSurvey { ServerInfoId = _serverInfoId, ProjectId = ProjectId, SurveyName = "Media", SyncStatus = SurveySyncStatus.Ready, Version = 1, ServerVersion = 1, MaxCompletionCount = 5 });
+                connection.Insert(entry);
+            });
+            new AppPrefDataManager().SetPref(AppPrefKeys.CurrentOpenedSurveyEntryId, entry.Id);
+
+            _surveyScreen = new SurveyActivity();
+            _surveyScreen.PerformCreate(null);
+            _surveyScreen.PerformStart();
+            _surveyScreen.PerformResume();
+            SurveyEngineWebView web = null;
+            Assert.True(WaitFor(() => (web = Views(_surveyScreen.Window.DecorView).OfType<SurveyEngineWebView>().FirstOrDefault()) != null && web.Html != null && web.Html.Contains("\"questionId\"")));
+            lock (AndroidHost.StartedActivities)
+            {
+                AndroidHost.StartedActivities.Clear();
+            }
+
+            return web;
+        }
+
+        public void Dispose()
+        {
+            if (_surveyScreen != null)
+            {
+                _surveyScreen.PerformPause();
+                _surveyScreen.PerformStop();
+                _surveyScreen.PerformDestroy();
+            }
+        }
+
+        private static IEnumerable<View> Views(View view)
+        {
+            yield return view;
+            for (var i = 0; view is ViewGroup group && i < group.ChildCount; i++)
+            {
+                foreach (var inner in Views(group.GetChildAt(i)))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        /// <summary>What the page's script does: it loads the URL, which the WebView offers to its client.</summary>
+        private static void PageLoads(SurveyEngineWebView web, string url) => web.WebViewClient.ShouldOverrideUrlLoading(web, url);
+
+        /// <summary>The URL the page's script loads to submit its form: its hidden fields, the answers and the button.</summary>
+        private static string Submit(string page, string answersAndButton)
+        {
+            var fields = Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
+                .Select(m => Uri.EscapeDataString(m.Groups[1].Value) + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)));
+            return "file:///wix/" + ProjectId + ".aspx?" + string.Join("&", fields) + "&" + answersAndButton;
+        }
+
+        /// <summary>The activity the app asked to start, taken off the host's list.</summary>
+        private static ActivityStart TakeStartedActivity()
+        {
+            ActivityStart start = null;
+            Assert.True(WaitFor(() => { lock (AndroidHost.StartedActivities) { return (start = AndroidHost.StartedActivities.LastOrDefault()) != null; } }));
+            lock (AndroidHost.StartedActivities)
+            {
+                AndroidHost.StartedActivities.Clear();
+            }
+            return start;
+        }
+
+        [Fact]
+        public void PhotoQuestion_CameraPictureIsSavedQueuedForUpload_AndThePageShowsIt()
+        {
+            // A 768x512 PNG as the camera's picture.
+            var png = new byte[64];
+            new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 3, 0, 0, 0, 2, 0 }.CopyTo(png, 0);
+            AndroidHost.CameraImageFile = HostFile("photo.png", png);
+            var web = OpenSurveyScreen("[ { \"Id\": \"q7\", \"Type\": \"image\", \"Title\": \"Take a photo of your phone.\" }, { \"Id\": \"q8\", \"Type\": \"open\", \"Title\": \"Anything else?\" } ]");
+            Assert.Contains("\"questionId\":\"q7\"", web.Html);
+
+            // The page's photo button, for a camera-only question: the camera hands back its picture.
+            PageLoads(web, "mobile://upload?qid=q7&type=image&cameraOnly=true");
+            string script = null;
+            Assert.True(WaitFor(() => (script = web.ExecutedJavascript.FirstOrDefault(j => j.StartsWith("__SetUploadedImage"))) != null));
+            var images = new ImageUploadDataManager(_pathProvider);
+            Assert.True(WaitFor(() => images.GetImages(ProjectId).Count == 1));
+            var image = images.GetImages(ProjectId).Single();
+            Assert.Equal("q7", image.QuestionId);
+            Assert.False(image.IsUploaded);
+            var imagePath = _pathProvider.GetImageUploadPath(ProjectId, image.ImageId);
+            Assert.True(File.Exists(imagePath));
+            Assert.True(File.Exists(_pathProvider.GetImageUploadThumbPath(ProjectId, image.ImageId)));
+            Assert.Equal("__SetUploadedImage('q7','" + image.ImageId + "','" + imagePath + "')", script);
+
+            // The script puts the image id in the question's field; back on the page, the engine
+            // shows the saved picture.
+            PageLoads(web, Submit(web.Html, "q7=" + image.ImageId + "&__fwd=1"));
+            Assert.True(WaitFor(() => web.Html.Contains("\"questionId\":\"q8\"")));
+            PageLoads(web, Submit(web.Html, "__bck=1"));
+            Assert.True(WaitFor(() => web.Html.Contains("\"imagePreviewUrl\":\"file:///" + imagePath + "\"")));
+        }
+
+        /// <summary>
+        /// The scanner's code and the location reach the page's script as the device gave them:
+        /// the web view escapes them for the script itself.
+        /// </summary>
+        [Fact]
+        public void ScannedCodeAndLocation_ReachThePageAsTheDeviceGaveThem()
+        {
+            AndroidHost.BarcodeValue = "https://shop.test/?item=7&size=M";
+            AndroidHost.Latitude = 51.5;
+            AndroidHost.Longitude = -0.125;
+            var web = OpenSurveyScreen("[ { \"Id\": \"q10\", \"Type\": \"barcode\", \"Title\": \"Scan the box.\" }, { \"Id\": \"q11\", \"Type\": \"geolocation\", \"Title\": \"Where are you?\" } ]");
+
+            PageLoads(web, "mobile://codecapture?qid=q10");
+            var start = TakeStartedActivity();
+
+            var scanner = new BarcodeScannerActivity { Intent = start.Intent };
+            scanner.PerformCreate(null);
+            scanner.PerformStart();
+            scanner.PerformResume();
+            Assert.True(WaitFor(() => scanner.IsFinishing));
+            scanner.PerformPause();
+            scanner.PerformStop();
+            scanner.PerformDestroy();
+            _surveyScreen.PerformActivityResult(start.RequestCode.Value, scanner.ResultCode, scanner.ResultData, start.FromFragment);
+            Assert.Contains("__SetCapturedCode('q10', 'https://shop.test/?item=7&size=M')", web.ExecutedJavascript);
+
+            PageLoads(web, "mobile://geo?qid=q11");
+            Assert.True(WaitFor(() => web.ExecutedJavascript.Contains("__SetGeolocationQuestion('q11', '51.5', '-0.125')")));
+        }
+
+        /// <summary>
+        /// The audio and video questions open the app's recording screens, which record what the
+        /// microphone or camera hands back and answer with the length; the survey screen files the
+        /// take under its media id, records it for upload and hands it to the page.
+        /// </summary>
+        [Fact]
+        public void RecordingScreens_HandBackTheirTake_WhichIsSavedAndQueuedAsAudioOrVideo()
+        {
+            AndroidHost.MicrophoneAudioFile = HostFile("sound.m4a", new byte[] { 1, 2, 3 });
+            AndroidHost.CameraVideoFile = HostFile("clip.mp4", new byte[] { 4, 5, 6, 7 });
+            var web = OpenSurveyScreen("[ { \"Id\": \"q8\", \"Type\": \"audio\", \"Title\": \"Record a short comment.\" }, { \"Id\": \"q9\", \"Type\": \"video\", \"Title\": \"Record a short video.\" } ]");
+            var mediaUploads = new MediaUploadDataManager(_pathProvider);
+
+            PageLoads(web, "mobile://upload?qid=q8&type=audio&minDurationInSeconds=1&maxDurationInSeconds=30");
+            Record(Resource.Id.audio_capture_btn_record);
+            var audio = mediaUploads.GetMediaUploads(ProjectId).Single();
+            var audioPath = _pathProvider.GetAudioUploadPath(ProjectId, audio.MediaId);
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(audioPath));
+            Assert.Contains("__SetUploadedAudio('q8','" + audio.MediaId + "','" + audioPath + "','00:01')", web.ExecutedJavascript);
+
+            PageLoads(web, "mobile://upload?qid=q9&type=video&minDurationInSeconds=1&maxDurationInSeconds=30");
+            Record(Resource.Id.video_recording_btn_record);
+            var video = mediaUploads.GetMediaUploads(ProjectId).Single(m => m.MediaId != audio.MediaId);
+            var videoPath = _pathProvider.GetVideoUploadPath(ProjectId, video.MediaId);
+            Assert.Equal(new byte[] { 4, 5, 6, 7 }, File.ReadAllBytes(videoPath));
+            Assert.Contains("__SetUploadedVideo('q9','" + video.MediaId + "','" + videoPath + "','00:01')", web.ExecutedJavascript);
+
+            Assert.Equal(new[] { ("q8", MediaUploadType.Audio), ("q9", MediaUploadType.Video) }, new[] { audio, video }.Select(m => (m.QuestionId, m.MediaType)));
+            Assert.All(new[] { audio, video }, m => Assert.False(m.IsUploaded));
+        }
+
+        /// <summary>
+        /// The activity the survey screen started, as the host runs it: record is tapped, and tapped
+        /// again a second later; its result goes back to the survey screen.
+        /// </summary>
+        private void Record(int recordButtonId)
+        {
+            var start = TakeStartedActivity();
+
+            var recorder = (Activity)Activator.CreateInstance(start.Intent.Component.Type);
+            recorder.Intent = start.Intent;
+            recorder.PerformCreate(null);
+            recorder.PerformStart();
+            recorder.PerformResume();
+            var record = recorder.FindViewById<Button>(recordButtonId);
+            record.PerformClick();
+            Thread.Sleep(1100);
+            record.PerformClick();
+            Assert.True(WaitFor(() => recorder.IsFinishing));
+            recorder.PerformPause();
+            recorder.PerformStop();
+            recorder.PerformDestroy();
+            Assert.Equal(Result.Ok, recorder.ResultCode);
+            _surveyScreen.PerformActivityResult(start.RequestCode.Value, recorder.ResultCode, recorder.ResultData, start.FromFragment);
+        }
+    }
+}
