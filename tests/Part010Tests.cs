@@ -215,7 +215,7 @@ namespace Tests
             }
         }
 
-        private class TestStringService : BaseStringService
+        internal class TestStringService : BaseStringService
         {
             protected override void InitLanguage() { }
             protected override string ReadInfoListText() => "[]";
@@ -226,15 +226,22 @@ namespace Tests
             public override LocalizationInfo GetInfo(string languageCode) => null;
         }
 
-        private class TestDeviceManager : IDeviceManager
+        internal class TestDeviceManager : IDeviceManager
         {
+            private readonly bool _online;
+
+            public TestDeviceManager(bool online = false)
+            {
+                _online = online;
+            }
+
             public string DeviceId => "device";
             public string OS => "test";
             public string Model => "test";
             public CommonConstants.PlatformType PlatformType => CommonConstants.PlatformType.Android;
             public string AppName => "app";
             public string AppVersion => "1.0.0";
-            public ConnectionInfo ConnectionStatus => new ConnectionInfo();
+            public ConnectionInfo ConnectionStatus => _online ? new ConnectionInfo { IsOnline = true, ConnectionType = ConnectionType.Wifi } : new ConnectionInfo();
             public bool IsEncrypted => false;
             public bool IsCCLSupproted => false;
             public bool IsAppInBackground => false;

@@ -245,10 +245,10 @@ namespace Tests
             {
                 SelfCompMobile.Instance.Provide<IHttpRequestProvider>(new DefaultHttpRequestProvider());
                 SelfCompMobile.Instance.Provide<ISyncTaskService>(new SyncTaskService());
-                SelfCompMobile.Instance.Provide<IDeviceManager>(new WifiDeviceManager());
+                SelfCompMobile.Instance.Provide<IDeviceManager>(new Part010Tests.TestDeviceManager(online: true));
                 SelfCompMobile.Instance.Provide<IFileManager>(new BrandFileManager(_serverUrl));
                 SelfCompMobile.Instance.Provide<MobileCacheManager>(new MobileCacheManager());
-                SelfCompMobile.Instance.Provide<BaseStringService>(new EnglishStringService());
+                SelfCompMobile.Instance.Provide<BaseStringService>(new Part010Tests.TestStringService());
                 SelfCompMobile.Instance.Provide<IHttpClientProvider>(new StandInHttpClientProvider(_certificateFile));
             }
 
@@ -298,32 +298,6 @@ namespace Tests
                     ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) => certificate?.Thumbprint == thumbprint
                 });
             }
-        }
-
-        private class EnglishStringService : BaseStringService
-        {
-            protected override void InitLanguage() { }
-            protected override string ReadInfoListText() => "[]";
-            public override void SetLanguage(string newLanguage) { }
-            public override bool isRTL() => false;
-            public override string GetString(object stringId) => stringId.ToString();
-            public override string GetCurrentLangaugeIsoCode() => "en";
-            public override LocalizationInfo GetInfo(string languageCode) => null;
-        }
-
-        private class WifiDeviceManager : IDeviceManager
-        {
-            public string DeviceId => "device";
-            public string OS => "test";
-            public string Model => "test";
-            public CommonConstants.PlatformType PlatformType => CommonConstants.PlatformType.Android;
-            public string AppName => "app";
-            public string AppVersion => "1.0.0";
-            public ConnectionInfo ConnectionStatus => new ConnectionInfo { IsOnline = true, ConnectionType = ConnectionType.Wifi };
-            public bool IsEncrypted => false;
-            public bool IsCCLSupproted => false;
-            public bool IsAppInBackground => false;
-            public AdvertisingIdInfo AdvertisingIdInfo => new AdvertisingIdInfo();
         }
     }
 }
