@@ -107,7 +107,8 @@ namespace SurveyServer
 
         /// <summary>
         /// One page master, which places the page's questions, its navigation and the progress
-        /// bar, and one question layout, both the survey's defaults.
+        /// bar, and one question layout, which places the question's title, texts, errors and
+        /// inputs, both the survey's defaults.
         /// </summary>
         internal static SurveyLayout CreateLayout()
         {
@@ -115,9 +116,16 @@ namespace SurveyServer
             pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.PageArea));
             pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.Navigation));
             pageMaster.PageMasterBody.AddPart(new SurveyLayoutPlaceholderInstance(pageMaster.Progressbar));
+            var questionLayout = new ResponsiveQuestionLayout();
+            foreach (var placeholder in new[] { questionLayout.Title, questionLayout.Text, questionLayout.Instruction, questionLayout.Error, questionLayout.Inputs })
+            {
+                questionLayout.Body.AddPart(new SurveyLayoutPlaceholderInstance(placeholder));
+            }
+
             var layout = new SurveyLayout { Responsive = true, DefaultPageMasterName = "default", DefaultQuestionLayoutName = "default" };
+            pageMaster.Name = layout.DefaultPageMasterName;
             layout.PageMasters.Add(layout.DefaultPageMasterName, pageMaster);
-            layout.QuestionLayouts.Add(layout.DefaultQuestionLayoutName, new ResponsiveQuestionLayout());
+            layout.QuestionLayouts.Add(layout.DefaultQuestionLayoutName, questionLayout);
             return layout;
         }
 
