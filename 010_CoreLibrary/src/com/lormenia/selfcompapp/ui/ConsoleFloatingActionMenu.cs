@@ -33,6 +33,8 @@ namespace com.lormenia.selfcompapp.ui
 
         private void Init()
         {
+            // The menu starts closed, so the first toggle opens it and switches the dimmer on.
+            MenuHidden = true;
         }
 
         public override void Toggle(bool animated)
