@@ -184,6 +184,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SurveyScreen_SubmitsItsPageFormThroughTheWebViewClientToTheEngine()
+        {
+            // Job 3 on the survey screen: the WebView's GET form goes to the app's client, which hands it to
+            // the page handler; an empty required answer comes back with its error.
+            var web = OpenSurveyScreen("[ { \"Id\": \"q1\", \"Type\": \"single\", \"Title\": \"Own a phone?\", \"Answers\": [ \"Yes\", \"No\" ], \"Required\": true } ]");
+            Assert.Contains("\"errorMessages\":[]", web.Html);
+
+            web.SubmitForm();
+
+            Assert.True(WaitFor(() => web.Html.Contains("\"errorMessages\":[\"Please answer this question.\"]")));
+        }
+
+        [Fact]
         public void PhotoQuestion_CameraPictureIsSavedQueuedForUpload_AndThePageShowsIt()
         {
             // A 768x512 PNG as the camera's picture.
