@@ -204,7 +204,7 @@ namespace Tests
             var entry = AddSurveyEntry("update_p");
             var tokens = new DeepLinkTokenDataManager();
             tokens.UpdateProjectIdAndServerRespondentId(tokens.CreateDeepLinkToken(entry.ServerInfoId, "token"), "update_p", 1);
-            var queued = new QueuedSyncTasks();
+            var queued = new Part010Tests.TestSyncTaskService();
             SelfCompMobile.Instance.Provide<ISyncTaskService>(queued);
             SelfCompMobile.Instance.Provide<IHttpClientProvider>(new PackageServer("{\"Guid\":\"" + Guid.NewGuid() + "\",\"Version\":2}"));
 
@@ -426,26 +426,6 @@ namespace Tests
             queryPad.View.FindViewById<Button>(Resource.Id.devoption_querypad_btn_query).PerformClick();
 
             Assert.Equal("[{\"ProjectId\":\"query_p\",\"SurveyName\":\"Survey query_p\"}]", queryPad.View.FindViewById<EditText>(Resource.Id.devoption_querypad_txt_result).Text);
-        }
-
-        /// <summary>Keeps the sync tasks the app queues instead of running them.</summary>
-        private class QueuedSyncTasks : ISyncTaskService
-        {
-            public List<BaseSyncTask> Added { get; } = new List<BaseSyncTask>();
-
-            public bool IsSyncing => false;
-            public void Start() { }
-            public void Stop() { }
-            public void StopAndWait() { }
-            public bool IsRunning() => false;
-            public SyncDirection GetCurrentDirection() => SyncDirection.Receiving;
-            public void CancelQueuedSyncTasks() { }
-
-            public int AddSyncTask(BaseSyncTask task)
-            {
-                Added.Add(task);
-                return Added.Count;
-            }
         }
 
         /// <summary>Answers the survey package request with the given package info and any other request with 404.</summary>

@@ -248,7 +248,8 @@ namespace Tests
             public AdvertisingIdInfo AdvertisingIdInfo => new AdvertisingIdInfo();
         }
 
-        private class TestSyncTaskService : ISyncTaskService
+        /// <summary>Keeps the sync tasks the app queues instead of running them.</summary>
+        internal class TestSyncTaskService : ISyncTaskService
         {
             public List<BaseSyncTask> Added { get; } = new List<BaseSyncTask>();
 
