@@ -112,6 +112,8 @@ namespace Tests
             {
                 File.WriteAllBytes(Path.Combine(_pathProvider.SurveysRoot, file.Key), file.Value);
             }
+            // The app ships the script wrappers of its engine and deploys them beside the downloaded files.
+            File.Copy(Path.Combine(SyncJobsTests.RepositoryRoot(), "010_CoreLibrary", "Assets", "StandardCodeWrappers.js"), Path.Combine(_pathProvider.SurveysRoot, "StandardCodeWrappers.js"), true);
 
             ResourceCache.Clear();
             var entry = new MobileSurveyEntry { ServerInfoId = _serverInfoId, ProjectId = ProjectId, Created = DateTime.Now };

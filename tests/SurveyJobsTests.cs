@@ -49,6 +49,8 @@ namespace Tests
 			{
 				File.WriteAllBytes(Path.Combine(pathProvider.SurveysRoot, file.Key), file.Value);
 			}
+			// The app ships the script wrappers of its engine and deploys them beside the downloaded files.
+			File.Copy(Path.Combine(SyncJobsTests.RepositoryRoot(), "010_CoreLibrary", "Assets", "StandardCodeWrappers.js"), Path.Combine(pathProvider.SurveysRoot, "StandardCodeWrappers.js"), true);
 
 			// The engine's texts are read once per process, from the surveys folder of the time.
 			ResourceCache.Clear();

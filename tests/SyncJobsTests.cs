@@ -208,7 +208,7 @@ namespace Tests
         /// <summary>
         /// The work tree the tests were built from (the test output may lie elsewhere).
         /// </summary>
-        private static string RepositoryRoot([CallerFilePath] string testFile = "")
+        internal static string RepositoryRoot([CallerFilePath] string testFile = "")
         {
             return Path.GetDirectoryName(Path.GetDirectoryName(testFile));
         }

@@ -1,5 +1,5 @@
 // Stand-in for the engine resource files the real survey server hands out beside the packages: the
-// language table, the engine's texts, the generic mobile layout and the script files every survey's
+// language table, the engine's texts, the generic mobile layout and the languages script every survey's
 // JavaScript runs with, built with the project's own classes into the files the app keeps in its
 // surveys folder.
 using System.Collections;
@@ -7,12 +7,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Text;
 using Tortebex.Lormenia;
 using Tortebex.Lormenia.SurveyEngine.Common;
-using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 
 namespace SurveyServer
@@ -66,8 +63,7 @@ namespace SurveyServer
                 { "languageinfo.bin", Serialize(LanguageInfo()) },
                 { "resourcetexts.bin", Serialize(new Hashtable(Texts.ToDictionary(t => t.Key, t => (object)new ArrayList { new LanguageString(English, t.Value) }))) },
                 { "mobilelayout.bin", Serialize(SurveyPackageBuilder.CreateLayout()) },
-                { "Tortebex.Lormenia.SurveyEngine.ScriptCode.Languages.js", new byte[0] },
-                { "StandardCodeWrappers.js", Encoding.UTF8.GetBytes(StandardCodeWrappers()) }
+                { "Tortebex.Lormenia.SurveyEngine.ScriptCode.Languages.js", new byte[0] }
             };
         }
 
@@ -89,22 +85,6 @@ namespace SurveyServer
 
             table.Rows.Add(English, English, 1, 1252, "en", "English", string.Empty, "iso-8859-1", "utf-8", "0", "Western");
             return table;
-        }
-
-        /// <summary>
-        /// Survey scripts call the engine's standard functions by their plain names (f("q1").get());
-        /// each name forwards to the StandardCode object the engine registers.
-        /// </summary>
-        private static string StandardCodeWrappers()
-        {
-            var code = new StringBuilder();
-            foreach (var name in typeof(JavascriptStandardCode).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-                .Where(m => !m.IsSpecialName).Select(m => m.Name).Distinct())
-            {
-                code.AppendLine($"function {name}() {{ return StandardCode.{name}.apply(StandardCode, arguments); }}");
-            }
-
-            return code.ToString();
         }
 
         private static byte[] Serialize(object value)
