@@ -443,107 +443,45 @@ namespace Android.Text
 
             public ISpanned Output => _output;
 
+            private static readonly HashSet<string> BlockTags = new HashSet<string> { "p", "div", "h1", "h2", "h3", "h4", "h5", "h6", "blockquote", "li", "ul" };
+            private static readonly HashSet<string> InlineTags = new HashSet<string> { "b", "strong", "i", "em", "cite", "dfn", "u", "ins", "a", "font", "span", "big", "small", "sup", "sub", "del", "s", "strike", "tt" };
+            private static readonly HashSet<string> IgnoredTags = new HashSet<string> { "html", "head", "body", "img" };
+
             public void StartElement(string uri, string localName, string qName, IAttributes attributes)
             {
-                switch (localName)
+                if (localName == "br")
                 {
-                    case "br":
-                        _output.Append("\n");
-                        break;
-                    case "p":
-                    case "div":
-                    case "h1":
-                    case "h2":
-                    case "h3":
-                    case "h4":
-                    case "h5":
-                    case "h6":
-                    case "blockquote":
-                    case "li":
-                    case "ul":
-                        Paragraph();
-                        Mark(localName, attributes);
-                        break;
-                    case "b":
-                    case "strong":
-                    case "i":
-                    case "em":
-                    case "cite":
-                    case "dfn":
-                    case "u":
-                    case "ins":
-                    case "a":
-                    case "font":
-                    case "span":
-                    case "big":
-                    case "small":
-                    case "sup":
-                    case "sub":
-                    case "del":
-                    case "s":
-                    case "strike":
-                    case "tt":
-                        Mark(localName, attributes);
-                        break;
-                    case "html":
-                    case "head":
-                    case "body":
-                    case "img":
-                        break;
-                    default:
-                        _tagHandler?.HandleTag(true, localName, _output, _reader);
-                        break;
+                    _output.Append("\n");
+                }
+                else if (BlockTags.Contains(localName))
+                {
+                    Paragraph();
+                    Mark(localName, attributes);
+                }
+                else if (InlineTags.Contains(localName))
+                {
+                    Mark(localName, attributes);
+                }
+                else if (!IgnoredTags.Contains(localName))
+                {
+                    _tagHandler?.HandleTag(true, localName, _output, _reader);
                 }
             }
 
             public void EndElement(string uri, string localName, string qName)
             {
-                switch (localName)
+                if (BlockTags.Contains(localName))
                 {
-                    case "br":
-                    case "html":
-                    case "head":
-                    case "body":
-                    case "img":
-                        break;
-                    case "p":
-                    case "div":
-                    case "h1":
-                    case "h2":
-                    case "h3":
-                    case "h4":
-                    case "h5":
-                    case "h6":
-                    case "blockquote":
-                    case "li":
-                    case "ul":
-                        CloseMark(localName);
-                        Paragraph();
-                        break;
-                    case "b":
-                    case "strong":
-                    case "i":
-                    case "em":
-                    case "cite":
-                    case "dfn":
-                    case "u":
-                    case "ins":
-                    case "a":
-                    case "font":
-                    case "span":
-                    case "big":
-                    case "small":
-                    case "sup":
-                    case "sub":
-                    case "del":
-                    case "s":
-                    case "strike":
-                    case "tt":
-                        CloseMark(localName);
-                        break;
-                    default:
-                        _tagHandler?.HandleTag(false, localName, _output, _reader);
-                        break;
+                    CloseMark(localName);
+                    Paragraph();
+                }
+                else if (InlineTags.Contains(localName))
+                {
+                    CloseMark(localName);
+                }
+                else if (localName != "br" && !IgnoredTags.Contains(localName))
+                {
+                    _tagHandler?.HandleTag(false, localName, _output, _reader);
                 }
             }
 
