@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text.RegularExpressions;
 using System.Threading;
 using Android.App;
 using Android.OS;
@@ -165,14 +163,6 @@ namespace Tests
         /// <summary>What the page's script does: it loads the URL, which the WebView offers to its client.</summary>
         private static void PageLoads(SurveyEngineWebView web, string url) => web.WebViewClient.ShouldOverrideUrlLoading(web, url);
 
-        /// <summary>The URL the page's script loads to submit its form: its hidden fields, the answers and the button.</summary>
-        private static string Submit(string page, string answersAndButton)
-        {
-            var fields = Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
-                .Select(m => Uri.EscapeDataString(m.Groups[1].Value) + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)));
-            return "file:///wix/" + ProjectId + ".aspx?" + string.Join("&", fields) + "&" + answersAndButton;
-        }
-
         /// <summary>The activity the app asked to start, taken off the host's list.</summary>
         private static ActivityStart TakeStartedActivity()
         {
@@ -186,16 +176,27 @@ namespace Tests
         }
 
         [Fact]
-        public void SurveyScreen_SubmitsItsPageFormThroughTheWebViewClientToTheEngine()
+        public void SurveyScreen_PageScriptsSendTheTappedAnswersAndTheButtonsThroughTheWebViewClientToTheEngine()
         {
-            // Job 3 on the survey screen: the WebView's GET form goes to the app's client, which hands it to
-            // the page handler; an empty required answer comes back with its error.
-            var web = OpenSurveyScreen("[ { \"Id\": \"q1\", \"Type\": \"single\", \"Title\": \"Own a phone?\", \"Answers\": [ \"Yes\", \"No\" ], \"Required\": true } ]");
-            Assert.Contains("\"errorMessages\":[]", web.Html);
+            // Job 3 on the survey screen: the app's page scripts put the tapped answers into the page's
+            // GET form, which goes to the app's client and on to the page handler.
+            var web = OpenSurveyScreen("[ { \"Id\": \"q1\", \"Type\": \"single\", \"Title\": \"Own a phone?\", \"Answers\": [ \"Yes\", \"No\" ], \"Required\": true }, { \"Id\": \"q2\", \"Type\": \"multi\", \"Title\": \"Apps?\", \"Answers\": [ \"Mail\", \"Maps\" ] } ]");
 
-            web.SubmitForm();
+            // An empty required answer comes back with its error.
+            Assert.True(web.Tap("Next"));
+            Assert.True(WaitFor(() => web.PageText.Contains("Please answer this question.")));
 
-            Assert.True(WaitFor(() => web.Html.Contains("\"errorMessages\":[\"Please answer this question.\"]")));
+            web.Tap("Yes");
+            web.Tap("Next");
+            Assert.True(WaitFor(() => web.PageText.Contains("Apps?")));
+            web.Tap("Maps");
+
+            // Back keeps the answers of both pages.
+            web.Tap("Back");
+            Assert.True(WaitFor(() => web.PageText.Contains("[x] Yes")));
+            web.Tap("Next");
+            Assert.True(WaitFor(() => web.PageText.Contains("[x] Maps")));
+            Assert.DoesNotContain("[x] Mail", web.PageText);
         }
 
         [Fact]
@@ -222,11 +223,11 @@ namespace Tests
             Assert.True(File.Exists(_pathProvider.GetImageUploadThumbPath(ProjectId, image.ImageId)));
             Assert.Equal("__SetUploadedImage('q7','" + image.ImageId + "','" + imagePath + "')", script);
 
-            // The script puts the image id in the question's field; back on the page, the engine
-            // shows the saved picture.
-            PageLoads(web, Submit(web.Html, "q7=" + image.ImageId + "&__fwd=1"));
+            // The page's script sends the image id as the question's answer; back on the page, the
+            // engine shows the saved picture.
+            web.Tap("Next");
             Assert.True(WaitFor(() => web.Html.Contains("\"questionId\":\"q8\"")));
-            PageLoads(web, Submit(web.Html, "__bck=1"));
+            web.Tap("Back");
             Assert.True(WaitFor(() => web.Html.Contains("\"imagePreviewUrl\":\"file:///" + imagePath + "\"")));
         }
 
@@ -242,7 +243,7 @@ namespace Tests
             AndroidHost.Longitude = -0.125;
             var web = OpenSurveyScreen("[ { \"Id\": \"q10\", \"Type\": \"barcode\", \"Title\": \"Scan the box.\" }, { \"Id\": \"q11\", \"Type\": \"geolocation\", \"Title\": \"Where are you?\" } ]");
 
-            PageLoads(web, "mobile://codecapture?qid=q10");
+            web.Tap(".cf-code-capture__capture-button");
             var start = TakeStartedActivity();
 
             var scanner = new BarcodeScannerActivity { Intent = start.Intent };

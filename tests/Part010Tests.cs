@@ -16,6 +16,7 @@ using CoreLibrary.Dev;
 using CoreLibrary.Sychronization;
 using CoreLibrary.Sychronization.Http;
 using CoreLibrary.Sychronization.Task;
+using CoreLibrary.Utils;
 using Lormenia.Capi.Mobile.Common;
 using Xunit;
 
@@ -186,6 +187,53 @@ namespace Tests
 
             Assert.False(DevForceFailureTrigger.Check(DevForceFailure.SurveyPackageError));
             Assert.Empty(trigger.GetSelectedForceFailures());
+        }
+
+        [Fact]
+        public void FullAndProjectSyncThatFailLogTheErrorAndStillTellTheSurveyList()
+        {
+            SelfCompMobile.Instance.Provide<ISyncTaskService>(new TestSyncTaskService());
+            // No self-complete token is stored for the survey's server, so the settings download throws.
+            int serverInfoId = AddSurvey("sync_no_token", SurveySyncStatus.Ready);
+            AddEntry(serverInfoId, "sync_no_token", currentRespondentId: -1);
+            var projectSync = new ProjectSyncTask { ServerInfoId = int.MaxValue, ProjectId = "sync_no_token" };
+            var presenter = new SurveyListPresenter();
+            int finished = 0, listUpdates = 0;
+            presenter.SurveyFullSyncFinished += (sender, args) => finished++;
+            presenter.SurveyListUpdated += (sender, args) => listUpdates++;
+            presenter.RegisterMessageSystem();
+            try
+            {
+                new FullSyncTask().Sync();
+                projectSync.Sync();
+            }
+            finally
+            {
+                presenter.UnregisterMessageSystem();
+            }
+
+            Assert.Equal((1, 1), (finished, listUpdates));
+            Assert.False(projectSync.DeepLinkResult.IsSuccess);
+            Assert.Contains(new EventLogDataManager().GetEventLogs(0, int.MaxValue), l => l.Message.Contains("Unable to get self complete token"));
+        }
+
+        [Fact]
+        public void ConsolePresenterPassesOnThePackageUpdateProgress()
+        {
+            var presenter = new ConsolePresenter();
+            int progress = 0;
+            presenter.PackageUpdateAddProgress += (sender, args) => progress += args.AdditionalProgress;
+            presenter.RegisterMessageSystem();
+            try
+            {
+                UiSyncUtils.AddPackageUpdateProgress(DeepLinkProgress.SurveyPackageAlreadyDownloaded);
+            }
+            finally
+            {
+                presenter.UnregisterMessageSystem();
+            }
+
+            Assert.Equal(50, progress);
         }
 
         private class TestPlatformInitializer : IPlatformInitializer

@@ -40,7 +40,8 @@ namespace Tests
 			Directory.CreateDirectory(projectPath);
 			var questionnaireFile = Path.Combine(projectPath, projectId + ".json");
 			File.WriteAllText(questionnaireFile, questionnaireJson);
-			foreach (var file in new SurveyPackageBuilder(Questionnaire.Load(questionnaireFile)).Build())
+			var builder = new SurveyPackageBuilder(Questionnaire.Load(questionnaireFile));
+			foreach (var file in builder.Build())
 			{
 				File.WriteAllBytes(Path.Combine(projectPath, file.Key), file.Value);
 			}
@@ -56,8 +57,25 @@ namespace Tests
 			ResourceCache.Clear();
 
 			new DatabaseManager(pathProvider).CreateProjectDatabase(projectId);
+			// The quotas and their counts are kept in the project's database, where the mobile quota
+			// provider reads them; the app has no download that puts them there.
+			foreach (var quota in builder.CreateQuotas())
+			{
+				new QuotaDataManager(pathProvider).SaveQuota(projectId, quota);
+			}
+
 			SurveyEngineInitializer.Initialize(TimeSpan.FromMinutes(5), SurveyChannels.Mobile);
-			respondent = new RespondentDataManager(pathProvider).InsertRespondent(projectId, Respondent.CreateMultiCompletion(JsonConvert.SerializeObject(new List<string>())));
+			return NextRespondent(projectId, out respondent);
+		}
+
+		/// <summary>
+		/// A new respondent of the survey opened last, in a new interview.
+		/// </summary>
+		private static SurveyPageHandler NextRespondent(string projectId, out Respondent respondent)
+		{
+			// As the app's survey screen does, so that no answers of the one before are carried over.
+			new SurveyEngineCacheManager().ClearResponsesCache();
+			respondent = new RespondentDataManager(SurveyEnginePathProvider.Current).InsertRespondent(projectId, Respondent.CreateMultiCompletion(JsonConvert.SerializeObject(new List<string>())));
 			var parameters = new SurveyEngineWebViewParameters(projectId, -1, -1, SurveyExecutionMode.Capi, 1, respondent, RespondentStatus.NotStarted);
 			return new SurveyPageHandler(parameters, null);
 		}
@@ -213,6 +231,67 @@ namespace Tests
 			var answers = new ResponseSetDataManager().GetResponseTable(projectId, respondent.RespondentId);
 			Assert.Equal("Calls", answers["q1_0,l1=1"]);
 			Assert.Equal("Reading", answers["q1_0,l1=2"]);
+		}
+
+		[Fact]
+		public void AFullQuotaEndsTheInterviewAsQuotaFull_AfterACompleteFilledIt()
+		{
+			const string projectId = "p4000004";
+			var handler = OpenSurvey(projectId, @"{
+				""Questions"": [
+					{ ""Id"": ""q1"", ""Type"": ""single"", ""Title"": ""Own a phone?"", ""Answers"": [ ""Yes"", ""No"" ] },
+					{ ""Id"": ""q2"", ""Type"": ""open"", ""Title"": ""Why?"" }
+				],
+				""Quotas"": [ { ""Name"": ""owners"", ""Question"": ""q1"", ""Answer"": ""1"", ""Limit"": 1 } ]
+			}", out _);
+			string page = null;
+			handler.SurveyPageReady += (html, navigation) => page = html;
+			handler.RenderFirstPage(SurveyPageRenderingMode.Desktop);
+			handler.ProcessUrl(Submit(projectId, page, "q1=1&__fwd=1"));
+			Assert.Equal("q2", QuestionOf(page));
+			handler.ProcessUrl(Submit(projectId, page, "__fwd=1"));
+			Assert.Equal(1, new QuotaDataManager().GetQuota(projectId, "owners").QuotaLimits[0].Counter);
+
+			// The next owner is stopped right after q1.
+			handler = NextRespondent(projectId, out var respondent);
+			InterviewEndReason? end = null;
+			handler.SurveyPageReady += (html, navigation) => page = html;
+			handler.InterviewEnd += reason => end = reason;
+			handler.RenderFirstPage(SurveyPageRenderingMode.Desktop);
+			handler.ProcessUrl(Submit(projectId, page, "q1=1&__fwd=1"));
+			Assert.Equal(InterviewEndReason.Normal, end);
+			Assert.Equal("quotafull", new ResponseSetDataManager().GetResponseControlTable(projectId, respondent.RespondentId)["status"]);
+			Assert.Equal(1, new QuotaDataManager().GetQuota(projectId, "owners").QuotaLimits[0].Counter);
+		}
+
+		[Fact]
+		public void ALanguageChange_ShowsTheNextPageInTheOtherLanguage()
+		{
+			const string projectId = "p4000005";
+			var handler = OpenSurvey(projectId, @"{
+				""Questions"": [
+					{ ""Id"": ""q1"", ""Type"": ""open"", ""Title"": ""Your name?"" },
+					{ ""Id"": ""q2"", ""Type"": ""single"", ""Title"": ""Own a phone?"", ""Answers"": [ ""Yes"", ""No"" ] }
+				],
+				""Languages"": [ { ""Id"": 7, ""Questions"": [
+					{ ""Id"": ""q1"", ""Title"": ""Ihr Name?"" },
+					{ ""Id"": ""q2"", ""Title"": ""Haben Sie ein Handy?"", ""Answers"": [ ""Ja"", ""Nein"" ] }
+				] } ]
+			}", out _);
+			string page = null;
+			int? language = null;
+			handler.SurveyPageReady += (html, navigation) => page = html;
+			handler.LanguageChanged += id => language = id;
+			handler.RenderFirstPage(SurveyPageRenderingMode.Desktop);
+			Assert.Contains("Your name?", page);
+
+			// The WebView's ChangeLanguageForTheNextPage has the page set its language field l, which the
+			// next submit sends.
+			handler.ProcessUrl(Submit(projectId, Regex.Replace(page, "name=\"l\" value=\"\\d+\"", "name=\"l\" value=\"7\""), "q1=Anna&__fwd=1"));
+			Assert.Equal(7, language);
+			Assert.Equal("q2", QuestionOf(page));
+			Assert.Contains("Haben Sie ein Handy?", page);
+			Assert.Contains("Nein", page);
 		}
 	}
 }

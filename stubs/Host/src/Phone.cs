@@ -76,6 +76,9 @@ namespace Host
                 case "hold":
                     answer = Touch(rest, true);
                     break;
+                case "pull":
+                    answer = Pull(rest);
+                    break;
                 case "type":
                     answer = TypeText(rest);
                     break;
@@ -331,7 +334,7 @@ namespace Host
             var view = Screen.Find(this, target, out var error);
             if (view == null)
             {
-                return error;
+                return !longPress && TapPage(target) ? null : error;
             }
 
             Current?.OnUserInteraction();
@@ -362,14 +365,46 @@ namespace Host
             return "(nothing reacts to " + target + ")";
         }
 
-        /// <summary>The user types into a text field: it takes the focus and its text becomes the given text.</summary>
+        /// <summary>The user pulls the view down: the list that holds it refreshes.</summary>
+        private string Pull(string target)
+        {
+            var view = Screen.Find(this, target, out var error);
+            for (var v = view; v != null; v = v.Parent as View)
+            {
+                if (v is AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout list)
+                {
+                    Current?.OnUserInteraction();
+                    list.Pull();
+                    return null;
+                }
+            }
+
+            return error ?? "(" + target + " can't be pulled)";
+        }
+
+        /// <summary>A tap on an element of the page in the WebView, named by its id, a CSS selector or its text.</summary>
+        private bool TapPage(string target)
+        {
+            var page = Screen.Page(this);
+            var (name, index) = Screen.Numbered(target);
+            if (page == null || !page.Tap(name, index))
+            {
+                return false;
+            }
+
+            Current?.OnUserInteraction();
+            return true;
+        }
+
+        /// <summary>The user types into a text field (of the page too, by its id): it takes the focus and its text becomes the given text.</summary>
         private string TypeText(string rest)
         {
             var (target, text) = Split(rest);
             var view = Screen.Find(this, target, out var error);
             if (view == null)
             {
-                return error;
+                var page = Screen.Page(this);
+                return page != null && page.TypeInto(Unquote(target), Unquote(text)) ? null : error;
             }
 
             if (!(view is EditText field) || !field.Enabled)

@@ -47,14 +47,7 @@ namespace Host
         public static View Find(Phone phone, string target, out string error)
         {
             error = null;
-            var name = Phone.Unquote(target.Trim());
-            var index = 1;
-            var hash = name.LastIndexOf('#');
-            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out var number))
-            {
-                index = number;
-                name = name.Substring(0, hash);
-            }
+            var (name, index) = Numbered(target);
 
             var dialog = Dialogs().LastOrDefault();
             var root = dialog != null ? dialog.ContentView : phone.Current?.Window.DecorView;
@@ -72,6 +65,19 @@ namespace Host
             }
 
             return matches[index - 1];
+        }
+
+        /// <summary>The name the user means and which of that name: "name#2" is the second.</summary>
+        public static (string name, int index) Numbered(string target)
+        {
+            var name = Phone.Unquote(target.Trim());
+            var hash = name.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out var number))
+            {
+                return (name.Substring(0, hash), number);
+            }
+
+            return (name, 1);
         }
 
         /// <summary>The web page on the screen, if a WebView shows one.</summary>

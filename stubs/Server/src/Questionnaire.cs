@@ -17,6 +17,8 @@ namespace SurveyServer
         public int Version { get; set; } = 1;
         public List<string> Tokens { get; set; } = new List<string>();
         public List<QuestionnaireQuestion> Questions { get; set; } = new List<QuestionnaireQuestion>();
+        public List<QuestionnaireQuota> Quotas { get; set; } = new List<QuestionnaireQuota>();
+        public List<QuestionnaireLanguage> Languages { get; set; } = new List<QuestionnaireLanguage>();
 
         [JsonIgnore]
         public string ProjectId { get; private set; }
@@ -52,6 +54,28 @@ namespace SurveyServer
         public bool Required { get; set; }
         public string Condition { get; set; }
         public string Script { get; set; }
+        public List<QuestionnaireQuestion> Questions { get; set; } = new List<QuestionnaireQuestion>();
+    }
+
+    /// <summary>
+    /// A quota on one answer of a question: once Limit completes gave that answer, the next
+    /// respondent who gives it ends as quota full right after the question.
+    /// </summary>
+    public class QuestionnaireQuota
+    {
+        public string Name { get; set; }
+        public string Question { get; set; }
+        public string Answer { get; set; }
+        public int Limit { get; set; }
+    }
+
+    /// <summary>
+    /// A language the survey is also offered in (Id as in the language table, e.g. 7 for German):
+    /// Questions holds each question's Id with its Title, Answers and Rows in that language.
+    /// </summary>
+    public class QuestionnaireLanguage
+    {
+        public int Id { get; set; }
         public List<QuestionnaireQuestion> Questions { get; set; } = new List<QuestionnaireQuestion>();
     }
 }

@@ -68,7 +68,8 @@ namespace SurveyServer
         }
 
         /// <summary>
-        /// One row per language, the columns 004's FileBasedLanguageInfoProvider reads.
+        /// One row per language a survey may be offered in, the columns 004's FileBasedLanguageInfoProvider
+        /// reads.
         /// </summary>
         private static DataTable LanguageInfo()
         {
@@ -84,6 +85,9 @@ namespace SurveyServer
             }
 
             table.Rows.Add(English, English, 1, 1252, "en", "English", string.Empty, "iso-8859-1", "utf-8", "0", "Western");
+            table.Rows.Add(7, 7, 1, 1252, "de", "German", string.Empty, "iso-8859-1", "utf-8", "0", "Western");
+            table.Rows.Add(10, 10, 1, 1252, "es", "Spanish", string.Empty, "iso-8859-1", "utf-8", "0", "Western");
+            table.Rows.Add(12, 12, 1, 1252, "fr", "French", string.Empty, "iso-8859-1", "utf-8", "0", "Western");
             return table;
         }
 

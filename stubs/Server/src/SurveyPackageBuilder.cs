@@ -37,7 +37,8 @@ namespace SurveyServer
     /// state that shows it when the condition holds and steps on otherwise. A script is a state
     /// that runs it and steps on; a loop is a state that runs its own section once per iteration.
     /// SYS_START enters the first question; leaving the section forward ends the interview as
-    /// complete.
+    /// complete. A question's quotas are checked in its return state: a full one ends the interview
+    /// as quota full. Each text holds its translations into the questionnaire's other languages.
     /// </summary>
     public class SurveyPackageBuilder
     {
@@ -56,10 +57,57 @@ namespace SurveyServer
         /// </summary>
         private ArrayList _loopIdents;
 
+        /// <summary>
+        /// Per other language, the questionnaire's texts with their translations.
+        /// </summary>
+        private readonly Dictionary<int, Dictionary<string, string>> _translations = new Dictionary<int, Dictionary<string, string>>();
+
+        /// <summary>
+        /// SYS_EXIT, and the state that ends an interview as quota full (made with the first quota).
+        /// </summary>
+        private FSM_State _exit;
+        private FSM_State _quotaFull;
+
         public SurveyPackageBuilder(Questionnaire questionnaire)
         {
             _questionnaire = questionnaire;
             _languageId = questionnaire.SurveyInfo.LanguageId != 0 ? questionnaire.SurveyInfo.LanguageId : 9;
+            var questions = Flatten(questionnaire.Questions).ToList();
+            foreach (var language in questionnaire.Languages)
+            {
+                var texts = _translations[language.Id] = new Dictionary<string, string>();
+                foreach (var translated in language.Questions)
+                {
+                    var question = questions.First(q => q.Id.Equals(translated.Id, StringComparison.OrdinalIgnoreCase));
+                    foreach (var text in new[] { Tuple.Create(question.Title, translated.Title) }
+                        .Concat(question.Answers.Zip(translated.Answers, Tuple.Create)).Concat(question.Rows.Zip(translated.Rows, Tuple.Create))
+                        .Where(t => t.Item1 != null && t.Item2 != null))
+                    {
+                        texts[text.Item1] = text.Item2;
+                    }
+                }
+            }
+        }
+
+        private static IEnumerable<QuestionnaireQuestion> Flatten(IEnumerable<QuestionnaireQuestion> questions)
+        {
+            return questions.SelectMany(q => new[] { q }.Concat(Flatten(q.Questions)));
+        }
+
+        /// <summary>
+        /// The quotas as the engine's quota provider reads them, one limit each, counting from zero.
+        /// </summary>
+        public List<Quota> CreateQuotas()
+        {
+            return _questionnaire.Quotas.Select((q, i) =>
+            {
+                var quota = new Quota(i + 1, q.Name, null, null);
+                quota.AddQuotaFieldName(q.Question);
+                var limit = new QuotaLimit(1, q.Limit, false);
+                limit.AddQuotaField(new QuotaField(q.Question, q.Answer));
+                quota.AddQuotaLimit(limit);
+                return quota;
+            }).ToList();
         }
 
         /// <summary>
@@ -67,6 +115,9 @@ namespace SurveyServer
         /// </summary>
         public Dictionary<string, byte[]> Build()
         {
+            // A completed interview ends in SYS_EXIT, the state the engine records the end time in
+            // and the app takes as the interview's end.
+            _exit = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT), new FSM_Exit());
             var section = new FSM_Section(_fsm, TraverseOrderType.INORDER) { Name = "main" };
             foreach (var question in _questionnaire.Questions)
             {
@@ -75,10 +126,7 @@ namespace SurveyServer
 
             var first = section.States.Length > 0 ? section.States[0] : section.FwdExitState;
             AddState(new FSM_State((int)StateMachine.StateId.SYS_START), new FSM_Start(), new FSM_Jmp(first));
-            // A completed interview ends in SYS_EXIT, the state the engine records the end time in
-            // and the app takes as the interview's end.
-            var exit = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT), new FSM_Exit());
-            var complete = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT_SURVEY_COMPLETE), new FSM_Status(StopDataType.Complete), new FSM_Stop(), new FSM_Jmp(exit));
+            var complete = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT_SURVEY_COMPLETE), new FSM_Status(StopDataType.Complete), new FSM_Stop(), new FSM_Jmp(_exit));
             section.FwdExitState.Actions.Add(new FSM_Jmp(complete));
             section.BckExitState.Actions.Add(new FSM_Jmp(first));
             foreach (var exitId in new[]
@@ -136,7 +184,7 @@ namespace SurveyServer
                 Name = _questionnaire.SurveyInfo.SurveyName,
                 Description = _questionnaire.SurveyInfo.SurveyDescription,
                 DefaultLang = _languageId,
-                Languages = new ArrayList { _languageId },
+                Languages = new ArrayList(new[] { _languageId }.Concat(_translations.Keys).ToList()),
                 ScriptCodeType = SurveyScriptCodeType.JavaScript,
                 ValidateRequired = true,
                 GenerateBackButton = true,
@@ -236,7 +284,19 @@ namespace SurveyServer
                     ret.Actions.Add(new FSM_ErrJmp(display));
                 }
 
-                ret.Actions.Add(new FSM_SJmp(section, index));
+                // A quota on the question is checked once it is answered.
+                var quotas = _questionnaire.Quotas.Where(q => q.Question.Equals(question.Id, StringComparison.OrdinalIgnoreCase)).ToList();
+                if (quotas.Count == 0)
+                {
+                    ret.Actions.Add(new FSM_SJmp(section, index));
+                }
+                else
+                {
+                    _quotaFull = _quotaFull ?? NewState(new FSM_Status(StopDataType.QuotaFull), new FSM_Stop(), new FSM_Jmp(_exit));
+                    var full = AddCodeFragment("return " + string.Join(" || ", quotas.Select(q => $"StandardCode.qf(\"{q.Name}\")")) + ";");
+                    ret.Actions.Add(new FSM_Cnd(full, new FSM_Jmp(_quotaFull), new FSM_SJmp(section, index)));
+                }
+
                 page.RetState = ret;
                 _questionStmtMap[question.Id] = stmt;
                 statement = stmt;
@@ -434,6 +494,11 @@ namespace SurveyServer
         {
             var langObj = new LangObj();
             langObj.set(_languageId, text ?? string.Empty);
+            foreach (var translation in _translations.Where(t => text != null && t.Value.ContainsKey(text)))
+            {
+                langObj.set(translation.Key, translation.Value[text]);
+            }
+
             return langObj;
         }
     }

@@ -1,8 +1,8 @@
 // Stands in for the Android SDK: Android.Webkit.
 // The WebView keeps the page it was given, asks its WebViewClient for the page's resources, and submits the
 // page's form as a browser does: it builds the GET url from the form's fields and offers it to
-// ShouldOverrideUrlLoading. It runs no JavaScript: the scripts it is asked to run are kept in
-// ExecutedJavascript.
+// ShouldOverrideUrlLoading. With JavaScript enabled it runs the page's scripts (WebViewScripts.cs);
+// the scripts it is asked to run are also kept in ExecutedJavascript.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -209,7 +209,7 @@ namespace Android.Webkit
         public List<(string value, string text)> Options { get; } = new List<(string, string)>();
     }
 
-    public class WebView : ViewGroup
+    public partial class WebView : ViewGroup
     {
         private WebViewClient _client = new WebViewClient();
         private WebChromeClient _chromeClient = new WebChromeClient();
@@ -271,6 +271,7 @@ namespace Android.Webkit
         public void EvaluateJavascript(string script, IValueCallback resultCallback)
         {
             ExecutedJavascript.Add(script);
+            RunScript(script);
             resultCallback?.OnReceiveValue(null);
         }
 
@@ -288,6 +289,7 @@ namespace Android.Webkit
             if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
             {
                 ExecutedJavascript.Add(url.Substring("javascript:".Length));
+                RunScript(url.Substring("javascript:".Length));
                 return;
             }
 
@@ -404,6 +406,7 @@ namespace Android.Webkit
             var title = Regex.Match(html, @"<title[^>]*>(.*?)</title>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             Title = title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value).Trim() : url;
             RequestResources(html);
+            RunPageScripts(html);
             Progress = 100;
             _chromeClient.OnProgressChanged(this, 100);
             _client.OnPageFinished(this, url);
@@ -535,8 +538,8 @@ namespace Android.Webkit
             return text.Trim();
         }
 
-        /// <summary>The page's text, as a reader sees it.</summary>
-        public string PageText => Html == null ? string.Empty : TextOf(Regex.Replace(Html, @"<head\b.*?</head\s*>", string.Empty, RegexOptions.Singleline | RegexOptions.IgnoreCase));
+        /// <summary>The page's text, as a reader sees it; a picked answer (aria-checked) is marked [x].</summary>
+        public string PageText => Html == null ? string.Empty : TextOf(Regex.Replace(Regex.Replace(LiveHtml, @"<head\b.*?</head\s*>", string.Empty, RegexOptions.Singleline | RegexOptions.IgnoreCase), @"<[^>]*\baria-checked=""true""[^>]*>\s*", m => m.Value.TrimEnd() + "[x] "));
 
         /// <summary>The user fills in a field: text and lists take the value; a check box or radio button with that value is checked.</summary>
         public void SetField(string name, string value)

@@ -130,6 +130,7 @@ namespace CoreLibrary.App.Presenters
                 MessageTypes.Add(MessageType.ConnectionStatusUpdated);
                 MessageTypes.Add(MessageType.NotificationSurveyReminder);
                 MessageTypes.Add(MessageType.SurveyAlarmTriggered);
+                MessageTypes.Add(MessageType.PackageSyncAddProgress);
                 return MessageTypes;
             }
         }

@@ -3,6 +3,7 @@ using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.Sychronization.Task.Domain;
 using CoreLibrary.Data;
+using CoreLibrary.Sychronization.Http;
 
 namespace CoreLibrary.Sychronization.Task
 {
@@ -22,6 +23,7 @@ namespace CoreLibrary.Sychronization.Task
 
         protected override void Initialize()
         {
+            ResponseOptions = new HttpResponseOptions {InfoDictionary = GetInfoDictionary()};
         }
 
         private void OnTaskErrored(object sender, SyncTaskEventArgs args)

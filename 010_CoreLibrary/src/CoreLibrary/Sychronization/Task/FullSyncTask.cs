@@ -5,6 +5,7 @@ using CoreLibrary.Sychronization.Task.Domain;
 using CoreLibrary.App.Logging;
 using CoreLibrary.App.MessageSystem;
 using CoreLibrary.Data;
+using CoreLibrary.Sychronization.Http;
 
 namespace CoreLibrary.Sychronization.Task
 {
@@ -23,6 +24,7 @@ namespace CoreLibrary.Sychronization.Task
 
         protected override void Initialize()
         {
+            ResponseOptions = new HttpResponseOptions {InfoDictionary = GetInfoDictionary()};
         }
 
         private void OnTaskErrored(object sender, SyncTaskEventArgs args)

@@ -2,6 +2,7 @@ using CoreLibrary.App;
 using CoreLibrary.App.Logging;
 using CoreLibrary.App.MessageSystem;
 using CoreLibrary.Sychronization.DeepLink;
+using CoreLibrary.Sychronization.Http;
 using CoreLibrary.Sychronization.Task.Domain;
 
 namespace CoreLibrary.Sychronization.Task
@@ -24,6 +25,13 @@ namespace CoreLibrary.Sychronization.Task
             TaskEnded += OnTaskEnded;
             TaskQueued += OnTaskQueued;
             TaskCancelled += OnTaskCancelled;
+        }
+
+        protected override void Initialize()
+        {
+            // Set before base.Initialize(), whose server lookup can throw, so OnTaskErrored can log.
+            ResponseOptions = new HttpResponseOptions {InfoDictionary = GetInfoDictionary()};
+            base.Initialize();
         }
 
         private void OnTaskErrored(object sender, SyncTaskEventArgs args)

@@ -1,6 +1,7 @@
 using Task = System.Threading.Tasks.Task;
 using CoreLibrary.App;
 using CoreLibrary.App.Logging;
+using CoreLibrary.Sychronization.Http;
 
 namespace CoreLibrary.Sychronization.Task
 {
@@ -18,6 +19,7 @@ namespace CoreLibrary.Sychronization.Task
 
         protected override void Initialize()
         {
+            ResponseOptions = new HttpResponseOptions {InfoDictionary = GetInfoDictionary()};
         }
 
         private void OnTaskErrored(object sender, SyncTaskEventArgs args)
