@@ -90,7 +90,7 @@ namespace Android.Webkit
             {
                 WriteConsole("Uncaught " + e.Error + " (line " + e.LineNumber + ")");
             }
-            catch (Exception e) when (e is InvalidOperationException || e is ArgumentException || e is NullReferenceException || e is FormatException)
+            catch (Exception e) when (e is DomException || e is InvalidOperationException || e is ArgumentException || e is NullReferenceException || e is FormatException)
             {
                 WriteConsole("Uncaught " + e.Message);
             }
