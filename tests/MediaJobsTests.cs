@@ -43,6 +43,7 @@ namespace Tests
         private readonly int _serverInfoId;
         private readonly SurveyEnginePathProvider _pathProvider;
         private SurveyActivity _surveyScreen;
+        private int _respondentId;
 
         static MediaJobsTests()
         {
@@ -115,7 +116,7 @@ namespace Tests
 
             ResourceCache.Clear();
             var entry = new MobileSurveyEntry { ServerInfoId = _serverInfoId, ProjectId = ProjectId, Created = DateTime.Now };
-            entry.CurrentRespondentId = new RespondentDataManager(_pathProvider).InsertRespondent(ProjectId, Respondent.CreateMultiCompletion("[]")).RespondentId;
+            entry.CurrentRespondentId = _respondentId = new RespondentDataManager(_pathProvider).InsertRespondent(ProjectId, Respondent.CreateMultiCompletion("[]")).RespondentId;
             entry.SetCompletedRespondentIdList(new List<int>());
             new CoreDatabaseManager().Perform(connection =>
             {
@@ -257,8 +258,14 @@ namespace Tests
             _surveyScreen.PerformActivityResult(start.RequestCode.Value, scanner.ResultCode, scanner.ResultData, start.FromFragment);
             Assert.Contains("__SetCapturedCode('q10', 'https://shop.test/?item=7&size=M')", web.ExecutedJavascript);
 
-            PageLoads(web, "mobile://geo?qid=q11");
+            // The location page asks for the location as it opens; both answers reach the engine.
+            web.Tap("Next");
             Assert.True(WaitFor(() => web.ExecutedJavascript.Contains("__SetGeolocationQuestion('q11', '51.5', '-0.125')")));
+            web.Tap("Next");
+            Assert.True(WaitFor(() => new ResponseSetDataManager().GetResponseControlTable(ProjectId, _respondentId)["status"] as string == "complete"));
+            var answers = new ResponseSetDataManager().GetResponseTable(ProjectId, _respondentId);
+            Assert.Equal("https://shop.test/?item=7&size=M", answers["q10_0"]);
+            Assert.Equal("51.5 -0.125", answers["q11_0"].ToString());
         }
 
         /// <summary>

@@ -46,7 +46,7 @@
     };
 
     window.__SetGeolocationQuestion = function (questionId, latitude, longitude) {
-        window.Lormenia.values[questionId] = latitude + ';' + longitude;
+        window.Lormenia.values[questionId] = latitude + ' ' + longitude;
     };
 
     window.__SetUploadedImage = function (questionId, imageId, imagePath) {

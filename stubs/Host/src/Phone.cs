@@ -2,6 +2,7 @@
 // lifecycles as Android does, pumps the main thread and carries out the user's commands on the app's own views.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -90,6 +91,9 @@ namespace Host
                     break;
                 case "back":
                     answer = Back();
+                    break;
+                case "device":
+                    answer = Device(rest);
                     break;
                 case "run":
                     answer = RunDue(rest);
@@ -450,6 +454,40 @@ namespace Host
             Current?.OnUserInteraction();
             page.SubmitForm(string.IsNullOrEmpty(button) ? null : button);
             return null;
+        }
+
+        /// <summary>What the phone's camera, microphone, barcode scanner or location hands back from now on.</summary>
+        private string Device(string rest)
+        {
+            var (part, value) = Split(rest);
+            value = Unquote(value);
+            switch (part)
+            {
+                case "camera":
+                    AndroidHost.CameraImageFile = Path.GetFullPath(value);
+                    return null;
+                case "video":
+                    AndroidHost.CameraVideoFile = Path.GetFullPath(value);
+                    return null;
+                case "microphone":
+                    AndroidHost.MicrophoneAudioFile = Path.GetFullPath(value);
+                    return null;
+                case "barcode":
+                    AndroidHost.BarcodeValue = value;
+                    return null;
+                case "location":
+                    var (latitude, longitude) = Split(value);
+                    if (double.TryParse(latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out var lat) && double.TryParse(longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out var lng))
+                    {
+                        AndroidHost.Latitude = lat;
+                        AndroidHost.Longitude = lng;
+                        return null;
+                    }
+
+                    return "(location takes a latitude and a longitude)";
+                default:
+                    return "(device takes camera, video or microphone and a file, barcode and a text, or location and a latitude and longitude)";
+            }
         }
 
         /// <summary>The back key: it closes the dialog on top, otherwise the current activity handles it.</summary>

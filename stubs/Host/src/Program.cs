@@ -9,7 +9,7 @@ namespace Host
 {
     public static class Program
     {
-        public const string Commands = "show | tap <view> | hold <view> | pull <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | run [<minutes>] | wait [<seconds>] | quit";
+        public const string Commands = "show | tap <view> | hold <view> | pull <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | device <camera|video|microphone|barcode|location> <value> | run [<minutes>] | wait [<seconds>] | quit";
 
         public static int Main(string[] args)
         {
