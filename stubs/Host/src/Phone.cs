@@ -43,8 +43,8 @@ namespace Host
         /// <summary>The activity on top of the task, the one the user sees.</summary>
         public Activity Current => AndroidHost.Activities.LastOrDefault();
 
-        /// <summary>Starts the app as the launcher does: the application ([Application]), then the MainLauncher activity.</summary>
-        public void Start()
+        /// <summary>Starts the app as the launcher does: the application ([Application]), then the MainLauncher activity; after a reboot the app's receivers of BOOT_COMPLETED get it first.</summary>
+        public void Start(bool booted = false)
         {
             Looper.MainLooper.BindCurrentThread();
             SynchronizationContext.SetSynchronizationContext(new MainThreadContext());
@@ -52,6 +52,13 @@ namespace Host
             var application = types.FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false)) ?? throw new InvalidOperationException("The app has no class marked [Application]");
             Application = (Application)Create(application);
             Application.OnCreate();
+            foreach (var receiver in booted ? types.Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(Intent.ActionBootCompleted))) : Enumerable.Empty<Type>())
+            {
+                var boot = new Intent(Intent.ActionBootCompleted);
+                boot.SetComponent(new ComponentName(Application, receiver));
+                Application.SendBroadcast(boot);
+            }
+
             var launcher = types.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true) ?? throw new InvalidOperationException("The app has no activity marked [Activity(MainLauncher = true)]");
             var intent = new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
             intent.SetComponent(new ComponentName(Application, launcher));
@@ -332,9 +339,16 @@ namespace Host
             }
         }
 
-        /// <summary>A tap (or a long press) on the view: the view or the nearest parent that takes the touch gets it.</summary>
+        /// <summary>A tap (or a long press) on the view: the view or the nearest parent that takes the touch gets it; a tap on a shown notification sends it.</summary>
         private string Touch(string target, bool longPress)
         {
+            var notification = longPress ? null : Screen.Notification(target);
+            if (notification != null)
+            {
+                ((NotificationManager)Application.GetSystemService(Context.NotificationService)).Tap(notification);
+                return null;
+            }
+
             var view = Screen.Find(this, target, out var error);
             if (view == null)
             {

@@ -2,6 +2,8 @@
 // user's commands from standard input, one a line.
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 
@@ -9,11 +11,11 @@ namespace Host
 {
     public static class Program
     {
-        public const string Commands = "show | tap <view> | hold <view> | pull <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | device <camera|video|microphone|barcode|location> <value> | run [<minutes>] | wait [<seconds>] | quit";
+        public const string Commands = "show | tap <view> | tap \"notification <id>\" | hold <view> | pull <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | device <camera|video|microphone|barcode|location> <value> | run [<minutes>] | wait [<seconds>] | reboot | quit";
 
         public static int Main(string[] args)
         {
-            if (args.Length != 1)
+            if (args.Length != 1 && (args.Length != 2 || args[1] != Booted))
             {
                 Console.Error.WriteLine("usage: Host <data folder>");
                 Console.Error.WriteLine("commands: " + Commands);
@@ -35,7 +37,7 @@ namespace Host
 
             try
             {
-                phone.Start();
+                phone.Start(args.Length == 2);
                 Console.WriteLine(phone.Execute("show"));
                 reader.Start();
                 while (!input.IsCompleted)
@@ -45,6 +47,11 @@ namespace Host
                         if (line.Trim() == "quit")
                         {
                             break;
+                        }
+
+                        if (line.Trim() == "reboot")
+                        {
+                            return Reboot(args[0], input);
                         }
 
                         var answer = phone.Execute(line);
@@ -71,6 +78,44 @@ namespace Host
             }
 
             return 0;
+        }
+
+        private const string Booted = "--booted";
+
+        /// <summary>
+        /// The phone restarts: this process ends with all the app held in memory (its activities, alarms and
+        /// notifications), and a new one starts the app on the same data folder after the boot broadcast and
+        /// takes the user's further commands.
+        /// </summary>
+        private static int Reboot(string dataFolder, BlockingCollection<string> input)
+        {
+            var start = new ProcessStartInfo(Environment.ProcessPath) { RedirectStandardInput = true };
+            if (Path.GetFileNameWithoutExtension(Environment.ProcessPath) == "dotnet")
+            {
+                start.ArgumentList.Add(typeof(Program).Assembly.Location);
+            }
+
+            start.ArgumentList.Add(dataFolder);
+            start.ArgumentList.Add(Booted);
+            using (var phone = Process.Start(start))
+            {
+                try
+                {
+                    foreach (var line in input.GetConsumingEnumerable())
+                    {
+                        phone.StandardInput.WriteLine(line);
+                    }
+
+                    phone.StandardInput.Close();
+                }
+                catch (IOException)
+                {
+                    // The new run ended (quit) before all the input was handed on.
+                }
+
+                phone.WaitForExit();
+                return phone.ExitCode;
+            }
         }
     }
 }

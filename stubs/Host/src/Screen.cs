@@ -43,6 +43,14 @@ namespace Host
             return string.Join(Environment.NewLine, lines);
         }
 
+        /// <summary>The shown notification the user means, named as Show lists it ("notification 3"); "notification 3#2" is the second with that id.</summary>
+        public static PostedNotification Notification(string target)
+        {
+            var (name, index) = Numbered(target);
+            var matches = ((NotificationManager)Application.Context.GetSystemService(Context.NotificationService)).Posted.Where(p => "notification " + p.Id == name).ToList();
+            return index >= 1 && index <= matches.Count ? matches[index - 1] : null;
+        }
+
         /// <summary>The view the user means: the shown view with that id name, else with that text; "name#2" is the second of them.</summary>
         public static View Find(Phone phone, string target, out string error)
         {

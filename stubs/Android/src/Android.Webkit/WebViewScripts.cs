@@ -63,7 +63,7 @@ namespace Android.Webkit
             {
                 return response != null ? Read(response) : Fetch(url);
             }
-            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is Java.IO.IOException || e is System.Net.Http.HttpRequestException)
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is Java.IO.IOException || e is System.Net.Http.HttpRequestException || e is System.Threading.Tasks.TaskCanceledException)
             {
                 WriteConsole("Failed to load " + url + ": " + e.Message);
                 return null;
