@@ -1,6 +1,6 @@
 // Stands in for the Android SDK: the WebView's JavaScript, with JavaScript enabled.
 // The page is parsed into a DOM (AngleSharp) and its scripts, inline and linked, run in page order in a
-// JavaScript engine (Jint) that sees `window`, `document`, `location` and `console`; DOMContentLoaded
+// JavaScript engine (Jint) that sees `window`, `document` and `location`; DOMContentLoaded
 // follows them. A script that sets location.href loads that url as the browser does, through the
 // client's ShouldOverrideUrlLoading. The host taps page elements (Tap) and types into page fields
 // (TypeInto); the form fields and the page's text are read off the DOM as the scripts left it.
@@ -45,7 +45,6 @@ namespace Android.Webkit
             _engine.SetValue("window", _engine.Global);
             _engine.SetValue("document", new PageDocument(_document, _engine));
             _engine.SetValue("location", new PageLocation(this));
-            _engine.SetValue("console", new PageConsole(this));
             foreach (var script in _document.Scripts.ToList())
             {
                 RunScript(string.IsNullOrEmpty(script.Source) ? script.Text : ScriptSource(script.Source));
@@ -168,6 +167,7 @@ namespace Android.Webkit
                     .Where(e => e.TextContent.Trim() == target && !e.Children.Any(c => c.TextContent.Trim() == target))
                     .ToList();
             }
+
             return matches.Count >= index && index > 0 ? matches[index - 1] : null;
         }
 
@@ -183,15 +183,11 @@ namespace Android.Webkit
                 _engine = engine;
             }
 
-            public IHtmlElement Body => _document.Body;
-
             public IElement GetElementById(string id) => _document.GetElementById(id);
 
             public IElement QuerySelector(string selectors) => _document.QuerySelector(selectors);
 
             public IHtmlCollection<IElement> QuerySelectorAll(string selectors) => _document.QuerySelectorAll(selectors);
-
-            public IElement CreateElement(string name) => _document.CreateElement(name);
 
             public void AddEventListener(string type, JsValue listener) => AddEventListener(type, listener, false);
 
@@ -201,7 +197,7 @@ namespace Android.Webkit
             }
         }
 
-        /// <summary>window.location: setting href (or calling assign) loads that url.</summary>
+        /// <summary>window.location: setting href loads that url.</summary>
         public class PageLocation
         {
             private readonly WebView _view;
@@ -217,7 +213,7 @@ namespace Android.Webkit
                 set => Assign(value);
             }
 
-            public void Assign(string url)
+            private void Assign(string url)
             {
                 // The query stays as the script wrote it (a file url would escape its '?').
                 var query = url.IndexOf('?');
@@ -227,21 +223,6 @@ namespace Android.Webkit
                     _view.LoadUrl(absolute);
                 }
             }
-        }
-
-        /// <summary>window.console: what the page logs goes to the WebChromeClient.</summary>
-        public class PageConsole
-        {
-            private readonly WebView _view;
-
-            internal PageConsole(WebView view)
-            {
-                _view = view;
-            }
-
-            public void Log(object message) => _view.WriteConsole(Convert.ToString(message));
-
-            public void Error(object message) => _view.WriteConsole(Convert.ToString(message));
         }
 
         /// <summary>Hands a script's function to the DOM as an event listener, called with the element as this and the event.</summary>

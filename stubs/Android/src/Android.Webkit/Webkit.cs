@@ -288,8 +288,7 @@ namespace Android.Webkit
         {
             if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
             {
-                ExecutedJavascript.Add(url.Substring("javascript:".Length));
-                RunScript(url.Substring("javascript:".Length));
+                EvaluateJavascript(url.Substring("javascript:".Length), null);
                 return;
             }
 
