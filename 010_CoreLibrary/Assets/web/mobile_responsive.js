@@ -1,3 +1,5 @@
+// Stands in for the mobile engine's page script, which the project does not hold (the mobile engine links
+// it as mobile_responsive.js); written here from the pages and the mobile:// urls the engine handles.
 // The app's part of the responsive pages in its WebView. The page asks the app for a photo, a
 // recording, a scanned code or the location by loading a mobile:// url, which the app's
 // WebViewClient hands to the survey engine; the app answers by calling the functions below.

@@ -1,3 +1,5 @@
+// Stands in for the survey engine's client script of its responsive pages, which the project does not
+// hold (the page links it as /cf_clientutil/se/v1/responsive.js); written here from the pages it runs on.
 // The page script of the responsive pages, in its plainest working form. The engine renders each
 // question's answers as elements with ARIA roles and hands the question models to cfApi; this
 // script lets the respondent pick answers, and the page's Next and Back buttons send the page's

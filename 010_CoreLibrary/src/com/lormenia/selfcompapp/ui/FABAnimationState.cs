@@ -1,0 +1,10 @@
+namespace com.lormenia.selfcompapp.ui
+{
+    public enum FABAnimationState
+    {
+        NeverToggled,
+        Ready,
+        Showing,
+        Hiding
+    }
+}
