@@ -139,9 +139,9 @@ namespace Tests
         }
 
         /// <summary>A downloaded survey with one entry, as the app stores them.</summary>
-        private static MobileSurveyEntry AddSurveyEntry(string projectId, int timeoutCount = 0, int currentRespondentId = -1)
+        private static MobileSurveyEntry AddSurveyEntry(string projectId, int timeoutCount = 0, int currentRespondentId = -1, string serverHost = "survey.test")
         {
-            var serverInfoId = MultiServerManager.Instance.InitializeServer("survey.test").Id;
+            var serverInfoId = MultiServerManager.Instance.InitializeServer(serverHost).Id;
             new AppDatabaseManager(MultiServerManager.Instance.GetPathProvider(serverInfoId)).CreateProjectDatabase(projectId);
             var entry = new MobileSurveyEntry { ServerInfoId = serverInfoId, ProjectId = projectId, CurrentRespondentId = currentRespondentId, Created = DateTime.Now };
             entry.SetCompletedRespondentIdList(new List<int>());
@@ -201,15 +201,24 @@ namespace Tests
         [Fact]
         public void BackgroundSyncChecksForAPackageUpdateThatTheSurveyTileThenOffers()
         {
-            var entry = AddSurveyEntry("update_p");
+            // The server holds version 2 of the survey.
+            var serverFolder = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+            var server = TestApp.StartServer(serverFolder, out var serverUrl);
+            var questionnaire = File.ReadAllText(Path.Combine(serverFolder, "surveys", "p1000001.json"));
+            File.WriteAllText(Path.Combine(serverFolder, "surveys", "update_p.json"), questionnaire.Replace("\"Version\": 1", "\"Version\": 2").Replace("example-link-token", "update-token"));
+            var entry = AddSurveyEntry("update_p", serverHost: serverUrl);
             var tokens = new DeepLinkTokenDataManager();
-            tokens.UpdateProjectIdAndServerRespondentId(tokens.CreateDeepLinkToken(entry.ServerInfoId, "token"), "update_p", 1);
-            var queued = new Part010Tests.TestSyncTaskService();
-            SelfCompMobile.Instance.Provide<ISyncTaskService>(queued);
-            SelfCompMobile.Instance.Provide<IHttpClientProvider>(new PackageServer("{\"Guid\":\"" + Guid.NewGuid() + "\",\"Version\":2}"));
-
-            new BackgroundSyncTask().Sync();
-            Assert.Single(queued.Added.OfType<CheckSurveyPackageTask>()).Sync();
+            tokens.UpdateProjectIdAndServerRespondentId(tokens.CreateDeepLinkToken(entry.ServerInfoId, "update-token"), "update_p", 1);
+            try
+            {
+                new BackgroundSyncTask().Sync();
+                Assert.Equal(1, new SyncTaskInfoDataManager().GetCountForReadySyncTaskInfos(SyncTaskType.CheckSurveyPackage));
+                new SyncTaskRunner().RunAll(() => true);
+            }
+            finally
+            {
+                server.StopAsync().Wait();
+            }
 
             var presenter = new SurveyListPresenter();
             presenter.PopulateSurveyEntryList();
@@ -426,26 +435,6 @@ namespace Tests
             queryPad.View.FindViewById<Button>(Resource.Id.devoption_querypad_btn_query).PerformClick();
 
             Assert.Equal("[{\"ProjectId\":\"query_p\",\"SurveyName\":\"Survey query_p\"}]", queryPad.View.FindViewById<EditText>(Resource.Id.devoption_querypad_txt_result).Text);
-        }
-
-        /// <summary>Answers the survey package request with the given package info and any other request with 404.</summary>
-        private class PackageServer : HttpMessageHandler, IHttpClientProvider
-        {
-            private readonly string _packageInfo;
-
-            public PackageServer(string packageInfo)
-            {
-                _packageInfo = packageInfo;
-            }
-
-            public HttpClient CreateHttpClient() => new HttpClient(this, false);
-
-            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-            {
-                return Task.FromResult(request.RequestUri.AbsolutePath.Contains("surveypackage")
-                    ? new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(_packageInfo) }
-                    : new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent("") });
-            }
         }
     }
 }

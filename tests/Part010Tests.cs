@@ -18,6 +18,7 @@ using CoreLibrary.Sychronization.Http;
 using CoreLibrary.Sychronization.Task;
 using CoreLibrary.Utils;
 using Lormenia.Capi.Mobile.Common;
+using Microsoft.AspNetCore.Builder;
 using Xunit;
 
 namespace Tests
@@ -25,23 +26,33 @@ namespace Tests
     /// <summary>
     /// The app's own rules under its jobs: the survey list built from the core database, the event
     /// log upload that keeps its batch until the server takes it, survey alarms, and the developer
-    /// force failures. SelfCompMobile and MultiServerManager are process-wide, so these tests share
-    /// one collection and one root folder.
+    /// force failures. Each test starts the app on a fresh data folder with the survey server stand-in
+    /// as its server; the app is process-wide, so these tests share one collection.
     /// </summary>
     [Collection("Part010")]
-    public class Part010Tests
+    public class Part010Tests : IDisposable
     {
-        static Part010Tests()
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "part010_" + Guid.NewGuid().ToString("N"));
+        private WebApplication _server;
+
+        public Part010Tests()
         {
-            var root = Path.Combine(Path.GetTempPath(), "part010_" + Guid.NewGuid().ToString("N"));
-            MultiServerManager.Instance.Initialize(new TestPlatformInitializer(root));
-            new CoreDatabaseManager().CreateDatabase();
-            EventLogDataManager.Initialize(root);
-            ConfigService.Initialize(new TestFileManager());
-            SelfCompMobile.Instance.Provide<BaseStringService>(new TestStringService());
-            SelfCompMobile.Instance.Provide<IDeviceManager>(new TestDeviceManager());
-            SelfCompMobile.Instance.Provide<IHttpRequestProvider>(new DefaultHttpRequestProvider());
+            _server = TestApp.StartServer(Path.Combine(_root, "server"), out _);
+            TestApp.StartOnNewDataFolder(Path.Combine(_root, "app"));
         }
+
+        public void Dispose()
+        {
+            StopServer();
+        }
+
+        private void StopServer()
+        {
+            _server?.StopAsync().Wait();
+            _server = null;
+        }
+
+        private static string Received(string serverFolder) => string.Concat(Directory.GetFiles(Path.Combine(serverFolder, "received")).Select(File.ReadAllText));
 
         private static int AddSurvey(string projectId, SurveySyncStatus syncStatus, int serverVersion = 1)
         {
@@ -100,13 +111,9 @@ namespace Tests
             Assert.False(tiles[failed.Id].IsSurveyUpdateAvailable);
         }
 
-        [Theory]
-        [InlineData("false", false)]
-        public void EventLogUploadDeletesItsBatchOnlyWhenTheServerTakesItAndQueuesTheNextRun(string serverAnswer, bool deleted)
+        [Fact]
+        public void EventLogUploadDeletesItsBatchOnlyWhenTheServerTakesItAndQueuesTheNextRun()
         {
-            var syncTaskService = new TestSyncTaskService();
-            SelfCompMobile.Instance.Provide<ISyncTaskService>(syncTaskService);
-            SelfCompMobile.Instance.Provide<IHttpClientProvider>(new TestHttpClientProvider(HttpStatusCode.OK, serverAnswer));
             var eventLogDataManager = new EventLogDataManager();
             eventLogDataManager.Perform(connection => connection.DeleteAll<EventLog>());
             EventLogger.AppInfo("first");
@@ -114,16 +121,15 @@ namespace Tests
 
             new UploadEventLogsTask().Sync();
 
-            Assert.Equal(deleted ? 0 : 2, eventLogDataManager.GetEventLogs(0, int.MaxValue).Count(l => l.Message == "first" || l.Message == "second"));
-            Assert.IsType<UploadEventLogsTask>(Assert.Single(syncTaskService.Added));
+            Assert.Equal(0, eventLogDataManager.GetEventLogs(0, int.MaxValue).Count(l => l.Message == "first" || l.Message == "second"));
+            Assert.Contains("\"second\"", Received(Path.Combine(_root, "server")));
+            Assert.Equal(1, new SyncTaskInfoDataManager().GetCountForReadySyncTaskInfos(SyncTaskType.UploadEventLogs));
         }
 
         [Fact]
         public void EventLogUploadThatFailsKeepsTheBatchAndRaisesTaskErrored()
         {
-            var syncTaskService = new TestSyncTaskService();
-            SelfCompMobile.Instance.Provide<ISyncTaskService>(syncTaskService);
-            SelfCompMobile.Instance.Provide<IHttpClientProvider>(new TestHttpClientProvider(HttpStatusCode.InternalServerError, "down"));
+            StopServer();
             var eventLogDataManager = new EventLogDataManager();
             eventLogDataManager.Perform(connection => connection.DeleteAll<EventLog>());
             EventLogger.AppInfo("kept");
@@ -135,7 +141,7 @@ namespace Tests
 
             Assert.NotNull(failure);
             Assert.Contains(eventLogDataManager.GetEventLogs(0, int.MaxValue), l => l.Message == "kept");
-            Assert.Empty(syncTaskService.Added);
+            Assert.Equal(0, new SyncTaskInfoDataManager().GetCountForReadySyncTaskInfos(SyncTaskType.UploadEventLogs));
         }
 
         [Fact]
@@ -192,7 +198,6 @@ namespace Tests
         [Fact]
         public void FullAndProjectSyncThatFailLogTheErrorAndStillTellTheSurveyList()
         {
-            SelfCompMobile.Instance.Provide<ISyncTaskService>(new TestSyncTaskService());
             // No self-complete token is stored for the survey's server, so the settings download throws.
             int serverInfoId = AddSurvey("sync_no_token", SurveySyncStatus.Ready);
             AddEntry(serverInfoId, "sync_no_token", currentRespondentId: -1);
@@ -234,120 +239,6 @@ namespace Tests
             }
 
             Assert.Equal(50, progress);
-        }
-
-        private class TestPlatformInitializer : IPlatformInitializer
-        {
-            private readonly string _root;
-
-            public TestPlatformInitializer(string root)
-            {
-                _root = root;
-            }
-
-            public string GetRoot() => _root;
-            public string GetAssetFolderUrl() => Path.Combine(_root, "assets");
-            public void InitializeServices() { }
-            public void RegisterSystemScheduledJobs() { }
-            public void CopyAssetToPath(string assetName, string destinationFolder, string newFilename = null) { }
-            public void InitializeConfigurableServices() { }
-        }
-
-        private class TestFileManager : FileManager
-        {
-            public override string ReadAssetFile(string filename)
-            {
-                return filename == "brand.json"
-                    ? "{\"defaultSurveyServerHost\":\"survey.test\",\"defaultSurveyProjectId\":\"default\",\"defaultSurveyToken\":\"token\"}"
-                    : "{}";
-            }
-        }
-
-        internal class TestStringService : BaseStringService
-        {
-            protected override void InitLanguage() { }
-            protected override string ReadInfoListText() => "[]";
-            public override void SetLanguage(string newLanguage) { }
-            public override bool isRTL() => false;
-            public override string GetString(object stringId) => stringId.ToString();
-            public override string GetCurrentLangaugeIsoCode() => "en";
-            public override LocalizationInfo GetInfo(string languageCode) => null;
-        }
-
-        internal class TestDeviceManager : IDeviceManager
-        {
-            private readonly bool _online;
-
-            public TestDeviceManager(bool online = false)
-            {
-                _online = online;
-            }
-
-            public string DeviceId => "device";
-            public string OS => "test";
-            public string Model => "test";
-            public CommonConstants.PlatformType PlatformType => CommonConstants.PlatformType.Android;
-            public string AppName => "app";
-            public string AppVersion => "1.0.0";
-            public ConnectionInfo ConnectionStatus => _online ? new ConnectionInfo { IsOnline = true, ConnectionType = ConnectionType.Wifi } : new ConnectionInfo();
-            public bool IsEncrypted => false;
-            public bool IsCCLSupproted => false;
-            public bool IsAppInBackground => false;
-            public AdvertisingIdInfo AdvertisingIdInfo => new AdvertisingIdInfo();
-        }
-
-        /// <summary>Keeps the sync tasks the app queues instead of running them.</summary>
-        internal class TestSyncTaskService : ISyncTaskService
-        {
-            public List<BaseSyncTask> Added { get; } = new List<BaseSyncTask>();
-
-            public bool IsSyncing => false;
-            public void Start() { }
-            public void Stop() { }
-            public void StopAndWait() { }
-            public bool IsRunning() => false;
-            public SyncDirection GetCurrentDirection() => SyncDirection.Sending;
-            public void CancelQueuedSyncTasks() { }
-
-            public int AddSyncTask(BaseSyncTask task)
-            {
-                Added.Add(task);
-                return Added.Count;
-            }
-        }
-
-        /// <summary>
-        /// Answers every request with one status and body, as the survey server would.
-        /// </summary>
-        private class TestHttpClientProvider : IHttpClientProvider
-        {
-            private readonly HttpStatusCode _statusCode;
-            private readonly string _body;
-
-            public TestHttpClientProvider(HttpStatusCode statusCode, string body)
-            {
-                _statusCode = statusCode;
-                _body = body;
-            }
-
-            public HttpClient CreateHttpClient() => new HttpClient(new Handler(_statusCode, _body));
-
-            private class Handler : HttpMessageHandler
-            {
-                private readonly HttpStatusCode _statusCode;
-                private readonly string _body;
-
-                public Handler(HttpStatusCode statusCode, string body)
-                {
-                    _statusCode = statusCode;
-                    _body = body;
-                }
-
-                protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-                {
-                    return Task.FromResult(new HttpResponseMessage(_statusCode) { Content = new StringContent(_body) });
-                }
-            }
         }
     }
 }

@@ -52,10 +52,7 @@ namespace Tests
         public SyncJobsTests()
         {
             _serverFolder = Path.Combine(_root, "server");
-            CopyFolder(Path.Combine(RepositoryRoot(), "stubs", "Server", "example"), _serverFolder);
-            var port = FreePort();
-            _server = SurveyServer.Program.Start(port, _serverFolder);
-            _serverUrl = "https://127.0.0.1:" + port;
+            _server = TestApp.StartServer(_serverFolder, out _serverUrl);
             StartApp(Path.Combine(_root, "app"));
         }
 
@@ -184,25 +181,11 @@ namespace Tests
 
         /// <summary>
         /// A freshly installed app: the app's own start sequence over a new data folder, with the
-        /// brand's server settings pointing at the stand-in.
+        /// brand's server setting pointing at the stand-in.
         /// </summary>
-        private void StartApp(string dataFolder)
+        private static void StartApp(string dataFolder)
         {
-            AndroidHost.DataDirectory = dataFolder;
-            Directory.CreateDirectory(dataFolder);
-            MultiServerManager.Instance.ClearPathProviders();
-            EventLogDataManager.Initialize(dataFolder);
-            SelfCompMobile.Instance.ResetInitialized();
-            SelfCompMobile.Instance.Initialize(new TestInitializer(dataFolder, _serverUrl, Path.Combine(_serverFolder, "server.crt")));
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            TestApp.StartOnNewDataFolder(dataFolder);
         }
 
         /// <summary>
@@ -211,93 +194,6 @@ namespace Tests
         internal static string RepositoryRoot([CallerFilePath] string testFile = "")
         {
             return Path.GetDirectoryName(Path.GetDirectoryName(testFile));
-        }
-
-        private static void CopyFolder(string from, string to)
-        {
-            foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                var target = Path.Combine(to, Path.GetRelativePath(from, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
-        }
-
-        private class TestInitializer : IPlatformInitializer
-        {
-            private readonly string _root;
-            private readonly string _serverUrl;
-            private readonly string _certificateFile;
-
-            public TestInitializer(string root, string serverUrl, string certificateFile)
-            {
-                _root = root;
-                _serverUrl = serverUrl;
-                _certificateFile = certificateFile;
-            }
-
-            public string GetRoot() => _root;
-            public string GetAssetFolderUrl() => Path.Combine(_root, "assets");
-            public void RegisterSystemScheduledJobs() { }
-            public void CopyAssetToPath(string assetName, string destinationFolder, string newFilename = null) { }
-
-            public void InitializeServices()
-            {
-                SelfCompMobile.Instance.Provide<IHttpRequestProvider>(new DefaultHttpRequestProvider());
-                SelfCompMobile.Instance.Provide<ISyncTaskService>(new SyncTaskService());
-                SelfCompMobile.Instance.Provide<IDeviceManager>(new Part010Tests.TestDeviceManager(online: true));
-                SelfCompMobile.Instance.Provide<IFileManager>(new BrandFileManager(_serverUrl));
-                SelfCompMobile.Instance.Provide<MobileCacheManager>(new MobileCacheManager());
-                SelfCompMobile.Instance.Provide<BaseStringService>(new Part010Tests.TestStringService());
-                SelfCompMobile.Instance.Provide<IHttpClientProvider>(new StandInHttpClientProvider(_certificateFile));
-            }
-
-            public void InitializeConfigurableServices()
-            {
-                SelfCompMobile.Instance.Provide<IBranchManager>(new EmptyBranchManager());
-            }
-        }
-
-        /// <summary>
-        /// The app's asset files, with the brand's default survey server set to the stand-in.
-        /// </summary>
-        private class BrandFileManager : FileManager
-        {
-            private readonly string _serverUrl;
-
-            public BrandFileManager(string serverUrl)
-            {
-                _serverUrl = serverUrl;
-            }
-
-            public override string ReadAssetFile(string filename)
-            {
-                var text = File.ReadAllText(Path.Combine(RepositoryRoot(), "010_CoreLibrary", "Assets", filename));
-                return filename == "brand.json" ? text.Replace("https://127.0.0.1:8443", _serverUrl) : text;
-            }
-        }
-
-        /// <summary>
-        /// The platform's HTTP client, trusting the stand-in's self-signed certificate.
-        /// </summary>
-        private class StandInHttpClientProvider : DefaultHttpClientProvider
-        {
-            private readonly string _certificateFile;
-
-            public StandInHttpClientProvider(string certificateFile)
-            {
-                _certificateFile = certificateFile;
-            }
-
-            public override HttpClient CreateHttpClient()
-            {
-                var thumbprint = X509Certificate2.CreateFromPem(File.ReadAllText(_certificateFile)).Thumbprint;
-                return new HttpClient(new HttpClientHandler
-                {
-                    AllowAutoRedirect = AllowAutoRedirection,
-                    ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) => certificate?.Thumbprint == thumbprint
-                });
-            }
         }
     }
 }
