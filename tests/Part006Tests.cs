@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Tortebex.Framework.Collections;
 using Tortebex.Lormenia;
 using Tortebex.Lormenia.SurveyEngine.Common;
@@ -23,27 +22,20 @@ namespace Tests
         private const int English = 9;
 
         /// <summary>
-        /// Answers the runtime-context calls an expression object makes for a stored response.
+        /// The engine's own runtime context as it stands after the first page of an interview: q1
+        /// and q2 ask Yes, No or Maybe, and the page answered q1 with the given answers; more items
+        /// may follow q2 (scripts, whose code fragments are numbered from 1).
         /// </summary>
-        public class AnswersContext : DispatchProxy
+        internal static IRuntimeContext ContextAfterFirstPage(string projectId, string answers, string moreItems = "")
         {
-            public Dictionary<string, string> Answers = new Dictionary<string, string>();
-
-            protected override object Invoke(MethodInfo targetMethod, object[] args)
-            {
-                switch (targetMethod.Name)
-                {
-                    case "GetResponse":
-                        string answer;
-                        return Answers.TryGetValue(((Declarator)args[0]).Ident, out answer) ? answer : null;
-                    case "get_RespondentLangId":
-                        return English;
-                    case "get_DisplayContext":
-                        return DisplayContext.Runtime;
-                    default:
-                        throw new NotSupportedException(targetMethod.Name);
-                }
-            }
+            var handler = SurveyJobsTests.OpenSurvey(projectId, @"{ ""SurveyInfo"": { ""LanguageId"": 9 }, ""Questions"": [
+                { ""Id"": ""q1"", ""Type"": ""single"", ""Title"": ""q1"", ""Answers"": [ ""Yes"", ""No"", ""Maybe"" ] },
+                { ""Id"": ""q2"", ""Type"": ""single"", ""Title"": ""q2"", ""Answers"": [ ""Yes"", ""No"", ""Maybe"" ] }" + moreItems + " ] }", out _);
+            string page = null;
+            handler.SurveyPageReady += (html, navigation) => page = html;
+            handler.RenderFirstPage(LormeniaConstants.SurveyPageRenderingMode.Desktop);
+            Assert.True(handler.ProcessUrl(SurveyJobsTests.Submit(projectId, page, answers + "&__fwd=1")));
+            return RuntimeContextProvider.CurrentContext;
         }
 
         private static LangObj Text(string text)
@@ -98,20 +90,16 @@ namespace Tests
         [Fact]
         public void SingleQuestionExpression_ReadsTheGivenAnswer_ForIncLabelAndSetOperations()
         {
-            var context = DispatchProxy.Create<IRuntimeContext, AnswersContext>();
-            RuntimeContextProvider.SetCurrentContext(context);
-            var q1 = SingleQuestion("q1", "Yes", "No", "Maybe");
+            var context = ContextAfterFirstPage("p6000001", "q1=2");
 
-            ((AnswersContext)(object)context).Answers["q1"] = "2";
-            var answered = new JavascriptExprObj(new ExprObjCoded(q1));
+            var answered = new JavascriptExprObj(new ExprObjCoded(context.GetDecl("q1")));
             Assert.True(answered.inc("2"));
             Assert.False(answered.inc("1"));
             Assert.Equal("No", answered.valueLabel());
             Assert.Equal(new[] { "2", "3" }, Sorted(answered.union(Members("3")).members()));
             Assert.Empty(answered.diff(Members("2")).members());
 
-            ((AnswersContext)(object)context).Answers.Remove("q1");
-            var unanswered = new JavascriptExprObj(new ExprObjCoded(q1));
+            var unanswered = new JavascriptExprObj(new ExprObjCoded(context.GetDecl("q2")));
             Assert.Equal(0, unanswered.size());
             Assert.True(unanswered.none("1", "2", "3"));
             Assert.Empty(unanswered.isect(Members("2")).members());

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using Jint;
 using Tortebex.Framework.Collections;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
@@ -11,6 +9,7 @@ using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewModels;
@@ -30,7 +29,8 @@ namespace Tests
 
 	/// <summary>
 	/// The runtime web part: a responsive page of questions rendered to the HTML the WebView shows,
-	/// question errors on it, and script conditions run through Jint.
+	/// question errors on it, and script conditions run through Jint, each with the engine's own
+	/// runtime context of an interview the mobile engine runs.
 	/// </summary>
 	[Collection("Part009")]
 	public class Part009Tests
@@ -40,8 +40,7 @@ namespace Tests
 		[Fact]
 		public void ResponsivePage_HoldsTheAnswerControls_TheStoredAnswer_AndTheSubmitForm()
 		{
-			var context = RuntimeContextStub.Install();
-			((RuntimeContextStub)(object)context).Answers["q1"] = "2";
+			var context = (RuntimeContext)Part006Tests.ContextAfterFirstPage("p9000001", "q1=2");
 			var version = new ResponsiveVersionV2();
 
 			var question = version.RenderQuestion(SingleQuestion("q1", ("1", "Red"), ("2", "Blue")), PageContext(), QuestionContext(), context, context, null, context);
@@ -61,7 +60,7 @@ namespace Tests
 		[Fact]
 		public void QuestionErrors_AreListedOnTheQuestion_AndTheBlockIsHiddenWithoutThem()
 		{
-			var context = RuntimeContextStub.Install();
+			var context = (RuntimeContext)Part006Tests.ContextAfterFirstPage("p9000002", "q1=1");
 			var version = new ResponsiveVersionV2();
 			var withError = QuestionContext();
 			withError.QuestionErrors = new[] { new ErrorMessage("WI_REQUIRED", "Please answer this question.", "q2") };
@@ -78,24 +77,23 @@ namespace Tests
 		[Fact]
 		public void JavascriptUserCode_RunsConditions_ConvertsResults_AndWrapsScriptErrors()
 		{
-			var provider = new EngineProvider(
-				(1, "return q1 > 2;"),
-				(2, "return 1234.5;"),
-				(3, "return 1;"),
-				(4, "return undefinedVariable.value;"));
-			var userCode = new JavascriptUserCode(provider, null, new PageForm("p009", false, English));
+			// The survey's scripts after q2 are its code fragments 1 to 4, run by the engine's Jint user code.
+			const string fragments = @",
+				{ ""Id"": ""s1"", ""Type"": ""script"", ""Script"": ""return f('q1').get() > 2;"" },
+				{ ""Id"": ""s2"", ""Type"": ""script"", ""Script"": ""return 1234.5;"" },
+				{ ""Id"": ""s3"", ""Type"": ""script"", ""Script"": ""return 1;"" },
+				{ ""Id"": ""s4"", ""Type"": ""script"", ""Script"": ""return undefinedVariable.value;"" }";
 
-			provider.Engine.SetValue("q1", 3);
-			Assert.True(userCode.RunCondition(1));
-			provider.Engine.SetValue("q1", 2);
-			Assert.False(userCode.RunCondition(1));
+			Assert.True(Part006Tests.ContextAfterFirstPage("p9000003", "q1=3", fragments).EvalCondition(1));
+			var userCode = Part006Tests.ContextAfterFirstPage("p9000004", "q1=2", fragments);
+			Assert.False(userCode.EvalCondition(1));
 
 			// Numbers become text without group separators, whatever the culture.
 			Assert.Equal("1234.5", userCode.RunFragment(2, "string"));
 			// Only a real boolean true counts as true.
 			Assert.Equal(false, userCode.RunFragment(3, "bool"));
 
-			var error = Assert.Throws<UserCodeException>(() => userCode.RunFragment(4));
+			var error = Assert.Throws<UserCodeException>(() => userCode.RunFragment(4, null));
 			Assert.Contains("undefinedVariable", error.Message);
 		}
 
@@ -173,69 +171,6 @@ namespace Tests
 					RenderedVisualElements = new[] { new RenderedVisualElement { Id = question.Model.QuestionId, Question = question } }
 				}
 			};
-		}
-
-		/// <summary>
-		/// The runtime context the templates read: the stored answers, the layout placeholder texts
-		/// and the survey resources; the answer order is the static one.
-		/// </summary>
-		public class RuntimeContextStub : DispatchProxy
-		{
-			public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
-			private readonly Dictionary<IPlaceholder, string> _placeholderTexts = new Dictionary<IPlaceholder, string>();
-
-			public static IRuntimeContext Install()
-			{
-				// The engine's HTML encoding is the one the mobile engine registers.
-				Lormenia.SurveyEngine.Mobile.Dependencies.Load();
-				var context = Create<IRuntimeContext, RuntimeContextStub>();
-				RuntimeContextProvider.SetCurrentContext(context);
-				return context;
-			}
-
-			protected override object Invoke(MethodInfo targetMethod, object[] args)
-			{
-				switch (targetMethod.Name)
-				{
-					case "get_TraverseMode":
-						return TraverseModeType.STATIC;
-					case "get_RespondentLangId":
-						return English;
-					case "GetPlaceholderText":
-						return _placeholderTexts.TryGetValue((IPlaceholder)args[0], out var text) ? text : null;
-					case "SetPlaceholderText":
-						_placeholderTexts[(IPlaceholder)args[0]] = (string)args[1];
-						return null;
-					case "GetDisplayValue":
-						return Answers.TryGetValue((string)args[0], out var value) ? value : null;
-					case "GetResource":
-						return Text((string)args[0]);
-				}
-
-				return targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
-			}
-		}
-
-		/// <summary>
-		/// A Jint engine holding each fragment as the function the survey compiler names it by.
-		/// </summary>
-		private class EngineProvider : IJintEngineProvider
-		{
-			public readonly Engine Engine = new Engine();
-
-			public EngineProvider(params (int Id, string Body)[] fragments)
-			{
-				foreach (var fragment in fragments)
-				{
-					Engine.Execute("function " + CodeFragment.GetFragmentName(fragment.Id) + "() { " + fragment.Body + " }");
-				}
-			}
-
-			public Engine GetEngine() => Engine;
-
-			public void Initialize(JavascriptStandardCode standardCode, IEnumerable<string> includedFiles, IFormInfo formInfo)
-			{
-			}
 		}
 	}
 }

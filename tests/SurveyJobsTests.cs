@@ -32,7 +32,7 @@ namespace Tests
 		/// package of the questionnaire in the project's folder, both as the server stand-in builds
 		/// them, and a new respondent.
 		/// </summary>
-		private static SurveyPageHandler OpenSurvey(string projectId, string questionnaireJson, out Respondent respondent)
+		internal static SurveyPageHandler OpenSurvey(string projectId, string questionnaireJson, out Respondent respondent)
 		{
 			var pathProvider = new SurveyEnginePathProvider(Path.Combine(Path.GetTempPath(), "surveyjobs_" + Guid.NewGuid().ToString("N")), "assets");
 			SurveyEnginePathProvider.SetCurrentPathProvider(pathProvider);
@@ -84,7 +84,7 @@ namespace Tests
 		/// The URL the WebView loads when the page's GET form is submitted: its hidden fields, then
 		/// the answers and the button pressed.
 		/// </summary>
-		private static string Submit(string projectId, string html, string answersAndButton)
+		internal static string Submit(string projectId, string html, string answersAndButton)
 		{
 			var fields = Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
 				.Select(m => Uri.EscapeDataString(m.Groups[1].Value) + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)));
