@@ -9,9 +9,10 @@ using System.Net.Mail;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
-using Android.Content;
+using Android.App;
 using Android.Runtime;
 using com.lormenia.selfcompapp.activities;
+using com.lormenia.selfcompapp.ui;
 using CoreLibrary.App;
 using CoreLibrary.App.Branch;
 using CoreLibrary.App.Logging;
@@ -21,6 +22,7 @@ using CoreLibrary.Scheduler.Job;
 using CoreLibrary.Sychronization;
 using CoreLibrary.Sychronization.Http;
 using CoreLibrary.Sychronization.Task;
+using Host;
 using Lormenia.Capi.Mobile.Common;
 using Lormenia.SurveyEngine.Mobile;
 using Lormenia.SurveyEngine.Mobile.API;
@@ -70,17 +72,23 @@ namespace Tests
             SelfCompMobile.Instance.ResetInitialized();
         }
 
+        /// <summary>
+        /// The link opens the activity its intent filter names, which shows the download's
+        /// progress dialog, then opens the survey.
+        /// </summary>
         [Fact]
         public void DeepLinkActivityDownloadsTheSurveyAndOpensIt()
         {
-            var activity = new DeepLinkActivity
-            {
-                Intent = new Intent().PutExtra(DeepLinkParamKeys.Server, _serverUrl).PutExtra(DeepLinkParamKeys.ProjectId, ProjectId).PutExtra(DeepLinkParamKeys.SelfCompleteToken, LinkToken)
-            };
+            var intent = Phone.LinkIntent("selfcomp://survey?server=" + Uri.EscapeDataString(_serverUrl) + "&projectid=" + ProjectId + "&selfcompletetoken=" + LinkToken);
+            var activity = (Activity)Activator.CreateInstance(Phone.FilterMatch(typeof(DeepLinkActivity).Assembly, intent));
+            activity.Intent = intent;
             AndroidHost.StartedActivities.Clear();
             activity.PerformCreate(null);
+            activity.PerformStart();
+            Assert.True(activity.FragmentManager.Fragments.OfType<DurationProgressDialog>().Single().Dialog.IsShowing);
             RunQueuedSyncTasks();
             AndroidHost.RunMainThreadWork();
+            activity.PerformStop();
             activity.PerformDestroy();
 
             Assert.Equal(typeof(SurveyActivity), Assert.Single(AndroidHost.StartedActivities).Intent.Component.Type);

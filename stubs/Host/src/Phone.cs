@@ -108,6 +108,9 @@ namespace Host
                 case "wait":
                     answer = Wait(rest);
                     break;
+                case "open":
+                    answer = Open(Unquote(rest));
+                    break;
                 default:
                     return "unknown command \"" + verb + "\"; commands: " + Program.Commands;
             }
@@ -186,7 +189,7 @@ namespace Host
             var component = intent.Component;
             if (component == null)
             {
-                return null;
+                return FilterMatch(_app, intent);
             }
 
             if (component.Type != null && typeof(Activity).IsAssignableFrom(component.Type))
@@ -196,6 +199,34 @@ namespace Host
 
             return _app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t)
                 && (t.FullName == component.ClassName || t.GetCustomAttribute<ActivityAttribute>()?.Name == component.ClassName));
+        }
+
+        /// <summary>The user opens a link: the app's activity that takes it starts, and the screen shows as it opens; a link the app does not take opens another app.</summary>
+        private string Open(string url)
+        {
+            var top = Current;
+            Launch(LinkIntent(url), null);
+            if (Current == top)
+            {
+                return null;
+            }
+
+            Step();
+            return Screen.Show(this);
+        }
+
+        /// <summary>What Android hands the apps when the user opens a link (in a browser, a mail or a message): a VIEW intent with the link as its data, from a browsable place, in a new task.</summary>
+        public static Intent LinkIntent(string url) => new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)).AddCategory(Intent.CategoryBrowsable).AddFlags(ActivityFlags.NewTask);
+
+        /// <summary>The app's activity whose [IntentFilter] takes the intent, as Android matches an implicit intent: the filter holds its action, each of its categories and DEFAULT (as for any activity started), and its data's scheme; null if none does.</summary>
+        public static Type FilterMatch(Assembly app, Intent intent)
+        {
+            var categories = (intent.Categories ?? new List<string>()).Append(Intent.CategoryDefault);
+            var scheme = intent.Data?.Scheme;
+            return app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f =>
+                f.Actions.Contains(intent.Action)
+                && categories.All(c => f.Categories?.Contains(c) == true)
+                && (scheme == null ? f.DataScheme == null && f.DataSchemes == null : f.DataScheme == scheme || f.DataSchemes?.Contains(scheme) == true)));
         }
 
         private void Launch(Intent intent, ActivityStart start)

@@ -1,5 +1,7 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
+using com.lormenia.selfcompapp.ui;
 using com.lormenia.selfcompapp.utils;
 using CoreLibrary.App;
 using CoreLibrary.App.Presenters;
@@ -9,18 +11,21 @@ namespace com.lormenia.selfcompapp.activities
     /// <summary>
     /// Downloads the survey a deep link names (server, project and token, as link parameters or
     /// extras), then opens it. Without a server, as when opened from the deep link notification,
-    /// it shows the console.
+    /// it shows the console. A link of the brand's deep link scheme (brand.json) opens it.
     /// </summary>
     [Activity(Label = "com.lormenia.selfcompapp.activities.DeepLinkActivity")]
+    [IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable }, DataScheme = "selfcomp")]
     public class DeepLinkActivity : Activity
     {
         private DeepLinkPresenter _presenter;
+        private DurationProgressDialog _progressDialog;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
             _presenter = new DeepLinkPresenter();
+            _presenter.DeepLinkProjectAddProgress += (sender, e) => RunOnUiThread(() => _progressDialog?.AddProgress(e.AdditionalProgress));
             _presenter.DeepLinkProjectSyncFinished += (sender, e) => RunOnUiThread(() =>
                 _presenter.StartSurvey(
                     () => AndroidUtils.StartNewActivityWithClearBackStack(this, typeof(SurveyActivity), null, Animate.FadeIn),
@@ -37,6 +42,8 @@ namespace com.lormenia.selfcompapp.activities
                 return;
             }
 
+            _progressDialog = DurationProgressDialog.NewInstance(Resource.String.surveyLoading);
+            _progressDialog.Show(FragmentManager, "deeplinkprogress");
             _presenter.StartDeepLink(server, GetDeepLinkParam(DeepLinkParamKeys.ProjectId), GetDeepLinkParam(DeepLinkParamKeys.SelfCompleteToken) ?? "");
         }
 
