@@ -7,6 +7,8 @@ using Clans.Fab;
 using com.lormenia.selfcompapp.fragments;
 using com.lormenia.selfcompapp.ui;
 using com.lormenia.selfcompapp.utils;
+using CoreLibrary.App;
+using CoreLibrary.App.Branch;
 using CoreLibrary.App.Presenters;
 
 namespace com.lormenia.selfcompapp.activities
@@ -54,12 +56,21 @@ namespace com.lormenia.selfcompapp.activities
         }
 
         /// <summary>
-        /// A reminder or alarm notification that opened the app starts its survey from here.
+        /// A reminder or alarm notification that opened the app starts its survey from here, and so
+        /// does a Branch link the user clicked (the default survey).
         /// </summary>
         protected override void OnResume()
         {
             base.OnResume();
+            MainApplication.RegisterBranchCallback(branchData => RunOnUiThread(() =>
+                ((AndroidBranchManager)SelfCompMobile.Instance.GetService<IBranchManager>()).OpenDefaultSurvey(this)));
             Presenter.HandleAppLaunchBySurveyNotification();
+        }
+
+        protected override void OnPause()
+        {
+            MainApplication.UnRegisterBranchCallback();
+            base.OnPause();
         }
 
         protected override void OnDestroy()
