@@ -10,7 +10,10 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using Android.App;
+using Android.Content;
 using Android.Runtime;
+using Android.Views;
+using Android.Widget;
 using com.lormenia.selfcompapp.activities;
 using com.lormenia.selfcompapp.ui;
 using CoreLibrary.App;
@@ -74,27 +77,47 @@ namespace Tests
 
         /// <summary>
         /// The link opens the activity its intent filter names, which shows the download's
-        /// progress dialog, then opens the survey.
+        /// progress dialog, then opens the survey. A link with a token the server does not know
+        /// tells the user before the list shows.
         /// </summary>
         [Fact]
         public void DeepLinkActivityDownloadsTheSurveyAndOpensIt()
         {
-            var intent = Phone.LinkIntent("selfcomp://survey?server=" + Uri.EscapeDataString(_serverUrl) + "&projectid=" + ProjectId + "&selfcompletetoken=" + LinkToken);
-            var activity = (Activity)Activator.CreateInstance(Phone.FilterMatch(typeof(DeepLinkActivity).Assembly, intent));
-            activity.Intent = intent;
-            AndroidHost.StartedActivities.Clear();
-            activity.PerformCreate(null);
-            activity.PerformStart();
+            var activity = OpenLink(LinkToken);
             Assert.True(activity.FragmentManager.Fragments.OfType<DurationProgressDialog>().Single().Dialog.IsShowing);
             RunQueuedSyncTasks();
             AndroidHost.RunMainThreadWork();
             activity.PerformStop();
             activity.PerformDestroy();
-
             Assert.Equal(typeof(SurveyActivity), Assert.Single(AndroidHost.StartedActivities).Intent.Component.Type);
             var entry = new MobileSurveyEntryDataManager().GetSurveyEntry(new AppPrefDataManager().GetPrefInt(AppPrefKeys.CurrentOpenedSurveyEntryId));
             Assert.Equal(ProjectId, entry.ProjectId);
+
+            activity = OpenLink("unknown-token");
+            RunQueuedSyncTasks();
+            AndroidHost.RunMainThreadWork();
+            Assert.Empty(AndroidHost.StartedActivities);
+            var alert = AndroidHost.ShowingDialogs.OfType<AlertDialog>().Last();
+            Assert.Contains(com.lormenia.selfcompapp.Resource.String.deeplink_notification_failure.ToString(), Texts(alert.Window.DecorView));
+            alert.GetButton((int)DialogButtonType.Positive).PerformClick();
+            activity.PerformStop();
+            activity.PerformDestroy();
+            Assert.Equal(typeof(ConsoleActivity), Assert.Single(AndroidHost.StartedActivities).Intent.Component.Type);
         }
+
+        private Activity OpenLink(string token)
+        {
+            var intent = Phone.LinkIntent("selfcomp://survey?server=" + Uri.EscapeDataString(_serverUrl) + "&projectid=" + ProjectId + "&selfcompletetoken=" + token);
+            var activity = (Activity)Activator.CreateInstance(Phone.FilterMatch(typeof(DeepLinkActivity).Assembly, intent));
+            activity.Intent = intent;
+            AndroidHost.StartedActivities.Clear();
+            activity.PerformCreate(null);
+            activity.PerformStart();
+            return activity;
+        }
+
+        private static IEnumerable<string> Texts(View view) => (view is TextView text ? new[] { text.Text } : new string[0])
+            .Concat(view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Texts(group.GetChildAt(i))) : new string[0]);
 
         [Fact]
         public void SyncUploadsRespondentMediaEmailsEventLogsAndBugReports()

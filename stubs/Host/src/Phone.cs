@@ -538,12 +538,7 @@ namespace Host
         /// <summary>The back key: it closes the dialog on top, otherwise the current activity handles it.</summary>
         private string Back()
         {
-            Dialog dialog;
-            lock (AndroidHost.ShowingDialogs)
-            {
-                dialog = AndroidHost.ShowingDialogs.LastOrDefault();
-            }
-
+            var dialog = Screen.Dialogs(this).LastOrDefault();
             if (dialog != null)
             {
                 dialog.OnBackPressed();

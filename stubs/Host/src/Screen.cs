@@ -28,7 +28,7 @@ namespace Host
                 Describe(activity.Window.DecorView, 0, lines);
             }
 
-            foreach (var dialog in Dialogs())
+            foreach (var dialog in Dialogs(phone))
             {
                 lines.Add("-- dialog" + (string.IsNullOrEmpty(dialog.Title) ? string.Empty : " \"" + dialog.Title + "\"") + " --");
                 Describe(dialog.ContentView, 0, lines);
@@ -57,7 +57,7 @@ namespace Host
             error = null;
             var (name, index) = Numbered(target);
 
-            var dialog = Dialogs().LastOrDefault();
+            var dialog = Dialogs(phone).LastOrDefault();
             var root = dialog != null ? dialog.ContentView : phone.Current?.Window.DecorView;
             var views = root == null ? new List<View>() : Shown(root).ToList();
             var matches = views.Where(v => IdName(v) == name).ToList();
@@ -95,11 +95,12 @@ namespace Host
             return root == null ? null : Shown(root).OfType<WebView>().FirstOrDefault(w => w.Html != null);
         }
 
-        private static List<Dialog> Dialogs()
+        /// <summary>The dialogs on the screen: an activity's show with it (a stopped or finished one's are not seen).</summary>
+        internal static List<Dialog> Dialogs(Phone phone)
         {
             lock (AndroidHost.ShowingDialogs)
             {
-                return AndroidHost.ShowingDialogs.ToList();
+                return AndroidHost.ShowingDialogs.Where(d => !(d.Context is Activity owner) || owner == phone.Current).ToList();
             }
         }
 

@@ -24,7 +24,7 @@ namespace CoreLibrary.App.Presenters
 
         public event EventHandler<EventArgs> DeepLinkProjectSyncFinished;
 
-        public event EventHandler<EventArgs> DeepLinkProjectSyncErrored;
+        public event EventHandler<DeepLinkSyncErroredArgs> DeepLinkProjectSyncErrored;
 
         public event EventHandler<EventArgs> MandatoryAppUpdateRequired;
 
@@ -35,6 +35,11 @@ namespace CoreLibrary.App.Presenters
         public class DeepLinkAddProgressArgs : EventArgs
         {
             public int AdditionalProgress { get; set; }
+        }
+
+        public class DeepLinkSyncErroredArgs : EventArgs
+        {
+            public DeepLinkFailType FailType { get; set; }
         }
 
         public bool IsDeepLinkCompleted()
@@ -113,7 +118,7 @@ namespace CoreLibrary.App.Presenters
                 case MessageType.DeepLinkSyncFailed:
                     if (DeepLinkProjectSyncErrored != null)
                     {
-                        DeepLinkProjectSyncErrored.Invoke(this, new EventArgs());
+                        DeepLinkProjectSyncErrored.Invoke(this, new DeepLinkSyncErroredArgs { FailType = param.Get<DeepLinkFailType>(MessageParamKey.DeepLinkFailType) });
                     }
                     break;
                 case MessageType.MandatoryAppUpdateRequired:

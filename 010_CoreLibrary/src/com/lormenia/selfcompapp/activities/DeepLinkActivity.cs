@@ -5,6 +5,7 @@ using com.lormenia.selfcompapp.ui;
 using com.lormenia.selfcompapp.utils;
 using CoreLibrary.App;
 using CoreLibrary.App.Presenters;
+using CoreLibrary.Sychronization.DeepLink;
 
 namespace com.lormenia.selfcompapp.activities
 {
@@ -30,7 +31,7 @@ namespace com.lormenia.selfcompapp.activities
                 _presenter.StartSurvey(
                     () => AndroidUtils.StartNewActivityWithClearBackStack(this, typeof(SurveyActivity), null, Animate.FadeIn),
                     () => AndroidUtils.StartConsoleActivityWithClearBackStack(this)));
-            _presenter.DeepLinkProjectSyncErrored += (sender, e) => RunOnUiThread(() => AndroidUtils.StartConsoleActivityWithClearBackStack(this));
+            _presenter.DeepLinkProjectSyncErrored += (sender, e) => RunOnUiThread(() => ShowFailure(e.FailType));
             _presenter.MandatoryAppUpdateRequired += (sender, e) => RunOnUiThread(() =>
                 AndroidUtils.ShowBlockedAlert(this, _presenter.GetString(Resource.String.progress_Upgrade_required), (s, args) => AndroidUtils.OpenGooglePlayStore(this)));
             _presenter.RegisterMessageSystem();
@@ -45,6 +46,38 @@ namespace com.lormenia.selfcompapp.activities
             _progressDialog = DurationProgressDialog.NewInstance(Resource.String.surveyLoading);
             _progressDialog.Show(FragmentManager, "deeplinkprogress");
             _presenter.StartDeepLink(server, GetDeepLinkParam(DeepLinkParamKeys.ProjectId), GetDeepLinkParam(DeepLinkParamKeys.SelfCompleteToken) ?? "");
+        }
+
+        /// <summary>
+        /// Tells the user the download failed, then shows the list; told here, the failure is not
+        /// told again by the list. A failure is told once (a token fetch may report its own), and a
+        /// required app update is the list's to tell.
+        /// </summary>
+        private void ShowFailure(DeepLinkFailType failType)
+        {
+            if (_progressDialog == null)
+            {
+                return;
+            }
+
+            _progressDialog.Dismiss();
+            _progressDialog = null;
+            if (failType == DeepLinkFailType.MandatoryAppVersionCheckFail)
+            {
+                AndroidUtils.StartConsoleActivityWithClearBackStack(this);
+                return;
+            }
+
+            // Not cancelable: back would leave the user on this empty screen.
+            new AlertDialog.Builder(this)
+                .SetMessage(_presenter.GetString(failType == DeepLinkFailType.ConnectionFailure ? Resource.String.progress_Could_not_connect_to_server : Resource.String.deeplink_notification_failure))
+                .SetCancelable(false)
+                .SetPositiveButton(_presenter.GetString(Resource.String.ok), (sender, e) =>
+                {
+                    DeepLinkSyncUtils.ResetDeepLinkPrefs();
+                    AndroidUtils.StartConsoleActivityWithClearBackStack(this);
+                })
+                .Show();
         }
 
         /// <summary>

@@ -283,9 +283,7 @@ namespace com.lormenia.selfcompapp.fragments
                     messageContent = Presenter.GetString(Resource.String.progress_Could_not_connect_to_server);
                     break;
                 case DeepLinkFailType.GeneralError:
-                    // The settings and survey info calls check the link's token: one the server does
-                    // not know fails there.
-                    if (stage == DeepLinkStage.Settings || stage == DeepLinkStage.SurveyInfo || stage == DeepLinkStage.SurveyList || stage == DeepLinkStage.LocalTimeOut || stage == DeepLinkStage.ServerTimeOut || stage == DeepLinkStage.Sending)
+                    if (stage == DeepLinkStage.SurveyList || stage == DeepLinkStage.LocalTimeOut || stage == DeepLinkStage.ServerTimeOut || stage == DeepLinkStage.Sending)
                     {
                         messageContent = Presenter.GetString(Resource.String.link_is_invalid);
                     }
