@@ -32,6 +32,7 @@ using CoreLibrary.Sychronization.Http;
 using CoreLibrary.Sychronization.Task;
 using Lormenia.SurveyEngine.Mobile.Data;
 using SelfCompApp.Core;
+using SurveyServer;
 using Xunit;
 
 namespace Tests
@@ -380,30 +381,54 @@ namespace Tests
         {
             var entry = AddSurveyEntry("timeout_p", timeoutCount: 1, currentRespondentId: 1);
             new AppPrefDataManager().SetPref(AppPrefKeys.CurrentOpenedSurveyEntryId, entry.Id);
-            var presenter = new SurveyViewPresenter();
-            var modals = 0;
-            presenter.TimeoutTriggered += (sender, args) =>
+            // Its package, as the server stand-in builds it, and the resource files the app downloads beside it.
+            var pathProvider = MultiServerManager.Instance.GetPathProvider(entry.ServerInfoId);
+            var questionnaireFile = Path.Combine(pathProvider.GetProjectPath("timeout_p"), "timeout_p.json");
+            File.WriteAllText(questionnaireFile, "{ \"SurveyInfo\": { \"SurveyName\": \"Timeout\", \"LanguageId\": 9 }, \"Questions\": [ { \"Id\": \"q1\", \"Type\": \"open\", \"Title\": \"Anything to add?\" } ] }");
+            foreach (var file in new SurveyPackageBuilder(Questionnaire.Load(questionnaireFile)).Build())
             {
-                if (args.ShowTimeoutModal)
-                {
-                    Interlocked.Increment(ref modals);
-                }
-            };
-            presenter.RegisterMessageSystem();
+                File.WriteAllBytes(Path.Combine(pathProvider.GetProjectPath("timeout_p"), file.Key), file.Value);
+            }
+
+            foreach (var file in ResourceFilesBuilder.Build())
+            {
+                File.WriteAllBytes(Path.Combine(pathProvider.SurveysRoot, file.Key), file.Value);
+            }
+
+            File.Copy(Path.Combine(SyncJobsTests.RepositoryRoot(), "010_CoreLibrary", "Assets", "StandardCodeWrappers.js"), Path.Combine(pathProvider.SurveysRoot, "StandardCodeWrappers.js"), true);
+            Tortebex.Lormenia.SurveyEngine.Common.ResourceCache.Clear();
+            var survey = new SurveyActivity();
+            survey.PerformCreate(null);
+            survey.PerformStart();
+            survey.PerformResume();
+            DialogFragment timerDialog = null;
+            bool Shown()
+            {
+                AndroidHost.RunMainThreadWork();
+                return (timerDialog = (DialogFragment)survey.FragmentManager.FindFragmentByTag("SurveyTimeoutDialog")) != null;
+            }
+
             try
             {
-                presenter.NotifyTimeout();
-                presenter.StopTimeout();
-                Thread.Sleep(1500);
-                Assert.Equal(0, modals);
+                // Left alone after a tap, the survey asks whether the respondent is still there.
+                survey.OnUserInteraction();
+                Assert.True(WaitFor(Shown, 5));
+                Assert.Contains(timerDialog.Dialog, AndroidHost.ShowingDialogs);
 
-                presenter.ResumeTimeout();
-                Assert.True(WaitFor(() => modals == 1, 5));
+                // Leaving the screen dismisses the question and stops the timeout until the screen shows again.
+                survey.PerformPause();
+                Assert.Null(survey.FragmentManager.FindFragmentByTag("SurveyTimeoutDialog"));
+                Assert.DoesNotContain(timerDialog.Dialog, AndroidHost.ShowingDialogs);
+                Assert.False(WaitFor(Shown, 2));
+
+                survey.PerformResume();
+                Assert.True(WaitFor(Shown, 5));
+                survey.PerformPause();
             }
             finally
             {
-                presenter.ReleaseTimeoutSystem();
-                presenter.UnregisterMessageSystem();
+                survey.PerformStop();
+                survey.PerformDestroy();
             }
         }
 

@@ -908,7 +908,11 @@ namespace Android.App
             _state = state;
             foreach (var fragment in _fragments.ToList())
             {
-                fragment.MoveTo(state, Container(fragment.ContainerId));
+                // A fragment that one moved before it took off (a dialog dismissed in OnPause) stays off, as on Android.
+                if (_fragments.Contains(fragment))
+                {
+                    fragment.MoveTo(state, Container(fragment.ContainerId));
+                }
             }
 
             if (state == 0)
