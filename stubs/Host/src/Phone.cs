@@ -102,6 +102,9 @@ namespace Host
                 case "device":
                     answer = Device(rest);
                     break;
+                case "network":
+                    answer = Network(rest);
+                    break;
                 case "run":
                     answer = RunDue(rest);
                     break;
@@ -352,7 +355,7 @@ namespace Host
             var view = Screen.Find(this, target, out var error);
             if (view == null)
             {
-                return !longPress && TapPage(target) ? null : error;
+                return !longPress && (TapPage(target) || TapLink(target)) ? null : error;
             }
 
             Current?.OnUserInteraction();
@@ -414,6 +417,19 @@ namespace Host
             return true;
         }
 
+        /// <summary>A tap on a link in a text on the screen (a tile's description), named by its text.</summary>
+        private bool TapLink(string target)
+        {
+            var text = Screen.LinkOwner(this, target);
+            if (text == null)
+            {
+                return false;
+            }
+
+            Current?.OnUserInteraction();
+            return text.TapLink(Screen.Numbered(target).name);
+        }
+
         /// <summary>The user types into a text field (of the page too, by its id): it takes the focus and its text becomes the given text.</summary>
         private string TypeText(string rest)
         {
@@ -470,7 +486,7 @@ namespace Host
             return null;
         }
 
-        /// <summary>What the phone's camera, microphone, barcode scanner or location hands back from now on.</summary>
+        /// <summary>What the phone's camera, gallery, microphone, barcode scanner or location hands back from now on.</summary>
         private string Device(string rest)
         {
             var (part, value) = Split(rest);
@@ -482,6 +498,9 @@ namespace Host
                     return null;
                 case "video":
                     AndroidHost.CameraVideoFile = Path.GetFullPath(value);
+                    return null;
+                case "gallery":
+                    AndroidHost.GalleryImageFile = Path.GetFullPath(value);
                     return null;
                 case "microphone":
                     AndroidHost.MicrophoneAudioFile = Path.GetFullPath(value);
@@ -500,8 +519,29 @@ namespace Host
 
                     return "(location takes a latitude and a longitude)";
                 default:
-                    return "(device takes camera, video or microphone and a file, barcode and a text, or location and a latitude and longitude)";
+                    return "(device takes camera, video, gallery or microphone and a file, barcode and a text, or location and a latitude and longitude)";
             }
+        }
+
+        /// <summary>The phone's connection from now on: Wi-Fi, mobile data or none; the app's network callbacks hear of it.</summary>
+        private string Network(string kind)
+        {
+            switch (kind)
+            {
+                case "wifi":
+                case "mobile":
+                    AndroidHost.NetworkConnected = true;
+                    AndroidHost.NetworkType = kind == "wifi" ? Android.Net.ConnectivityType.Wifi : Android.Net.ConnectivityType.Mobile;
+                    break;
+                case "off":
+                    AndroidHost.NetworkConnected = false;
+                    break;
+                default:
+                    return "(network takes wifi, mobile or off)";
+            }
+
+            ((Android.Net.ConnectivityManager)Application.GetSystemService(Context.ConnectivityService)).NotifyNetworkChanged();
+            return null;
         }
 
         /// <summary>The back key: it closes the dialog on top, otherwise the current activity handles it.</summary>

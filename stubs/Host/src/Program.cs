@@ -11,7 +11,7 @@ namespace Host
 {
     public static class Program
     {
-        public const string Commands = "show | tap <view> | tap \"notification <id>\" | hold <view> | pull <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | device <camera|video|microphone|barcode|location> <value> | run [<minutes>] | wait [<seconds>] | reboot | quit";
+        public const string Commands = "show | tap <view> | tap \"notification <id>\" | hold <view> | pull <view> | type <view> <text> | field <name> <value> | submit [<button>] | back | device <camera|video|gallery|microphone|barcode|location> <value> | network <wifi|mobile|off> | run [<minutes>] | wait [<seconds>] | reboot | quit";
 
         public static int Main(string[] args)
         {

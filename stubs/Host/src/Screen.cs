@@ -1,5 +1,5 @@
 // Stands in for the Android host (the phone's screen): what the user sees of the app (views with their ids and
-// texts, a web page's text and form fields, dialogs and notifications), and the view the user points at.
+// texts and links, a web page's text and form fields, dialogs and notifications), and the view the user points at.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,6 +73,16 @@ namespace Host
             }
 
             return matches[index - 1];
+        }
+
+        /// <summary>The text view on the screen that shows the link the user means, by the link's text; "text#2" is the second such link.</summary>
+        public static TextView LinkOwner(Phone phone, string target)
+        {
+            var (name, index) = Numbered(target);
+            var dialog = Dialogs().LastOrDefault();
+            var root = dialog != null ? dialog.ContentView : phone.Current?.Window.DecorView;
+            var matches = root == null ? new List<TextView>() : Shown(root).OfType<TextView>().SelectMany(t => t.Links.Where(l => l == name).Select(l => t)).ToList();
+            return index >= 1 && index <= matches.Count ? matches[index - 1] : null;
         }
 
         /// <summary>The name the user means and which of that name: "name#2" is the second.</summary>
@@ -157,6 +167,11 @@ namespace Host
                 if (view is EditText)
                 {
                     line += " [input]";
+                }
+
+                if (view is TextView linked && linked.Links.Any())
+                {
+                    line += " links: " + string.Join(", ", linked.Links.Select(l => "\"" + l + "\""));
                 }
 
                 if (view is TextView withError && !string.IsNullOrEmpty(withError.Error))

@@ -213,7 +213,7 @@ namespace Android.App
         {
             if (Android.Provider.MediaStore.CanCapture(intent))
             {
-                // The host's camera app: it copies the file it was given and answers.
+                // The host's camera app or gallery: it hands back the file it was given.
                 var result = Android.Provider.MediaStore.Capture(this, intent);
                 if (requestCode.HasValue)
                 {

@@ -551,7 +551,7 @@ namespace Android.Content
         /// <summary>Opens a file: or content: uri that points into the host's files.</summary>
         public Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(PathOf(uri) ?? throw new Java.IO.FileNotFoundException(uri?.ToString()));
 
-        /// <summary>One row for a file: or content: uri of the app's files: its path (_data), name and size; null for other uris.</summary>
+        /// <summary>One row for a file: or content: uri of the app's files or the gallery's pictures: its path (_data), name and size; null for other uris.</summary>
         public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
             var path = PathOf(uri);
@@ -577,7 +577,7 @@ namespace Android.Content
                 return null;
             }
 
-            if (AndroidX.Core.Content.FileProvider.TryResolve(uri, out var path))
+            if (Android.Provider.MediaStore.TryResolve(uri, out var path) || AndroidX.Core.Content.FileProvider.TryResolve(uri, out path))
             {
                 return path;
             }

@@ -1,4 +1,4 @@
-// Stands in for the Android SDK: Android.Provider (device settings and the camera app's capture intents).
+// Stands in for the Android SDK: Android.Provider (device settings, the camera app's capture intents and the gallery's picks).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,7 +48,7 @@ namespace Android.Provider
         }
     }
 
-    /// <summary>The capture intents of the device's camera app, which hands back the file the host gave it.</summary>
+    /// <summary>The capture intents of the device's camera app and the gallery's picks, which hand back the file the host gave them.</summary>
     public static class MediaStore
     {
         public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
@@ -57,16 +57,35 @@ namespace Android.Provider
         public const string ExtraDurationLimit = "android.intent.extra.durationLimit";
         public const string ExtraVideoQuality = "android.intent.extra.videoQuality";
 
-        /// <summary>Whether the camera app takes the intent: a capture intent, on a device whose camera the host gave a file.</summary>
+        private static readonly List<string> Pictures = new List<string>();
+
+        /// <summary>Whether the camera app takes the intent (a capture intent, on a device whose camera the host gave a file), or the gallery (a pick of an image).</summary>
         internal static bool CanCapture(Intent intent)
         {
             return (intent.Action == ActionImageCapture || intent.Action == ActionVideoCapture)
-                && (AndroidHost.CameraImageFile != null || AndroidHost.CameraVideoFile != null);
+                && (AndroidHost.CameraImageFile != null || AndroidHost.CameraVideoFile != null)
+                || intent.Action == Intent.ActionGetContent && intent.Type != null && intent.Type.StartsWith("image/");
         }
 
-        /// <summary>Copies the host's file to the output the intent names (or a new file) and answers with its uri.</summary>
+        /// <summary>Copies the host's file to the output the intent names (or a new file) and answers with its uri; the gallery answers with the content uri of the picture the host gave it.</summary>
         internal static (Result code, Intent data) Capture(Context context, Intent intent)
         {
+            if (intent.Action == Intent.ActionGetContent)
+            {
+                // With no picture the user backs out of the gallery.
+                var picture = AndroidHost.GalleryImageFile;
+                if (picture == null || !File.Exists(picture))
+                {
+                    return (Result.Canceled, null);
+                }
+
+                lock (Pictures)
+                {
+                    Pictures.Add(picture);
+                    return (Result.Ok, new Intent().SetData(Android.Net.Uri.Parse("content://media/external/images/media/" + Pictures.Count)));
+                }
+            }
+
             var source = intent.Action == ActionImageCapture ? AndroidHost.CameraImageFile : AndroidHost.CameraVideoFile;
             if (source == null || !File.Exists(source))
             {
@@ -83,6 +102,21 @@ namespace Android.Provider
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(target)));
             File.Copy(source, target, true);
             return (Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(target))));
+        }
+
+        /// <summary>The file of a picture the gallery handed out, by its content uri.</summary>
+        internal static bool TryResolve(Android.Net.Uri uri, out string path)
+        {
+            path = null;
+            lock (Pictures)
+            {
+                if (uri.ToString().StartsWith("content://media/external/images/media/") && int.TryParse(uri.LastPathSegment, out var number) && number >= 1 && number <= Pictures.Count)
+                {
+                    path = Pictures[number - 1];
+                }
+            }
+
+            return path != null;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for the Android SDK: the device side that the host program drives (folders, the main thread, started activities and services, and what camera, microphone, location and scanner return).
+// Stands in for the Android SDK: the device side that the host program drives (folders, the main thread, started activities and services, and what camera, gallery, microphone, location and scanner return).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,6 +53,9 @@ namespace Android.Runtime
 
         /// <summary>File the microphone recording is copied from.</summary>
         public static string MicrophoneAudioFile { get; set; }
+
+        /// <summary>Picture the gallery hands back when the user picks one.</summary>
+        public static string GalleryImageFile { get; set; }
 
         /// <summary>Value the barcode scanner reads.</summary>
         public static string BarcodeValue { get; set; }

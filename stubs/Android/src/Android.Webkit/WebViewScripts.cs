@@ -2,8 +2,8 @@
 // The page is parsed into a DOM (AngleSharp) and its scripts, inline and linked, run in page order in a
 // JavaScript engine (Jint) that sees `window`, `document` and `location`; DOMContentLoaded
 // follows them. A script that sets location.href loads that url as the browser does, through the
-// client's ShouldOverrideUrlLoading. The host taps page elements (Tap) and types into page fields
-// (TypeInto); the form fields and the page's text are read off the DOM as the scripts left it.
+// client's ShouldOverrideUrlLoading, and so does a tapped link. The host taps page elements (Tap), types into page fields
+// (TypeInto) and fills in form fields (SetField); the form fields and the page's text are read off the DOM as the scripts left it.
 // `document` has the members the page scripts call; its elements are the DOM's own, whose
 // addEventListener needs all three arguments.
 using System;
@@ -112,8 +112,23 @@ namespace Android.Webkit
                 return false;
             }
 
-            Guard(() => element.Dispatch(new Event("click", true, true)));
+            var click = new Event("click", true, true);
+            Guard(() => element.Dispatch(click));
             ParseForm(LiveHtml);
+            var href = click.IsDefaultPrevented ? null : element.Closest("a[href]")?.GetAttribute("href");
+            if (!string.IsNullOrEmpty(href) && !href.StartsWith("#"))
+            {
+                // The browser follows the link: the client may take it over, else the page loads.
+                if (href.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
+                {
+                    RunScript(href.Substring("javascript:".Length));
+                }
+                else if (!_client.ShouldOverrideUrlLoading(this, new Request(Resolve(href), true)))
+                {
+                    LoadUrl(Resolve(href));
+                }
+            }
+
             return true;
         }
 
@@ -136,6 +151,62 @@ namespace Android.Webkit
 
             ParseForm(LiveHtml);
             return true;
+        }
+
+        /// <summary>The user fills in the page's fields of that name in the page itself, where its scripts read them.</summary>
+        private bool SetPageField(string name, string value)
+        {
+            var elements = _document.QuerySelectorAll("input, select, textarea").Where(e => e.GetAttribute("name") == name).ToList();
+            foreach (var element in elements)
+            {
+                switch (element)
+                {
+                    case IHtmlInputElement box when box.Type == "radio" || box.Type == "checkbox":
+                        var picked = (box.GetAttribute("value") ?? "on") == value;
+                        if (picked || box.Type == "radio")
+                        {
+                            box.IsChecked = picked;
+                            if (picked)
+                            {
+                                box.SetAttribute("checked", "checked");
+                            }
+                            else
+                            {
+                                box.RemoveAttribute("checked");
+                            }
+                        }
+
+                        break;
+                    case IHtmlInputElement input:
+                        input.Value = value;
+                        input.SetAttribute("value", value);
+                        break;
+                    case IHtmlTextAreaElement area:
+                        area.Value = value;
+                        area.TextContent = value;
+                        break;
+                    case IHtmlSelectElement list:
+                        foreach (var option in list.Options)
+                        {
+                            option.IsSelected = option.Value == value;
+                            if (option.IsSelected)
+                            {
+                                option.SetAttribute("selected", "selected");
+                            }
+                            else
+                            {
+                                option.RemoveAttribute("selected");
+                            }
+                        }
+
+                        break;
+                }
+
+                Guard(() => element.Dispatch(new Event("change", true, false)));
+            }
+
+            ParseForm(LiveHtml);
+            return elements.Count > 0;
         }
 
         private IElement Element(string target, int index)

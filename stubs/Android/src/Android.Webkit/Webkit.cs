@@ -543,6 +543,16 @@ namespace Android.Webkit
         /// <summary>The user fills in a field: text and lists take the value; a check box or radio button with that value is checked.</summary>
         public void SetField(string name, string value)
         {
+            if (_document != null)
+            {
+                if (!SetPageField(name, value))
+                {
+                    throw new ArgumentException("The page has no field " + name);
+                }
+
+                return;
+            }
+
             var fields = FormFields.Where(f => f.Name == name).ToList();
             if (fields.Count == 0)
             {

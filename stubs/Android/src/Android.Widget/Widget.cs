@@ -91,6 +91,28 @@ namespace Android.Widget
 
         public void Append(string text) => Text = Text + text;
 
+        /// <summary>The links of the text (their texts) that a tap follows: those of its ClickableSpans, with a LinkMovementMethod.</summary>
+        public IEnumerable<string> Links => Spans().Select(s => s.text);
+
+        /// <summary>The user taps the link with that text: its ClickableSpan gets the click, as under a LinkMovementMethod.</summary>
+        public bool TapLink(string text)
+        {
+            var link = Spans().FirstOrDefault(s => s.text == text).span;
+            link?.OnClick(this);
+            return link != null;
+        }
+
+        private IEnumerable<(string text, Android.Text.Style.ClickableSpan span)> Spans()
+        {
+            if (!(MovementMethod is Android.Text.Method.LinkMovementMethod) || !(_text is ISpanned spanned))
+            {
+                return Enumerable.Empty<(string, Android.Text.Style.ClickableSpan)>();
+            }
+
+            return spanned.GetSpans(0, spanned.Length(), Java.Lang.Class.FromType(typeof(Android.Text.Style.ClickableSpan))).Cast<Android.Text.Style.ClickableSpan>()
+                .Select(s => (_text.ToString().Substring(spanned.GetSpanStart(s), spanned.GetSpanEnd(s) - spanned.GetSpanStart(s)).Trim(), s)).ToList();
+        }
+
         public void SetTextColor(Color color) => CurrentTextColor = color;
 
         public void SetTextColor(int color) => CurrentTextColor = new Color(color);

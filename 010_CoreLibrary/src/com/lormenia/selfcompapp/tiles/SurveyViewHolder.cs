@@ -299,9 +299,7 @@ namespace com.lormenia.selfcompapp.tiles
             }
 
             _lblSurveyDescription.Visibility = ViewStates.Visible;
-            // ToString drops the spans, including the clickable link spans made in
-            // CreateStyledHtml.
-            _lblSurveyDescription.SetText(CreateStyledHtml(description).ToString(), TextView.BufferType.Spannable);
+            _lblSurveyDescription.SetText(CreateStyledHtml(description), TextView.BufferType.Spannable);
             _lblSurveyDescription.MovementMethod = LinkMovementMethod.Instance;
             _lblSurveyDescription.ContentDescription = SelfCompApp.LblDescription(surveyEntry.Id);
         }
