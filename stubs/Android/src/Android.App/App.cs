@@ -908,7 +908,7 @@ namespace Android.App
             _state = state;
             foreach (var fragment in _fragments.ToList())
             {
-                // A fragment that one moved before it took off (a dialog dismissed in OnPause) stays off, as on Android.
+                // A fragment that another removed as it moved (a dialog dismissed in OnPause) stays removed, as on Android.
                 if (_fragments.Contains(fragment))
                 {
                     fragment.MoveTo(state, Container(fragment.ContainerId));
