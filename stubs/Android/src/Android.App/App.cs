@@ -213,7 +213,7 @@ namespace Android.App
         {
             if (Android.Provider.MediaStore.CanCapture(intent))
             {
-                // The host's camera app: it copies the file it was given and answers.
+                // The host's camera app or gallery: it hands back the file it was given.
                 var result = Android.Provider.MediaStore.Capture(this, intent);
                 if (requestCode.HasValue)
                 {
@@ -908,7 +908,11 @@ namespace Android.App
             _state = state;
             foreach (var fragment in _fragments.ToList())
             {
-                fragment.MoveTo(state, Container(fragment.ContainerId));
+                // A fragment that another removed as it moved (a dialog dismissed in OnPause) stays removed, as on Android.
+                if (_fragments.Contains(fragment))
+                {
+                    fragment.MoveTo(state, Container(fragment.ContainerId));
+                }
             }
 
             if (state == 0)
