@@ -278,18 +278,21 @@ namespace Tests
         {
             AndroidHost.MicrophoneAudioFile = HostFile("sound.m4a", new byte[] { 1, 2, 3 });
             AndroidHost.CameraVideoFile = HostFile("clip.mp4", new byte[] { 4, 5, 6, 7 });
-            var web = OpenSurveyScreen("[ { \"Id\": \"q8\", \"Type\": \"audio\", \"Title\": \"Record a short comment.\" }, { \"Id\": \"q9\", \"Type\": \"video\", \"Title\": \"Record a short video.\" } ]");
+            var web = OpenSurveyScreen("[ { \"Id\": \"q8\", \"Type\": \"audio\", \"Title\": \"Record a short comment.\" }, { \"Id\": \"q9\", \"Type\": \"video\", \"Title\": \"Record a short video.\", \"MaxDurationInSeconds\": 20 } ]");
             var mediaUploads = new MediaUploadDataManager(_pathProvider);
 
-            PageLoads(web, "mobile://upload?qid=q8&type=audio&minDurationInSeconds=1&maxDurationInSeconds=30");
-            Record(Resource.Id.audio_capture_btn_record);
+            // The page's record button asks for the durations of the questionnaire (left out: the defaults).
+            Assert.True(web.Tap(".cf-media-upload__upload-button"));
+            Record(Resource.Id.audio_capture_btn_record, 30);
             var audio = mediaUploads.GetMediaUploads(ProjectId).Single();
             var audioPath = _pathProvider.GetAudioUploadPath(ProjectId, audio.MediaId);
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(audioPath));
             Assert.Contains("__SetUploadedAudio('q8','" + audio.MediaId + "','" + audioPath + "','00:01')", web.ExecutedJavascript);
 
-            PageLoads(web, "mobile://upload?qid=q9&type=video&minDurationInSeconds=1&maxDurationInSeconds=30");
-            Record(Resource.Id.video_recording_btn_record);
+            web.Tap("Next");
+            Assert.True(WaitFor(() => web.PageText.Contains("Record a short video.")));
+            Assert.True(web.Tap(".cf-media-upload__upload-button"));
+            Record(Resource.Id.video_recording_btn_record, 20);
             var video = mediaUploads.GetMediaUploads(ProjectId).Single(m => m.MediaId != audio.MediaId);
             var videoPath = _pathProvider.GetVideoUploadPath(ProjectId, video.MediaId);
             Assert.Equal(new byte[] { 4, 5, 6, 7 }, File.ReadAllBytes(videoPath));
@@ -303,9 +306,10 @@ namespace Tests
         /// The activity the survey screen started, as the host runs it: record is tapped, and tapped
         /// again a second later; its result goes back to the survey screen.
         /// </summary>
-        private void Record(int recordButtonId)
+        private void Record(int recordButtonId, int maxDuration)
         {
             var start = TakeStartedActivity();
+            Assert.Equal(maxDuration, start.Intent.GetIntExtra("MaxDuration", 0));
 
             var recorder = (Activity)Activator.CreateInstance(start.Intent.Component.Type);
             recorder.Intent = start.Intent;

@@ -42,7 +42,8 @@ namespace SurveyServer
     /// f("q3").set(f("q1").get()), or loop: its Questions asked once for each of its Answers.
     /// Answers are the choices (columns of a grid), Rows the grid's rows. Condition asks the
     /// question only when it holds, e.g. "q1 = 1" (answer 1 of q1 chosen). A numeric answer must
-    /// be a number.
+    /// be a number. An audio or video question records for at least MinDurationInSeconds and at
+    /// most MaxDurationInSeconds (left out: 2 and 30, the app's own defaults for a recording).
     /// </summary>
     public class QuestionnaireQuestion
     {
@@ -54,6 +55,8 @@ namespace SurveyServer
         public bool Required { get; set; }
         public string Condition { get; set; }
         public string Script { get; set; }
+        public int MinDurationInSeconds { get; set; } = 2;
+        public int MaxDurationInSeconds { get; set; } = 30;
         public List<QuestionnaireQuestion> Questions { get; set; } = new List<QuestionnaireQuestion>();
     }
 

@@ -422,6 +422,17 @@ namespace SurveyServer
             }
 
             model.Required = question.Required;
+            if (model is AudioUploadQuestionModel audio)
+            {
+                audio.MinDurationInSeconds = question.MinDurationInSeconds;
+                audio.MaxDurationInSeconds = question.MaxDurationInSeconds;
+            }
+            else if (model is VideoUploadQuestionModel video)
+            {
+                video.MinDurationInSeconds = question.MinDurationInSeconds;
+                video.MaxDurationInSeconds = question.MaxDurationInSeconds;
+            }
+
             visual.Model = model;
             visual.InputLayout = question.Type == "grid"
                 ? (InputLayout)new GridLayout(varCol.Dir, AnswerDir(question.Answers.Count), 0, 0, false, null, null, null, true, false, "grid", null, null, null, 0, false, null, null, 0, 0, false)
