@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.App;
+using BitmapFactory = Android.Graphics.BitmapFactory;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -24,6 +25,7 @@ using Lormenia.SurveyEngine.Mobile.Data.Model;
 using Lormenia.SurveyEngine.Platform.Android;
 using SurveyServer;
 using Tortebex.Lormenia.SurveyEngine.Common;
+using SkiaSharp;
 using Xunit;
 
 namespace Tests
@@ -161,9 +163,6 @@ namespace Tests
             }
         }
 
-        /// <summary>What the page's script does: it loads the URL, which the WebView offers to its client.</summary>
-        private static void PageLoads(SurveyEngineWebView web, string url) => web.WebViewClient.ShouldOverrideUrlLoading(web, url);
-
         /// <summary>The activity the app asked to start, taken off the host's list.</summary>
         private static ActivityStart TakeStartedActivity()
         {
@@ -203,15 +202,29 @@ namespace Tests
         [Fact]
         public void PhotoQuestion_CameraPictureIsSavedQueuedForUpload_AndThePageShowsIt()
         {
-            // A 768x512 PNG as the camera's picture.
-            var png = new byte[64];
-            new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 3, 0, 0, 0, 2, 0 }.CopyTo(png, 0);
+            // The camera's picture: a 1280x960 PNG of a grainy gradient, far over the size limit (with
+            // no server limits set, 200 KB and 640x480).
+            var photo = new SKBitmap(1280, 960);
+            var grain = new Random(7);
+            for (var y = 0; y < photo.Height; y++)
+            {
+                for (var x = 0; x < photo.Width; x++)
+                {
+                    photo.SetPixel(x, y, new SKColor((byte)(x / 8 + grain.Next(4)), (byte)(y / 6 + grain.Next(4)), (byte)grain.Next(4)));
+                }
+            }
+
+            var png = photo.Encode(SKEncodedImageFormat.Png, 100).ToArray();
+            Assert.True(png.Length > 200 * 1024);
             AndroidHost.CameraImageFile = HostFile("photo.png", png);
             var web = OpenSurveyScreen("[ { \"Id\": \"q7\", \"Type\": \"image\", \"Title\": \"Take a photo of your phone.\" }, { \"Id\": \"q8\", \"Type\": \"open\", \"Title\": \"Anything else?\" } ]");
             Assert.Contains("\"questionId\":\"q7\"", web.Html);
 
-            // The page's photo button, for a camera-only question: the camera hands back its picture.
-            PageLoads(web, "mobile://upload?qid=q7&type=image&cameraOnly=true");
+            // The page's photo button offers the camera or the gallery; the camera hands back its picture.
+            Assert.True(web.Tap(".cf-image-upload-answer__upload-button"));
+            Dialog dialog = null;
+            Assert.True(WaitFor(() => (dialog = AndroidHost.ShowingDialogs.LastOrDefault()) != null));
+            Views(dialog.ContentView).OfType<TextView>().Single(t => t.Text == "Take photo").PerformClick();
             string script = null;
             Assert.True(WaitFor(() => (script = web.ExecutedJavascript.FirstOrDefault(j => j.StartsWith("__SetUploadedImage"))) != null));
             var images = new ImageUploadDataManager(_pathProvider);
@@ -221,7 +234,13 @@ namespace Tests
             Assert.False(image.IsUploaded);
             var imagePath = _pathProvider.GetImageUploadPath(ProjectId, image.ImageId);
             Assert.True(File.Exists(imagePath));
-            Assert.True(File.Exists(_pathProvider.GetImageUploadThumbPath(ProjectId, image.ImageId)));
+            // Reduced to the limits, with a thumbnail of the thumbnail size.
+            Assert.True(new FileInfo(imagePath).Length <= 200 * 1024);
+            var size = new BitmapFactory.Options { InJustDecodeBounds = true };
+            BitmapFactory.DecodeFile(imagePath, size);
+            Assert.Equal((640, 480, "image/jpeg"), (size.OutWidth, size.OutHeight, size.OutMimeType));
+            BitmapFactory.DecodeFile(_pathProvider.GetImageUploadThumbPath(ProjectId, image.ImageId), size);
+            Assert.Equal((100, 75), (size.OutWidth, size.OutHeight));
             Assert.Equal("__SetUploadedImage('q7','" + image.ImageId + "','" + imagePath + "')", script);
 
             // The page's script sends the image id as the question's answer; back on the page, the
