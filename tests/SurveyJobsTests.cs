@@ -96,6 +96,11 @@ namespace Tests
 			return Regex.Match(html, "\"questionId\":\"([^\"]*)\"").Groups[1].Value;
 		}
 
+		private static int ProgressOf(string html)
+		{
+			return int.Parse(Regex.Match(html, "\"progress\":(\\d+)").Groups[1].Value);
+		}
+
 		[Fact]
 		public void TakeSurvey_RequiredError_Forward_Back_AndEnd_StoreTheRespondentAndAnswers()
 		{
@@ -216,16 +221,18 @@ namespace Tests
 			handler.SurveyPageReady += (html, navigation) => page = html;
 			handler.RenderFirstPage(SurveyPageRenderingMode.Desktop);
 
-			Assert.Equal("q1", QuestionOf(page));
+			// The loop is half the survey's pages: progress grows with each iteration, and back
+			// takes off what the page added.
+			Assert.Equal(("q1", 25), (QuestionOf(page), ProgressOf(page)));
 			handler.ProcessUrl(Submit(projectId, page, "q1=Calls&__fwd=1"));
 			// The second iteration asks q1 again, without the first one's answer.
-			Assert.Equal("q1", QuestionOf(page));
+			Assert.Equal(("q1", 50), (QuestionOf(page), ProgressOf(page)));
 			Assert.Contains("\"value\":null", page);
 			handler.ProcessUrl(Submit(projectId, page, "q1=Reading&__fwd=1"));
-			Assert.Equal("q2", QuestionOf(page));
+			Assert.Equal(("q2", 100), (QuestionOf(page), ProgressOf(page)));
 			// Back from after the loop returns to its last iteration.
 			handler.ProcessUrl(Submit(projectId, page, "__bck=1"));
-			Assert.Equal("q1", QuestionOf(page));
+			Assert.Equal(("q1", 50), (QuestionOf(page), ProgressOf(page)));
 			Assert.Contains("\"value\":\"Reading\"", page);
 
 			var answers = new ResponseSetDataManager().GetResponseTable(projectId, respondent.RespondentId);

@@ -58,6 +58,13 @@ namespace SurveyServer
         private ArrayList _loopIdents;
 
         /// <summary>
+        /// The pages of the survey in its order (a loop's pages counted once), and how many of them
+        /// are added so far: the progress bar's steps.
+        /// </summary>
+        private int _pageCount;
+        private int _pagesAdded;
+
+        /// <summary>
         /// Per other language, the questionnaire's texts with their translations.
         /// </summary>
         private readonly Dictionary<int, Dictionary<string, string>> _translations = new Dictionary<int, Dictionary<string, string>>();
@@ -119,6 +126,7 @@ namespace SurveyServer
             // and the app takes as the interview's end.
             _exit = AddState(new FSM_State((int)StateMachine.StateId.SYS_EXIT), new FSM_Exit());
             var section = new FSM_Section(_fsm, TraverseOrderType.INORDER) { Name = "main" };
+            _pageCount = Math.Max(1, PageCount(_questionnaire.Questions));
             foreach (var question in _questionnaire.Questions)
             {
                 section.AddState(AddQuestion(question, section, section.States.Length));
@@ -232,10 +240,21 @@ namespace SurveyServer
                 return AddLoop(question, section, index);
             }
 
-            // The share of the survey done once this page is answered, which the progress bar shows;
-            // navigation type 4 gives the page a next and a back button (the engine leaves the first
-            // page only the next one).
-            var page = new FSM_Page { ProgressFraction = (index + 1.0) / _questionnaire.Questions.Count, NavType = 4 };
+            // The share of the survey done once this page is answered, which the progress bar shows,
+            // and the page's own share (which going back takes off); inside a loop the page is one
+            // step of the loop's share, taken once per iteration. Navigation type 4 gives the page
+            // a next and a back button (the engine leaves the first page only the next one).
+            var page = new FSM_Page { NavType = 4 };
+            if (_loopIdents == null)
+            {
+                page.ProgressFraction = ++_pagesAdded / (double)_pageCount;
+                page.RelativeProgressFraction = 1.0 / _pageCount;
+            }
+            else
+            {
+                page.RelativeProgressFraction = 1;
+            }
+
             FSM_State display;
             IVisualStmt statement;
             if (question.Type == "info")
@@ -324,6 +343,14 @@ namespace SurveyServer
                 Dir = AnswerDir(question.Answers.Count),
                 Decl = new NormalDeclarator(question.Id, _loopIdents, AnswerDomain(question.Answers), Text(question.Title), DeclSpecifiers.CODED, 0, 0, Text(question.Title), null)
             };
+            if (_loopIdents == null)
+            {
+                // The loop's pages are its share of the survey, spread over its iterations.
+                loop.NumberOfQuestionsInLoop = PageCount(question.Questions);
+                loop.RelativeProgressFraction = loop.NumberOfQuestionsInLoop / (double)_pageCount;
+                _pagesAdded += loop.NumberOfQuestionsInLoop;
+            }
+
             var body = new FSM_Section(_fsm, TraverseOrderType.INORDER) { Name = question.Id };
             var outerLoopIdents = _loopIdents;
             _loopIdents = new ArrayList(outerLoopIdents ?? new ArrayList()) { question.Id };
@@ -338,6 +365,11 @@ namespace SurveyServer
             body.BckExitState.Actions.Add(new FSM_Jmp(loopState));
             _questionStmtMap[question.Id] = loop;
             return loopState;
+        }
+
+        private static int PageCount(IEnumerable<QuestionnaireQuestion> questions)
+        {
+            return questions.Sum(q => q.Type == "script" ? 0 : q.Type == "loop" ? PageCount(q.Questions) : 1);
         }
 
         /// <summary>
