@@ -317,6 +317,11 @@ namespace Tests
             Assert.Equal(new byte[] { 4, 5, 6, 7 }, File.ReadAllBytes(videoPath));
             Assert.Contains("__SetUploadedVideo('q9','" + video.MediaId + "','" + videoPath + "','00:01')", web.ExecutedJavascript);
 
+            // The recorded video on the page plays in the app's player.
+            Assert.True(web.Tap(".cf-video-player"));
+            var player = TakeStartedActivity();
+            Assert.Equal((typeof(VideoViewActivity), videoPath), (player.Intent.Component.Type, player.Intent.GetStringExtra("path")));
+
             Assert.Equal(new[] { ("q8", MediaUploadType.Audio), ("q9", MediaUploadType.Video) }, new[] { audio, video }.Select(m => (m.QuestionId, m.MediaType)));
             Assert.All(new[] { audio, video }, m => Assert.False(m.IsUploaded));
         }

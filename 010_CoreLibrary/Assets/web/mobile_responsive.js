@@ -20,8 +20,12 @@
         }
     }
 
-    function setUploadedMedia(questionId, mediaId, length) {
+    function setUploadedMedia(questionId, mediaId, filePath, length) {
         window.Lormenia.values[questionId] = mediaId;
+        var player = document.querySelector('#' + questionId + ' audio, #' + questionId + ' video');
+        if (player) {
+            player.setAttribute('src', filePath);
+        }
         var label = document.querySelector('#' + questionId + ' .cf-audio-preview__duration-label, #' + questionId + ' .cf-video-preview__duration-label');
         if (label) {
             label.textContent = length;
@@ -54,25 +58,26 @@
     };
 
     window.__SetUploadedAudio = function (questionId, uploadId, filePath, length) {
-        setUploadedMedia(questionId, uploadId, length);
+        setUploadedMedia(questionId, uploadId, filePath, length);
     };
 
     window.__SetUploadedVideo = function (questionId, uploadId, filePath, length) {
-        setUploadedMedia(questionId, uploadId, length);
+        setUploadedMedia(questionId, uploadId, filePath, length);
     };
 
     window.__SetCapturedCode = function (questionId, capturedCode) {
         document.getElementById(questionId + '_input').value = capturedCode;
     };
 
-    // The page's audio and video play in the app's player.
+    // The page's audio and video play in the app's player, once they have a file (a recording
+    // made on the page gets its file then).
     window.__processMediaTags = function (platform, appUri) {
-        each(document.querySelectorAll('audio[src], video[src]'), function (media) {
-            if (media.getAttribute('src')) {
-                onTap(media, function () {
+        each(document.querySelectorAll('audio, video'), function (media) {
+            onTap(media, function () {
+                if (media.getAttribute('src')) {
                     load('mobile://play?' + media.tagName.toLowerCase() + '=' + encodeURIComponent(media.getAttribute('src')) + '&externalApp=false');
-                });
-            }
+                }
+            });
         });
     };
 
