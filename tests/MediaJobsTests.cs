@@ -340,7 +340,7 @@ namespace Tests
             recorder.PerformCreate(null);
             recorder.PerformStart();
             recorder.PerformResume();
-            var record = recorder.FindViewById<Button>(recordButtonId);
+            var record = recorder.FindViewById<View>(recordButtonId);
             record.PerformClick();
             Thread.Sleep(1100);
             record.PerformClick();

@@ -144,6 +144,12 @@ namespace com.lormenia.selfcompapp
 			// aapt resource value: 0x7F080004
 			public const int audio_capture_btn_record = 2131230724;
 			
+			// aapt resource value: 0x7F080080
+			public const int audio_capture_duration = 2131230848;
+			
+			// aapt resource value: 0x7F080081
+			public const int audio_capture_graph = 2131230849;
+			
 			// aapt resource value: 0x7F080005
 			public const int btnDownload = 2131230725;
 			
@@ -299,6 +305,9 @@ namespace com.lormenia.selfcompapp
 			
 			// aapt resource value: 0x7F080038
 			public const int video_recording_btn_record = 2131230776;
+			
+			// aapt resource value: 0x7F080082
+			public const int video_recording_duration = 2131230850;
 			
 			// aapt resource value: 0x7F080039
 			public const int video_recording_preview = 2131230777;

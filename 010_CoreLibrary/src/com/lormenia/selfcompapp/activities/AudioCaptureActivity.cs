@@ -1,8 +1,8 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Widget;
 using com.lormenia.selfcompapp.mediaupload;
+using com.lormenia.selfcompapp.ui;
 using CoreLibrary.App.Presenters;
 
 namespace com.lormenia.selfcompapp.activities
@@ -36,11 +36,21 @@ namespace com.lormenia.selfcompapp.activities
                 Finish();
             });
 
+            // The level graph and the duration bar follow the recording as the timer ticks.
+            var graph = FindViewById<AudioAmplitudeGraphView>(Resource.Id.audio_capture_graph);
+            var durationBar = FindViewById<DurationProgressBar>(Resource.Id.audio_capture_duration);
+            durationBar.Init(_audioRecordManager.MaxDuration, _audioRecordManager.MinDuration);
+            _audioRecordManager.OnAudioUpdated += (sender, length) =>
+            {
+                graph.UpdateAmpList(_audioRecordManager.Power());
+                durationBar.SetProgress(length);
+            };
+
             _presenter = new AudioCapturePresenter();
             _presenter.MandatoryAudioStopRequired += (sender, e) => RunOnUiThread(_audioRecordManager.StopRecord);
             _presenter.RegisterMessageSystem();
 
-            FindViewById<Button>(Resource.Id.audio_capture_btn_record).Click += (sender, e) =>
+            FindViewById<TintImageButton>(Resource.Id.audio_capture_btn_record).Click += (sender, e) =>
             {
                 if (_audioRecordManager.CurrentAudioState == AudioRecordManager.AudioState.NotStarted)
                 {

@@ -3,6 +3,7 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using com.lormenia.selfcompapp.mediaupload;
+using com.lormenia.selfcompapp.ui;
 using CoreLibrary.App.Presenters;
 using CoreLibrary.Utils;
 
@@ -18,6 +19,7 @@ namespace com.lormenia.selfcompapp.activities
     {
         private VideoCapturePresenter _presenter;
         private VideoCamera _videoCamera;
+        private MediaOrientationListener _orientationListener;
         private IntervalTimer _recordingTimer;
         private int _recordingLength;
         private bool _isRecording;
@@ -28,13 +30,20 @@ namespace com.lormenia.selfcompapp.activities
             SetContentView(Resource.Layout.activity_video_recording);
 
             _videoCamera = new VideoCamera(this, FindViewById<FrameLayout>(Resource.Id.video_recording_preview));
-            _recordingTimer = new IntervalTimer(length => _recordingLength = length, () => RunOnUiThread(StopRecording));
+            _orientationListener = new MediaOrientationListener(this, _videoCamera);
+            var durationBar = FindViewById<DurationProgressBar>(Resource.Id.video_recording_duration);
+            durationBar.Init(_videoCamera.MaxDuration, _videoCamera.MinDuration);
+            _recordingTimer = new IntervalTimer(length =>
+            {
+                _recordingLength = length;
+                durationBar.SetProgress(length);
+            }, () => RunOnUiThread(StopRecording));
 
             _presenter = new VideoCapturePresenter();
             _presenter.MandatoryVideoStopRequired += (sender, e) => RunOnUiThread(StopRecording);
             _presenter.RegisterMessageSystem();
 
-            FindViewById<Button>(Resource.Id.video_recording_btn_record).Click += (sender, e) =>
+            FindViewById<TintImageButton>(Resource.Id.video_recording_btn_record).Click += (sender, e) =>
             {
                 if (!_isRecording)
                 {
@@ -55,10 +64,13 @@ namespace com.lormenia.selfcompapp.activities
         {
             base.OnResume();
             _videoCamera.StartCamera();
+            // The preview turns with the device while the screen is shown.
+            _orientationListener.Enable();
         }
 
         protected override void OnPause()
         {
+            _orientationListener.Disable();
             _videoCamera.StopCamera();
             base.OnPause();
         }
