@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.App;
+using BitmapFactory = Android.Graphics.BitmapFactory;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -24,6 +25,7 @@ using Lormenia.SurveyEngine.Mobile.Data.Model;
 using Lormenia.SurveyEngine.Platform.Android;
 using SurveyServer;
 using Tortebex.Lormenia.SurveyEngine.Common;
+using SkiaSharp;
 using Xunit;
 
 namespace Tests
@@ -161,9 +163,6 @@ namespace Tests
             }
         }
 
-        /// <summary>What the page's script does: it loads the URL, which the WebView offers to its client.</summary>
-        private static void PageLoads(SurveyEngineWebView web, string url) => web.WebViewClient.ShouldOverrideUrlLoading(web, url);
-
         /// <summary>The activity the app asked to start, taken off the host's list.</summary>
         private static ActivityStart TakeStartedActivity()
         {
@@ -203,15 +202,29 @@ namespace Tests
         [Fact]
         public void PhotoQuestion_CameraPictureIsSavedQueuedForUpload_AndThePageShowsIt()
         {
-            // A 768x512 PNG as the camera's picture.
-            var png = new byte[64];
-            new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 3, 0, 0, 0, 2, 0 }.CopyTo(png, 0);
+            // The camera's picture: a 1280x960 PNG of a grainy gradient, far over the size limit (with
+            // no server limits set, 200 KB and 640x480).
+            var photo = new SKBitmap(1280, 960);
+            var grain = new Random(7);
+            for (var y = 0; y < photo.Height; y++)
+            {
+                for (var x = 0; x < photo.Width; x++)
+                {
+                    photo.SetPixel(x, y, new SKColor((byte)(x / 8 + grain.Next(4)), (byte)(y / 6 + grain.Next(4)), (byte)grain.Next(4)));
+                }
+            }
+
+            var png = photo.Encode(SKEncodedImageFormat.Png, 100).ToArray();
+            Assert.True(png.Length > 200 * 1024);
             AndroidHost.CameraImageFile = HostFile("photo.png", png);
             var web = OpenSurveyScreen("[ { \"Id\": \"q7\", \"Type\": \"image\", \"Title\": \"Take a photo of your phone.\" }, { \"Id\": \"q8\", \"Type\": \"open\", \"Title\": \"Anything else?\" } ]");
             Assert.Contains("\"questionId\":\"q7\"", web.Html);
 
-            // The page's photo button, for a camera-only question: the camera hands back its picture.
-            PageLoads(web, "mobile://upload?qid=q7&type=image&cameraOnly=true");
+            // The page's photo button offers the camera or the gallery; the camera hands back its picture.
+            Assert.True(web.Tap(".cf-image-upload-answer__upload-button"));
+            Dialog dialog = null;
+            Assert.True(WaitFor(() => (dialog = AndroidHost.ShowingDialogs.LastOrDefault()) != null));
+            Views(dialog.ContentView).OfType<TextView>().Single(t => t.Text == "Take photo").PerformClick();
             string script = null;
             Assert.True(WaitFor(() => (script = web.ExecutedJavascript.FirstOrDefault(j => j.StartsWith("__SetUploadedImage"))) != null));
             var images = new ImageUploadDataManager(_pathProvider);
@@ -221,7 +234,13 @@ namespace Tests
             Assert.False(image.IsUploaded);
             var imagePath = _pathProvider.GetImageUploadPath(ProjectId, image.ImageId);
             Assert.True(File.Exists(imagePath));
-            Assert.True(File.Exists(_pathProvider.GetImageUploadThumbPath(ProjectId, image.ImageId)));
+            // Reduced to the limits, with a thumbnail of the thumbnail size.
+            Assert.True(new FileInfo(imagePath).Length <= 200 * 1024);
+            var size = new BitmapFactory.Options { InJustDecodeBounds = true };
+            BitmapFactory.DecodeFile(imagePath, size);
+            Assert.Equal((640, 480, "image/jpeg"), (size.OutWidth, size.OutHeight, size.OutMimeType));
+            BitmapFactory.DecodeFile(_pathProvider.GetImageUploadThumbPath(ProjectId, image.ImageId), size);
+            Assert.Equal((100, 75), (size.OutWidth, size.OutHeight));
             Assert.Equal("__SetUploadedImage('q7','" + image.ImageId + "','" + imagePath + "')", script);
 
             // The page's script sends the image id as the question's answer; back on the page, the
@@ -278,22 +297,30 @@ namespace Tests
         {
             AndroidHost.MicrophoneAudioFile = HostFile("sound.m4a", new byte[] { 1, 2, 3 });
             AndroidHost.CameraVideoFile = HostFile("clip.mp4", new byte[] { 4, 5, 6, 7 });
-            var web = OpenSurveyScreen("[ { \"Id\": \"q8\", \"Type\": \"audio\", \"Title\": \"Record a short comment.\" }, { \"Id\": \"q9\", \"Type\": \"video\", \"Title\": \"Record a short video.\" } ]");
+            var web = OpenSurveyScreen("[ { \"Id\": \"q8\", \"Type\": \"audio\", \"Title\": \"Record a short comment.\" }, { \"Id\": \"q9\", \"Type\": \"video\", \"Title\": \"Record a short video.\", \"MaxDurationInSeconds\": 20 } ]");
             var mediaUploads = new MediaUploadDataManager(_pathProvider);
 
-            PageLoads(web, "mobile://upload?qid=q8&type=audio&minDurationInSeconds=1&maxDurationInSeconds=30");
-            Record(Resource.Id.audio_capture_btn_record);
+            // The page's record button asks for the durations of the questionnaire (left out: the defaults).
+            Assert.True(web.Tap(".cf-media-upload__upload-button"));
+            Record(Resource.Id.audio_capture_btn_record, 30);
             var audio = mediaUploads.GetMediaUploads(ProjectId).Single();
             var audioPath = _pathProvider.GetAudioUploadPath(ProjectId, audio.MediaId);
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(audioPath));
             Assert.Contains("__SetUploadedAudio('q8','" + audio.MediaId + "','" + audioPath + "','00:01')", web.ExecutedJavascript);
 
-            PageLoads(web, "mobile://upload?qid=q9&type=video&minDurationInSeconds=1&maxDurationInSeconds=30");
-            Record(Resource.Id.video_recording_btn_record);
+            web.Tap("Next");
+            Assert.True(WaitFor(() => web.PageText.Contains("Record a short video.")));
+            Assert.True(web.Tap(".cf-media-upload__upload-button"));
+            Record(Resource.Id.video_recording_btn_record, 20);
             var video = mediaUploads.GetMediaUploads(ProjectId).Single(m => m.MediaId != audio.MediaId);
             var videoPath = _pathProvider.GetVideoUploadPath(ProjectId, video.MediaId);
             Assert.Equal(new byte[] { 4, 5, 6, 7 }, File.ReadAllBytes(videoPath));
             Assert.Contains("__SetUploadedVideo('q9','" + video.MediaId + "','" + videoPath + "','00:01')", web.ExecutedJavascript);
+
+            // The recorded video on the page plays in the app's player.
+            Assert.True(web.Tap(".cf-video-player"));
+            var player = TakeStartedActivity();
+            Assert.Equal((typeof(VideoViewActivity), videoPath), (player.Intent.Component.Type, player.Intent.GetStringExtra("path")));
 
             Assert.Equal(new[] { ("q8", MediaUploadType.Audio), ("q9", MediaUploadType.Video) }, new[] { audio, video }.Select(m => (m.QuestionId, m.MediaType)));
             Assert.All(new[] { audio, video }, m => Assert.False(m.IsUploaded));
@@ -303,16 +330,17 @@ namespace Tests
         /// The activity the survey screen started, as the host runs it: record is tapped, and tapped
         /// again a second later; its result goes back to the survey screen.
         /// </summary>
-        private void Record(int recordButtonId)
+        private void Record(int recordButtonId, int maxDuration)
         {
             var start = TakeStartedActivity();
+            Assert.Equal(maxDuration, start.Intent.GetIntExtra("MaxDuration", 0));
 
             var recorder = (Activity)Activator.CreateInstance(start.Intent.Component.Type);
             recorder.Intent = start.Intent;
             recorder.PerformCreate(null);
             recorder.PerformStart();
             recorder.PerformResume();
-            var record = recorder.FindViewById<Button>(recordButtonId);
+            var record = recorder.FindViewById<View>(recordButtonId);
             record.PerformClick();
             Thread.Sleep(1100);
             record.PerformClick();
