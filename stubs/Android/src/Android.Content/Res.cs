@@ -529,10 +529,16 @@ namespace Android.Content.PM
 
         internal static readonly PackageManager Instance = new PackageManager();
 
-        /// <summary>Version of the app that the host reports (the entry assembly's version unless the host sets one).</summary>
-        public static string VersionName { get; set; } = (System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version ?? new Version(1, 0)).ToString(3);
+        /// <summary>The app's AndroidManifest.xml, beside its Resources and Assets folders as in the package.</summary>
+        private static readonly string ManifestFile = Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml");
 
-        public static int VersionCode { get; set; } = 1;
+        /// <summary>Version of the app: its manifest's android:versionName (the entry assembly's version without a manifest).</summary>
+        public static string VersionName { get; set; } = ManifestAttribute("versionName") ?? (System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version ?? new Version(1, 0)).ToString(3);
+
+        public static int VersionCode { get; set; } = int.TryParse(ManifestAttribute("versionCode"), out var code) ? code : 1;
+
+        private static string ManifestAttribute(string name) =>
+            File.Exists(ManifestFile) ? (string)XDocument.Load(ManifestFile).Root.Attribute(XName.Get(name, "http://schemas.android.com/apk/res/android")) : null;
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
