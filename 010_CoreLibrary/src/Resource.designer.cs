@@ -543,6 +543,9 @@ namespace com.lormenia.selfcompapp
 			// aapt resource value: 0x7F0F002A
 			public const int settings_btn_contact_support = 2131689514;
 			
+			// aapt resource value: 0x7F0F003F
+			public const int settings_btn_developer_options = 2131689535;
+			
 			// aapt resource value: 0x7F0F002B
 			public const int settings_btn_device = 2131689515;
 			
@@ -587,6 +590,15 @@ namespace com.lormenia.selfcompapp
 			
 			// aapt resource value: 0x7F0F0039
 			public const int this_interview_is_already_completed = 2131689529;
+			
+			// aapt resource value: 0x7F0F0040
+			public const int tile_btn_download = 2131689536;
+			
+			// aapt resource value: 0x7F0F0041
+			public const int tile_btn_resume = 2131689537;
+			
+			// aapt resource value: 0x7F0F0042
+			public const int tile_btn_start = 2131689538;
 			
 			// aapt resource value: 0x7F0F003A
 			public const int tile_delete_inprogress_description = 2131689530;
