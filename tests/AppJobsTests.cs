@@ -277,8 +277,13 @@ namespace Tests
 
                 Assert.Equal("False", new DevicePrefDataManager().GetPref(DevicePrefKeys.CellularData).Value);
                 Assert.False(device.ConnectionStatus.IsOnline);
-                Assert.Contains(SelfCompMobile.Instance.GetService<IDeviceManager>().AppVersion, Rows(settings).SelectMany(Texts));
+                Assert.Contains("1.0.0", Rows(settings).SelectMany(Texts));
 
+                TapRow(settings, "Attribution");
+                Assert.Contains("Json.NET (Newtonsoft.Json), James Newton-King: MIT License", console.FindViewById<Android.Webkit.WebView>(Resource.Id.wvAttributions).PageText);
+                console.OnBackPressed();
+                AndroidHost.RunMainThreadWork();
+                settings = console.FindViewById<ListView>(Android.Resource.Id.List);
                 TapRow(settings, "Developer options");
                 var developerOptions = console.FindViewById<ListView>(Android.Resource.Id.List);
                 TapRow(developerOptions, "Force using legacy GPS capture - " + legacyGps);
@@ -289,6 +294,39 @@ namespace Tests
                 AndroidHost.NetworkType = networkType;
                 AndroidGeolocationService.ForceUseLegacyCapture = legacyGps;
                 MainApplication.NetworkManager.UpdateConnectionInfo();
+            }
+        }
+
+        [Fact]
+        public void SettingsLanguageDeutschTranslatesTheScreensAndIsAppliedAgainAtTheNextStart()
+        {
+            var resources = MainApplication.AppContext.Resources;
+            var deviceConfiguration = new Android.Content.Res.Configuration(resources.Configuration);
+            var deviceLocale = Java.Util.Locale.Default;
+            try
+            {
+                var console = StartConsole();
+                console.FindViewById<View>(Resource.Id.fab_settings).PerformClick();
+                AndroidHost.RunMainThreadWork();
+                TapRow(console.FindViewById<ListView>(Android.Resource.Id.List), "Language");
+                TapRow(Views(AndroidHost.ShowingDialogs.Last().Window.DecorView).OfType<ListView>().Single(), "Deutsch");
+                Assert.Equal("Umfrage ansehen", StartConsole().FindViewById<Button>(Resource.Id.view_default_survey_button).Text);
+
+                // The next start begins in the device's language; the app applies the chosen one again.
+                resources.UpdateConfiguration(deviceConfiguration, resources.DisplayMetrics);
+                SelfCompMobile.Instance.ResetInitialized();
+                SelfCompMobileInitializer.Initialize();
+                var restarted = StartConsole();
+                Assert.Equal("Umfrage ansehen", restarted.FindViewById<Button>(Resource.Id.view_default_survey_button).Text);
+                restarted.FindViewById<View>(Resource.Id.fab_settings).PerformClick();
+                AndroidHost.RunMainThreadWork();
+                Assert.Contains("Entwickleroptionen", Rows(restarted.FindViewById<ListView>(Android.Resource.Id.List)).SelectMany(Texts));
+            }
+            finally
+            {
+                resources.UpdateConfiguration(deviceConfiguration, resources.DisplayMetrics);
+                Java.Util.Locale.Default = deviceLocale;
+                Android.OS.LocaleList.Default = null;
             }
         }
 
