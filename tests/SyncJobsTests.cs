@@ -95,7 +95,7 @@ namespace Tests
             AndroidHost.RunMainThreadWork();
             Assert.Empty(AndroidHost.StartedActivities);
             var alert = AndroidHost.ShowingDialogs.OfType<AlertDialog>().Last();
-            Assert.Contains(com.lormenia.selfcompapp.Resource.String.deeplink_notification_failure.ToString(), Texts(alert.Window.DecorView));
+            Assert.Contains(com.lormenia.selfcompapp.MainApplication.AppContext.GetString(com.lormenia.selfcompapp.Resource.String.deeplink_notification_failure), Texts(alert.Window.DecorView));
             alert.GetButton((int)DialogButtonType.Positive).PerformClick();
             activity.PerformStop();
             activity.PerformDestroy();

@@ -79,7 +79,7 @@ namespace Host
         public static TextView LinkOwner(Phone phone, string target)
         {
             var (name, index) = Numbered(target);
-            var dialog = Dialogs().LastOrDefault();
+            var dialog = Dialogs(phone).LastOrDefault();
             var root = dialog != null ? dialog.ContentView : phone.Current?.Window.DecorView;
             var matches = root == null ? new List<TextView>() : Shown(root).OfType<TextView>().SelectMany(t => t.Links.Where(l => l == name).Select(l => t)).ToList();
             return index >= 1 && index <= matches.Count ? matches[index - 1] : null;
