@@ -214,6 +214,40 @@ namespace Tests
             var presenter = new SurveyListPresenter();
             presenter.PopulateSurveyEntryList();
             Assert.True(presenter.GetSurveyEntryList().Single(e => e.Id == entry.Id).IsSurveyUpdateAvailable);
+
+            // Starting it from its tile updates the package first, under the progress dialog; this
+            // server has none of the survey's files, so the update fails, the user is told and the
+            // tile can start it again.
+            var console = StartConsole();
+            var startedUpdate = new SemaphoreSlim(0);
+            var goOn = new SemaphoreSlim(0);
+            var errored = new ManualResetEventSlim();
+            console.Presenter.UpdateSurveyPackageStarted += (sender, e) => { startedUpdate.Release(); goOn.Wait(); };
+            console.Presenter.UpdateSurveyPackageErrored += (sender, e) => errored.Set();
+            Func<IEnumerable<string>> dialogs = () => AndroidHost.ShowingDialogs.Select(d => string.IsNullOrEmpty(d.Title) ? string.Join("|", Texts(d.ContentView)) : d.Title);
+            var progressTitle = console.Presenter.GetStringWithProgress(Resource.String.surveyLoading);
+            AndroidHost.StartedActivities.Clear();
+            for (var attempt = 1; attempt <= 2; attempt++)
+            {
+                errored.Reset();
+                // The presenter lets the survey be started again just after it tells of the failure.
+                Assert.True(WaitFor(() =>
+                {
+                    Views(console.Window.DecorView).OfType<Button>().Single(b => b.Id == Resource.Id.btnStart).PerformClick();
+                    return startedUpdate.Wait(100);
+                }));
+                AndroidHost.RunMainThreadWork();
+                Assert.Contains(progressTitle, dialogs());
+                goOn.Release();
+                Assert.True(errored.Wait(10000));
+                AndroidHost.RunMainThreadWork();
+
+                Assert.DoesNotContain(progressTitle, dialogs());
+                Assert.Contains(dialogs(), d => d.Contains(console.Presenter.GetString(Resource.String.surveyFailedToLoad)));
+                AndroidHost.ShowingDialogs.ToList().ForEach(d => d.Dismiss());
+            }
+
+            Assert.Empty(AndroidHost.StartedActivities);
         }
 
         [Fact]

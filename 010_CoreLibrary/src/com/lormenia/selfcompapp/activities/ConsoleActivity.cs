@@ -7,6 +7,7 @@ using Clans.Fab;
 using com.lormenia.selfcompapp.fragments;
 using com.lormenia.selfcompapp.ui;
 using com.lormenia.selfcompapp.utils;
+using CoreLibrary.App.MessageSystem;
 using CoreLibrary.App.Presenters;
 
 namespace com.lormenia.selfcompapp.activities
@@ -20,6 +21,7 @@ namespace com.lormenia.selfcompapp.activities
         private ConsoleFloatingActionMenu _fabMenu;
         private FloatingActionButton _fabSettings;
         private FloatingActionButton _fabSurveyList;
+        private DurationProgressDialog _updateProgressDialog;
 
         public ConsolePresenter Presenter { get; private set; }
 
@@ -38,6 +40,21 @@ namespace com.lormenia.selfcompapp.activities
             });
             Presenter.NotificationSurveyReminderReady += (sender, e) => RunOnUiThread(() =>
                 AndroidUtils.StartNewActivity(this, typeof(SurveyActivity), Animate.RightSlideIn, true));
+            // A started survey whose package is out of date is updated first; the survey screen
+            // that opens after it replaces this one, and a failure leaves the list usable.
+            Presenter.UpdateSurveyPackageStarted += (sender, e) => RunOnUiThread(() =>
+            {
+                _updateProgressDialog = DurationProgressDialog.NewInstance(Resource.String.surveyLoading);
+                _updateProgressDialog.Show(FragmentManager, "UpdateSurveyPackageDialog");
+            });
+            Presenter.PackageUpdateAddProgress += (sender, e) => RunOnUiThread(() => _updateProgressDialog?.AddProgress(e.AdditionalProgress));
+            Presenter.UpdateSurveyPackageErrored += (sender, e) => RunOnUiThread(() =>
+            {
+                _updateProgressDialog?.Dismiss();
+                _updateProgressDialog = null;
+                AndroidUtils.ShowAlert(this, Presenter.GetString(Resource.String.surveyFailedToLoad));
+            });
+            Presenter.SurveyEntryClosed += (sender, e) => MessageHub.Open.Send(MessageFactory.CreateUpdateSurveyListView());
             Presenter.RegisterMessageSystem();
 
             _fabMenu = FindViewById<ConsoleFloatingActionMenu>(Resource.Id.fab_menu);
