@@ -84,7 +84,7 @@ namespace Tests
 		/// The URL the WebView loads when the page's GET form is submitted: its hidden fields, then
 		/// the answers and the button pressed.
 		/// </summary>
-		private static string Submit(string projectId, string html, string answersAndButton)
+		internal static string Submit(string projectId, string html, string answersAndButton)
 		{
 			var fields = Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
 				.Select(m => Uri.EscapeDataString(m.Groups[1].Value) + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)));

@@ -25,6 +25,9 @@ using Lormenia.Capi.Mobile.Common;
 using Lormenia.SurveyEngine.Mobile;
 using Lormenia.SurveyEngine.Mobile.API;
 using Lormenia.SurveyEngine.Mobile.Data;
+using Lormenia.SurveyEngine.Mobile.Data.Model;
+using Lormenia.SurveyEngine.Mobile.Handlers;
+using Lormenia.SurveyEngine.Platform.Android;
 using Lormenia.SurveyEngine.Mobile.Services;
 using Microsoft.AspNetCore.Builder;
 using Tortebex.Lormenia;
@@ -91,9 +94,28 @@ namespace Tests
         [Fact]
         public void SyncUploadsRespondentMediaEmailsEventLogsAndBugReports()
         {
+            // The survey has a script that fails when q1 is answered No.
+            var questionnaire = Path.Combine(_serverFolder, "surveys", ProjectId + ".json");
+            File.WriteAllText(questionnaire, File.ReadAllText(questionnaire).Replace("{ \"Id\": \"q2\"", "{ \"Id\": \"s1\", \"Type\": \"script\", \"Script\": \"if (f('q1').get() == '2') noSuchFunction();\" }, { \"Id\": \"q2\""));
             var (serverInfoId, respondentId) = DownloadSurveyByDeepLink();
             StoreCompletedInterview(serverInfoId, respondentId);
             EventLogger.AppInfo("sync test event");
+
+            // An interview in the mode the survey screen runs it: the script's error ends it, and the
+            // engine keeps its bug report on the device.
+            var pathProvider = MultiServerManager.Instance.GetPathProvider(serverInfoId);
+            File.Copy(Path.Combine(RepositoryRoot(), "010_CoreLibrary", "Assets", "StandardCodeWrappers.js"), Path.Combine(pathProvider.SurveysRoot, "StandardCodeWrappers.js"), true);
+            SurveyEngineInitializer.Initialize(TimeSpan.FromMinutes(6), SurveyChannels.Mobile);
+            var respondent = new RespondentDataManager(pathProvider).InsertRespondent(ProjectId, Respondent.CreateMultiCompletion("[]"));
+            var handler = new SurveyPageHandler(new SurveyEngineWebViewParameters(ProjectId, -1, -1, LormeniaConstants.SurveyExecutionMode.Capi, -1, respondent, RespondentStatus.NotStarted), null);
+            string page = null;
+            InterviewEndReason? end = null;
+            handler.SurveyPageReady += (html, navigation) => page = html;
+            handler.InterviewEnd += reason => end = reason;
+            handler.RenderFirstPage(LormeniaConstants.SurveyPageRenderingMode.SingleColumn);
+            handler.ProcessUrl(SurveyJobsTests.Submit(ProjectId, page, "q1=2&__fwd=1"));
+            Assert.Equal(InterviewEndReason.InternalError, end);
+            Assert.Single(new BugReportDataManager(pathProvider).GetPackedBugReports());
 
             SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new BackgroundSyncTask());
             new UploadEventLogJob().Process();
@@ -102,7 +124,6 @@ namespace Tests
             var received = Directory.GetFiles(Path.Combine(_serverFolder, "received")).Select(Path.GetFileName).ToList();
             var kinds = new[] { "respondentdata-" + ProjectId, "image-" + ProjectId, "audio-" + ProjectId, "video-" + ProjectId, "email", "eventlog", "bugreport" };
             Assert.Empty(kinds.Where(kind => !received.Any(name => name.Contains(kind))));
-            var pathProvider = MultiServerManager.Instance.GetPathProvider(serverInfoId);
             Assert.True(new AppRespondentDataManager(pathProvider).IsFullyUploadedOrUnassigned(ProjectId, respondentId));
             Assert.Empty(new EmailDataManager(pathProvider).GetEmails(ProjectId));
             Assert.Empty(new BugReportDataManager(pathProvider).GetPackedBugReports());
@@ -140,8 +161,7 @@ namespace Tests
 
         /// <summary>
         /// What an ended interview leaves in the survey's stores: a complete status, an image, an
-        /// audio and a video file, and through the engine's e-mail service a survey e-mail and a
-        /// script error's bug report.
+        /// audio and a video file, and through the engine's e-mail service a survey e-mail.
         /// </summary>
         private void StoreCompletedInterview(int serverInfoId, int respondentId)
         {
@@ -159,7 +179,6 @@ namespace Tests
             SurveyEnginePathProvider.SetCurrentPathProvider(pathProvider);
             var emailService = new EmailService();
             emailService.SendMailMessage(ProjectId, 0, new MailMessage("survey@example.org", "someone@example.org", "Thanks", "Thank you"), 0, null, SurveyChannels.Mobile);
-            emailService.SendEmail(new EmailMessage { Subject = "script error", Body = "q3", IsUserCodeError = true });
         }
 
         private static void WriteFile(string path, int length)

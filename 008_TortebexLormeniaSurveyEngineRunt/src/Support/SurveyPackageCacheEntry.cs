@@ -101,7 +101,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
       _surveyPackage = Common.ServiceLocator.Locator.GetService<ISurveyPackageDeserializer>().DeserializeSurveyPackage(surveyPackageFile);
       _isInitialized = true;
       _surveyConfig = GetSurveyConfig(path);
-      _isOffline = surveyExecutionMode == LormeniaConstants.SurveyExecutionMode.Offline || surveyExecutionMode == LormeniaConstants.SurveyExecutionMode.OfflineMirror;
+      _isOffline = surveyExecutionMode == LormeniaConstants.SurveyExecutionMode.Capi || surveyExecutionMode == LormeniaConstants.SurveyExecutionMode.OfflineMirror;
       _isCati = surveyExecutionMode == LormeniaConstants.SurveyExecutionMode.Cati;
     }
   }

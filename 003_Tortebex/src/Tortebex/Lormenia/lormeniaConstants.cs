@@ -2580,7 +2580,6 @@ namespace Tortebex.Lormenia
 			LiveMode = 29,
 			LiveQuotaPass = 30,
 			LocaltestAutoMode = 31,
-			Offline = 32,
 			OfflineMirror = 33,
 			PapiDesk = 34,
 			PreCACI = 35,
