@@ -22,7 +22,6 @@ namespace Android.Animation
     public abstract class Animator : Java.Lang.Object
     {
         public bool IsRunning { get; protected set; }
-        public bool IsStarted => IsRunning;
 
         public event EventHandler AnimationEnd;
         public event EventHandler AnimationStart;
@@ -43,8 +42,6 @@ namespace Android.Animation
             IsRunning = false;
             AnimationEnd?.Invoke(this, EventArgs.Empty);
         }
-
-        public virtual void Cancel() => End();
 
         public virtual Animator SetDuration(long duration) => this;
 
@@ -116,8 +113,6 @@ namespace Android.Animation
 
         public void PlayTogether(params Animator[] items) => _animators.AddRange(items);
 
-        public void PlaySequentially(params Animator[] items) => _animators.AddRange(items);
-
         public override void Start()
         {
             base.Start();
@@ -176,11 +171,6 @@ namespace Android.Views.Animations
     /// <summary>A view animation: the host shows no frames, so it starts and ends at once.</summary>
     public class Animation : Java.Lang.Object
     {
-        public long Duration { get; set; }
-        public bool FillAfter { get; set; }
-        public IInterpolator Interpolator { get; set; }
-        public int RepeatCount { get; set; }
-
         public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 
@@ -220,6 +210,5 @@ namespace Android.Views.Animations
 
     public static class AnimationUtils
     {
-        public static Animation LoadAnimation(Android.Content.Context context, int id) => new Animation();
     }
 }

@@ -42,7 +42,6 @@ namespace Android.App
 
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(context, 'b', requestCode, intent, flags);
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(context, 'a', requestCode, intent, flags);
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(context, 's', requestCode, intent, flags);
 
         private static PendingIntent Get(Context context, char kind, int requestCode, Intent intent, PendingIntentFlags flags)
         {
@@ -73,14 +72,6 @@ namespace Android.App
                 var created = new PendingIntent(context, kind, requestCode, new Intent(intent));
                 Existing.Add(created);
                 return created;
-            }
-        }
-
-        public void Cancel()
-        {
-            lock (Existing)
-            {
-                Existing.Remove(this);
             }
         }
 
@@ -126,11 +117,6 @@ namespace Android.App
 
     public class AlarmManager : Java.Lang.Object
     {
-        public const long IntervalFifteenMinutes = 900000L;
-        public const long IntervalHalfHour = 1800000L;
-        public const long IntervalHour = 3600000L;
-        public const long IntervalDay = 86400000L;
-
         private readonly List<ScheduledAlarm> _alarms = new List<ScheduledAlarm>();
 
         /// <summary>The alarms set and not yet fired or cancelled.</summary>
@@ -155,11 +141,7 @@ namespace Android.App
         }
 
         public void Set(AlarmType type, long triggerAtMillis, PendingIntent operation) => Add(type, triggerAtMillis, 0, operation);
-        public void SetExact(AlarmType type, long triggerAtMillis, PendingIntent operation) => Add(type, triggerAtMillis, 0, operation);
-        public void SetAndAllowWhileIdle(AlarmType type, long triggerAtMillis, PendingIntent operation) => Add(type, triggerAtMillis, 0, operation);
-        public void SetExactAndAllowWhileIdle(AlarmType type, long triggerAtMillis, PendingIntent operation) => Add(type, triggerAtMillis, 0, operation);
         public void SetRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => Add(type, triggerAtMillis, intervalMillis, operation);
-        public void SetInexactRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => Add(type, triggerAtMillis, intervalMillis, operation);
 
         public void Cancel(PendingIntent operation)
         {
@@ -234,7 +216,6 @@ namespace Android.App
         public string Id { get; }
         public string Name { get; }
         public NotificationImportance Importance { get; }
-        public string Description { get; set; }
     }
 
     public class Notification : Java.Lang.Object
@@ -280,17 +261,6 @@ namespace Android.App
             }
         }
 
-        public IList<NotificationChannel> Channels
-        {
-            get
-            {
-                lock (_channels)
-                {
-                    return _channels.Values.ToList();
-                }
-            }
-        }
-
         public bool AreNotificationsEnabled() => HostNotificationsEnabled;
 
         public void CreateNotificationChannel(NotificationChannel channel)
@@ -322,14 +292,6 @@ namespace Android.App
             }
         }
 
-        public void CancelAll()
-        {
-            lock (_posted)
-            {
-                _posted.Clear();
-            }
-        }
-
         /// <summary>The user taps a notification: it is sent, and removed when it auto-cancels.</summary>
         public void Tap(PostedNotification posted)
         {
@@ -357,7 +319,6 @@ namespace Android.App.Job
         public long IntervalMillis { get; private set; }
         public bool IsPeriodic => IntervalMillis > 0;
         public NetworkType NetworkType { get; private set; }
-        public PersistableBundle Extras { get; private set; }
 
         public class Builder : Java.Lang.Object
         {
@@ -378,14 +339,6 @@ namespace Android.App.Job
             public Builder SetRequiredNetworkType(NetworkType networkType)
             {
                 _info.NetworkType = networkType;
-                return this;
-            }
-
-            public Builder SetPersisted(bool isPersisted) => this;
-
-            public Builder SetExtras(PersistableBundle extras)
-            {
-                _info.Extras = extras;
                 return this;
             }
 
@@ -417,10 +370,6 @@ namespace Android.App.Job
 
         public abstract bool OnStopJob(JobParameters @params);
 
-        public void JobFinished(JobParameters @params, bool wantsReschedule)
-        {
-        }
-
         public override IBinder OnBind(Intent intent) => null;
     }
 
@@ -428,7 +377,6 @@ namespace Android.App.Job
     public class JobScheduler : Java.Lang.Object
     {
         public const int ResultSuccess = 1;
-        public const int ResultFailure = 0;
 
         private readonly Dictionary<int, (JobInfo info, DateTime due)> _jobs = new Dictionary<int, (JobInfo, DateTime)>();
 
@@ -451,22 +399,6 @@ namespace Android.App.Job
             }
 
             return ResultSuccess;
-        }
-
-        public void Cancel(int jobId)
-        {
-            lock (_jobs)
-            {
-                _jobs.Remove(jobId);
-            }
-        }
-
-        public void CancelAll()
-        {
-            lock (_jobs)
-            {
-                _jobs.Clear();
-            }
         }
 
         /// <summary>Runs the jobs due by the given time on their JobService; periodic jobs come due again after their interval.</summary>

@@ -17,12 +17,6 @@ namespace Android.App
     public sealed class ApplicationAttribute : Attribute
     {
         public string Name { get; set; }
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-        public bool LargeHeap { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -30,26 +24,13 @@ namespace Android.App
     {
         public string Name { get; set; }
         public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
         public bool MainLauncher { get; set; }
-        public bool NoHistory { get; set; }
-        public bool Exported { get; set; }
-        public bool ExcludeFromRecents { get; set; }
-        public string TaskAffinity { get; set; }
-        public ScreenOrientation ScreenOrientation { get; set; }
-        public ConfigChanges ConfigurationChanges { get; set; }
-        public LaunchMode LaunchMode { get; set; }
-        public SoftInput WindowSoftInputMode { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
         public string Name { get; set; }
-        public string Permission { get; set; }
-        public bool Exported { get; set; }
-        public bool Enabled { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -63,12 +44,7 @@ namespace Android.App
         public string[] Actions { get; }
         public string[] Categories { get; set; }
         public string DataScheme { get; set; }
-        public string DataHost { get; set; }
-        public string DataPathPrefix { get; set; }
         public string[] DataSchemes { get; set; }
-        public string[] DataHosts { get; set; }
-        public bool AutoVerify { get; set; }
-        public int Priority { get; set; }
     }
 
     public enum Result
@@ -100,14 +76,6 @@ namespace Android.App
         public override Context ApplicationContext => this;
 
         public virtual void OnCreate()
-        {
-        }
-
-        public virtual void OnTerminate()
-        {
-        }
-
-        public virtual void OnLowMemory()
         {
         }
 
@@ -146,21 +114,12 @@ namespace Android.App
         internal int State { get; private set; }
 
         public Intent Intent { get; set; } = new Intent();
-        public Application Application => Application.Context as Application;
         public override Context ApplicationContext => Application.Context;
         public FragmentManager FragmentManager => _fragmentManager ?? (_fragmentManager = new FragmentManager(this, null));
         public Window Window => _window ?? (_window = new Window(this));
         public IWindowManager WindowManager => (IWindowManager)GetSystemService(WindowService);
         public LayoutInflater LayoutInflater => _inflater ?? (_inflater = new LayoutInflater(this));
-        public MenuInflater MenuInflater => new MenuInflater();
         public bool IsFinishing { get; private set; }
-        public bool IsDestroyed => State == StateDestroyed;
-        public bool IsChangingConfigurations => false;
-        public View CurrentFocus => Window.DecorView.FindFocus();
-        public string Title { get; set; }
-        public ComponentName ComponentName => new ComponentName(this, GetType());
-        public Activity Parent => null;
-        public ActionBar ActionBar { get; } = new ActionBar();
 
         /// <summary>True when this activity is the first in the host's task.</summary>
         public bool IsTaskRoot => AndroidHost.Activities.Count == 0 || AndroidHost.Activities[0] == this;
@@ -168,8 +127,6 @@ namespace Android.App
         /// <summary>What SetResult set: handed to the caller's OnActivityResult when this activity finishes.</summary>
         public Result ResultCode { get; private set; } = Result.Canceled;
         public Intent ResultData { get; private set; }
-
-        public ScreenOrientation RequestedOrientation { get; set; }
 
         public virtual void SetContentView(int layoutResId)
         {
@@ -188,8 +145,6 @@ namespace Android.App
         /// <summary>Adds a view over the activity's content.</summary>
         public void AddContentView(View view, ViewGroup.LayoutParams @params) => Window.Content.AddView(view, @params);
 
-        public View FindViewById(int id) => Window.DecorView.FindViewById(id);
-
         public T FindViewById<T>(int id) where T : View => (T)Window.DecorView.FindViewById(id);
 
         /// <summary>Runs the action now on the main thread, otherwise queues it for the main thread.</summary>
@@ -206,8 +161,6 @@ namespace Android.App
         }
 
         public override void StartActivity(Intent intent) => StartActivityForResultInternal(intent, null, null);
-
-        public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivityForResultInternal(intent, requestCode, null);
 
         internal void StartActivityForResultInternal(Intent intent, int? requestCode, Fragment fragment)
         {
@@ -263,8 +216,6 @@ namespace Android.App
             IsFinishing = true;
         }
 
-        public void FinishAffinity() => Finish();
-
         public void OverridePendingTransition(int enterAnim, int exitAnim)
         {
         }
@@ -274,9 +225,6 @@ namespace Android.App
         public override void SetTheme(int resId)
         {
         }
-
-        /// <summary>Asks for permissions: the host's user grants them when AndroidHost.GrantPermissionsOnRequest is set.</summary>
-        public void RequestPermissions(string[] permissions, int requestCode) => RequestPermissionsInternal(permissions, requestCode, null);
 
         internal void RequestPermissionsInternal(string[] permissions, int requestCode, Fragment fragment)
         {
@@ -304,8 +252,6 @@ namespace Android.App
                 }
             });
         }
-
-        public bool ShouldShowRequestPermissionRationale(string permission) => false;
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -347,10 +293,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnSaveInstanceState(Bundle outState)
-        {
-        }
-
         protected virtual void OnRestoreInstanceState(Bundle savedInstanceState)
         {
         }
@@ -361,10 +303,6 @@ namespace Android.App
             {
                 fragment.OnActivityResult(requestCode, resultCode, data);
             }
-        }
-
-        protected virtual void OnUserLeaveHint()
-        {
         }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
@@ -382,33 +320,9 @@ namespace Android.App
             Finish();
         }
 
-        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
-        {
-            foreach (var fragment in FragmentManager.Fragments)
-            {
-                fragment.OnConfigurationChanged(newConfig);
-            }
-        }
-
         public virtual void OnUserInteraction()
         {
         }
-
-        public virtual void OnWindowFocusChanged(bool hasFocus)
-        {
-        }
-
-        public virtual void OnAttachedToWindow()
-        {
-        }
-
-        public virtual void OnLowMemory()
-        {
-        }
-
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
-
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public virtual bool OnKeyDown([GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
@@ -419,12 +333,6 @@ namespace Android.App
             }
 
             return false;
-        }
-
-        public virtual bool DispatchTouchEvent(MotionEvent ev)
-        {
-            OnUserInteraction();
-            return Window.DecorView.DispatchTouchEvent(ev);
         }
 
         public virtual bool DispatchKeyEvent(KeyEvent e)
@@ -498,33 +406,11 @@ namespace Android.App
 
         public void PerformNewIntent(Intent intent) => OnNewIntent(intent);
 
-        public void PerformSaveInstanceState(Bundle outState)
-        {
-            foreach (var fragment in FragmentManager.Fragments)
-            {
-                fragment.OnSaveInstanceState(outState);
-            }
-
-            OnSaveInstanceState(outState);
-        }
-
         public void PerformActivityResult(int requestCode, Result resultCode, Intent data, Fragment fragment = null) => DeliverResult(fragment, requestCode, resultCode, data);
-
-        public void PerformUserLeaveHint() => OnUserLeaveHint();
     }
 
     public class ActionBar : Java.Lang.Object
     {
-        public string Title { get; set; }
-        public bool IsShowing { get; private set; } = true;
-
-        public void Hide() => IsShowing = false;
-
-        public void Show() => IsShowing = true;
-
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
-        {
-        }
     }
 
     public class Fragment : Java.Lang.Object
@@ -545,37 +431,15 @@ namespace Android.App
         }
 
         public Activity Activity { get; internal set; }
-        public Context Context => Activity;
         public Android.Content.Res.Resources Resources => (Activity ?? Application.Context).Resources;
         public FragmentManager FragmentManager { get; internal set; }
-        public FragmentManager ChildFragmentManager => _child ?? (_child = new FragmentManager(Activity, this));
         private FragmentManager _child;
         public Bundle Arguments { get; set; }
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
         public View View { get; private set; }
-        public bool IsAdded => Activity != null && State > 0;
-        public bool IsResumed => State >= 3;
-        public bool IsVisible => IsAdded && View != null && View.Visibility == ViewStates.Visible;
         public bool IsDetached { get; private set; }
         public bool IsRemoving { get; internal set; }
         public bool IsHidden { get; private set; }
-        public bool RetainInstance { get; set; }
-        public bool HasOptionsMenu { get; private set; }
-        public Fragment TargetFragment { get; private set; }
-        public int TargetRequestCode { get; private set; }
-
-        public void SetTargetFragment(Fragment fragment, int requestCode)
-        {
-            TargetFragment = fragment;
-            TargetRequestCode = requestCode;
-        }
-
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
-
-        public string GetString(int resId) => Resources.GetString(resId);
-
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs.Select(a => a?.ToNet()).ToArray());
 
         public void StartActivity(Intent intent) => Activity.StartActivityForResultInternal(intent, null, this);
 
@@ -652,12 +516,6 @@ namespace Android.App
         public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
         {
         }
-
-        public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
-        {
-        }
-
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         internal void SetHidden(bool hidden)
         {
@@ -788,15 +646,12 @@ namespace Android.App
 
         public IList<Fragment> Fragments => _fragments.ToList();
         public int BackStackEntryCount => _backStack.Count;
-        public bool IsDestroyed => _state < 0;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public Fragment FindFragmentByTag(string tag) => _fragments.LastOrDefault(f => f.Tag == tag);
 
         public Fragment FindFragmentById(int id) => _fragments.LastOrDefault(f => f.ContainerId == id);
-
-        public bool ExecutePendingTransactions() => true;
 
         public void PopBackStack()
         {
@@ -819,13 +674,6 @@ namespace Android.App
                     AddFragment(fragment, fragment.ContainerId, fragment.Tag);
                 }
             }
-        }
-
-        public bool PopBackStackImmediate()
-        {
-            var had = _backStack.Count > 0;
-            PopBackStack();
-            return had;
         }
 
         internal void Execute(List<(char op, Fragment fragment, int containerId, string tag)> ops, string backStackName, bool addToBackStack)
@@ -938,13 +786,8 @@ namespace Android.App
         }
 
         public FragmentTransaction Add(Fragment fragment, string tag) { _ops.Add(('a', fragment, 0, tag)); return this; }
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) { _ops.Add(('a', fragment, containerViewId, null)); return this; }
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { _ops.Add(('a', fragment, containerViewId, tag)); return this; }
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) { _ops.Add(('p', fragment, containerViewId, null)); return this; }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { _ops.Add(('p', fragment, containerViewId, tag)); return this; }
         public FragmentTransaction Remove(Fragment fragment) { _ops.Add(('r', fragment, 0, null)); return this; }
-        public FragmentTransaction Hide(Fragment fragment) { _ops.Add(('h', fragment, 0, null)); return this; }
-        public FragmentTransaction Show(Fragment fragment) { _ops.Add(('s', fragment, 0, null)); return this; }
 
         public FragmentTransaction AddToBackStack(string name)
         {
@@ -954,18 +797,12 @@ namespace Android.App
         }
 
         public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-        public FragmentTransaction SetTransition(FragmentTransit transit) => this;
 
         public int Commit()
         {
             _manager.Execute(_ops, _backStackName, _addToBackStack);
             return 0;
         }
-
-        public int CommitAllowingStateLoss() => Commit();
-
-        public void CommitNow() => Commit();
     }
 
     public enum FragmentTransit
@@ -979,10 +816,6 @@ namespace Android.App
     /// <summary>A fragment that shows a dialog: the dialog shows while the fragment is started.</summary>
     public class DialogFragment : Fragment, IDialogInterfaceOnDismissListener, IDialogInterfaceOnCancelListener
     {
-        public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
-        public const int StyleNoFrame = 2;
-        public const int StyleNoInput = 3;
         private bool _dismissed;
 
         public DialogFragment()
@@ -997,21 +830,10 @@ namespace Android.App
         public bool Cancelable { get; set; } = true;
         public bool ShowsDialog { get; set; } = true;
 
-        public void SetStyle(int style, int theme)
-        {
-        }
-
         public virtual void Show(FragmentManager manager, string tag)
         {
             _dismissed = false;
             manager.BeginTransaction().Add(this, tag).Commit();
-        }
-
-        public virtual int Show(FragmentTransaction transaction, string tag)
-        {
-            _dismissed = false;
-            transaction.Add(this, tag);
-            return transaction.Commit();
         }
 
         public virtual void Dismiss()
@@ -1025,8 +847,6 @@ namespace Android.App
             Dialog?.Dismiss();
             FragmentManager?.BeginTransaction().Remove(this).Commit();
         }
-
-        public void DismissAllowingStateLoss() => Dismiss();
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
@@ -1101,12 +921,6 @@ namespace Android.App
         public event EventHandler CancelEvent;
         public event EventHandler ShowEvent;
 
-        public virtual void SetContentView(int layoutResId)
-        {
-            _content.RemoveAllViews();
-            LayoutInflater.From(Context).Inflate(layoutResId, _content, true);
-        }
-
         public virtual void SetContentView(View view)
         {
             _content.RemoveAllViews();
@@ -1118,23 +932,13 @@ namespace Android.App
             _content.AddView(view);
         }
 
-        public View FindViewById(int id) => _content.FindViewById(id);
-
-        public T FindViewById<T>(int id) where T : View => (T)_content.FindViewById(id);
-
         public virtual void SetTitle(string title) => Title = title;
-
-        public virtual void SetTitle(int titleId) => Title = Context.GetString(titleId);
 
         public void SetCancelable(bool flag) => _cancelable = flag;
 
         public void SetCanceledOnTouchOutside(bool cancel)
         {
         }
-
-        public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => DismissEvent += (s, e) => listener?.OnDismiss(this);
-
-        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => CancelEvent += (s, e) => listener?.OnCancel(this);
 
         public virtual void Show()
         {
@@ -1226,8 +1030,6 @@ namespace Android.App
 
         public Button GetButton(int whichButton) => _buttons.TryGetValue(whichButton, out var button) ? button : null;
 
-        public ListView ListView => _list;
-
         public override void SetTitle(string title)
         {
             base.SetTitle(title);
@@ -1288,8 +1090,6 @@ namespace Android.App
             {
             }
 
-            public Context Context => _context;
-
             private Builder Step(Action<AlertDialog> step)
             {
                 _steps.Add(step);
@@ -1299,22 +1099,14 @@ namespace Android.App
             private string Text(int resId) => _context.Resources.GetString(resId);
 
             public Builder SetTitle(string title) => Step(d => d.SetTitle(title));
-            public Builder SetTitle(int titleId) => SetTitle(Text(titleId));
             public Builder SetMessage(string message) => Step(d => d.SetMessage(message));
-            public Builder SetMessage(int messageId) => SetMessage(Text(messageId));
             public Builder SetView(View view) => Step(d => d.SetView(view));
-            public Builder SetView(int layoutResId) => Step(d => d.SetView(LayoutInflater.From(_context).Inflate(layoutResId, null)));
-            public Builder SetIcon(int iconId) => this;
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Positive, text, handler));
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Text(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Negative, text, handler));
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Text(textId), handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Neutral, text, handler));
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Text(textId), handler);
             public Builder SetAdapter(IListAdapter adapter, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetItems(adapter, handler));
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetItems(new ArrayAdapter<string>(_context, global::Android.Resource.Layout.SimpleListItem1, items), handler));
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => Step(d => d.SetOnDismissListener(listener));
-            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => Step(d => d.SetOnCancelListener(listener));
 
             public Builder SetCancelable(bool cancelable)
             {
@@ -1350,21 +1142,6 @@ namespace Android.App
         }
 
         public bool Indeterminate { get; set; }
-        public int Max { get; set; } = 100;
-        public int Progress { get; set; }
-
-        public void SetProgressStyle(ProgressDialogStyle style)
-        {
-        }
-
-        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate)
-        {
-            var dialog = new ProgressDialog(context) { Indeterminate = indeterminate };
-            dialog.SetTitle(title);
-            dialog.SetMessage(message);
-            dialog.Show();
-            return dialog;
-        }
     }
 
     public enum ProgressDialogStyle
@@ -1387,15 +1164,9 @@ namespace Android.App
         {
         }
 
-        public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
-
         public abstract IBinder OnBind(Intent intent);
 
         public virtual void OnDestroy()
-        {
-        }
-
-        public void StopSelf()
         {
         }
     }

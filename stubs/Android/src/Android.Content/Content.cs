@@ -24,8 +24,6 @@ namespace Android.Content
         public const string DevicePolicyService = "device_policy";
         public const string ClipboardService = "clipboard";
         public const string WindowService = "window";
-        public const string PowerService = "power";
-        public const string KeyguardService = "keyguard";
 
         private static readonly Dictionary<string, object> SystemServices = new Dictionary<string, object>();
         private static readonly List<(BroadcastReceiver receiver, IntentFilter filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)>();
@@ -47,10 +45,7 @@ namespace Android.Content
         public virtual Android.Content.PM.ApplicationInfo ApplicationInfo => new Android.Content.PM.ApplicationInfo();
         public virtual string PackageName => AndroidHost.PackageName;
         public virtual Java.IO.File FilesDir => Folder("files");
-        public virtual Java.IO.File CacheDir => Folder("cache");
         public virtual Java.IO.File ExternalCacheDir => Folder("external-cache");
-        public virtual Java.IO.File GetExternalFilesDir(string type) => Folder(type == null ? "external-files" : Path.Combine("external-files", type));
-        public virtual Java.IO.File GetDir(string name, FileCreationMode mode) => Folder("app_" + name);
 
         private static Java.IO.File Folder(string name)
         {
@@ -100,8 +95,6 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
-        public string GetString(int resId, params object[] formatArgs) => Resources.GetString(resId, formatArgs);
-
         /// <summary>Records the intent; the host creates and drives the activity it names.</summary>
         public virtual void StartActivity(Intent intent)
         {
@@ -125,8 +118,6 @@ namespace Android.Content
 
             return intent.Component;
         }
-
-        public virtual bool StopService(Intent intent) => true;
 
         /// <summary>Delivers the broadcast to the receivers registered for its action, and to the receiver the intent names.</summary>
         public virtual void SendBroadcast(Intent intent)
@@ -170,14 +161,6 @@ namespace Android.Content
             return null;
         }
 
-        public virtual void UnregisterReceiver(BroadcastReceiver receiver)
-        {
-            lock (Receivers)
-            {
-                Receivers.RemoveAll(item => item.receiver == receiver);
-            }
-        }
-
         public virtual Android.Content.PM.Permission CheckSelfPermission(string permission)
         {
             lock (AndroidHost.GrantedPermissions)
@@ -190,8 +173,6 @@ namespace Android.Content
         {
             return new ConfigurationContext(this, new Android.Content.Res.Resources(overrideConfiguration));
         }
-
-        public Android.Content.Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => Theme.ObtainStyledAttributes(set, attrs, 0, 0);
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
 
@@ -303,12 +284,10 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
-        public const string ActionDial = "android.intent.action.DIAL";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraCc = "android.intent.extra.CC";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraStream = "android.intent.extra.STREAM";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
@@ -383,22 +362,9 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetDataAndType(Android.Net.Uri data, string type)
-        {
-            Data = data;
-            Type = type;
-            return this;
-        }
-
         public Intent SetComponent(ComponentName component)
         {
             Component = component;
-            return this;
-        }
-
-        public Intent SetClass(Context packageContext, Type type)
-        {
-            Component = new ComponentName(packageContext, type);
             return this;
         }
 
@@ -428,13 +394,7 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value) { ExtrasForWrite.PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { ExtrasForWrite.PutInt(name, value); return this; }
-        public Intent PutExtra(string name, long value) { ExtrasForWrite.PutLong(name, value); return this; }
-        public Intent PutExtra(string name, bool value) { ExtrasForWrite.PutBoolean(name, value); return this; }
-        public Intent PutExtra(string name, double value) { ExtrasForWrite.PutDouble(name, value); return this; }
-        public Intent PutExtra(string name, float value) { ExtrasForWrite.PutFloat(name, value); return this; }
         public Intent PutExtra(string name, string[] value) { ExtrasForWrite.PutStringArray(name, value); return this; }
-        public Intent PutExtra(string name, int[] value) { ExtrasForWrite.PutIntArray(name, value); return this; }
-        public Intent PutExtra(string name, Bundle value) { ExtrasForWrite.PutBundle(name, value); return this; }
         public Intent PutExtra(string name, Java.Lang.Object value) { ExtrasForWrite.PutParcelable(name, value); return this; }
 
         public Intent PutExtras(Bundle extras)
@@ -443,33 +403,9 @@ namespace Android.Content
             return this;
         }
 
-        public Intent PutExtras(Intent src)
-        {
-            if (src._extras != null)
-            {
-                ExtrasForWrite.PutAll(src._extras);
-            }
-
-            return this;
-        }
-
-        public Intent ReplaceExtras(Bundle extras)
-        {
-            _extras = extras == null ? null : new Bundle(extras);
-            return this;
-        }
-
         public bool HasExtra(string name) => _extras != null && _extras.ContainsKey(name);
         public string GetStringExtra(string name) => _extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => _extras == null ? defaultValue : _extras.GetInt(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => _extras == null ? defaultValue : _extras.GetLong(name, defaultValue);
-        public bool GetBooleanExtra(string name, bool defaultValue) => _extras == null ? defaultValue : _extras.GetBoolean(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => _extras == null ? defaultValue : _extras.GetDouble(name, defaultValue);
-        public string[] GetStringArrayExtra(string name) => _extras?.GetStringArray(name);
-        public Bundle GetBundleExtra(string name) => _extras?.GetBundle(name);
-        public T GetParcelableExtra<T>(string name) where T : class => _extras?.GetParcelable<T>(name);
-        public Java.Lang.Object GetParcelableExtra(string name) => _extras?.Get(name) as Java.Lang.Object;
-        public void RemoveExtra(string name) => _extras?.Remove(name);
 
         /// <summary>The component that handles the intent: the one it names, else the phone's browser for a web address or its mail app for an e-mail; none for other implicit intents.</summary>
         public ComponentName ResolveActivity(Android.Content.PM.PackageManager packageManager)
@@ -517,8 +453,6 @@ namespace Android.Content
             _actions.Add(action);
         }
 
-        public void AddAction(string action) => _actions.Add(action);
-
         public bool Match(Intent intent) => intent.Action != null && _actions.Contains(intent.Action);
     }
 
@@ -526,9 +460,6 @@ namespace Android.Content
     public sealed class BroadcastReceiverAttribute : Attribute
     {
         public string Name { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Exported { get; set; }
-        public string Permission { get; set; }
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
@@ -613,7 +544,6 @@ namespace Android.Content
 
     public interface IDialogInterfaceOnClickListener : IJavaObject
     {
-        void OnClick(IDialogInterface dialog, int which);
     }
 
     public interface IDialogInterfaceOnDismissListener : IJavaObject

@@ -84,21 +84,11 @@ namespace Android.Content.Res
             return Value("string", name) ?? throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
         }
 
-        public string GetString(int id, params object[] formatArgs) => string.Format(CultureInfo.CurrentCulture, JavaFormatToNet(GetString(id)), formatArgs);
-
-        public string GetText(int id) => GetString(id);
-
         public int GetInteger(int id)
         {
             var (_, name) = Lookup(id);
             var value = Value("integer", name) ?? throw new NotFoundException("Integer resource ID #0x" + id.ToString("x"));
             return int.Parse(value, CultureInfo.InvariantCulture);
-        }
-
-        public bool GetBoolean(int id)
-        {
-            var (_, name) = Lookup(id);
-            return bool.Parse(Value("bool", name) ?? "false");
         }
 
         public int GetColor(int id) => GetColor(id, null);
@@ -109,27 +99,7 @@ namespace Android.Content.Res
             return ResolveColor(Value("color", name) ?? throw new NotFoundException("Color resource ID #0x" + id.ToString("x")));
         }
 
-        public float GetDimension(int id)
-        {
-            var (_, name) = Lookup(id);
-            return ParseDimension(Value("dimen", name) ?? "0");
-        }
-
-        public int GetDimensionPixelSize(int id) => (int)GetDimension(id);
-
-        public string[] GetStringArray(int id)
-        {
-            var (_, name) = Lookup(id);
-            return ValueArray(name);
-        }
-
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) => new Android.Graphics.Drawables.BitmapDrawable(id);
-
-        public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
-
-        public string GetResourceEntryName(int id) => Lookup(id).name;
-
-        public int GetIdentifier(string name, string defType, string defPackage) => IdOf(defType, name);
 
         /// <summary>The text of a string given as "@string/name" or as itself.</summary>
         internal string ResolveText(string value)
@@ -425,16 +395,7 @@ namespace Android.Content.Res
         }
 
         private string At(int index) => index >= 0 && index < _values.Length ? _values[index] : null;
-
-        public bool HasValue(int index) => At(index) != null;
         public int GetColor(int index, int defValue) => At(index) == null ? defValue : _resources.ResolveColor(At(index));
-        public string GetString(int index) => At(index) == null ? null : _resources.ResolveText(At(index));
-        public bool GetBoolean(int index, bool defValue) => bool.TryParse(At(index), out var value) ? value : defValue;
-        public int GetInt(int index, int defValue) => int.TryParse(At(index), out var value) ? value : defValue;
-        public int GetInteger(int index, int defValue) => GetInt(index, defValue);
-        public float GetFloat(int index, float defValue) => float.TryParse(At(index), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : defValue;
-        public float GetDimension(int index, float defValue) => At(index) == null ? defValue : _resources.ParseDimension(At(index));
-        public int GetDimensionPixelSize(int index, int defValue) => At(index) == null ? defValue : (int)_resources.ParseDimension(At(index));
         public void Recycle()
         {
         }
@@ -454,12 +415,6 @@ namespace Android.Content.Res
             }
 
             return File.OpenRead(path);
-        }
-
-        public string[] List(string path)
-        {
-            var folder = Path.Combine(AndroidHost.AssetsDirectory, path ?? string.Empty);
-            return Directory.Exists(folder) ? Directory.GetFileSystemEntries(folder).Select(Path.GetFileName).ToArray() : new string[0];
         }
     }
 }
@@ -503,14 +458,10 @@ namespace Android.Content.PM
         public string PackageName { get; set; }
         public string VersionName { get; set; }
         public int VersionCode { get; set; }
-        public long LongVersionCode => VersionCode;
     }
 
     public class ApplicationInfo : Java.Lang.Object
     {
-        public string PackageName => AndroidHost.PackageName;
-        public string DataDir => AndroidHost.DataDirectory;
-        public string SourceDir => AppContext.BaseDirectory;
         public int Uid => 10001;
     }
 

@@ -83,10 +83,6 @@ namespace Android.Hardware
 
         public void AutoFocus(IAutoFocusCallback cb) => cb?.OnAutoFocus(true, this);
 
-        public void CancelAutoFocus()
-        {
-        }
-
         public class CameraInfo : Java.Lang.Object
         {
             public CameraFacing Facing { get; set; }
@@ -109,12 +105,10 @@ namespace Android.Hardware
         {
             public const string FocusModeAuto = "auto";
             public const string FocusModeContinuousVideo = "continuous-video";
-            public const string FocusModeContinuousPicture = "continuous-picture";
 
             public IList<Size> SupportedPreviewSizes { get; } = new List<Size> { new Size(1920, 1080), new Size(1280, 720), new Size(640, 480) };
             public IList<Size> SupportedVideoSizes { get; } = new List<Size> { new Size(1920, 1080), new Size(1280, 720), new Size(640, 480) };
             public IList<string> SupportedFocusModes { get; } = new List<string> { FocusModeAuto, FocusModeContinuousVideo };
-            public string FocusMode { get; set; } = FocusModeAuto;
             public bool IsZoomSupported => true;
             public int MaxZoom => 30;
             public int Zoom { get; set; }

@@ -26,9 +26,7 @@ namespace Android.Locations
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public float Accuracy { get; set; }
-        public double Altitude { get; set; }
         public long Time { get; set; }
-        public bool HasAccuracy => true;
 
         /// <summary>The host's current position, or null while it has none.</summary>
         internal static Location Current(string provider)
@@ -66,10 +64,6 @@ namespace Android.Locations
         private readonly List<(ILocationListener listener, string provider, long interval)> _listeners = new List<(ILocationListener, string, long)>();
 
         public IList<string> GetProviders(bool enabledOnly) => AndroidHost.Latitude.HasValue || !enabledOnly ? new List<string> { GpsProvider, NetworkProvider, PassiveProvider } : new List<string> { PassiveProvider };
-
-        public bool IsProviderEnabled(string provider) => AndroidHost.Latitude.HasValue;
-
-        public Location GetLastKnownLocation(string provider) => Location.Current(provider);
 
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
         {

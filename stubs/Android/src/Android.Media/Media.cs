@@ -136,15 +136,7 @@ namespace Android.Media
         {
         }
 
-        public void SetMaxDuration(int maxDurationMs)
-        {
-        }
-
         public void SetCamera(Android.Hardware.Camera c)
-        {
-        }
-
-        public void SetPreviewDisplay(Android.Views.Surface surface)
         {
         }
 
@@ -304,24 +296,5 @@ namespace Android.Media
 
     public class MediaPlayer : Java.Lang.Object
     {
-        public void SetDataSource(string path)
-        {
-        }
-
-        public void Prepare()
-        {
-        }
-
-        public void Start()
-        {
-        }
-
-        public void Stop()
-        {
-        }
-
-        public void Release()
-        {
-        }
     }
 }

@@ -159,8 +159,6 @@ namespace Android.Net
         }
 
         public ConnectivityType Type { get; }
-        public bool IsConnected => true;
-        public bool IsConnectedOrConnecting => true;
     }
 
     public class Network : Java.Lang.Object
@@ -192,8 +190,6 @@ namespace Android.Net
                 default: return false;
             }
         }
-
-        public bool HasCapability(NetCapability capability) => true;
     }
 
     public class NetworkRequest : Java.Lang.Object
@@ -201,8 +197,6 @@ namespace Android.Net
         public class Builder : Java.Lang.Object
         {
             public Builder AddCapability(NetCapability capability) => this;
-
-            public Builder AddTransportType(TransportType transportType) => this;
 
             public NetworkRequest Build() => new NetworkRequest();
         }
@@ -233,14 +227,6 @@ namespace Android.Net
         }
 
         public void RegisterNetworkCallback(NetworkRequest request, NetworkCallback networkCallback) => RegisterDefaultNetworkCallback(networkCallback);
-
-        public void UnregisterNetworkCallback(NetworkCallback networkCallback)
-        {
-            lock (_callbacks)
-            {
-                _callbacks.Remove(networkCallback);
-            }
-        }
 
         /// <summary>Tells the callbacks that the host's network came or went.</summary>
         public void NotifyNetworkChanged()
@@ -273,10 +259,6 @@ namespace Android.Net
             public virtual void OnLost(Network network)
             {
             }
-
-            public virtual void OnCapabilitiesChanged(Network network, NetworkCapabilities networkCapabilities)
-            {
-            }
         }
     }
 }
@@ -287,7 +269,6 @@ namespace Android.Net.Wifi
     {
         /// <summary>Android since 6.0 hides the MAC address behind this fixed value.</summary>
         public string MacAddress => "02:00:00:00:00:00";
-        public string SSID => "<unknown ssid>";
     }
 
     public class WifiManager : Java.Lang.Object
@@ -307,8 +288,5 @@ namespace Android.Telephony
     public class TelephonyManager : Java.Lang.Object
     {
         public string DeviceId => null;
-        public string NetworkOperatorName => string.Empty;
-        public string SimOperatorName => string.Empty;
-        public string Line1Number => null;
     }
 }

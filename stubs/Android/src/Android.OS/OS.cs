@@ -17,17 +17,11 @@ namespace Android.OS
     public static class Build
     {
         public static string Model { get; set; } = "Host";
-        public static string Manufacturer { get; set; } = "Host";
-        public static string Brand { get; set; } = "Host";
-        public static string Device { get; set; } = "host";
-        public static string Product { get; set; } = "host";
-        public static string Serial { get; set; } = "unknown";
 
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.Q;
             public static string Release { get; set; } = "10";
-            public static string Sdk => ((int)SdkInt).ToString();
         }
     }
 
@@ -56,13 +50,7 @@ namespace Android.OS
                 PutAll(other);
             }
         }
-
-        public ICollection<string> KeySet() => _values.Keys.ToList();
         public bool ContainsKey(string key) => _values.ContainsKey(key);
-        public bool IsEmpty => _values.Count == 0;
-        public int Size() => _values.Count;
-        public void Remove(string key) => _values.Remove(key);
-        public void Clear() => _values.Clear();
         public void PutAll(Bundle other)
         {
             foreach (var pair in other._values)
@@ -74,34 +62,12 @@ namespace Android.OS
         public object Get(string key) => _values.TryGetValue(key, out var value) ? value : null;
         public void PutString(string key, string value) => _values[key] = value;
         public void PutInt(string key, int value) => _values[key] = value;
-        public void PutLong(string key, long value) => _values[key] = value;
-        public void PutBoolean(string key, bool value) => _values[key] = value;
-        public void PutDouble(string key, double value) => _values[key] = value;
-        public void PutFloat(string key, float value) => _values[key] = value;
         public void PutStringArray(string key, string[] value) => _values[key] = value;
-        public void PutStringArrayList(string key, IList<string> value) => _values[key] = value;
-        public void PutIntArray(string key, int[] value) => _values[key] = value;
-        public void PutBundle(string key, Bundle value) => _values[key] = value;
-        public void PutSerializable(string key, object value) => _values[key] = value;
         public void PutParcelable(string key, object value) => _values[key] = value;
 
         public string GetString(string key) => Get(key) as string;
-        public string GetString(string key, string defaultValue) => Get(key) as string ?? defaultValue;
         public int GetInt(string key) => GetInt(key, 0);
         public int GetInt(string key, int defaultValue) => Get(key) is int value ? value : defaultValue;
-        public long GetLong(string key) => GetLong(key, 0L);
-        public long GetLong(string key, long defaultValue) => Get(key) is long value ? value : Get(key) is int small ? small : defaultValue;
-        public bool GetBoolean(string key) => GetBoolean(key, false);
-        public bool GetBoolean(string key, bool defaultValue) => Get(key) is bool value ? value : defaultValue;
-        public double GetDouble(string key) => GetDouble(key, 0d);
-        public double GetDouble(string key, double defaultValue) => Get(key) is double value ? value : defaultValue;
-        public float GetFloat(string key) => Get(key) is float value ? value : 0f;
-        public string[] GetStringArray(string key) => Get(key) as string[];
-        public IList<string> GetStringArrayList(string key) => Get(key) as IList<string>;
-        public int[] GetIntArray(string key) => Get(key) as int[];
-        public Bundle GetBundle(string key) => Get(key) as Bundle;
-        public object GetSerializable(string key) => Get(key);
-        public T GetParcelable<T>(string key) where T : class => Get(key) as T;
     }
 
     /// <summary>The main thread's message queue. The host pumps it with RunPending.</summary>
@@ -113,14 +79,6 @@ namespace Android.OS
         private int _mainThreadId = -1;
 
         public static Looper MainLooper => Main;
-
-        public static Looper MyLooper() => Main.IsCurrentThread ? Main : null;
-
-        public static void Prepare()
-        {
-        }
-
-        public Thread Thread => null;
 
         /// <summary>True on the thread that pumps the queue (the host's main thread).</summary>
         public bool IsCurrentThread => _mainThreadId == System.Environment.CurrentManagedThreadId;
@@ -177,20 +135,6 @@ namespace Android.OS
                 count++;
             }
         }
-
-        /// <summary>Milliseconds until the next queued action is due, or null when none is queued.</summary>
-        public long? NextDueIn()
-        {
-            lock (_lock)
-            {
-                if (_queue.Count == 0)
-                {
-                    return null;
-                }
-
-                return Math.Max(0, _queue.Min(item => item.due) - SystemClock.UptimeMillis());
-            }
-        }
     }
 
     public class Handler : Java.Lang.Object
@@ -206,15 +150,11 @@ namespace Android.OS
             _looper = looper ?? Looper.MainLooper;
         }
 
-        public Looper Looper => _looper;
-
         public bool Post(Action action)
         {
             _looper.Enqueue(action, 0, this);
             return true;
         }
-
-        public bool Post(Java.Lang.IRunnable runnable) => Post(runnable.Run);
 
         public bool PostDelayed(Action action, long delayMillis)
         {
@@ -222,12 +162,8 @@ namespace Android.OS
             return true;
         }
 
-        public bool PostDelayed(Java.Lang.IRunnable runnable, long delayMillis) => PostDelayed(runnable.Run, delayMillis);
-
         /// <summary>Drops this handler's queued work (a null token drops all of it).</summary>
         public void RemoveCallbacksAndMessages(Java.Lang.Object token) => _looper.Remove(this);
-
-        public void RemoveCallbacks(Java.Lang.IRunnable runnable) => _looper.Remove(this);
     }
 
     /// <summary>Runs DoInBackground on a worker thread and hands its result to OnPostExecute on the main thread.</summary>
@@ -265,13 +201,5 @@ namespace Android.OS
 
     public sealed class Environment
     {
-        public static Java.IO.File ExternalStorageDirectory => new Java.IO.File(System.IO.Path.Combine(AndroidHost.DataDirectory, "external"));
-        public static string DirectoryPictures => "Pictures";
-        public static string DirectoryDcim => "DCIM";
-        public static string DirectoryMovies => "Movies";
-        public static string ExternalStorageState => "mounted";
-        public static string MediaMounted => "mounted";
-
-        public static Java.IO.File GetExternalStoragePublicDirectory(string type) => new Java.IO.File(System.IO.Path.Combine(ExternalStorageDirectory.AbsolutePath, type));
     }
 }

@@ -87,9 +87,7 @@ namespace Android.Preferences
         public string Summary { get; set; }
         public int LayoutResource { get; set; }
         public bool Enabled { get; set; } = true;
-        public bool Selectable { get; set; } = true;
         public bool Persistent { get; set; } = true;
-        public int Order { get; set; }
         public Intent Intent { get; set; }
         public IOnPreferenceChangeListener OnPreferenceChangeListener { get; set; }
         public IOnPreferenceClickListener OnPreferenceClickListener { get; set; }
@@ -226,10 +224,6 @@ namespace Android.Preferences
         {
         }
 
-        public int PreferenceCount => _preferences.Count;
-
-        public Preference GetPreference(int index) => _preferences[index];
-
         public virtual bool AddPreference(Preference preference)
         {
             _preferences.Add(preference);
@@ -242,12 +236,6 @@ namespace Android.Preferences
             var removed = preference != null && _preferences.Remove(preference);
             Changed();
             return removed;
-        }
-
-        public void RemoveAll()
-        {
-            _preferences.Clear();
-            Changed();
         }
 
         public Preference FindPreference(string key)
@@ -409,24 +397,10 @@ namespace Android.Preferences
         private string[] _entryValues = new string[0];
         private int _clicked = -1;
 
-        public string[] GetEntries() => _entries;
-        public string[] GetEntryValues() => _entryValues;
-        public void SetEntries(string[] entries) => _entries = entries ?? new string[0];
-        public void SetEntryValues(string[] entryValues) => _entryValues = entryValues ?? new string[0];
-
         public string Value
         {
             get => GetPersistedString(null);
             set => PersistString(value);
-        }
-
-        public string Entry
-        {
-            get
-            {
-                var index = Array.IndexOf(_entryValues, Value);
-                return index >= 0 && index < _entries.Length ? _entries[index] : null;
-            }
         }
 
         protected override void OnPrepareDialogBuilder(AlertDialog.Builder builder)
@@ -464,9 +438,6 @@ namespace Android.Preferences
         public MultiSelectListPreference(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public string[] GetEntries() => _entries;
-        public string[] GetEntryValues() => _entryValues;
         public void SetEntries(string[] entries) => _entries = entries ?? new string[0];
         public void SetEntryValues(string[] entryValues) => _entryValues = entryValues ?? new string[0];
 

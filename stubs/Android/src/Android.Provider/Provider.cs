@@ -10,12 +10,6 @@ namespace Android.Provider
 {
     public static class Settings
     {
-        public const string ActionAppNotificationSettings = "android.settings.APP_NOTIFICATION_SETTINGS";
-        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-        public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";
-        public const string ActionSettings = "android.settings.SETTINGS";
-        public const string ExtraAppPackage = "android.provider.extra.APP_PACKAGE";
-
         /// <summary>The device's settings, by name; the host sets those it needs.</summary>
         public static Dictionary<string, string> HostValues { get; } = new Dictionary<string, string>
         {
@@ -44,7 +38,6 @@ namespace Android.Provider
 
         public static class Global
         {
-            public static string GetString(ContentResolver resolver, string name) => Get(name);
         }
     }
 
@@ -54,8 +47,6 @@ namespace Android.Provider
         public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
         public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
         public const string ExtraOutput = "output";
-        public const string ExtraDurationLimit = "android.intent.extra.durationLimit";
-        public const string ExtraVideoQuality = "android.intent.extra.videoQuality";
 
         private static readonly List<string> Pictures = new List<string>();
 

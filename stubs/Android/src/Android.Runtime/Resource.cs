@@ -7,10 +7,8 @@ namespace Android
         {
             public const int Content = 16908290;
             public const int List = 16908298;
-            public const int Text1 = 16908308;
             public const int Title = 16908310;
             public const int Summary = 16908304;
-            public const int Empty = 16908292;
         }
 
         public static class Layout
@@ -22,8 +20,6 @@ namespace Android
         {
             public const int Ok = 17039370;
             public const int Cancel = 17039360;
-            public const int Yes = 17039379;
-            public const int No = 17039369;
         }
     }
 
@@ -32,11 +28,8 @@ namespace Android
         public static class Permission
         {
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
-            public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
             public const string Camera = "android.permission.CAMERA";
             public const string RecordAudio = "android.permission.RECORD_AUDIO";
-            public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
-            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
         }
     }
 }

@@ -253,8 +253,6 @@ namespace Android.Text
 
     public static class TextUtils
     {
-        public static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
-
         public enum TruncateAt
         {
             Start = 0,
@@ -314,12 +312,7 @@ namespace Android.Text
 
         public interface IImageGetter : IJavaObject
         {
-            Android.Graphics.Drawables.Drawable GetDrawable(string source);
         }
-
-        public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy, null, null);
-
-        public static ISpanned FromHtml(string source, FromHtmlOptions flags) => FromHtml(source, flags, null, null);
 
         public static ISpanned FromHtml(string source, IImageGetter imageGetter, ITagHandler tagHandler) => FromHtml(source, FromHtmlOptions.ModeLegacy, imageGetter, tagHandler);
 
@@ -331,8 +324,6 @@ namespace Android.Text
             reader.Parse(source ?? string.Empty);
             return converter.Output;
         }
-
-        public static string EscapeHtml(string text) => WebUtility.HtmlEncode(text);
 
         /// <summary>Reads HTML as a SAX reader does: elements, attributes and characters, to its current content handler.</summary>
         private sealed class HtmlReader : Java.Lang.Object, IXMLReader

@@ -74,7 +74,6 @@ namespace Android.Util
         public int WidthPixels { get; set; } = 1080;
         public int HeightPixels { get; set; } = 1920;
         public float Xdpi { get; set; } = 320f;
-        public float Ydpi { get; set; } = 320f;
     }
 
     public enum ComplexUnitType
@@ -117,13 +116,9 @@ namespace Android.Util
 
             return 0;
         }
-
-        public static int Verbose(string tag, string message) => Write("V", tag, message);
-        public static int Debug(string tag, string message) => Write("D", tag, message);
         public static int Info(string tag, string message) => Write("I", tag, message);
         public static int Warn(string tag, string message) => Write("W", tag, message);
         public static int Error(string tag, string message) => Write("E", tag, message);
-        public static int Wtf(string tag, string message) => Write("F", tag, message);
     }
 
     public class SparseArray : Java.Lang.Object
@@ -132,8 +127,6 @@ namespace Android.Util
 
         public int Size() => _items.Count;
         public void Put(int key, Java.Lang.Object value) => _items[key] = value;
-        public Java.Lang.Object Get(int key) => _items.TryGetValue(key, out var value) ? value : null;
-        public int KeyAt(int index) => _items.Keys[index];
         public Java.Lang.Object ValueAt(int index) => _items.Values[index];
     }
 }

@@ -116,52 +116,28 @@ namespace Android.Views
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }
-        public bool LongClickable { get; set; }
         public bool Focusable { get; set; }
-        public bool FocusableInTouchMode { get; set; }
-        public bool Selected { get; set; }
-        public bool Activated { get; set; }
-        public bool Pressed { get; set; }
-        public bool SoundEffectsEnabled { get; set; } = true;
         public bool FilterTouchesWhenObscured { get; set; }
-        public bool KeepScreenOn { get; set; }
         public string ContentDescription { get; set; }
         public float Alpha { get; set; } = 1f;
         public float TranslationX { get; set; }
-        public float TranslationY { get; set; }
-        public float ScaleX { get; set; } = 1f;
-        public float ScaleY { get; set; } = 1f;
-        public float Rotation { get; set; }
-        public float Elevation { get; set; }
-        public float PivotX { get; set; }
-        public float PivotY { get; set; }
-        public float GetX() => _left + TranslationX;
-        public float GetY() => _top + TranslationY;
-        public float X { get => GetX(); set => TranslationX = value - _left; }
-        public float Y { get => GetY(); set => TranslationY = value - _top; }
         public int Left => _left;
         public int Top => _top;
         public int Right => _right;
         public int Bottom => _bottom;
         public int Width => _right - _left;
         public int Height => _bottom - _top;
-        public int MeasuredWidth { get; private set; }
-        public int MeasuredHeight { get; private set; }
         public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
         public Drawable Background { get; set; }
-        public Android.Views.Animations.Animation Animation { get; private set; }
         public bool IsFocused { get; private set; }
-        public bool HasFocus => FindFocus() != null;
-        public bool IsShown => _visibility == ViewStates.Visible && (Parent == null || !(Parent is View parent) || parent.IsShown);
         public bool IsAttachedToWindow => RootView is Window.DecorViewGroup;
         public View RootView => Parent is View parent ? parent.RootView : this;
         public IBinder WindowToken => IsAttachedToWindow ? (IBinder)new Token() : null;
         public Handler Handler => new Handler(Looper.MainLooper);
         public ViewTreeObserver ViewTreeObserver => _observer ?? (_observer = new ViewTreeObserver());
-        public int LayoutDirection { get; set; }
 
         public virtual ViewStates Visibility
         {
@@ -189,8 +165,6 @@ namespace Android.Views
         private IOnLongClickListener _longClickListener;
 
         public void SetOnTouchListener(IOnTouchListener listener) => _touchListener = listener;
-
-        public void SetOnLongClickListener(IOnLongClickListener listener) => _longClickListener = listener;
 
         public bool HasOnClickListeners => Click != null || _clickListeners.Count > 0;
 
@@ -281,8 +255,6 @@ namespace Android.Views
             return true;
         }
 
-        public void ClearFocus() => SetFocused(false);
-
         private void SetFocused(bool focused)
         {
             if (IsFocused == focused)
@@ -302,8 +274,6 @@ namespace Android.Views
 
         internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
 
-        public View FindViewWithTag(Java.Lang.Object tag) => FindWithTag(tag);
-
         internal virtual View FindWithTag(Java.Lang.Object tag) => Equals(Tag?.ToNet(), tag?.ToNet()) ? this : null;
 
         public void SetPadding(int left, int top, int right, int bottom)
@@ -318,12 +288,6 @@ namespace Android.Views
 
         public virtual void SetBackgroundResource(int resid) => Background = resid == 0 ? null : Resources.GetDrawable(resid);
 
-        public void SetBackgroundDrawable(Drawable background) => Background = background;
-
-        public virtual void Invalidate()
-        {
-        }
-
         public void PostInvalidate()
         {
         }
@@ -334,30 +298,7 @@ namespace Android.Views
 
         public bool Post(Action action) => Handler.Post(action);
 
-        public bool PostDelayed(Action action, long delayMillis) => Handler.PostDelayed(action, delayMillis);
-
-        public void StartAnimation(Android.Views.Animations.Animation animation)
-        {
-            Animation = animation;
-            animation?.Run(this);
-        }
-
-        public void ClearAnimation() => Animation = null;
-
         public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
-
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
-
-        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
-        {
-            SetMeasuredDimension(MeasureSpec.GetSize(widthMeasureSpec), MeasureSpec.GetSize(heightMeasureSpec));
-        }
-
-        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight)
-        {
-            MeasuredWidth = measuredWidth;
-            MeasuredHeight = measuredHeight;
-        }
 
         public void Layout(int l, int t, int r, int b)
         {
@@ -386,12 +327,6 @@ namespace Android.Views
 
         protected virtual void OnDraw(Canvas canvas)
         {
-        }
-
-        public virtual void Draw(Canvas canvas)
-        {
-            Background?.Draw(canvas);
-            OnDraw(canvas);
         }
 
         protected virtual void OnFinishInflate()
@@ -430,9 +365,6 @@ namespace Android.Views
 
         public static class MeasureSpec
         {
-            public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & 0x3FFFFFFF) | (int)mode;
-            public static int GetSize(int measureSpec) => measureSpec & 0x3FFFFFFF;
-            public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & unchecked((int)0xC0000000));
         }
 
         private sealed class Token : Java.Lang.Object, IBinder
@@ -456,7 +388,6 @@ namespace Android.Views
 
         public interface IOnFocusChangeListener : IJavaObject
         {
-            void OnFocusChange(View v, bool hasFocus);
         }
 
         public class TouchEventArgs : EventArgs
@@ -524,19 +455,9 @@ namespace Android.Views
         {
             _view = view;
         }
-
-        public ViewPropertyAnimator Alpha(float value) { _view.Alpha = value; return this; }
-        public ViewPropertyAnimator TranslationX(float value) { _view.TranslationX = value; return this; }
         public ViewPropertyAnimator TranslationXBy(float value) { _view.TranslationX += value; return this; }
-        public ViewPropertyAnimator TranslationYBy(float value) { _view.TranslationY += value; return this; }
-        public ViewPropertyAnimator TranslationY(float value) { _view.TranslationY = value; return this; }
-        public ViewPropertyAnimator Rotation(float value) { _view.Rotation = value; return this; }
-        public ViewPropertyAnimator ScaleX(float value) { _view.ScaleX = value; return this; }
-        public ViewPropertyAnimator ScaleY(float value) { _view.ScaleY = value; return this; }
         public ViewPropertyAnimator SetDuration(long duration) => this;
-        public ViewPropertyAnimator SetStartDelay(long delay) => this;
         public ViewPropertyAnimator SetInterpolator(Android.Animation.ITimeInterpolator interpolator) => this;
-        public ViewPropertyAnimator WithEndAction(Action action) { _end = action; return this; }
         public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { _end = runnable.Run; return this; }
 
         /// <summary>Runs the animation: the view already holds its end values, so the end action runs on the main thread next.</summary>
@@ -571,22 +492,15 @@ namespace Android.Views
 
         internal IReadOnlyList<View> Children => _children;
         public int ChildCount => _children.Count;
-        public bool ClipChildren { get; set; } = true;
-        public bool ClipToPadding { get; set; } = true;
-        public DescendantFocusability DescendantFocusability { get; set; }
         public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
-
-        public int IndexOfChild(View child) => _children.IndexOf(child);
 
         public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters);
 
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters);
 
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
-
-        public virtual void AddView(View child, int width, int height) => AddView(child, -1, new LayoutParams(width, height));
 
         public virtual void AddView(View child, int index, LayoutParams @params)
         {
@@ -624,8 +538,6 @@ namespace Android.Views
                 }
             }
         }
-
-        public void RemoveViewAt(int index) => RemoveView(_children[index]);
 
         public virtual void RemoveAllViews()
         {
@@ -680,7 +592,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
@@ -734,32 +645,8 @@ namespace Android.Views
         private readonly List<IOnPreDrawListener> _preDraw = new List<IOnPreDrawListener>();
         private readonly List<IOnGlobalLayoutListener> _globalLayout = new List<IOnGlobalLayoutListener>();
 
-        public bool IsAlive => true;
-
         public void AddOnPreDrawListener(IOnPreDrawListener listener) => _preDraw.Add(listener);
         public void RemoveOnPreDrawListener(IOnPreDrawListener listener) => _preDraw.Remove(listener);
-        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => _globalLayout.Add(listener);
-        public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => _globalLayout.Remove(listener);
-
-        /// <summary>A drawing pass: the pre-draw listeners run; false when one cancels the draw.</summary>
-        public bool DispatchOnPreDraw()
-        {
-            var proceed = true;
-            foreach (var listener in _preDraw.ToList())
-            {
-                proceed &= listener.OnPreDraw();
-            }
-
-            return proceed;
-        }
-
-        public void DispatchOnGlobalLayout()
-        {
-            foreach (var listener in _globalLayout.ToList())
-            {
-                listener.OnGlobalLayout();
-            }
-        }
 
         public interface IOnPreDrawListener : IJavaObject
         {
@@ -768,7 +655,6 @@ namespace Android.Views
 
         public interface IOnGlobalLayoutListener : IJavaObject
         {
-            void OnGlobalLayout();
         }
     }
 
@@ -797,20 +683,10 @@ namespace Android.Views
         internal ViewGroup Content { get; }
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
         public SoftInput SoftInputMode { get; private set; }
-        public Color StatusBarColor { get; set; }
-        public Color NavigationBarColor { get; set; }
-
-        public bool HasFlag(WindowManagerFlags flag) => _flags.Contains(flag);
 
         public void AddFlags(WindowManagerFlags flags) => _flags.Add(flags);
 
         public void ClearFlags(WindowManagerFlags flags) => _flags.Remove(flags);
-
-        public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask)
-        {
-            _flags.Remove(mask);
-            _flags.Add(flags);
-        }
 
         public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
 
@@ -822,17 +698,9 @@ namespace Android.Views
 
         public void SetBackgroundDrawable(Drawable drawable) => DecorView.Background = drawable;
 
-        public void SetBackgroundDrawableResource(int resId)
-        {
-        }
-
-        public void SetGravity(GravityFlags gravity) => Attributes.Gravity = gravity;
-
         public void RequestFeature(WindowFeatures featureId)
         {
         }
-
-        public View FindViewById(int id) => DecorView.FindViewById(id);
 
         /// <summary>The root of a window's views; views below it count as attached.</summary>
         internal sealed class DecorViewGroup : Android.Widget.FrameLayout
@@ -875,9 +743,6 @@ namespace Android.Views
         }
 
         public GravityFlags Gravity { get; set; }
-        public float DimAmount { get; set; }
-        public float ScreenBrightness { get; set; } = -1f;
-        public WindowManagerFlags Flags { get; set; }
     }
 
     public interface IWindowManager : IJavaObject
@@ -904,18 +769,6 @@ namespace Android.Views
             outMetrics.DensityDpi = metrics.DensityDpi;
             outMetrics.ScaledDensity = metrics.ScaledDensity;
         }
-
-        public void GetRealMetrics(DisplayMetrics outMetrics) => GetMetrics(outMetrics);
-
-        public void GetSize(Point outSize)
-        {
-            var metrics = Android.App.Application.Context.Resources.DisplayMetrics;
-            outSize.X = metrics.WidthPixels;
-            outSize.Y = metrics.HeightPixels;
-        }
-
-        public int Width => Android.App.Application.Context.Resources.DisplayMetrics.WidthPixels;
-        public int Height => Android.App.Application.Context.Resources.DisplayMetrics.HeightPixels;
     }
 
     /// <summary>Builds views from the app's layout files (Resources/layout/NAME.xml), by element name.</summary>
@@ -1217,19 +1070,14 @@ namespace Android.Views
 
     public interface IMenu : IJavaObject
     {
-        IMenuItem FindItem(int id);
     }
 
     public interface IMenuItem : IJavaObject
     {
-        int ItemId { get; }
     }
 
     public class MenuInflater : Java.Lang.Object
     {
-        public void Inflate(int menuRes, IMenu menu)
-        {
-        }
     }
 
     public enum Keycode
@@ -1283,18 +1131,9 @@ namespace Android.Views
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent(action, x, y);
 
         public MotionEventActions Action { get; }
-        public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
         public int PointerCount => 1;
-        public float RawX => _x;
-        public float RawY => _y;
-        public float GetX() => _x;
-        public float GetY() => _y;
         public float GetX(int pointerIndex) => _x;
         public float GetY(int pointerIndex) => _y;
-
-        public void Recycle()
-        {
-        }
     }
 
     public interface ISurfaceHolder : IJavaObject
@@ -1427,8 +1266,6 @@ namespace Android.Views
     /// <summary>Reports the device's orientation in degrees; the host's device keeps still (0).</summary>
     public abstract class OrientationEventListener : Java.Lang.Object
     {
-        public const int OrientationUnknown = -1;
-
         protected OrientationEventListener(Context context)
         {
         }
@@ -1442,8 +1279,6 @@ namespace Android.Views
         }
 
         public bool Enabled { get; private set; }
-
-        public bool CanDetectOrientation() => true;
 
         public void Enable()
         {
@@ -1493,20 +1328,10 @@ namespace Android.Views.InputMethods
         }
 
         public bool HideSoftInputFromWindow(IBinder windowToken, int flags) => HideSoftInputFromWindow(windowToken, (HideSoftInputFlags)flags);
-
-        public bool ShowSoftInput(View view, ShowFlags flags)
-        {
-            IsShowing = true;
-            return true;
-        }
-
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) => IsShowing = !IsShowing;
     }
 
     public class EditorInfo : Java.Lang.Object
     {
-        public ImeAction ImeOptions { get; set; }
-        public Android.Text.InputTypes InputType { get; set; }
     }
 
     public interface IInputConnection : IJavaObject

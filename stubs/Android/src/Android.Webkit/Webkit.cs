@@ -21,31 +21,12 @@ namespace Android.Webkit
     {
         public bool JavaScriptEnabled { get; set; }
         public bool AllowUniversalAccessFromFileURLs { get; set; }
-        public bool AllowFileAccessFromFileURLs { get; set; }
-        public bool AllowFileAccess { get; set; } = true;
         public bool BuiltInZoomControls { get; set; }
         public bool DisplayZoomControls { get; set; } = true;
         public bool DomStorageEnabled { get; set; }
-        public bool DatabaseEnabled { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public bool MediaPlaybackRequiresUserGesture { get; set; } = true;
-        public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
-        public bool SaveFormData { get; set; }
-        public CacheModes CacheMode { get; set; }
-        public string UserAgentString { get; set; } = "Mozilla/5.0 (Linux; Android 10; Host) AppleWebKit/537.36 (KHTML, like Gecko) Version/4.0 Chrome/83.0 Mobile Safari/537.36";
-        public int TextZoom { get; set; } = 100;
         public RenderPriority Priority { get; private set; }
 
         public void SetRenderPriority(RenderPriority priority) => Priority = priority;
-
-        public void SetGeolocationEnabled(bool flag)
-        {
-        }
-
-        public void SetSupportZoom(bool support)
-        {
-        }
 
         public enum RenderPriority
         {
@@ -84,14 +65,6 @@ namespace Android.Webkit
         public string MimeType { get; set; }
         public string Encoding { get; set; }
         public Stream Data { get; set; }
-        public int StatusCode { get; private set; } = 200;
-        public string ReasonPhrase { get; private set; } = "OK";
-
-        public void SetStatusCodeAndReasonPhrase(int statusCode, string reasonPhrase)
-        {
-            StatusCode = statusCode;
-            ReasonPhrase = reasonPhrase;
-        }
     }
 
     public class WebViewClient : Java.Lang.Object
@@ -250,21 +223,11 @@ namespace Android.Webkit
         /// <summary>The fields of the page's form, in page order.</summary>
         public List<WebFormField> FormFields { get; } = new List<WebFormField>();
 
-        public WebViewClient WebViewClient => _client;
-
-        public WebChromeClient WebChromeClient => _chromeClient;
-
         public void SetWebViewClient(WebViewClient client) => _client = client ?? new WebViewClient();
 
         public void SetWebChromeClient(WebChromeClient client) => _chromeClient = client ?? new WebChromeClient();
 
         public void ClearCache(bool includeDiskFiles)
-        {
-        }
-
-        public void ClearHistory() => _history.Clear();
-
-        public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName)
         {
         }
 
@@ -280,8 +243,6 @@ namespace Android.Webkit
             BaseUrl = baseUrl;
             ShowPage(string.IsNullOrEmpty(historyUrl) ? "about:blank" : historyUrl, data ?? string.Empty);
         }
-
-        public void LoadData(string data, string mimeType, string encoding) => LoadDataWithBaseURL(null, data, mimeType, encoding, null);
 
         /// <summary>Loads a page: javascript: urls are kept as run; other pages come from the client, the assets or the network.</summary>
         public void LoadUrl(string url)
@@ -314,41 +275,6 @@ namespace Android.Webkit
 
             ShowPage(url, html);
         }
-
-        public void Reload()
-        {
-            if (Url != null && Html != null)
-            {
-                ShowPage(Url, Html);
-            }
-        }
-
-        public bool CanGoBack() => _history.Count > 1;
-
-        public void GoBack()
-        {
-            if (_history.Count > 1)
-            {
-                _history.RemoveAt(_history.Count - 1);
-                var previous = _history[_history.Count - 1];
-                _history.RemoveAt(_history.Count - 1);
-                LoadUrl(previous);
-            }
-        }
-
-        public void StopLoading()
-        {
-        }
-
-        public void OnPause()
-        {
-        }
-
-        public void OnResume()
-        {
-        }
-
-        public void Destroy() => Dispose();
 
         private static string Read(WebResourceResponse response)
         {
@@ -576,15 +502,6 @@ namespace Android.Webkit
                 {
                     field.Value = value;
                 }
-            }
-        }
-
-        /// <summary>Unchecks the check box or radio button with that value.</summary>
-        public void ClearField(string name, string value)
-        {
-            foreach (var field in FormFields.Where(f => f.Name == name && (f.Type == "checkbox" || f.Type == "radio") && f.Value == value))
-            {
-                field.Checked = false;
             }
         }
 

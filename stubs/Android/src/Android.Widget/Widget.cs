@@ -51,35 +51,17 @@ namespace Android.Widget
             set => SetText(new Java.Lang.String(value ?? string.Empty), BufferType.Normal);
         }
 
-        public Java.Lang.ICharSequence TextFormatted
-        {
-            get => _text;
-            set => SetText(value, BufferType.Normal);
-        }
-
         public string Hint { get; set; }
         public Color CurrentTextColor { get; private set; } = Color.Black;
-        public float TextSize { get; set; } = 14f;
-        public GravityFlags Gravity { get; set; }
         public InputTypes InputType { get; set; }
-        public Typeface Typeface { get; private set; }
         public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
         public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
-        public bool LinksClickable { get; set; } = true;
-        public int MaxLines { get; set; } = int.MaxValue;
-        public TextUtils.TruncateAt Ellipsize { get; set; }
-        public Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
         public string Error { get; set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
-        public event EventHandler<EditorActionEventArgs> EditorAction;
-
-        public void SetText(string text) => Text = text;
 
         public void SetText(string text, BufferType type) => SetText(new Java.Lang.String(text ?? string.Empty), type);
-
-        public void SetText(int resId) => Text = Resources.GetString(resId);
 
         public void SetText(Java.Lang.ICharSequence text, BufferType type)
         {
@@ -88,8 +70,6 @@ namespace Android.Widget
             TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, old.Length(), _text.Length()));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(_text as IEditable));
         }
-
-        public void Append(string text) => Text = Text + text;
 
         /// <summary>The links of the text (their texts) that a tap follows: those of its ClickableSpans, with a LinkMovementMethod.</summary>
         public IEnumerable<string> Links => Spans().Select(s => s.text);
@@ -114,35 +94,6 @@ namespace Android.Widget
         }
 
         public void SetTextColor(Color color) => CurrentTextColor = color;
-
-        public void SetTextColor(int color) => CurrentTextColor = new Color(color);
-
-        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
-
-        public void SetTypeface(Typeface typeface, TypefaceStyle style) => Typeface = typeface;
-
-        public void SetMaxLines(int maxLines) => MaxLines = maxLines;
-
-        public void SetLines(int lines) => MaxLines = lines;
-
-        public void SetSingleLine(bool singleLine) => MaxLines = singleLine ? 1 : int.MaxValue;
-
-        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom)
-        {
-        }
-
-        /// <summary>The user presses the keyboard's action key (Done, Go...).</summary>
-        public bool OnEditorAction(Android.Views.InputMethods.ImeAction actionCode)
-        {
-            if (EditorAction == null)
-            {
-                return false;
-            }
-
-            var args = new EditorActionEventArgs(true, actionCode, null);
-            EditorAction(this, args);
-            return args.Handled;
-        }
 
         public class EditorActionEventArgs : EventArgs
         {
@@ -180,21 +131,6 @@ namespace Android.Widget
 
         protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
-        }
-
-        public int SelectionStart { get; private set; }
-        public int SelectionEnd { get; private set; }
-
-        public void SetSelection(int index)
-        {
-            SelectionStart = index;
-            SelectionEnd = index;
-        }
-
-        public void SelectAll()
-        {
-            SelectionStart = 0;
-            SelectionEnd = Text.Length;
         }
     }
 
@@ -324,33 +260,14 @@ namespace Android.Widget
         }
 
         public Drawable Drawable { get; private set; }
-        public ColorFilter ColorFilter { get; private set; }
         public int ImageAlpha { get; set; } = 255;
         private ScaleType _scaleType;
-
-        public ScaleType GetScaleType() => _scaleType;
 
         public virtual void SetImageResource(int resId) => Drawable = resId == 0 ? null : Resources.GetDrawable(resId);
 
         public virtual void SetImageDrawable(Drawable drawable) => Drawable = drawable;
 
         public virtual void SetImageBitmap(Bitmap bm) => Drawable = bm == null ? null : new BitmapDrawable(bm);
-
-        public void SetColorFilter(Color color) => ColorFilter = new PorterDuffColorFilter(color, PorterDuff.Mode.SrcAtop);
-
-        public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter(color, mode);
-
-        public void SetColorFilter(ColorFilter colorFilter) => ColorFilter = colorFilter;
-
-        public void ClearColorFilter() => ColorFilter = null;
-
-        public void SetScaleType(ScaleType scaleType) => _scaleType = scaleType;
-
-        public void SetAdjustViewBounds(bool adjustViewBounds)
-        {
-        }
-
-        public void SetImageURI(Android.Net.Uri uri) => Drawable = new BitmapDrawable(BitmapFactory.DecodeFile(uri.Path));
 
         public enum ScaleType
         {
@@ -398,8 +315,6 @@ namespace Android.Widget
 
         public void SetVideoPath(string path) => VideoPath = path;
 
-        public void SetVideoURI(Android.Net.Uri uri) => VideoPath = uri?.ToString();
-
         public void Start()
         {
             IsPlaying = true;
@@ -414,10 +329,6 @@ namespace Android.Widget
                 Completion?.Invoke(this, EventArgs.Empty);
             });
         }
-
-        public void Pause() => IsPlaying = false;
-
-        public void StopPlayback() => IsPlaying = false;
     }
 
     public class ProgressBar : View
@@ -429,10 +340,6 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
-        public bool Indeterminate { get; set; }
     }
 
     public class FrameLayout : ViewGroup
@@ -487,10 +394,6 @@ namespace Android.Widget
         }
 
         public Orientation Orientation { get; set; }
-        public float WeightSum { get; set; }
-        public GravityFlags Gravity { get; set; }
-
-        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
 
         public new class LayoutParams : MarginLayoutParams
         {
@@ -508,7 +411,6 @@ namespace Android.Widget
             }
 
             public float Weight { get; set; }
-            public GravityFlags Gravity { get; set; }
         }
     }
 
@@ -551,12 +453,6 @@ namespace Android.Widget
             }
 
             public void AddRule(LayoutRules verb) => _rules[verb] = -1;
-
-            public void AddRule(LayoutRules verb, int subject) => _rules[verb] = subject;
-
-            public void RemoveRule(LayoutRules verb) => _rules.Remove(verb);
-
-            public int[] GetRules() => Enum.GetValues(typeof(LayoutRules)).Cast<LayoutRules>().Select(r => _rules.TryGetValue(r, out var v) ? v : 0).ToArray();
         }
     }
 
@@ -569,12 +465,6 @@ namespace Android.Widget
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public void ScrollTo(int x, int y)
-        {
-        }
-
-        public bool FullScroll(FocusSearchDirection direction) => true;
     }
 
     public enum FocusSearchDirection
@@ -595,8 +485,6 @@ namespace Android.Widget
         public ToastLength Duration { get; }
 
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text, duration);
-
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId), duration);
 
         public void Show()
         {
@@ -674,25 +562,11 @@ namespace Android.Widget
             _items = objects.Cast<object>().Select(o => o as Java.Lang.Object ?? new Java.Lang.Boxed(o)).ToList();
         }
 
-        public Context Context => _context;
-
         public override int Count => _items.Count;
 
         public override Java.Lang.Object GetItem(int position) => _items[position];
 
         public override long GetItemId(int position) => position;
-
-        public void Add(Java.Lang.Object item)
-        {
-            _items.Add(item);
-            NotifyDataSetChanged();
-        }
-
-        public void Clear()
-        {
-            _items.Clear();
-            NotifyDataSetChanged();
-        }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -727,20 +601,6 @@ namespace Android.Widget
         public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects) : base(context, resource, textViewResourceId, (System.Collections.IList)objects.ToList())
         {
             _typed = objects.ToList();
-        }
-
-        public new T GetItem(int position) => _typed[position];
-
-        public void Add(T item)
-        {
-            _typed.Add(item);
-            base.Add(item as Java.Lang.Object ?? new Java.Lang.Boxed(item));
-        }
-
-        public new void Clear()
-        {
-            _typed.Clear();
-            base.Clear();
         }
     }
 
@@ -812,25 +672,11 @@ namespace Android.Widget
         }
 
         public int HeaderViewsCount => _headers.Count;
-        public int FooterViewsCount => _footers.Count;
-
-        public void AddHeaderView(View v)
-        {
-            _headers.Add(v);
-            Populate();
-        }
 
         public void AddFooterView(View v)
         {
             _footers.Add(v);
             Populate();
-        }
-
-        public bool RemoveFooterView(View v)
-        {
-            var removed = _footers.Remove(v);
-            Populate();
-            return removed;
         }
 
         /// <summary>Rebuilds the children from the adapter.</summary>

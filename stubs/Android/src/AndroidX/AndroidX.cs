@@ -30,8 +30,6 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
-        public Adapter GetAdapter() => _adapter;
-
         public void SetAdapter(Adapter adapter)
         {
             _adapter?.Detach(this);
@@ -46,14 +44,6 @@ namespace AndroidX.RecyclerView.Widget
         {
             _layoutManager = layout;
             Populate();
-        }
-
-        public bool HasFixedSize { get; private set; }
-
-        public void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
-
-        public void ScrollToPosition(int position)
-        {
         }
 
         internal void Populate()
@@ -82,8 +72,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public virtual int GetItemViewType(int position) => 0;
 
-            public virtual long GetItemId(int position) => -1;
-
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
@@ -95,12 +83,6 @@ namespace AndroidX.RecyclerView.Widget
                     view.Populate();
                 }
             }
-
-            public void NotifyItemChanged(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemInserted(int position) => NotifyDataSetChanged();
-
-            public void NotifyItemRemoved(int position) => NotifyDataSetChanged();
 
             internal void Attach(RecyclerView view) => _views.Add(view);
 
@@ -116,7 +98,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public View ItemView { get; }
             public int AdapterPosition { get; internal set; } = -1;
-            public int LayoutPosition => AdapterPosition;
         }
 
         public abstract class LayoutManager : Java.Lang.Object
@@ -134,7 +115,6 @@ namespace AndroidX.RecyclerView.Widget
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
 
         public LinearLayoutManager(Context context)
@@ -153,9 +133,7 @@ namespace AndroidX.RecyclerView.Widget
 
     public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
-        public const int GapHandlingNone = 0;
         public const int GapHandlingMoveItemsBetweenSpans = 2;
 
         public StaggeredGridLayoutManager(int spanCount, int orientation)
@@ -192,11 +170,6 @@ namespace AndroidX.CardView.Widget
         public CardView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public float Radius { get; set; }
-        public float CardElevation { get; set; }
-
-        public void SetCardBackgroundColor(Android.Graphics.Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
     }
 }
 
@@ -216,10 +189,6 @@ namespace AndroidX.SwipeRefreshLayout.Widget
         public bool Refreshing { get; set; }
 
         public event EventHandler Refresh;
-
-        public void SetColorSchemeResources(params int[] colorResIds)
-        {
-        }
 
         public void Pull()
         {
@@ -264,10 +233,6 @@ namespace AndroidX.Core.Content
     public static class ContextCompat
     {
         public static int GetColor(Context context, int id) => context.Resources.GetColor(id);
-
-        public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => context.Resources.GetDrawable(id);
-
-        public static Android.Content.PM.Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
     }
 
     /// <summary>Gives content: uris for the app's files and turns them back into paths.</summary>
@@ -302,10 +267,6 @@ namespace AndroidX.Core.App
     public class NotificationCompat : Java.Lang.Object
     {
         public const int VisibilityPublic = 1;
-        public const int VisibilityPrivate = 0;
-        public const int VisibilitySecret = -1;
-        public const int PriorityHigh = 1;
-        public const int PriorityDefault = 0;
 
         public abstract class Style : Java.Lang.Object
         {
@@ -408,7 +369,6 @@ namespace AndroidX.Core.App
 
     public static class ActivityCompat
     {
-        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
     }
 }
 
@@ -438,8 +398,6 @@ namespace AndroidX.Browser.CustomTabs
 
         public class Builder : Java.Lang.Object
         {
-            public Builder SetToolbarColor(int color) => this;
-
             public CustomTabsIntent Build() => new CustomTabsIntent();
         }
     }
@@ -467,8 +425,6 @@ namespace AndroidX.Lifecycle
         private readonly List<ILifecycleObserver> _observers = new List<ILifecycleObserver>();
 
         public void AddObserver(ILifecycleObserver observer) => _observers.Add(observer);
-
-        public void RemoveObserver(ILifecycleObserver observer) => _observers.Remove(observer);
 
         public void Dispatch(Type eventAttribute)
         {

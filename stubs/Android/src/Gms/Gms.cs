@@ -18,7 +18,6 @@ namespace Android.Gms.Common
         }
 
         public int ErrorCode { get; }
-        public bool IsSuccess => ErrorCode == 0;
 
         public override string ToString() => "ConnectionResult{statusCode=" + ErrorCode + "}";
     }
@@ -326,8 +325,6 @@ namespace Android.Gms.Vision
 
             public Builder SetAutoFocusEnabled(bool autoFocusEnabled) => this;
 
-            public Builder SetFacing(int facing) => this;
-
             public CameraSource Build() => _source;
         }
     }
@@ -364,8 +361,6 @@ namespace Android.Gms.Vision.Barcodes
         private BarcodeDetector()
         {
         }
-
-        public bool IsOperational => true;
 
         internal override SparseArray Detect(Frame.Metadata frame)
         {

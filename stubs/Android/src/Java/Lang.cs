@@ -93,8 +93,6 @@ namespace Java.Lang
 
         public Type Type { get; }
 
-        public string Name => Type.FullName;
-
         public static Class FromType(Type type) => new Class(type);
     }
 

@@ -30,23 +30,6 @@ namespace Java.Util
             set => _time = DateTimeOffset.FromUnixTimeMilliseconds(value).LocalDateTime;
         }
 
-        public int Get(CalendarField field)
-        {
-            switch (field)
-            {
-                case CalendarField.Year: return _time.Year;
-                case CalendarField.Month: return _time.Month - 1;
-                case CalendarField.DayOfMonth: return _time.Day;
-                case CalendarField.DayOfYear: return _time.DayOfYear;
-                case CalendarField.DayOfWeek: return (int)_time.DayOfWeek + 1;
-                case CalendarField.HourOfDay: return _time.Hour;
-                case CalendarField.Hour: return _time.Hour % 12;
-                case CalendarField.Minute: return _time.Minute;
-                case CalendarField.Second: return _time.Second;
-                default: return _time.Millisecond;
-            }
-        }
-
         public void Set(CalendarField field, int value)
         {
             switch (field)
@@ -99,18 +82,12 @@ namespace Java.Util
 
         public static Locale SimplifiedChinese { get; } = new Locale("zh", "CN");
         public static Locale TraditionalChinese { get; } = new Locale("zh", "TW");
-        public static Locale English { get; } = new Locale("en");
-        public static Locale Us { get; } = new Locale("en", "US");
 
         public static Locale Default
         {
             get => _default ?? (_default = FromCulture(CultureInfo.CurrentUICulture));
             set => _default = value;
         }
-
-        public static Locale GetDefault() => Default;
-
-        public static void SetDefault(Locale locale) => Default = locale;
 
         public string Language { get; }
         public string Country { get; }
@@ -130,8 +107,6 @@ namespace Java.Util
                 }
             }
         }
-
-        public string DisplayLanguage => DisplayName;
 
         public CultureInfo ToCulture() => new CultureInfo(Country.Length > 0 ? Language + "-" + Country : Language);
 
@@ -181,10 +156,7 @@ namespace Java.Util.Concurrent
         {
             _millis = millis;
         }
-
-        public static TimeUnit Milliseconds { get; } = new TimeUnit(1);
         public static TimeUnit Seconds { get; } = new TimeUnit(1000);
-        public static TimeUnit Minutes { get; } = new TimeUnit(60000);
 
         public long ToMillis(long duration) => duration * _millis;
     }
@@ -254,34 +226,7 @@ namespace Java.IO
 
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public string Name => System.IO.Path.GetFileName(Path);
         public string Parent => System.IO.Path.GetDirectoryName(AbsolutePath);
-        public File ParentFile => new File(Parent);
-        public long Length() => System.IO.File.Exists(Path) ? new System.IO.FileInfo(Path).Length : 0;
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
-        public bool IsDirectory => System.IO.Directory.Exists(Path);
-
-        public bool Mkdirs()
-        {
-            if (System.IO.Directory.Exists(Path))
-            {
-                return false;
-            }
-
-            System.IO.Directory.CreateDirectory(Path);
-            return true;
-        }
-
-        public bool Delete()
-        {
-            if (System.IO.File.Exists(Path))
-            {
-                System.IO.File.Delete(Path);
-                return true;
-            }
-
-            return false;
-        }
 
         public static File CreateTempFile(string prefix, string suffix, File directory)
         {
