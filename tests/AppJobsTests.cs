@@ -51,25 +51,9 @@ namespace Tests
         private static readonly string Root = Path.Combine(Path.GetTempPath(), "appjobs_" + Guid.NewGuid().ToString("N"));
         private readonly List<Activity> _activities = new List<Activity>();
 
-        static AppJobsTests()
-        {
-            if (MainApplication.AppContext == null)
-            {
-                AndroidHost.DataDirectory = Path.Combine(Root, "first");
-                SelfCompMobile.Instance.ResetInitialized();
-                new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate();
-                SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
-                SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
-            }
-        }
-
         public AppJobsTests()
         {
-            AndroidHost.DataDirectory = Path.Combine(Root, Guid.NewGuid().ToString("N"));
-            SelfCompMobile.Instance.ResetInitialized();
-            MultiServerManager.Instance.ClearPathProviders();
-            EventLogger.Initialize(AndroidUtils.ParentFileDirectory());
-            SelfCompMobileInitializer.Initialize();
+            TestApp.StartOnNewDataFolder();
         }
 
         public void Dispose()

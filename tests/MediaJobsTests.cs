@@ -47,26 +47,9 @@ namespace Tests
         private SurveyActivity _surveyScreen;
         private int _respondentId;
 
-        static MediaJobsTests()
-        {
-            if (MainApplication.AppContext == null)
-            {
-                AndroidHost.DataDirectory = Path.Combine(Root, "first");
-                new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate();
-                SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
-                SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
-            }
-        }
-
         public MediaJobsTests()
         {
-            AndroidHost.DataDirectory = Path.Combine(Root, Guid.NewGuid().ToString("N"));
-            SelfCompMobile.Instance.ResetInitialized();
-            MultiServerManager.Instance.ClearPathProviders();
-            EventLogger.Initialize(AndroidUtils.ParentFileDirectory());
-            SelfCompMobileInitializer.Initialize();
-            SelfCompMobile.Instance.GetService<ISyncTaskService>().Stop();
-            SelfCompMobile.Instance.GetService<IScheduledJobService>().Stop();
+            TestApp.StartOnNewDataFolder();
 
             // The server the survey comes from, and the project database its download creates.
             _serverInfoId = MultiServerManager.Instance.InitializeServer("media.test").Id;
@@ -78,7 +61,7 @@ namespace Tests
 
         private string HostFile(string name, byte[] content)
         {
-            var path = Path.Combine(Root, Guid.NewGuid().ToString("N") + name);
+            var path = Path.Combine(Directory.CreateDirectory(Root).FullName, Guid.NewGuid().ToString("N") + name);
             File.WriteAllBytes(path, content);
             return path;
         }
