@@ -42,8 +42,8 @@ namespace SurveyServer
     /// f("q3").set(f("q1").get()), or loop: its Questions asked once for each of its Answers.
     /// Answers are the choices (columns of a grid), Rows the grid's rows. Condition asks the
     /// question only when it holds, e.g. "q1 = 1" (answer 1 of q1 chosen). A numeric answer must
-    /// be a number. An audio or video question records for at least MinDurationInSeconds and at
-    /// most MaxDurationInSeconds (left out: 2 and 30, the app's own defaults for a recording).
+    /// be a number. An audio or video question's recorder stops at MaxDurationInSeconds and marks
+    /// MinDurationInSeconds as its goal (left out: 2 and 30, the app's own defaults for a recording).
     /// </summary>
     public class QuestionnaireQuestion
     {

@@ -207,8 +207,4 @@ namespace Android.Views.Animations
         {
         }
     }
-
-    public static class AnimationUtils
-    {
-    }
 }

@@ -199,11 +199,6 @@ namespace Android.App
         Sound = 1, Vibrate = 2, Lights = 4, All = -1,
     }
 
-    public enum NotificationVisibility
-    {
-        Secret = -1, Private = 0, Public = 1,
-    }
-
     public class NotificationChannel : Java.Lang.Object
     {
         public NotificationChannel(string id, string name, NotificationImportance importance)
@@ -430,12 +425,5 @@ namespace Android.App.Job
 
             return due.Count;
         }
-    }
-}
-
-namespace Android.OS
-{
-    public class PersistableBundle : Bundle
-    {
     }
 }

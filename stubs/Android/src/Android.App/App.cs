@@ -409,10 +409,6 @@ namespace Android.App
         public void PerformActivityResult(int requestCode, Result resultCode, Intent data, Fragment fragment = null) => DeliverResult(fragment, requestCode, resultCode, data);
     }
 
-    public class ActionBar : Java.Lang.Object
-    {
-    }
-
     public class Fragment : Java.Lang.Object
     {
         internal int State;
@@ -805,14 +801,6 @@ namespace Android.App
         }
     }
 
-    public enum FragmentTransit
-    {
-        None = 0,
-        FragmentOpen = 4097,
-        FragmentClose = 8194,
-        FragmentFade = 4099,
-    }
-
     /// <summary>A fragment that shows a dialog: the dialog shows while the fragment is started.</summary>
     public class DialogFragment : Fragment, IDialogInterfaceOnDismissListener, IDialogInterfaceOnCancelListener
     {
@@ -1144,12 +1132,6 @@ namespace Android.App
         public bool Indeterminate { get; set; }
     }
 
-    public enum ProgressDialogStyle
-    {
-        Spinner = 0,
-        Horizontal = 1,
-    }
-
     public abstract class Service : ContextWrapper
     {
         protected Service()
@@ -1169,21 +1151,6 @@ namespace Android.App
         public virtual void OnDestroy()
         {
         }
-    }
-
-    public enum StartCommandResult
-    {
-        StickyCompatibility = 0,
-        Sticky = 1,
-        NotSticky = 2,
-        RedeliverIntent = 3,
-    }
-
-    [Flags]
-    public enum StartCommandFlags
-    {
-        Redelivery = 1,
-        Retry = 2,
     }
 }
 

@@ -542,10 +542,6 @@ namespace Android.Content
         void Dismiss();
     }
 
-    public interface IDialogInterfaceOnClickListener : IJavaObject
-    {
-    }
-
     public interface IDialogInterfaceOnDismissListener : IJavaObject
     {
         void OnDismiss(IDialogInterface dialog);

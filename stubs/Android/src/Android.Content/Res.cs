@@ -440,24 +440,10 @@ namespace Android.Content.PM
         UserLandscape = 11, UserPortrait = 12, FullUser = 13, Locked = 14,
     }
 
-    [Flags]
-    public enum ConfigChanges
-    {
-        Mcc = 1, Mnc = 2, Locale = 4, Touchscreen = 8, Keyboard = 16, KeyboardHidden = 32, Navigation = 64,
-        Orientation = 128, ScreenLayout = 256, UiMode = 512, ScreenSize = 1024, SmallestScreenSize = 2048,
-        LayoutDirection = 8192, FontScale = 1073741824,
-    }
-
-    public enum LaunchMode
-    {
-        Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3,
-    }
-
     public class PackageInfo : Java.Lang.Object
     {
         public string PackageName { get; set; }
         public string VersionName { get; set; }
-        public int VersionCode { get; set; }
     }
 
     public class ApplicationInfo : Java.Lang.Object
@@ -486,8 +472,6 @@ namespace Android.Content.PM
         /// <summary>Version of the app: its manifest's android:versionName (the entry assembly's version without a manifest).</summary>
         public static string VersionName { get; set; } = ManifestAttribute("versionName") ?? (System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version ?? new Version(1, 0)).ToString(3);
 
-        public static int VersionCode { get; set; } = int.TryParse(ManifestAttribute("versionCode"), out var code) ? code : 1;
-
         private static string ManifestAttribute(string name) =>
             File.Exists(ManifestFile) ? (string)XDocument.Load(ManifestFile).Root.Attribute(XName.Get(name, "http://schemas.android.com/apk/res/android")) : null;
 
@@ -498,7 +482,7 @@ namespace Android.Content.PM
                 throw new NameNotFoundException(packageName);
             }
 
-            return new PackageInfo { PackageName = packageName, VersionName = VersionName, VersionCode = VersionCode };
+            return new PackageInfo { PackageName = packageName, VersionName = VersionName };
         }
 
         public PackageInfo GetPackageInfo(string packageName, int flags) => GetPackageInfo(packageName, (PackageInfoFlags)flags);

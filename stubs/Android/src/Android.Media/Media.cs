@@ -293,8 +293,4 @@ namespace Android.Media
             File.WriteAllLines(TagFile, lines);
         }
     }
-
-    public class MediaPlayer : Java.Lang.Object
-    {
-    }
 }

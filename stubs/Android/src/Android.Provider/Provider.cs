@@ -35,10 +35,6 @@ namespace Android.Provider
         {
             public static string GetString(ContentResolver resolver, string name) => Get(name);
         }
-
-        public static class Global
-        {
-        }
     }
 
     /// <summary>The capture intents of the device's camera app and the gallery's picks, which hand back the file the host gave them.</summary>

@@ -251,17 +251,6 @@ namespace Android.Text
         }
     }
 
-    public static class TextUtils
-    {
-        public enum TruncateAt
-        {
-            Start = 0,
-            Middle = 1,
-            End = 2,
-            Marquee = 3,
-        }
-    }
-
     public class TextChangedEventArgs : EventArgs
     {
         public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
@@ -715,16 +704,8 @@ namespace Android.Text.Method
     {
     }
 
-    public class HideReturnsTransformationMethod : Java.Lang.Object, ITransformationMethod
-    {
-    }
-
     public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
     {
         public static IMovementMethod Instance { get; } = new LinkMovementMethod();
-    }
-
-    public class ScrollingMovementMethod : Java.Lang.Object, IMovementMethod
-    {
     }
 }

@@ -363,10 +363,6 @@ namespace Android.Views
             }
         }
 
-        public static class MeasureSpec
-        {
-        }
-
         private sealed class Token : Java.Lang.Object, IBinder
         {
         }
@@ -384,10 +380,6 @@ namespace Android.Views
         public interface IOnLongClickListener : IJavaObject
         {
             bool OnLongClick(View v);
-        }
-
-        public interface IOnFocusChangeListener : IJavaObject
-        {
         }
 
         public class TouchEventArgs : EventArgs
@@ -437,13 +429,6 @@ namespace Android.Views
             public Keycode KeyCode { get; }
             public KeyEvent Event { get; }
         }
-    }
-
-    public enum MeasureSpecMode
-    {
-        Unspecified = 0,
-        Exactly = 1073741824,
-        AtMost = -2147483648,
     }
 
     public class ViewPropertyAnimator : Java.Lang.Object
@@ -631,13 +616,6 @@ namespace Android.Views
                 BottomMargin = bottom;
             }
         }
-    }
-
-    public enum DescendantFocusability
-    {
-        BeforeDescendants = 131072,
-        AfterDescendants = 262144,
-        BlockDescendants = 393216,
     }
 
     public class ViewTreeObserver : Java.Lang.Object
@@ -1068,18 +1046,6 @@ namespace Android.Views
         }
     }
 
-    public interface IMenu : IJavaObject
-    {
-    }
-
-    public interface IMenuItem : IJavaObject
-    {
-    }
-
-    public class MenuInflater : Java.Lang.Object
-    {
-    }
-
     public enum Keycode
     {
         Unknown = 0, Back = 4, Enter = 66, Del = 67, Menu = 82, Search = 84, VolumeUp = 24, VolumeDown = 25,
@@ -1300,13 +1266,6 @@ namespace Android.Views.InputMethods
         None = 0,
         ImplicitOnly = 1,
         NotAlways = 2,
-    }
-
-    [Flags]
-    public enum ShowFlags
-    {
-        Implicit = 1,
-        Forced = 2,
     }
 
     [Flags]

@@ -36,15 +36,6 @@ namespace Android.Webkit
         }
     }
 
-    public enum CacheModes
-    {
-        Default = -1,
-        Normal = 0,
-        CacheElseNetwork = 1,
-        NoCache = 2,
-        CacheOnly = 3,
-    }
-
     public interface IWebResourceRequest : IJavaObject
     {
         Android.Net.Uri Url { get; }

@@ -467,12 +467,6 @@ namespace Android.Widget
         }
     }
 
-    public enum FocusSearchDirection
-    {
-        Up = 33,
-        Down = 130,
-    }
-
     public class Toast : Java.Lang.Object
     {
         private Toast(string text, ToastLength duration)

@@ -366,10 +366,6 @@ namespace AndroidX.Core.App
 
         public override Android.OS.IBinder OnBind(Intent intent) => null;
     }
-
-    public static class ActivityCompat
-    {
-    }
 }
 
 namespace AndroidX.Core.View.Animation

@@ -68,16 +68,11 @@ namespace com.lormenia.selfcompapp.activities
                 return;
             }
 
-            // Not cancelable: back would leave the user on this empty screen.
-            new AlertDialog.Builder(this)
-                .SetMessage(_presenter.GetString(failType == DeepLinkFailType.ConnectionFailure ? Resource.String.progress_Could_not_connect_to_server : Resource.String.deeplink_notification_failure))
-                .SetCancelable(false)
-                .SetPositiveButton(_presenter.GetString(Resource.String.ok), (sender, e) =>
-                {
-                    DeepLinkSyncUtils.ResetDeepLinkPrefs();
-                    AndroidUtils.StartConsoleActivityWithClearBackStack(this);
-                })
-                .Show();
+            AndroidUtils.ShowBlockedAlert(this, _presenter.GetString(failType == DeepLinkFailType.ConnectionFailure ? Resource.String.progress_Could_not_connect_to_server : Resource.String.deeplink_notification_failure), (sender, e) =>
+            {
+                DeepLinkSyncUtils.ResetDeepLinkPrefs();
+                AndroidUtils.StartConsoleActivityWithClearBackStack(this);
+            });
         }
 
         /// <summary>
