@@ -33,7 +33,6 @@ namespace Android.Views
     public enum WindowFeatures
     {
         NoTitle = 1,
-        ActionBar = 8,
     }
 
     [Flags]
