@@ -205,7 +205,12 @@ namespace Tortebex.Framework.Common
             CryptoStream csDecryptedStream = new CryptoStream(new MemoryStream(inputByteArray), decryptor, CryptoStreamMode.Read);
 
             byte[] temp = new byte[inputByteArray.Length];
-            decryptByteLength = csDecryptedStream.Read(temp, 0, temp.Length);
+            decryptByteLength = 0;
+            int read;
+            while (decryptByteLength < temp.Length && (read = csDecryptedStream.Read(temp, decryptByteLength, temp.Length - decryptByteLength)) > 0)
+            {
+                decryptByteLength += read;
+            }
 
             return temp;
         }
