@@ -14,20 +14,20 @@ public partial struct ColumnDefinitions
 
 			#region ColumnDefinitions
 			/// <summary>
-			/// CfgConfigAddon.SectionId
+			/// CfgConfigSection.SectionId
 			/// </summary>
-			public static ColumnDefinition SectionId = new ColumnDefinition(TableDefinitions.CfgConfigAddon, "SectionId", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, false);
+			public static ColumnDefinition SectionId = new ColumnDefinition(TableDefinitions.CfgConfigSection, "SectionId", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, false);
 
 			/// <summary>
-			/// CfgConfigAddon.SectionName
+			/// CfgConfigSection.SectionName
 			/// </summary>
-			public static ColumnDefinition SectionName = new ColumnDefinition(TableDefinitions.CfgConfigAddon, "SectionName", TortebexConstants.SqlParamType.VarChar, true, 100, 0, 0, false, false);
+			public static ColumnDefinition SectionName = new ColumnDefinition(TableDefinitions.CfgConfigSection, "SectionName", TortebexConstants.SqlParamType.VarChar, true, 100, 0, 0, false, false);
 
 			#endregion
 
 			/// <summary>
 			/// SectionId carries the key flag. Both definitions are built with
-			/// TableDefinitions.CfgConfigAddon as their table.
+			/// TableDefinitions.CfgConfigSection as their table.
 			/// </summary>
 			static CfgConfigSection()
 			{
