@@ -154,10 +154,9 @@ namespace Tortebex.Framework.DataService.RDataAccess
       public static ColumnDefinition projectid = new ColumnDefinition(TableDefinitions.qTaskDefinition, "projectid", TortebexConstants.SqlParamType.VarChar, false, 50, 0, 0, false, false);
       public static ColumnDefinition ReportNumber = new ColumnDefinition(TableDefinitions.qTaskDefinition, "ReportNumber", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
       /// <summary>
-      /// This column passes TableDefinitions.qTaskList as its table, unlike its siblings, which
-      /// pass TableDefinitions.qTaskDefinition.
+      /// This column passes TableDefinitions.qTaskDefinition as its table, like its siblings.
       /// </summary>
-      public static ColumnDefinition HubId = new ColumnDefinition(TableDefinitions.qTaskList, "HubId", TortebexConstants.SqlParamType.Long, false, 0, 0, 0, false, false);
+      public static ColumnDefinition HubId = new ColumnDefinition(TableDefinitions.qTaskDefinition, "HubId", TortebexConstants.SqlParamType.Long, false, 0, 0, 0, false, false);
       public static ColumnDefinition taskimage = new ColumnDefinition(TableDefinitions.qTaskDefinition, "taskimage", TortebexConstants.SqlParamType.VarChar, false, 255, 0, 0, false, false);
       public static ColumnDefinition taskname = new ColumnDefinition(TableDefinitions.qTaskDefinition, "taskname", TortebexConstants.SqlParamType.VarChar, false, 255, 0, 0, false, false);
 
@@ -235,10 +234,9 @@ namespace Tortebex.Framework.DataService.RDataAccess
       public static ColumnDefinition companyid = new ColumnDefinition(TableDefinitions.qRecurringTaskList, "companyid", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
       public static ColumnDefinition ReportNumber = new ColumnDefinition(TableDefinitions.qRecurringTaskList, "ReportNumber", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
       /// <summary>
-      /// This column passes TableDefinitions.DataSource as its table rather than
-      /// TableDefinitions.qRecurringTaskList.
+      /// This column passes TableDefinitions.qRecurringTaskList as its table, like its siblings.
       /// </summary>
-      public static ColumnDefinition HubId = new ColumnDefinition(TableDefinitions.DataSource, "HubId", TortebexConstants.SqlParamType.Long, false, 0, 0, 0, false, false);
+      public static ColumnDefinition HubId = new ColumnDefinition(TableDefinitions.qRecurringTaskList, "HubId", TortebexConstants.SqlParamType.Long, false, 0, 0, 0, false, false);
       public static ColumnDefinition HierarchyId = new ColumnDefinition(TableDefinitions.qRecurringTaskList, "HierarchyId", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
       public static ColumnDefinition flag_active = new ColumnDefinition(TableDefinitions.qRecurringTaskList, "flag_active", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
       public static ColumnDefinition flag_recurring = new ColumnDefinition(TableDefinitions.qRecurringTaskList, "flag_recurring", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
