@@ -18,16 +18,14 @@ namespace Tortebex.Framework.DataService.RDataAccess
 			public static ColumnDefinition langID = new ColumnDefinition(TableDefinitions.usr_data, "langID", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, false);
 			public static ColumnDefinition data = new ColumnDefinition(TableDefinitions.usr_data, "data", TortebexConstants.SqlParamType.NVarChar, false,2000, 0, 0, false, false);
 			/// <summary>
-			/// contextType and contextId are constructed with TableDefinitions.resource, not
-			/// usr_data, yet they are registered in this catalogue.
+			/// contextType and contextId are constructed with TableDefinitions.usr_data and
+			/// are registered in this catalogue.
 			/// </summary>
-			public static ColumnDefinition contextType = new ColumnDefinition(TableDefinitions.resource, "contextType", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, false);
-			public static ColumnDefinition contextId = new ColumnDefinition(TableDefinitions.resource, "contextId", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
+			public static ColumnDefinition contextType = new ColumnDefinition(TableDefinitions.usr_data, "contextType", TortebexConstants.SqlParamType.Integer, true, 0, 0, 0, true, false);
+			public static ColumnDefinition contextId = new ColumnDefinition(TableDefinitions.usr_data, "contextId", TortebexConstants.SqlParamType.Integer, false, 0, 0, 0, false, false);
 
 			/// <summary>
-			/// All five columns are registered, including the two built against the resource table.
-			/// Anything that reads a column's table from its definition will see resource for those
-			/// two.
+			/// All five columns are registered, each built against the usr_data table.
 			/// </summary>
 			static usr_data()
 			{
