@@ -104,6 +104,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
 				OrderedColumns.Add(Variables);
 				Columns["Action"] = Action;
 				OrderedColumns.Add(Action);
+				Columns["Comment"] = Comment;
+				OrderedColumns.Add(Comment);
 				Columns["IsAdHoc"] = IsAdHoc;
 				OrderedColumns.Add(IsAdHoc);
 				Columns["SelectedCount"] = SelectedCount;
@@ -147,6 +149,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
 				OrderedColumns.Add(LoopActions);
 				Columns["LoopIds"] = LoopIds;
 				OrderedColumns.Add(LoopIds);
+				Columns["DataCentralProjectXml"] = DataCentralProjectXml;
+				OrderedColumns.Add(DataCentralProjectXml);
 				Columns["IsTemporary"] = IsTemporary;
 				OrderedColumns.Add(IsTemporary);
 				Columns["DataCentralProjectId"] = DataCentralProjectId;
