@@ -92,6 +92,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
 				OrderedColumns.Add(Variables);
 				Columns["Action"] = Action;
 				OrderedColumns.Add(Action);
+				Columns["Comment"] = Comment;
+				OrderedColumns.Add(Comment);
 				Columns["IsAdHoc"] = IsAdHoc;
 				OrderedColumns.Add(IsAdHoc);
 				Columns["SelectedCount"] = SelectedCount;
