@@ -191,25 +191,20 @@ namespace Tortebex.Lormenia.Authoring.TableSchemas
 
 		public HierarchyNode[] GetSortedChildren(int languageId)
 		{
-			if (!m_SortedChildren.ContainsKey(languageId))
+			lock (m_SortedChildren)
 			{
-				// Every node with this id and language locks the same interned string, e.g.
-				// "SortedChildrenLock_NodeId_A_LangId_9".
-				lock (string.Intern("SortedChildrenLock_" + "NodeId_" + Id + "_" + "LangId_" + languageId.ToString(CultureInfo.InvariantCulture)))
+				// Checked under the lock so a thread that waited does not Add a key
+				// already present, which Dictionary rejects.
+				if (!m_SortedChildren.ContainsKey(languageId))
 				{
-					// Checked again under the lock so a thread that waited does not Add a key
-					// already present, which Dictionary rejects.
-					if (!m_SortedChildren.ContainsKey(languageId))
-					{
-						// not cached before -> sort and cache
-						List<HierarchyNode> sorted = new List<HierarchyNode>(Children.OrderBy(hn => hn.Text.GetLocaleStringValue(languageId)));
-						m_SortedChildren.Add(languageId, sorted);
-					}
+					// not cached before -> sort and cache
+					List<HierarchyNode> sorted = new List<HierarchyNode>(Children.OrderBy(hn => hn.GetTextLSValue(languageId)));
+					m_SortedChildren.Add(languageId, sorted);
 				}
-			}
 
-			// Returns a copy, so callers cannot reorder the cached list.
-			return m_SortedChildren[languageId].ToArray();
+				// Returns a copy, so callers cannot reorder the cached list.
+				return m_SortedChildren[languageId].ToArray();
+			}
 		}
 
 		public void AddChild(HierarchyNode child)
@@ -309,6 +304,7 @@ namespace Tortebex.Lormenia.Authoring.TableSchemas
 		{
 			// Shallow copy first; Level and Text are then replaced with their own clones.
 			var result = (HierarchyNode)MemberwiseClone();
+			result.children = new ArrayList();
 			if (Level != null)
 			{
 				result.Level = (HierarchyLevel)Level.Clone();
