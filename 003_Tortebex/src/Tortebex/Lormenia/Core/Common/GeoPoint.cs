@@ -77,7 +77,7 @@ namespace Tortebex.Lormenia.Core.Common
 
         public string ToWKTString()
         {
-            return string.Format("POINT({0} {1})", Latitude, Longitude);
+            return string.Format(CultureInfo.InvariantCulture, "POINT({0} {1})", Longitude, Latitude);
         }
 
         public bool IsNearBy(GeoPoint geoPoint, double distance)
