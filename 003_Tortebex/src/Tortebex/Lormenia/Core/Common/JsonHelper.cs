@@ -30,9 +30,16 @@ namespace Tortebex.Lormenia.Core.Common
 
         public static T ParseJson<T>(string input, bool includeType = false)
         {
-            // Incoming __type is renamed back to $type, but the call below uses the default
-            // settings, and includeType is not used.
+            // Incoming __type is renamed back to $type; type names are read only when
+            // includeType is set.
             input = input.Replace("__type", "$type");
+            if (includeType)
+            {
+                using (var reader = new JsonTextReader(new StringReader(input)))
+                {
+                    return JsonSerializerWithTypes.Deserialize<T>(reader);
+                }
+            }
             return JsonConvert.DeserializeObject<T>(input);
         }
 
