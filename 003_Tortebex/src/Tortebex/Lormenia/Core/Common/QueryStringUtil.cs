@@ -23,7 +23,7 @@ namespace Tortebex.Lormenia.Core.Common
 
                 var keyValues = parameters
                     .Where(p => p.Contains("="))
-                    .Select(p => new {key = p.Split(new[] {'='})[0], val = p.Split(new[] {'='})[1]});
+                    .Select(p => new {key = p.Split(new[] {'='}, 2)[0], val = p.Split(new[] {'='}, 2)[1]});
 
                 foreach (var keyValue in keyValues)
                 {
@@ -70,12 +70,15 @@ namespace Tortebex.Lormenia.Core.Common
             {
                 if ((!exceptions.Contains(key)) && queryString[key] != null)
                 {
-                    result.Append(first ? "?" : "&");
-                    result.Append(key);
-                    result.Append("=");
-                    result.Append(HttpUtility.UrlEncode(queryString[key]));
+                    foreach (String value in queryString.GetValues(key))
+                    {
+                        result.Append(first ? "?" : "&");
+                        result.Append(key);
+                        result.Append("=");
+                        result.Append(HttpUtility.UrlEncode(value));
 
-                    first = false;
+                        first = false;
+                    }
                 }
             }
 
