@@ -28,8 +28,8 @@ namespace Tortebex.Lormenia.Core.Common
 			{
 				return s;
 			}
-			return s.Replace("&lt;", "<")
-					.Replace("&gt;", ">");
+			return s.Replace("<", "&lt;")
+					.Replace(">", "&gt;");
 		}
 
 		public static string HtmlEncode(string s)
