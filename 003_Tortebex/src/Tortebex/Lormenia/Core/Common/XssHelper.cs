@@ -194,7 +194,7 @@ namespace Tortebex.Lormenia.Core.Common
 		#region IsXssSafe methods
 	    public static bool IsXssSafe(string html)
         {
-            return string.IsNullOrEmpty(html) || !OnEventRegEx.IsMatch(html);
+            return string.IsNullOrEmpty(html) || !OnEventRegEx.Matches(html).Cast<Match>().Any(m => m.Groups["onEvent"].Success);
         }
 
 		public static bool HasTagWithJavascriptEvent(string html)
@@ -219,17 +219,17 @@ namespace Tortebex.Lormenia.Core.Common
 				return html;
 			}
 
-			html = html.ToLower();
+			var lowerHtml = html.ToLower();
 			var height = Match.Empty;
 			var width = Match.Empty;
 
-			var frame = Regex.Match(html, regexIframeTags);
+			var frame = Regex.Match(lowerHtml, regexIframeTags);
 			if (frame.Value.Contains("class"))
 			{
                 html = Regex.Replace(html, @"<iframe?\w+[^>]*>", "<div style=\"background-color:#E4EAEB; border:dashed 2px black; "
                     + "font-family:Verdana; font-size:11px; font-weight:bold; text-align:center;"
 					+ string.Format("height:150px;width:300px;\">{0} " 
-					+ "<br /><label style=\"font-weight:normal;\">(NOTE: Css class is ignored on preview, the size may be different in view mode.</label>", message));
+					+ "<br /><label style=\"font-weight:normal;\">(NOTE: Css class is ignored on preview, the size may be different in view mode.</label>", message), RegexOptions.IgnoreCase);
 			}
 			else if (frame.Value.Contains("style"))
 			{
@@ -248,7 +248,7 @@ namespace Tortebex.Lormenia.Core.Common
 
                 html = Regex.Replace(html, regexIframeTags, "<div style=\"background-color:#E4EAEB; border:dashed 2px black; font-family:Verdana; font-size:11px; font-weight:bold; text-align:center; "
                     + "height:" + h + "; width:" + w
-					+ string.Format(";\">{0}", message));
+					+ string.Format(";\">{0}", message), RegexOptions.IgnoreCase);
 			}
 			else if (frame.Value.Contains("height") && frame.Value.Contains("width"))
 			{
@@ -266,14 +266,14 @@ namespace Tortebex.Lormenia.Core.Common
 
                 html = Regex.Replace(html, regexIframeTags, "<div style=\"background-color:#E4EAEB; border:dashed 2px black; font-family:Verdana; font-size:11px; font-weight:bold; text-align:center; "
                     + "height:" + h + "; width:" + w
-					+ string.Format(";\">{0}", message));
+					+ string.Format(";\">{0}", message), RegexOptions.IgnoreCase);
 			}
 			else
 			{
                 html = Regex.Replace(html, regexIframeTags, "<div style=\"background-color:#E4EAEB; border:dashed 2px black; font-family:Verdana; font-size:11px; font-weight:bold; text-align:center;"
-                    + string.Format(" height:150px; width:300px;\">{0}", message));
+                    + string.Format(" height:150px; width:300px;\">{0}", message), RegexOptions.IgnoreCase);
 			}
-			html = Regex.Replace(html, regexIframeEnds, "</div>");
+			html = Regex.Replace(html, regexIframeEnds, "</div>", RegexOptions.IgnoreCase);
 			return html;
 		}
 	}
