@@ -165,7 +165,8 @@ namespace Tortebex.Lormenia
             {
                 int preferredLanguageId = preferredLanguageSelector(missingLanguageId, availableLanguages, fallbackLanguage);
 
-				var languageString = (LanguageString)strings[preferredLanguageId] ?? new LanguageString(missingLanguageId, string.Empty);
+				var preferredString = (LanguageString)strings[preferredLanguageId];
+				var languageString = new LanguageString(missingLanguageId, preferredString == null ? string.Empty : preferredString.String);
 				strings[missingLanguageId] = languageString;
             }
         }
