@@ -32,7 +32,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
             CheckHasLock(projectId);
             
             // Each call opens its own connection and disposes it before the lock is released.
-            lock (LockMap[projectId])
+            lock (GetLock(projectId))
             {
                 using (var connection = SqliteConnectionProvider.Create(GetProjectDatabaseName(projectId)))
                 {
@@ -48,7 +48,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         {
             CheckHasLock(projectId);
 
-            lock (LockMap[projectId])
+            lock (GetLock(projectId))
             {
                 databaseAction.Invoke();
             }
@@ -58,7 +58,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         {
             CheckHasLock(projectId);
 
-            lock (LockMap[projectId])
+            lock (GetLock(projectId))
             {
                 using (var connection = SqliteConnectionProvider.Create(GetProjectDatabaseName(projectId), tableMappings))
                 {
@@ -68,14 +68,25 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         }
 
         /// <summary>
-        /// Not synchronised: two threads meeting a new project at once can each store a different
-        /// lock object, so they would not exclude each other.
+        /// Synchronised on the map itself, so threads meeting a new project at once share one
+        /// lock object.
         /// </summary>
         private void CheckHasLock(string projectId)
         {
-            if (!LockMap.ContainsKey(projectId))
+            lock (LockMap)
             {
-                LockMap[projectId] = new object();
+                if (!LockMap.ContainsKey(projectId))
+                {
+                    LockMap[projectId] = new object();
+                }
+            }
+        }
+
+        protected static object GetLock(string projectId)
+        {
+            lock (LockMap)
+            {
+                return LockMap[projectId];
             }
         }
         
@@ -91,7 +102,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         {
             CheckHasLock(projectId);
 
-            lock (LockMap[projectId])
+            lock (GetLock(projectId))
             {
                 // The folder must exist before SQLite can create the file in it; CreateDirectory
                 // does nothing if it already exists.
@@ -119,7 +130,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         {
             CheckHasLock(projectId);
 
-            lock (LockMap[projectId])
+            lock (GetLock(projectId))
             {
                 string databaseName = GetProjectDatabaseName(projectId);
                 // A missing file is not an error; the call does nothing.

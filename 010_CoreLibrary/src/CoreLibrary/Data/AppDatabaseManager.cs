@@ -18,16 +18,19 @@ namespace CoreLibrary.Data
         /// </summary>
         private void CheckHasLock(string projectId)
         {
-            if (!LockMap.ContainsKey(projectId))
+            lock (LockMap)
             {
-                LockMap[projectId] = new object();
+                if (!LockMap.ContainsKey(projectId))
+                {
+                    LockMap[projectId] = new object();
+                }
             }
         }
 
         public void CreateAppProjectDatabase(int serverInfoId, string projectId)
         {
             CheckHasLock(projectId);
-            lock (LockMap[projectId])
+            lock (GetLock(projectId))
             {
                 Directory.CreateDirectory(MultiServerManager.Instance.GetPathProvider(serverInfoId).GetProjectPath(projectId));
                 // Opening and then disposing a connection creates the SQLite file on disk; the
