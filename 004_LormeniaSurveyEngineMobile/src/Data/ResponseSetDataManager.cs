@@ -84,6 +84,8 @@ namespace Lormenia.SurveyEngine.Mobile.Data
             // "Q5_<TableId>,2". The parts after the first comma are kept unchanged.
             var questionId = elements[0].Substring(0, elements[0].Length - 2);
             var q = FindStatement(questionId, surveyPackage);
+            if (q == null)
+                return key;
             // Declarators is indexed with the stripped question id itself, even when FindStatement
             // matched a shorter prefix.
             var tableId = q.Declarators[questionId].TableId;
