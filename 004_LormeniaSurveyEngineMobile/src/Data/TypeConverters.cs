@@ -22,8 +22,8 @@ namespace Lormenia.SurveyEngine.Mobile.Data
     {
       if (field == "interview_start" || field == "interview_end" || field == "lastcomplete" || field == "last_touched")
       {
-        // A null timestamp stays null instead of failing in DateTime.Parse.
-        return val == null ? (DateTime?)null : DateTime.Parse(val, CultureInfo.InvariantCulture);
+        // A null timestamp, stored as empty text, reads back as null instead of failing in DateTime.Parse.
+        return string.IsNullOrEmpty(val) ? (DateTime?)null : DateTime.Parse(val, CultureInfo.InvariantCulture);
       }
       if (field == "state")
       {
