@@ -26,8 +26,8 @@ namespace Lormenia.SurveyEngine.Mobile.Services
             return new CustomQuestionRuntimeLinks
             {
                 EntryPoint = TransformUrl(payload.RuntimeEntryPoint.Component, urlPrefix),
-                Scripts = payload.RuntimeEntryPoint?.Deps?.Scripts.Select(x => TransformUrl(x, urlPrefix)).ToArray(),
-                Styles = payload.RuntimeEntryPoint?.Deps?.Styles.Select(x => TransformUrl(x, urlPrefix)).ToArray(),
+                Scripts = payload.RuntimeEntryPoint?.Deps?.Scripts?.Select(x => TransformUrl(x, urlPrefix)).ToArray() ?? new string[0],
+                Styles = payload.RuntimeEntryPoint?.Deps?.Styles?.Select(x => TransformUrl(x, urlPrefix)).ToArray() ?? new string[0],
             };
         }
 
