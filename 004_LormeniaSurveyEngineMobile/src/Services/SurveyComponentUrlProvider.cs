@@ -22,7 +22,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
 
             // Relative URLs keep their own text but lose their query string, because only absolute
             // URIs expose Query.
-            var restUrlBase = GetRestUrlBase(url, "searchablemulti");
+            var restUrlBase = GetRestUrlBase(url.IsAbsoluteUri ? new Uri(url.GetLeftPart(UriPartial.Path)) : url, "searchablemulti");
             var queryString = url.IsAbsoluteUri ? url.Query : "";
             var queryCollection = QueryStringUtil.ToNameValueCollection(queryString);
 
@@ -113,11 +113,11 @@ namespace Lormenia.SurveyEngine.Mobile.Services
             if (url == null)
                 return null;
 
-            var restUrlBase = GetRestUrlBase(url, "searchableanswerlist");
+            var restUrlBase = GetRestUrlBase(url.IsAbsoluteUri ? new Uri(url.GetLeftPart(UriPartial.Path)) : url, "searchableanswerlist");
             var collection = new NameValueCollection();
             FillAuthInfo(auth, null, collection);
             // The collection is new, so only the auth fields and the content type are sent. Query
-            // values in url are dropped unless it has no ".aspx".
+            // values of an absolute url are dropped.
             collection.Add("__ContentType", "json");
             return new Uri(restUrlBase + QueryStringUtil.ToQueryString(collection), UriKind.RelativeOrAbsolute);
         }
