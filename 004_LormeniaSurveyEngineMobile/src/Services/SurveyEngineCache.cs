@@ -93,8 +93,10 @@ namespace Lormenia.SurveyEngine.Mobile.Services
 
         private object Remove(string key, CacheItemRemovedReason reason)
         {
-            // Throws KeyNotFoundException for an unknown key.
-            var item = _cache[key];
+            // Returns null for an unknown key.
+            MobileSurveyEngineCacheItem item;
+            if (!_cache.TryGetValue(key, out item))
+                return null;
             
             _cache.Remove(key);
             
