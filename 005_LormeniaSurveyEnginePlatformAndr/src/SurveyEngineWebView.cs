@@ -111,7 +111,8 @@ namespace Lormenia.SurveyEngine.Platform.Android
             if ((int)Build.VERSION.SdkInt >= 16)
             {
                 //Allow direct loading of files with js mono.interop in scripts, otherwise it will be blocked because of CORS
-                Settings.AllowUniversalAccessFromFileURLs = true;
+                Settings.AllowFileAccessFromFileURLs = true;
+                Settings.AllowUniversalAccessFromFileURLs = false;
             }
 
             Settings.BuiltInZoomControls = true;
