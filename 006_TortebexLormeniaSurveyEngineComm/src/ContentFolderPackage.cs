@@ -21,7 +21,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 
 		private ContentFolderPackage(SerializationInfo info, StreamingContext context)
 		{
-		    int version = 2;
+		    int version = 1;
 		    try {
 		        version = info.GetInt32("__version");
 		    } catch(SerializationException) {}
