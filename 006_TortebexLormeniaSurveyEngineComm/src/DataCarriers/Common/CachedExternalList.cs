@@ -159,10 +159,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 
                 SortedList<int, string> sortedList = new SortedList<int, string>();
                 // The SortedList keyed by sequence returns matches in list order whatever the mask
-                // order; a mask with the same code twice makes Add throw on the duplicate key.
+                // order; a mask with the same code twice keeps a single entry for that code.
                 foreach (string key in maskItems)
                     if (PrecodeDictionary.ContainsKey(key))
-                        sortedList.Add(PrecodeDictionary[key], key);
+                        sortedList[PrecodeDictionary[key]] = key;
 
                 foreach (KeyValuePair<int, string> pair in sortedList)
                 {
