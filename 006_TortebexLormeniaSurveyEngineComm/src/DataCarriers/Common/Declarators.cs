@@ -302,7 +302,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
                             // list order wins the lookup.
                             foreach (Declarator decl in InnerList)
                             {
-                                if (!identMap.ContainsKey(decl.Ident))
+                                if (decl.Ident != null && !identMap.ContainsKey(decl.Ident))
                                 {
                                     identMap.Add(decl.Ident, decl);
                                 }
@@ -424,7 +424,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
                 else
                 {
                     IsExpandable = IsExpandable || IsDeclExpandable(decls[i]);
-                    if (!IdentMap.ContainsKey(decls[i].Ident))
+                    if (decls[i].Ident != null && !IdentMap.ContainsKey(decls[i].Ident))
                     {
                         IdentMap.Add(decls[i].Ident, decls[i]);
                     }
@@ -441,8 +441,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
         public Declarator GetDeclByMask(string mask)
         {
             Declarator result;
-            // GetDeclByMask does not call LazyDeserialisation itself; the map built from InnerList
-            // is empty unless the list has been deserialized before.
+            // Pending data is unpacked first, so the map is built from the full InnerList.
+            LazyDeserialisation();
             if (!IdentMap.TryGetValue(mask, out result))
             {
                 return null;
@@ -461,6 +461,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
+            LazyDeserialisation();
             // Version 3 adds the isExpandable flag; the reading constructor accepts versions 1 to
             // 3.
             info.AddValue("__version", 3);
@@ -652,6 +653,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
+            LazyDeserialisation();
             info.AddValue("__version", 2);
             if ((string) context.Context == "InLazySerialization")
             {
