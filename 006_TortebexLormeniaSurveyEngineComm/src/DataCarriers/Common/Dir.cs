@@ -195,6 +195,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
             info.AddValue("langobjarraylistheader", langObjArrayListHeader, typeof (ArrayList));
             info.AddValue("randomSeed", randomSeed);
             info.AddValue("isLoopDir",isLoopDir);
+            LazyDeserialization();
             // An empty static order writes none of the packed keys. The deserializing constructor
             // then leaves every serialized* field null, and LazyDeserialization does nothing.
             if (this.staticOrder.Count > 0)
