@@ -292,26 +292,48 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
             }
 
             //If non-expandable, use Masks the old fashioned way (slow, but works)
-            if (this._maskedCollectionLocks == null)
+            int threadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
+            object lockKey = new System.Collections.Generic.KeyValuePair<int, int>(threadId, maskId);
+            bool entered;
+            lock (this)
             {
-                this._maskedCollectionLocks = new ArrayList();
-            }
+                if (this._maskedCollectionLocks == null)
+                {
+                    this._maskedCollectionLocks = new ArrayList();
+                }
 
-            // This guards against re-entry. If masking for this maskId calls back here, the inner
-            // call returns the unmasked members instead of recursing.
-            if (!this._maskedCollectionLocks.Contains(maskId))
+                // This guards against re-entry. If masking for this maskId calls back here on the
+                // same thread, the inner call returns the unmasked members instead of recursing.
+                entered = !this._maskedCollectionLocks.Contains(lockKey);
+                if (entered)
+                {
+                    this._maskedCollectionLocks.Add(lockKey);
+                }
+            }
+            if (entered)
             {
-                this._maskedCollectionLocks.Add(maskId);
                 ret = RuntimeContextProvider.CurrentContext.MaskDomainMembers(this.members, maskId);
-                this._maskedCollectionLocks.Remove(maskId);
+                lock (this)
+                {
+                    this._maskedCollectionLocks.Remove(lockKey);
+                }
             }
             else 
             {
                 ret = this.members;
             }
             
-            // The list is emptied after every call, so the guard only covers nested calls.
-            this._maskedCollectionLocks.Clear();
+            // This thread's entries are removed after every call, so the guard only covers nested calls.
+            lock (this)
+            {
+                for (int i = this._maskedCollectionLocks.Count - 1; i >= 0; i--)
+                {
+                    if (((System.Collections.Generic.KeyValuePair<int, int>)this._maskedCollectionLocks[i]).Key == threadId)
+                    {
+                        this._maskedCollectionLocks.RemoveAt(i);
+                    }
+                }
+            }
 
             return ret;
         }
