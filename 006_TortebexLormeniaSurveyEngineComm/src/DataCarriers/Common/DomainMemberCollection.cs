@@ -199,6 +199,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		#region Serialization (ISerializable/IDeserializationCallback)
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			LazyDeserialisation();
 			// Add some meta info not stored in the actual list
 			info.AddValue("__version", 3);
 
