@@ -33,8 +33,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 			var f = new BinaryFormatter();
 			using (var memoryStream = new MemoryStream())
 			{
-				// Serializes base.items directly, so an instance that was never unpacked writes an
-				// empty table.
+				// Unpacks any pending bytes first, then serializes base.items.
+				LazyDeserialization();
 				f.Serialize(memoryStream, base.items);
 				info.AddValue("itemshashtable", memoryStream.ToArray(), typeof (byte[]));	
 			}
