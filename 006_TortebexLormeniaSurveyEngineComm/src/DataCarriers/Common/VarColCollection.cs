@@ -83,8 +83,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
             public void AddRange(VarColCollection collection)
             {
                 LazyDeserialisation();
-                // The argument's own enumerator runs here, so the added collection also gets
-                // unpacked before its items are copied.
+                // ArrayList reads the argument's count and items through the interface, so the
+                // added collection is unpacked first before its items are copied.
+                collection.LazyDeserialisation();
                 InnerList.AddRange(collection);
             }
 
@@ -102,6 +103,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
             public void GetObjectData(SerializationInfo info, StreamingContext context)
             {
                 // Need to do custom serialization since InnerList contains objects that can't be serialized. (these objects are inserted into ArrayList instance, not being generic)
+                LazyDeserialisation();
 
 	            info.AddValue("__version", 2); // flag this object as custom-serialized
 
