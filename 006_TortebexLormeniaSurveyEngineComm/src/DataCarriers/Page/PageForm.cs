@@ -223,7 +223,10 @@ public class PageForm : IFormInfo {
             }
 
             if (q is Grid3dQuestion g) {
-                return g.GetQuestion(questionId);
+                var sub = g.GetQuestion(questionId);
+                if (sub != null) {
+                    return sub;
+                }
             }
         }
 
