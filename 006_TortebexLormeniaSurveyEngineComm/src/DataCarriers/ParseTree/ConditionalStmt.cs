@@ -3,6 +3,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree
 	/// <summary>
 	/// An if statement with an optional else block.
 	/// </summary>
+	[System.Serializable]
 	public class ConditionalStmt : BlockStatement, IConvertable
 	{
 		public ConditionalStmt()
