@@ -96,6 +96,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("__version", 2);
+            LazyDeserialisation();
 
             // lazy case; avoid any deserialisation garbage
             if ((string)context.Context == "InLazySerialization")
