@@ -51,6 +51,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts
 				if (InstanceCount > 0)
 				{
 					var inst = (SurveyLayoutPlaceholderInstance) instances[0];
+					if (inst.Parameters == null)
+						return string.Empty;
 					// The cache size comes from the first instance's parameter count.
 					cachedParameters = new string[inst.Parameters.Count];
 				}
