@@ -91,7 +91,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts
 
 			// Markers are replaced per instance: definition text "Q ^__ATT__0^" with parameters
 			// {"5"} becomes "Q 5".
-			for (var i = 0; i < parameters.Length; i++)
+			for (var i = 0; parameters != null && i < parameters.Length; i++)
 			{
 				var par = "^" + InstancePlaceholderPrefix + i.ToString(CultureInfo.InvariantCulture) +
 						  "^";
