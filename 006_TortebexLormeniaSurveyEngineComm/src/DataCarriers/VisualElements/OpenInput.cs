@@ -52,7 +52,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             string questionType, OpenType openContext, string id, string style, 
             bool slider, int sliderSize, bool verticalSlider, double? lowerLimit, double? upperLimit, 
             double? realLowerLimit, double? realUpperLimit, DateTime? minDate, DateTime? maxDate)
-            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, null)
+            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, style)
         {
             // The slider turns on only when neither limit equals the -9999999999.0 value; a null
             // limit does not match it and so leaves the slider on.
@@ -75,7 +75,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             string questionType, OpenType openContext, string id, string style, 
             bool slider, int sliderSize, bool verticalSlider, double? lowerLimit, double? upperLimit, 
             double? realLowerLimit, double? realUpperLimit)
-            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, null)
+            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, style)
         {
             this.slider = slider;
             this.sliderSize = sliderSize;
