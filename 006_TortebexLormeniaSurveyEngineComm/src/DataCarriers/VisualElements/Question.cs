@@ -107,9 +107,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             //We root object with 255, because we can state that we are serializing within this request
             bf.Context = new StreamingContext(StreamingContextStates.All, "InLazySerialization");
             var s = new MemoryStream();
-            // This writes the inputLayout field directly, without unpacking first, so it should
-            // hold the current layout at this point.
-            bf.Serialize(s, inputLayout);
+            // This reads through the InputLayout property, which unpacks any pending bytes first,
+            // so the current layout is written.
+            bf.Serialize(s, InputLayout);
             var pr = new Zipper().ByteArray2ByteArray(s.ToArray());
             s.Close();
 
