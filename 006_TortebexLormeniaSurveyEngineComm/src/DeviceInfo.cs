@@ -9,11 +9,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 
         private static Regex _desktopregex;
 
-		private static string _desktopregexcache;
+		private static volatile string _desktopregexcache;
 
 		private static Regex _touchdeviceregex;
 
-		private static string _touchdeviceregexcache;
+		private static volatile string _touchdeviceregexcache;
 
 		private readonly int _screenHeight;
 
@@ -50,8 +50,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 				{
 					if (desktopregex != _desktopregexcache)
 					{
-						_desktopregexcache = desktopregex;
 						_desktopregex = new Regex(desktopregex, DetectionRegexOptions);
+						_desktopregexcache = desktopregex;
 					}
 				}
 			}
@@ -61,8 +61,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
 				{
 					if (touchdeviceregex != _touchdeviceregexcache)
 					{
-						_touchdeviceregexcache = touchdeviceregex;
 						_touchdeviceregex = new Regex(touchdeviceregex, DetectionRegexOptions);
+						_touchdeviceregexcache = touchdeviceregex;
 					}
 				}
 			}
