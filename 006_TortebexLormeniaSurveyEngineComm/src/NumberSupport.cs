@@ -18,10 +18,10 @@ public class NumberSupport
     {
     }
     /// <summary>
-    /// Static and shared by every caller; System.Random is not thread-safe, so concurrent use can
-    /// corrupt its state.
+    /// Static and shared by every caller; backed by the thread-safe shared generator, so concurrent
+    /// use is safe.
     /// </summary>
-    static public System.Random Random = new System.Random();
+    static public System.Random Random = System.Random.Shared;
 }
 #endregion
 
