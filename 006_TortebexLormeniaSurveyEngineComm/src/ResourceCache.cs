@@ -51,7 +51,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common
                         {
                             var lstrings = (ArrayList) languageStringHash[identifier];
                             LangObj lo = ConvertToLangObj(lstrings);
-                            resources[identifier] = lo;
+                            resources[identifier.ToUpper(CultureInfo.InvariantCulture)] = lo;
                         }
                     }
                     // Set inside the lock after the table has been filled, so other threads never
