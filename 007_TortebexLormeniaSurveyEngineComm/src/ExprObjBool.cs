@@ -87,7 +87,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 
 		public override bool toBoolean()
 		{
-			return Convert.ToBoolean(toNumber());
+			double n = toNumber();
+			return !Double.IsNaN(n) && Convert.ToBoolean(n);
 		}
 
 		public override string ToString()
