@@ -40,9 +40,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects
 		public override bool toBoolean()
 		{
 			string x = get();
-		    // Bit 2 of the declarator specifiers must be set for the item to ever count as true;
 		    // "0", empty and null are false.
-		    return (Decl.Specifiers & 2) != 0 && (x != null && !x.Equals("0") && x.Length > 0);
+		    return (x != null && !x.Equals("0") && x.Length > 0);
 		}
 
 		public override string ToString()
