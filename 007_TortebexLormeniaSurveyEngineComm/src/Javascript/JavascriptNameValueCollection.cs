@@ -42,7 +42,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects.Javascript
 
 		public void Add(IJavascriptNameValueCollection collection)
 		{
-			foreach (var allKey in AllKeys)
+			foreach (var allKey in collection.AllKeys)
 			{
 				var values = collection.GetValues(allKey);
 				if (values != null)
