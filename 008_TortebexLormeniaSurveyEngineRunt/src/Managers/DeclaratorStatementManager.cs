@@ -346,8 +346,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                     expandedDirCol.Add(dirEntWithOffset);
                     //Now recalculate the item index for the normaldirent. Offset is now remembered in firstItemIndex
 
-                    firstItemIndex = item.Index + 1;
-                    firstDomainIndex = item.DomainIndex + 1;
+                    firstItemIndex = item.Index + itemIndexOffSet + 1;
+                    firstDomainIndex = item.DomainIndex + itemIndexOffSet + 1;
 
                     if (dirNeedsContext)
                     {
@@ -641,9 +641,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 toReturn = ServiceLocator.Locator.GetService<IExternalListCacheService>("").GetMaskedItems(tableId, null, respondentLanguageId);
                 this.externalTables.Add(tableId, toReturn);
             }
-            // The marker list is cleared on every return, including nested ones. An outer
-            // evaluation's marker is therefore gone once any inner call returns.
-            this.externalMasksEvaluated.Clear();
+            // Each marker is removed only by the call that set it, so an outer evaluation's
+            // marker stays while inner calls return.
             return toReturn;
         }
 
