@@ -148,8 +148,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
                             // Entries that share a sequence number form one group. When a forward
                             // entry starts a new group, the questions of the previous group have
-                            // their keys set to null. The keys stay in the table, so ContainsKey
-                            // still reports them as seen.
+                            // their keys set to null. The keys stay in the table, but a null value
+                            // is not reported as seen.
                             if (history_entry.SequenceNumber > most_recent_seq_no)
                             {
                                 // New question found
@@ -164,6 +164,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                                 }
                                 recentContiguousSeq.Clear();
                             }
+                            seenQuestions[GetHistoryLookupKey(history_entry.QuestionId, history_entry.LoopContext)] = history_entry;
                             recentContiguousSeq.Add(history_entry);
                         }
                     }
@@ -337,9 +338,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
         private static bool IsQuestionSeen(Hashtable historyLookup, ArrayList questionsOnCurrentPage, string loopContext)
         {
-            // Every question on the page must have a history entry under the current loop context;
+            // Every question on the page must have a non-null history entry under the current loop context;
             // an empty page counts as seen.
-            return questionsOnCurrentPage.Cast<string>().All(questionId => historyLookup == null || historyLookup.ContainsKey(GetHistoryLookupKey(questionId, loopContext)));
+            return questionsOnCurrentPage.Cast<string>().All(questionId => historyLookup == null || historyLookup[GetHistoryLookupKey(questionId, loopContext)] != null);
         }
 
         private static LormeniaConstants.DatabaseType GetDatabaseType(IFormInfo formInfo)
