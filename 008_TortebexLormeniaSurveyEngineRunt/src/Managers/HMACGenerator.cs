@@ -25,7 +25,7 @@ public class HMACGenerator
         // ToDictionary. Ids and keys are trimmed.
         return keysAsString.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
                             .Select(pairString => new { pairString, pair = pairString.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries) })
-                            .Where(a => a.pair.Length == 2)
+                            .Where(a => a.pair.Length == 2 && a.pairString.Count(c => c == '=') == 1)
                             .Select(a => a.pair)
                             .ToDictionary(x => x[0].Trim(), x => x[1].Trim());
     }
