@@ -206,12 +206,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootst
 
         /// <summary>
         /// Falls back to the localized WI_AUTOSUM_EQUALS resource when the question has no equals
-        /// text of its own. The question is dereferenced without a null check here, even though
+        /// text of its own. A null question also falls back to that resource, matching how
         /// AddAutoSumComponentForMulti tolerates a null question for the prefix and suffix.
         /// </summary>
         private string GetEqualsRepresentation(Question question)
         {
-            if (question.EqualsRepresentation == null || String.IsNullOrEmpty(question.EqualsRepresentation.ToString()))
+            if (question?.EqualsRepresentation == null || String.IsNullOrEmpty(question.EqualsRepresentation.ToString()))
             {
                 return _kernel.GetResource("WI_AUTOSUM_EQUALS").get(_kernel.Respondent.LanguageId);
             }
