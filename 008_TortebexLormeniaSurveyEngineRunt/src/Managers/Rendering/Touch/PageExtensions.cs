@@ -67,8 +67,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
                 w.WriteLine("<div class=\"navigation\">");
                 w.Indent++;
 
-                // Text and link are written without encoding.
-                w.WriteLine("<a class=\"navigation-clink\" onclick=\"survey.clink(event, '{1}')\">{0}</a>", page.Navigation.ContinueLink.Text, page.Navigation.ContinueLink.Link);
+                // Text is HTML-encoded; the link is escaped as a script string and then HTML-encoded.
+                w.WriteLine("<a class=\"navigation-clink\" onclick=\"survey.clink(event, '{1}')\">{0}</a>", System.Net.WebUtility.HtmlEncode(page.Navigation.ContinueLink.Text), System.Net.WebUtility.HtmlEncode(EscapeScriptString(page.Navigation.ContinueLink.Link)));
 
                 w.Indent--;
                 w.WriteLine("</div>");
@@ -121,6 +121,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
                 w.WriteLine("</div>");
                 w.Indent--;
             }
+        }
+
+        private static string EscapeScriptString(string value)
+        {
+            if (value == null)
+                return string.Empty;
+
+            return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n")
+                .Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
         }
 
         private static bool AlwaysEnableBack(int currentQuestionIndex, TouchRenderingContext context)
