@@ -150,7 +150,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch
 
             if (currentInfo != null)
             {
-                var datePattern = currentInfo.DateTimeFormat.ShortDatePattern.Split(char.Parse(currentInfo.DateTimeFormat.DateSeparator)).ToList();
+                var datePattern = currentInfo.DateTimeFormat.ShortDatePattern.Split(new[] { currentInfo.DateTimeFormat.DateSeparator }, StringSplitOptions.None).ToList();
 
                 if (datePattern.Count == 3)
                 {
