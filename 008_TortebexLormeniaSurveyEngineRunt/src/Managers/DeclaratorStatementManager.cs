@@ -620,8 +620,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 var fragment = (ISet)RuntimeContextProvider.CurrentContext.RunFragment(maskId, "set");
                 if (fragment is ExprObjCompound && RuntimeContextProvider.CurrentContext.RequestInfo.Forward)
                     ((ExprObjCompound)fragment).MemberList = this.GetSelectedResponseTableData();
-                var members = fragment.members();
-                if (members.Count > 0)
+                var members = fragment?.members();
+                if (members == null)
+                    toReturn = ServiceLocator.Locator.GetService<IExternalListCacheService>("").GetMaskedItems(tableId, null, respondentLanguageId);
+                else if (members.Count > 0)
                 {
                     var curMembers = (string[])members.ToArray(typeof(string));
                     toReturn = ServiceLocator.Locator.GetService<IExternalListCacheService>("").GetMaskedItems(tableId, curMembers, respondentLanguageId);

@@ -396,8 +396,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			}
 
 			var result = new DomainMemberCollection();
-			// Unlike MaskDirEntries, a null mask set is not handled here.
+			// As in MaskDirEntries, a null mask set leaves all members visible.
 			var emask = GetEmask(maskId, currentLoopQualifier, IsInScriptAction);
+			if (emask == null)
+			{
+				return members;
+			}
 			
 			foreach (DomainMember member in members)
 			{
@@ -427,6 +431,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 			var result = new DirEntCollection();
 			var emask = GetEmask(maskId, currentLoopQualifier, IsInScriptAction);
+			if (emask == null)
+			{
+				return dirEntCollection;
+			}
 			
 			foreach (DirEnt dirEnt in dirEntCollection)
 			{
