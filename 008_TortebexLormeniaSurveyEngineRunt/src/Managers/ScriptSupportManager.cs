@@ -331,8 +331,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 		private void SetPanelistCredit(int panelistId, string sectionId, int credit, string comment, string[] customFieldNames, string[] customFieldValues)
 		{
-			// Any non-empty status marks the credit as a test credit.
-			bool isTest = !String.IsNullOrEmpty(_kernel.Status);
+			// Credits awarded in test mode are marked as test credits.
+			bool isTest = _kernel.RequestInfo.IsTest;
 			_kernel.PanelManager.SetPanelistCredit(panelistId, sectionId, credit, comment, isTest, customFieldNames, customFieldValues);
 		}
 
@@ -1607,9 +1607,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			}
 			else
 			{
-				// Only the PlainText format sets IsBodyHtml to true, so a format outside the three
-				// named ones leaves the body as non-HTML.
-				message.IsBodyHtml = bodyFormat == (int)Common.DataTypes.OpenEndMailBodyFormat.PlainText;
+				// The PlainText format, and any format outside the three named ones, leaves the
+				// body as non-HTML.
+				message.IsBodyHtml = false;
 			}
 
 			// The message is fully built, so address errors still surface, but it is not sent
