@@ -39,7 +39,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 return section.BckExitState.Id;
             }
             if (newidx == -1) return section.BckExitState.Id;
-            if (newidx == o.Count) return section.FwdExitState.Id;
+            if (newidx >= o.Count) return section.FwdExitState.Id;
 
             DirEnt target = o[newidx];
             return section.States[target.Index].Id;
