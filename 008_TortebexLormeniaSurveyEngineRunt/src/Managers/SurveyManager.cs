@@ -605,6 +605,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 				{
 					if (executor != null)
 						((IDisposable)executor).Dispose();
+					if (_executor != null && !ReferenceEquals(_executor, executor))
+						((IDisposable)_executor).Dispose();
 				}
 			}
 		}
