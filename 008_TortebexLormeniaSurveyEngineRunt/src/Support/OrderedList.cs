@@ -19,7 +19,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 			if( ibuf.Count > 0 ) 
 			{
 				int i = 0;
-				while ((i < ibuf.Count) && (((OrderedListElement)ibuf[i]).Index < index)) 
+				while ((i < ibuf.Count) && (((OrderedListElement)ibuf[i]).Index <= index)) 
 				{
 					i++;
 				}
