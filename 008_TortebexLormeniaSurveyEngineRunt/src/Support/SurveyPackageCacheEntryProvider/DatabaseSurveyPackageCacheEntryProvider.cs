@@ -137,6 +137,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support.SurveyPackageCacheEntry
                         if (TraceSwitches.SurveyPackageCacheSwitch.Enabled)
                             Trace.WriteLine(String.Format(CultureInfo.InvariantCulture, "GetSurveyPackageCacheEntryByPath({0}, {1}, {2}, {3}, {4})", projectId, cacheVariant, surveyPath, lockObj, packageVersion), "SurveyPackageCache");
 
+                        if (retVal == null)
+                        {
+                            return null;
+                        }
+
                         // CacheKey is set before the entry is added so the removal callback can
                         // identify it.
                         retVal.CacheKey = lockObj;
