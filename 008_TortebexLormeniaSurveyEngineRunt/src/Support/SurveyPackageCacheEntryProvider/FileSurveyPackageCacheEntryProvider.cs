@@ -40,10 +40,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support.SurveyPackageCacheEntry
 
         private static void GetSurveyPathLockObject(string projectId, int packageVersion, CacheVariant cacheVariant, ref string surveyPath, ref string lockObj)
         {
-            // Versioned packages are unpacked into a per-project, per-version temp folder, e.g.
-            // temp\surveyversions\P1\4.
+            // Versioned packages are unpacked into a per-project, per-version, per-variant temp folder, e.g.
+            // temp\surveyversions\P1\4\<variant>.
             var baseFolder = LormeniaConfiguration.ConfirmData + @"\temp\surveyversions";
-            var path = projectId + @"\" + packageVersion;
+            var path = projectId + @"\" + packageVersion + @"\" + cacheVariant;
             surveyPath = baseFolder + @"\" + path;
             if (!Directory.Exists(baseFolder))
             {
