@@ -97,19 +97,30 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.DataAccessInMemory
         public static void AddQuota(string projectId, CacheVariant cacheVariant, Quota quota)
         {
             var quotas = GetQuotas(projectId, cacheVariant);
-            // Adds no lock; the returned list is shared by every caller for this project and
+            // Locks the list; the returned list is shared by every caller for this project and
             // variant.
-            quotas.Add(quota);
+            lock (quotas)
+            {
+                quotas.Add(quota);
+            }
         }
 
         public static void ClearQuotas(string projectId, CacheVariant cacheVariant)
         {
-             GetQuotas(projectId, cacheVariant).Clear();
+             var quotas = GetQuotas(projectId, cacheVariant);
+             lock (quotas)
+             {
+                 quotas.Clear();
+             }
         }
 
         public static void ClearLiveQuotaCells(string projectId, CacheVariant cacheVariant)
         {
-            GetLiveQuotaCells(projectId, cacheVariant).Clear();
+            var liveQuotaCells = GetLiveQuotaCells(projectId, cacheVariant);
+            lock (liveQuotaCells)
+            {
+                liveQuotaCells.Clear();
+            }
         }
 
         public static System.Collections.Generic.List<Quota> GetQuotas(string projectId, CacheVariant cacheVariant)
