@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
@@ -133,7 +134,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                 case -3:
                 case -2:
                     OkClickAttribute = " onclick=\"" + _renderer.InlineSurveyClientObjectId + ".End(event);"
-                        + (string.IsNullOrEmpty(link) ? string.Empty : "location.href='" + link + "'") + "\" ";
+                        + (string.IsNullOrEmpty(link) ? string.Empty : "location.href='" + EncodeScriptString(link) + "'") + "\" ";
                     break;
                 case -9:
                     OkClickAttribute = " onclick=\"" + _renderer.InlineSurveyClientObjectId + ".ReStart(event);\" ";
@@ -142,6 +143,27 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                     OkClickAttribute = " onclick=\"" + _renderer.InlineSurveyClientObjectId + ".Next(event);\" ";
                     break;
             }
+        }
+
+        /// <summary>
+        /// Escapes a value for use inside a single-quoted script string within an HTML attribute.
+        /// </summary>
+        private static string EncodeScriptString(string value)
+        {
+            var sb = new StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if ((c < 128 && char.IsLetterOrDigit(c)) || "/:.-_?=%~#+,;".IndexOf(c) >= 0)
+                {
+                    sb.Append(c);
+                }
+                else
+                {
+                    sb.Append("\\u").Append(((int)c).ToString("x4"));
+                }
+            }
+
+            return sb.ToString();
         }
 
         protected string GetNextClick()

@@ -75,7 +75,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 "if (window.parent && typeof (window.parent.postMessage) === 'function') {\n" +
                 "    window.parent.postMessage({type: 'cf-survey-end'}, '*');\n" +
                 "}\n" +
-                "window.location.replace(\"" + GetRedirectUrl() + "\");\n" +
+                "window.location.replace(\"" + System.Web.HttpUtility.JavaScriptStringEncode(GetRedirectUrl()) + "\");\n" +
                 "</script>\n" +
                 "</html>\n";
         }
