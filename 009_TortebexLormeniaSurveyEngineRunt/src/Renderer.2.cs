@@ -613,10 +613,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
             {
                 AddHiddenInput(PageAreaBuffer, "__rc", RequestInfo.RedirectCount, false, IsXhtml);
             }
-            if (RequestInfo.RedirectCount != null)
-            {
-                AddHiddenInput(PageAreaBuffer, "__rc", RequestInfo.RedirectCount, false, IsXhtml);
-            }
             if (RequestInfo.IsAccessibleRenderingSet)
             {
                 AddHiddenInput(PageAreaBuffer, "__acc", RequestInfo.UseAccessibleRendering ? "1" : "0", false, IsXhtml);
