@@ -35,6 +35,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 		{
 			var externalDbService = ServiceLocator.Locator.GetService<IExternalDatabaseRuntimeService>();
 			externalDbService.PushTableSchemaReadAuthorization(schemaId);
+			try
+			{
 			// Every up, select and expand call starts with these arguments. For example, schemaId
 			// 5, hierarchyId 12, languageId 1 and questionId "q1" give "event, 5, 12, 1, 'q1'".
 			var js = "event, " + schemaId + ", " + hierarchyId + ", " + languageId + ", '" + questionId + "'";
@@ -114,6 +116,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 				output.append("\t\t</ul>\n");
 				output.append("\t\t<div class=\"clear_b\"></div>\n");
 				output.append("\t</div>\n");
+			}
+			}
+			finally
+			{
+				externalDbService.PopReadAuthorization();
 			}
 		}
 
