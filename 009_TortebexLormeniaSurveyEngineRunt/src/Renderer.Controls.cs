@@ -455,8 +455,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             var over = CurrentQuestionLayout.Inputs.GetParameter(36);
             var diactive = CurrentQuestionLayout.Inputs.GetParameter(37);
             var down = CurrentQuestionLayout.Inputs.GetParameter(38);
-            // Of the four slider images, only the "down" one is passed through layout URL
-            // normalization.
+            // All four slider images are passed through layout URL normalization.
+            up = ScriptBootstrapper.NormalizeImageUrlInLayouts(up);
+            over = ScriptBootstrapper.NormalizeImageUrlInLayouts(over);
+            diactive = ScriptBootstrapper.NormalizeImageUrlInLayouts(diactive);
             down = ScriptBootstrapper.NormalizeImageUrlInLayouts(down);
             var sliderSkin = GetSliderSkin(isVerticalSlider);
 
