@@ -467,6 +467,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 			// sees a null label and writes nothing.
 			if (cl == null)
 			{
+				_scaleLbl = null;
 				return;
 			}
 			var inp = box.Parts.OfType<CheckInput>().FirstOrDefault();
