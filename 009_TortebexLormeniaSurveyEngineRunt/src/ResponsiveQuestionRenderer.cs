@@ -86,7 +86,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 
 			_scriptBootstrapper.AddResponsiveQuestionModel(visualElement.Id, renderedPlaceholder.Model.ToJson());
 
-			_renderedVisualElements.Add(new RenderedVisualElement { Id = visualElement.Id, IsPlaceholder = false, Question = renderedPlaceholder });
+			_renderedVisualElements.Add(new RenderedVisualElement { Id = visualElement.Id, IsPlaceholder = true, Question = renderedPlaceholder });
 		}
 
 		public void RenderInfo(Info info)
