@@ -110,8 +110,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 
         /// <summary>
         /// Summary for the group's end marker: empty if the selected answer is not in this group,
-        /// otherwise one entry. That entry is the typed "other" text, read by indexer so an entry
-        /// is expected, or else the answer text.
+        /// otherwise one entry. That entry is the typed "other" text when an entry exists, or else
+        /// the answer text.
         /// </summary>
         private IEnumerable<string> GetGroupShortInfo(AnswerGroupViewModel group)
         {
@@ -124,7 +124,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 	        // First throws otherwise.
 	        var answer = Question.Answers.First(answer => answer.Code == Question.Value);
 
-	        return new string[] {answer.Other != null ? Question.OtherValues[answer.Code] : answer.Text};
+	        return new string[] {answer.Other != null && Question.OtherValues.ContainsKey(answer.Code) ? Question.OtherValues[answer.Code] : answer.Text};
         }
 
         public override string TransformText()
