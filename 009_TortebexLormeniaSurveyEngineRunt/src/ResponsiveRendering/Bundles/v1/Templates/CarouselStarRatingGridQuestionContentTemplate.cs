@@ -76,7 +76,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             var nextButtonHidden = IsLast(_currentAnswerCode) ? "true" : "false";
             Write("\r\n            <div class=\"cf-carousel__navigation-button cf-carousel__navigation-button--back ");
             Write(ToStringHelper.ToStringWithCulture(backButtonClass));
-            Write("\" role=\"button\" aria-label=\"move back\" tabindex=\"");
+            Write("\" role=\"button\" aria-label=\"" + ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(_backButtonMessage)) + "\" tabindex=\"");
             Write(ToStringHelper.ToStringWithCulture(backButtonTabIndex));
             Write("\" aria-hidden=\"");
             Write(ToStringHelper.ToStringWithCulture(backButtonHidden));
@@ -126,7 +126,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 
             Write("            </div>\r\n            <div class=\"cf-carousel__navigation-button cf-carousel__navigation-button--next ");
             Write(ToStringHelper.ToStringWithCulture(nextButtonClass));
-            Write("\" role=\"button\" aria-label=\"move next\" tabindex=\"");
+            Write("\" role=\"button\" aria-label=\"" + ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(_nextButtonMessage)) + "\" tabindex=\"");
             Write(ToStringHelper.ToStringWithCulture(nextButtonTabIndex));
             Write("\" aria-hidden=\"");
             Write(ToStringHelper.ToStringWithCulture(nextButtonHidden));
