@@ -97,14 +97,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 
 	/// <summary>
 	/// Summary texts for a group's end marker: one entry per checked answer in the group, in answer
-	/// order. For an "other" answer it is the typed text, read with the indexer, so every checked
-	/// "other" answer is expected to have an entry in OtherValues. This text is not encoded here.
+	/// order. For an "other" answer it is the typed text, or empty when OtherValues has no entry
+	/// for it. This text is not encoded here.
 	/// </summary>
 	private IEnumerable<string> GetGroupShortInfo(AnswerGroupViewModel group)
 	{
 		return Question.Answers
 			.Where(answer => group.Code == answer.GroupCode && SelectedAnswerCodes.Contains(answer.Code))
-			.Select(answer => answer.Other != null ? OtherValues[answer.Code] : answer.Text);
+			.Select(answer => answer.Other != null ? (OtherValues.ContainsKey(answer.Code) ? OtherValues[answer.Code] : String.Empty) : answer.Text);
 	}
 
         public override string TransformText()

@@ -52,7 +52,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             return Question.Answers
                 .Where(answer => group.Code == answer.GroupCode)
                 .Where(answer => SelectedAnswerCodes.Contains(answer.Code))
-                .Select(answer => answer.Other != null ? OtherValues[answer.Code] : answer.Text);
+                .Select(answer => answer.Other != null ? (OtherValues.ContainsKey(answer.Code) ? OtherValues[answer.Code] : String.Empty) : answer.Text);
         }
 
         public override string TransformText()
