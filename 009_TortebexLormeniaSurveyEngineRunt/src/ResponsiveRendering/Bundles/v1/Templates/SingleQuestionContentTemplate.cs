@@ -272,9 +272,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                 
             // First throws if no answer has the current value's code.
             var answer = Question.Answers.First(candidate => candidate.Code == Question.Value);
-            // For an "other" answer, the indexer requires an OtherValues entry for that code, or
-            // it throws. The entry's encoded text is used instead of the label.
-            return new string[] { answer.Other == null ? answer.Text : Question.OtherValues[answer.Code].Encode() };
+            // For an "other" answer, a missing OtherValues entry for that code gives empty text.
+            // The entry's encoded text is used instead of the label.
+            return new string[] { answer.Other == null ? answer.Text : GetOtherValue(answer) };
         }
     }
 

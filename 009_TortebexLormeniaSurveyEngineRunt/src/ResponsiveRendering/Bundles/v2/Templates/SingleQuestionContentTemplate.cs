@@ -48,7 +48,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                 return Enumerable.Empty<string>();
             }
             var selectedAnswer = Question.Answers.First(answer => answer.Code == Question.Value);
-            return new[] {selectedAnswer.Other != null ? Question.OtherValues[selectedAnswer.Code] : selectedAnswer.Text};
+            return new[] {selectedAnswer.Other != null ? (Question.OtherValues.ContainsKey(selectedAnswer.Code) ? Question.OtherValues[selectedAnswer.Code] : string.Empty) : selectedAnswer.Text};
         }
 
         private string GetAnswerColorStyle(AnswerViewModel answer)
