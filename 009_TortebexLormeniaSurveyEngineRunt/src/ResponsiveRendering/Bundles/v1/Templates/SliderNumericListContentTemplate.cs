@@ -48,8 +48,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             var sliderValues = new List<double>();            
             var valueIncrement = 1 / Math.Pow(10, Question.Numeric.Scale);
                 
-            for (var i = Question.Numeric.Min.Value; i <= Question.Numeric.Max.Value; i += valueIncrement)
+            for (var step = 0; ; step++)
             {
+                var i = Math.Round(Question.Numeric.Min.Value + step * valueIncrement, (int)Question.Numeric.Scale);
+                if (i > Question.Numeric.Max.Value) break;
                 sliderValues.Add(i);
             }
                 
