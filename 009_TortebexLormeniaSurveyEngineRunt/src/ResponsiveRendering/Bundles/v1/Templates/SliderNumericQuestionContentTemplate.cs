@@ -44,15 +44,18 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             // Scale 1 gives 0.1 and Scale 2 gives 0.01.
             var step = 1 / Math.Pow(10, Question.Numeric.Scale);
             var min = Question.Numeric.Min.Value;
+            var start = min;
+            var stepCount = 0;
             // Collects every value from Min up to Max inclusive, one step apart. Min 1, Max 5 and
             // Scale 0 yield 1, 2, 3, 4, 5. If Min is greater than Max the loop never runs and the
-            // list stays empty. Steps are added as doubles, so fractional steps carry binary
-            // rounding rather than exact decimals. The list grows tenfold per extra digit of
+            // list stays empty. Each value is worked out from Min and rounded to Scale, so
+            // fractional steps do not pile up binary rounding. The list grows tenfold per extra digit of
             // Scale: Min 0 to Max 100 at Scale 2 is about 10,000 entries.
             while (min <= Question.Numeric.Max.Value)
             {
                 possibleValues.Add(min);
-                min += step;
+                stepCount++;
+                min = Math.Round(start + stepCount * step, (int)Question.Numeric.Scale);
             }
 
             // The slider works on list positions, not on the numbers themselves. In the 1 to 5
