@@ -194,7 +194,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     // as given.
                     Write(ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()));
                     Write("\" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(AriaLabelByAnswerTextAttr(answer)));
                     Write(" ");

@@ -158,7 +158,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" placeholder=\"");
             
             #line 47 "DragNDropRankingQuestionContentTemplate.tt"
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden
@@ -302,7 +302,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" placeholder=\"");
             
             #line 66 "DragNDropRankingQuestionContentTemplate.tt"
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

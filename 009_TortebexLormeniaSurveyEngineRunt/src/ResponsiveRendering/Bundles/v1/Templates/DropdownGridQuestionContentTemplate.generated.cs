@@ -177,7 +177,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" placeholder=\"");
             
             #line 52 "DropdownGridQuestionContentTemplate.tt"
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

@@ -145,7 +145,7 @@ if (answer.Other != null) {
             this.Write("\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templates.ViewModelExtensions.Encode(answer.Other.Value)));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(AriaLabelByAnswerTextAttr(answer)));
             this.Write(" ");

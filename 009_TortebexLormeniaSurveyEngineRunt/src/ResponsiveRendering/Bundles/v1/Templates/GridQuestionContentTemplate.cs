@@ -259,7 +259,7 @@ internal class GridQuestionContentTemplate : QuestionContentTemplate<GridViewMod
         Write("\" value=\"");
         Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Other.Value)));
         Write("\" placeholder=\"");
-        Write(ToStringHelper.ToStringWithCulture(answer.Text));
+        Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
         Write("\" ");
         Write(ToStringHelper.ToStringWithCulture(AriaLabelByAnswerTextAttr(answer)));
         Write(" />\r\n                ");

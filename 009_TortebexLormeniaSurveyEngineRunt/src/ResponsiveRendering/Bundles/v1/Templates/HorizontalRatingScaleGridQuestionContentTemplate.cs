@@ -132,7 +132,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     Write("\" value=\"");
                     Emit(answer.Other.Value.Encode());
                     Write("\" placeholder=\"");
-                    Emit(answer.Text);
+                    Emit(answer.Text.Encode());
                     Write("\" ");
                     Emit(AriaLabelByAnswerTextAttr(answer));
                     Write(" ");

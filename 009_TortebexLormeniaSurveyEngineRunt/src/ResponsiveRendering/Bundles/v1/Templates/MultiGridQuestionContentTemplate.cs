@@ -67,7 +67,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 						Write("\" value=\"");
 						Write(ToStringHelper.ToStringWithCulture(labelAnswer.Other.Value.Encode()));
 						Write("\" placeholder=\"");
-						Write(ToStringHelper.ToStringWithCulture(labelAnswer.Text));
+						Write(ToStringHelper.ToStringWithCulture(labelAnswer.Text.Encode()));
 						Write("\" ");
 						Write(ToStringHelper.ToStringWithCulture(AriaLabelByAnswerTextAttr(labelAnswer)));
 						Write(" />\r\n                        ");
@@ -135,7 +135,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 							Write("\" value=\"");
 							Write(ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()));
 							Write("\" placeholder=\"");
-							Write(ToStringHelper.ToStringWithCulture(answer.Text));
+							Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
 							Write("\" ");
 							Write(ToStringHelper.ToStringWithCulture(AriaLabelByAnswerTextAttr(answer)));
 							Write("/>\r\n                                ");
@@ -190,7 +190,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 							Write("\" value=\"");
 							Write(ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()));
 							Write("\" placeholder=\"");
-							Write(ToStringHelper.ToStringWithCulture(answer.Text));
+							Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
 							Write("\" ");
 							Write(ToStringHelper.ToStringWithCulture(AriaLabelByAnswerTextAttr(answer)));
 							Write("/>\r\n                            ");

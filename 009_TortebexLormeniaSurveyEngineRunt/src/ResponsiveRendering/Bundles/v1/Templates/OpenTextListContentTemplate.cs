@@ -140,7 +140,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
                     Write(" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                     Write("\" ");
                     // The "other" box is labelled by the answer text id, while the main input
                     // below is labelled through AriaLabelByAnswer.

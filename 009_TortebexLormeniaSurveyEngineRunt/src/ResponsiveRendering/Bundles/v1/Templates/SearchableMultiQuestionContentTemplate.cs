@@ -164,7 +164,7 @@ var hasMoreAnswersClass = Question.HasMoreAnswers ? "cf-searchable-question--has
             this.Write("\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(GetOtherValue(answer)));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
             this.Write(" />\r\n                        </div>\r\n                    </div>\r\n                    ");
@@ -198,7 +198,7 @@ var hasMoreAnswersClass = Question.HasMoreAnswers ? "cf-searchable-question--has
             this.Write("\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(GetOtherValue(answer)));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
             this.Write(" />\r\n                            ");

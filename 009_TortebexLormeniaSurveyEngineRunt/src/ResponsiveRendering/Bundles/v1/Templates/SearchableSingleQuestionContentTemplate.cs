@@ -140,7 +140,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(GetOtherValue(answer)));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             this.Write("\" ");
             // Question.ReadOnly() adds its attribute text inside the input tag, so the field
             // follows the question's read-only state.

@@ -168,7 +168,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
             this.Write(" tabindex=\"");

@@ -218,7 +218,7 @@ this.Write(ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()));
 
             this.Write("\" placeholder=\"");
 
-this.Write(ToStringHelper.ToStringWithCulture(answer.Text));
+this.Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
 
             this.Write("\" ");
 

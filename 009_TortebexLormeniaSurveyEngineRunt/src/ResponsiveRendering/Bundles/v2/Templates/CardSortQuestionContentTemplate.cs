@@ -135,7 +135,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                         this.Write("\" value=\"");
                         this.Write(this.ToStringHelper.ToStringWithCulture(OtherValue(answer)));
                         this.Write("\" placeholder=\"");
-                        this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+                        this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                         this.Write("\" autocomplete=\"off\"/>\r\n                            ");
                     } else {
                         this.Write("                                <div class=\"cf-card-sort-answer__text\">");
@@ -179,7 +179,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                         this.Write(" id=\"");
                         this.Write(this.ToStringHelper.ToStringWithCulture(AnswerOtherId(answer)));
                         this.Write("\" placeholder=\"");
-                        this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+                        this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                         this.Write("\" autocomplete=\"off\"/>\r\n                                    ");
                     } else {
                         this.Write("                                        <div class=\"cf-card-sort-answer__text\">");

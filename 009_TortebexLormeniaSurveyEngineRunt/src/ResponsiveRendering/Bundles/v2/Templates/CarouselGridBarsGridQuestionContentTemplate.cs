@@ -130,7 +130,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     Write("\" value=\"");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Other.Value)));
                     Write("\" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.ReadOnly(Question)));
                     Write(" ");

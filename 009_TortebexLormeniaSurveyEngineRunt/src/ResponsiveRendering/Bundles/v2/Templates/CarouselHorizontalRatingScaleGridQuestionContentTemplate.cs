@@ -122,7 +122,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Other.Value)));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
             this.Write(" ");

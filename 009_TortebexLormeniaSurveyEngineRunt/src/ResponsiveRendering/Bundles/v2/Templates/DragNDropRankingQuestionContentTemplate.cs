@@ -94,7 +94,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                         Write(" value=\"");
                         Write(ToStringHelper.ToStringWithCulture(OtherValue(answer)));
                         Write("\" placeholder=\"");
-                        Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                        Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                         Write("\" autocomplete=\"off\"/>\r\n                    ");
                     }
                     else
@@ -143,7 +143,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                         Write("\" value=\"");
                         Write(ToStringHelper.ToStringWithCulture(OtherValue(rankedAnswer)));
                         Write("\" placeholder=\"");
-                        Write(ToStringHelper.ToStringWithCulture(rankedAnswer.Text));
+                        Write(ToStringHelper.ToStringWithCulture(rankedAnswer.Text.Encode()));
                         Write("\" autocomplete=\"off\"/>\r\n                        ");
                     }
                     else

@@ -204,7 +204,7 @@ this.Write(this.ToStringHelper.ToStringWithCulture( Question.RTL("cf-text-box"))
             this.Write("\" value=\"");
 this.Write(this.ToStringHelper.ToStringWithCulture( answer.Other.Value.Encode()));
             this.Write("\" placeholder=\"");
-this.Write(this.ToStringHelper.ToStringWithCulture( answer.Text ));
+this.Write(this.ToStringHelper.ToStringWithCulture( answer.Text.Encode() ));
             this.Write("\" ");
 this.Write(this.ToStringHelper.ToStringWithCulture( Question.ReadOnly()));
             this.Write(" />\r\n                                ");
@@ -213,7 +213,7 @@ this.Write(this.ToStringHelper.ToStringWithCulture( Question.ReadOnly()));
                     "=\"");
 this.Write(this.ToStringHelper.ToStringWithCulture( AnswerTextId(answer)));
             this.Write("\">");
-this.Write(this.ToStringHelper.ToStringWithCulture( answer.Text ));
+this.Write(this.ToStringHelper.ToStringWithCulture( answer.Text.Encode() ));
             this.Write("</div>\r\n                                ");
  } 
             this.Write("                                </div>\r\n                            </div>\r\n " +

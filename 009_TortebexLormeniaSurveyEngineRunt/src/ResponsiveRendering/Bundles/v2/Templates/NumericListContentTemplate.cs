@@ -234,7 +234,7 @@ this.Write(this.ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()))
             this.Write("\" placeholder=\"");
             
             #line 59 "NumericListContentTemplate.tt"
-this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

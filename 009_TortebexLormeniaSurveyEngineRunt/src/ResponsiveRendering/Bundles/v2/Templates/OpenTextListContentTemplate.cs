@@ -138,7 +138,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.ReadOnly(Question)));
                     Write(" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(ACC.AriaLabelByAnswerTextAttr(answer)));
                     Write("/>\r\n            ");

@@ -148,7 +148,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     Write(" value=\"");
                     Write(ToStringHelper.ToStringWithCulture(answer.Other.Value.Encode()));
                     Write("\" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
                     Write(" ");

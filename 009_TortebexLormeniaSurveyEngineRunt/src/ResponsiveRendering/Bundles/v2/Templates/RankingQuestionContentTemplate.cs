@@ -345,7 +345,7 @@ this.Write(this.ToStringHelper.ToStringWithCulture(OtherValue(answer)));
             this.Write("\" placeholder=\"");
             
             #line 76 "D:\build\release\Lormenia.SurveyEngine_18.0\SurveyEngine\Client\Tortebex.Lormenia.SurveyEngine.Runtime.Web\ResponsiveRendering\Bundles\v2\Templates\RankingQuestionContentTemplate.tt"
-this.Write(this.ToStringHelper.ToStringWithCulture((answer.Text)));
+this.Write(this.ToStringHelper.ToStringWithCulture((answer.Text.Encode())));
             
             #line default
             #line hidden
@@ -542,7 +542,7 @@ this.Write(this.ToStringHelper.ToStringWithCulture(OtherValue(answer)));
             this.Write("\" placeholder=\"");
             
             #line 91 "D:\build\release\Lormenia.SurveyEngine_18.0\SurveyEngine\Client\Tortebex.Lormenia.SurveyEngine.Runtime.Web\ResponsiveRendering\Bundles\v2\Templates\RankingQuestionContentTemplate.tt"
-this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

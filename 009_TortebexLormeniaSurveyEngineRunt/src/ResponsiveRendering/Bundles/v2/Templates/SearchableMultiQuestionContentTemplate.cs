@@ -585,7 +585,7 @@ Write(ToStringHelper.ToStringWithCulture(GetOtherValue(answer)));
             this.Write("\" placeholder=\"");
             
             #line 132 "C:\Lormenia\CES_ResponsiveRenderingKit_20.3\Lormenia.SurveyEngine.RuntimeWeb\ResponsiveRenderingKit\Bundles\v2\Templates\QuestionsTemplates\SearchableMulti.tt"
-Write(ToStringHelper.ToStringWithCulture(answer.Text));
+Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden
@@ -734,7 +734,7 @@ Write(ToStringHelper.ToStringWithCulture(GetOtherValue(answer)));
             this.Write("\" placeholder=\"");
             
             #line 153 "C:\Lormenia\CES_ResponsiveRenderingKit_20.3\Lormenia.SurveyEngine.RuntimeWeb\ResponsiveRenderingKit\Bundles\v2\Templates\QuestionsTemplates\SearchableMulti.tt"
-Write(ToStringHelper.ToStringWithCulture(answer.Text));
+Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

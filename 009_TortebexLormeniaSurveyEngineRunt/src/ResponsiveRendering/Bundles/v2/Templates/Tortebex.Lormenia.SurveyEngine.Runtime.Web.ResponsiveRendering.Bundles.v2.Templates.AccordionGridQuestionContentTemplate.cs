@@ -336,7 +336,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" placeholder=\"");
             
             #line 153 "v2\Templates\AccordionGridQuestionContentTemplate.t4"
-            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

@@ -184,7 +184,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                         Write(" \" value=\"");
                         Write(ToStringHelper.ToStringWithCulture(OtherValue(row.Answer)));
                         Write("\" placeholder=\"");
-                        Write(ToStringHelper.ToStringWithCulture(row.Answer.Text));
+                        Write(ToStringHelper.ToStringWithCulture(row.Answer.Text.Encode()));
                         Write("\" ");
                         Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.ReadOnly(Question)));
                         Write(" />\r\n                        ");

@@ -212,7 +212,7 @@ if (rowGroup.AnswerGroup != null)
             this.Write(" cf-desktop-gb-grid__answer-other\" value=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(OtherValue(row.Answer)));
             this.Write("\" placeholder=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(row.Answer.Text));
+            this.Write(this.ToStringHelper.ToStringWithCulture(row.Answer.Text.Encode()));
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
             this.Write(" />\r\n                        ");

@@ -85,7 +85,7 @@ if (Question.HasLabelPanel) {
 			Write(" cf-desktop-hrs-grid__answer-other\" value=\"");
 			Write(ToStringHelper.ToStringWithCulture(OtherValue(row.Answer)));
 			Write("\" placeholder=\"");
-			Write(ToStringHelper.ToStringWithCulture(row.Answer.Text));
+			Write(ToStringHelper.ToStringWithCulture(row.Answer.Text.Encode()));
 			Write("\" ");
 			Write(ToStringHelper.ToStringWithCulture(Question.ReadOnly()));
 			Write(" />\r\n                            ");

@@ -454,7 +454,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                         Write("\" value=\"");
                         Write(ToStringHelper.ToStringWithCulture(row.Answer.Other.Value.Encode()));
                         Write("\" placeholder=\"");
-                        Write(ToStringHelper.ToStringWithCulture(row.Answer.Text));
+                        Write(ToStringHelper.ToStringWithCulture(row.Answer.Text.Encode()));
                         Write("\" ");
                         Write(ToStringHelper.ToStringWithCulture(_model.ReadOnly()));
                         Write(" />\r\n\t\t\t\t\t");

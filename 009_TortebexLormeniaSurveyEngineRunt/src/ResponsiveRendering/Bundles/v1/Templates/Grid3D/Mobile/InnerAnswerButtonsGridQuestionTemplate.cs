@@ -53,7 +53,7 @@ public InnerAnswerButtonsGridQuestionTemplate(GridViewModel question)
                     Write("\" value=\"");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Other.Value)));
                     Write("\" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
                     Write("\" />\r\n\t\t        ");
                 }
                 else

@@ -52,7 +52,7 @@ public InnerAnswerButtonsMultiQuestionTemplate(MultiViewModel question)
                     Write("\" value=\"");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Other.Value)));
                     Write("\" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.ReadOnly(Question)));
                     Write(" />\r\n\t\t\t");

@@ -51,7 +51,7 @@ public InnerAnswerButtonsSingleQuestionTemplate(SingleViewModel question)
                     Write("\" value=\"");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Other.Value)));
                     Write("\" placeholder=\"");
-                    Write(ToStringHelper.ToStringWithCulture(answer.Text));
+                    Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
                     Write("\" ");
                     Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.ReadOnly(Question)));
                     Write(" />\r\n\t\t\t");

@@ -120,7 +120,7 @@ Write(ToStringHelper.ToStringWithCulture(Tortebex.Lormenia.SurveyEngine.Runtime.
             this.Write("\" placeholder=\"");
             
             #line 66 ".\InnerGridQuestionTemplate.tt"
-Write(ToStringHelper.ToStringWithCulture(answer.Text));
+Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
 
             
             #line default

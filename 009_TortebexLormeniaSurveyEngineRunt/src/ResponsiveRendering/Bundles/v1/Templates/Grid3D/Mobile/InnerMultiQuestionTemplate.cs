@@ -154,7 +154,7 @@ Write(ToStringHelper.ToStringWithCulture(Tortebex.Lormenia.SurveyEngine.Runtime.
             this.Write("\" placeholder=\"");
             
             #line 60 ".\InnerMultiQuestionTemplate.tt"
-Write(ToStringHelper.ToStringWithCulture(answer.Text));
+Write(ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
 
             
             #line default

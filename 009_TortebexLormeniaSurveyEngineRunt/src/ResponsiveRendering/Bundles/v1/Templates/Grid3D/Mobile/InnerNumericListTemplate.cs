@@ -140,7 +140,7 @@ Write(ToStringHelper.ToStringWithCulture(Tortebex.Lormenia.SurveyEngine.Runtime.
             this.Write("\" placeholder=\"");
             
             #line 76 ".\InnerNumericListTemplate.tt"
-Write(ToStringHelper.ToStringWithCulture(answer.Text));
+Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
 
             
             #line default

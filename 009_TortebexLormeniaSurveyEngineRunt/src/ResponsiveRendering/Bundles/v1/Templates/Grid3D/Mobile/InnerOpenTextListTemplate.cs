@@ -155,7 +155,7 @@ Write(ToStringHelper.ToStringWithCulture(Tortebex.Lormenia.SurveyEngine.Runtime.
             this.Write(" placeholder=\"");
             
             #line 72 ".\InnerOpenTextListTemplate.tt"
-Write(ToStringHelper.ToStringWithCulture(answer.Text));
+Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
 
             
             #line default

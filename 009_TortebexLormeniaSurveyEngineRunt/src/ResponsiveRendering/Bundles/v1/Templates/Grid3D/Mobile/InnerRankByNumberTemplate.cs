@@ -170,7 +170,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" placeholder=\"");
             
             #line 39 "InnerRankByNumberTemplate.tt"
-            this.Write(ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

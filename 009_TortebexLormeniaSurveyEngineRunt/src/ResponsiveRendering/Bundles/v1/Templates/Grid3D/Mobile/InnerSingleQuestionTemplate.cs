@@ -136,7 +136,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" placeholder=\"");
             
             #line 26 "InnerSingleQuestionTemplate.tt"
-            this.Write(ToStringHelper.ToStringWithCulture(answer.Text));
+            this.Write(ToStringHelper.ToStringWithCulture(answer.Text.Encode()));
             
             #line default
             #line hidden

@@ -479,7 +479,7 @@ private void BuildRows()
                         this.Write("\" value=\"");
                         this.Write(this.ToStringHelper.ToStringWithCulture(row.Answer.Other.Value.Encode()));
                         this.Write("\" placeholder=\"");
-                        this.Write(this.ToStringHelper.ToStringWithCulture(row.Answer.Text));
+                        this.Write(this.ToStringHelper.ToStringWithCulture(row.Answer.Text.Encode()));
                         this.Write("\" ");
                         this.Write(this.ToStringHelper.ToStringWithCulture(_model.ReadOnly()));
                         this.Write(" />\r\n                        ");
