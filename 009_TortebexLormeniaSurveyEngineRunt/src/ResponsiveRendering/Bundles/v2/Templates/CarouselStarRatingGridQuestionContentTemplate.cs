@@ -213,7 +213,7 @@ this.Write(this.ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(an
             this.Write("\" placeholder=\"");
             
             #line 26 "d:\AS-Survey-Engine\root\LormeniaRuntime\Bundles\v2\Templates\CarouselStarRatingGridQuestionContentTemplate.tt"
-this.Write(this.ToStringHelper.ToStringWithCulture(answer.Text));
+this.Write(this.ToStringHelper.ToStringWithCulture(ViewModelExtensions.Encode(answer.Text)));
             
             #line default
             #line hidden
