@@ -139,7 +139,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     {
 
             this.Write("\r\n    <img class=\"cf-answer-image__element cf-answer-image__element--default\" src=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(_imagesSettings.DefaultImageUrl));
+            this.Write(this.ToStringHelper.ToStringWithCulture(_imagesSettings.DefaultImageUrl?.Encode()));
             this.Write("\" alt=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(_answer.Text.Encode()));
             this.Write("\"  title=\"");
@@ -149,7 +149,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write(" />\r\n    <img class=\"cf-answer-image__element cf-answer-image__element--hovered\" src=\"");
             // With no hover image set, the hovered state reuses the default image so that slot is
             // never left without a source.
-            this.Write(this.ToStringHelper.ToStringWithCulture(!string.IsNullOrEmpty(_imagesSettings.HoverImageUrl) ? _imagesSettings.HoverImageUrl : _imagesSettings.DefaultImageUrl));
+            this.Write(this.ToStringHelper.ToStringWithCulture((!string.IsNullOrEmpty(_imagesSettings.HoverImageUrl) ? _imagesSettings.HoverImageUrl : _imagesSettings.DefaultImageUrl)?.Encode()));
             this.Write("\" alt=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(_answer.Text.Encode()));
             this.Write("\"  title=\"");
@@ -157,7 +157,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             this.Write("\" ");
             this.Write(this.ToStringHelper.ToStringWithCulture(GetImageSize()));
             this.Write("/>\r\n    <img class=\"cf-answer-image__element cf-answer-image__element--selected\" src=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(_imagesSettings.SelectImageUrl));
+            this.Write(this.ToStringHelper.ToStringWithCulture(_imagesSettings.SelectImageUrl?.Encode()));
             this.Write("\" alt=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(_answer.Text.Encode()));
             this.Write("\" title=\"");
@@ -171,7 +171,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
     {
 
             this.Write("    \r\n    <img class=\"cf-answer-image__element\" src=\"");
-            this.Write(this.ToStringHelper.ToStringWithCulture(_imagesSettings.DefaultImageUrl));
+            this.Write(this.ToStringHelper.ToStringWithCulture(_imagesSettings.DefaultImageUrl?.Encode()));
             this.Write("\" alt=\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(_answer.Text.Encode()));
             this.Write("\" title=\"");

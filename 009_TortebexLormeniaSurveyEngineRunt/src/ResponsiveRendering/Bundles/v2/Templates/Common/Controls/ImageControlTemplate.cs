@@ -125,7 +125,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         private void WriteImage(string cssClass, string source, string titleSeparator, string tagEnd)
         {
             Write("<img class=\"" + cssClass + "\" src=\"");
-            WriteValue(source);
+            WriteValue(source?.Encode());
             Write("\" alt=\"");
             WriteValue(_answerText);
             Write("\"" + titleSeparator + "title=\"");
