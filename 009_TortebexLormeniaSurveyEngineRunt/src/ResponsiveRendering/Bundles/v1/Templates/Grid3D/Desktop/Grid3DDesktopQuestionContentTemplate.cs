@@ -44,7 +44,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         }
 
         /// <summary>
-        /// Footer row has one cell per sub-question, in question order. Label goes into the
+        /// Footer row has one cell per table column, in question order. Label goes into the
         /// row-header cell.
         /// </summary>
         private class Footer
@@ -252,8 +252,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                 {
                     var numericListViewModel = question as NumericListViewModel;
 
-                    // Each question adds exactly one footer cell: the sum cell here, or the empty
-                    // cell at the end. The continue statements keep an auto-sum question from
+                    // Each question adds its footer cells once: the sum cell here, or the empty
+                    // cells at the end. The continue statements keep an auto-sum question from
                     // adding both.
                     if (numericListViewModel.AutoSum)
                     {
@@ -273,7 +273,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     }
                 }
 
-                footer.Row.Add("");
+                // A grid other than a dropdown fills one column per scale, as in the header.
+                var emptyCells = question is GridViewModel grid && !grid.Dropdown ? grid.Scales.Count() : 1;
+                for (var i = 0; i < emptyCells; i++)
+                {
+                    footer.Row.Add("");
+                }
             }
 
             _footer = footer;

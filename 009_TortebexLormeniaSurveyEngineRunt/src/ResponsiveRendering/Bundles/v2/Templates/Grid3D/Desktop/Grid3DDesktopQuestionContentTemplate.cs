@@ -226,9 +226,9 @@ private void BuildFooter()
         {
             var numericListModel = question as NumericListViewModel;
 
-            // Only AutoSum numeric lists add a sum cell. Every other question adds an empty
-            // string, so the footer row keeps one cell per question. HasContent is true only if
-            // some cell is non-empty.
+            // Only AutoSum numeric lists add a sum cell. Every other question adds one empty
+            // string per column it spans, so the footer row matches the table columns. HasContent
+            // is true only if some cell is non-empty.
             if (numericListModel.AutoSum)
             {
                 // The row class is the same for every AutoSum list. If several lists have a total
@@ -241,13 +241,19 @@ private void BuildFooter()
                         footer.Label = $"<div class='cf-numeric-list-auto-sum__label'>{numericListModel.AutoSumTotalLabel.Encode()}</div>";
                     }
 
-                    // continue skips the empty-cell add below, so that each question contributes
+                    // continue skips the empty-cell add below, so that this question contributes
                     // exactly one footer cell.
                     continue;
             }
         }
 
-        footer.Row.Add(string.Empty);
+        // A dropdown grid fills one column and a slider grid one more than its scales, as their rows do.
+        var grid = question.NodeType == "Grid" ? (GridViewModel) question : null;
+        var emptyCells = grid == null || grid.Dropdown ? 1 : grid.Scales.Count() + (grid.Slider ? 1 : 0);
+        for (var i = 0; i < emptyCells; i++)
+        {
+            footer.Row.Add(string.Empty);
+        }
     }
 
     _footer = footer;
