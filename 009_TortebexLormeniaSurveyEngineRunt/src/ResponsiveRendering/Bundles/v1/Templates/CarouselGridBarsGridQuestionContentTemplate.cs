@@ -57,7 +57,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             var scaleAmount = scales.Count + 1;
 
             var opacity = (double)scaleIndex / scaleAmount;
-            return $"style=\"opacity:{opacity:0.00};\"";
+            return $"style=\"opacity:{opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)};\"";
         }
 
         AnswerViewModel Scale(string scaleCode)

@@ -51,7 +51,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                 return "";
             
             double opacity = (Question.ScaleItems.IndexOf(scaleCode) + 2) / ((double)Question.ScaleItems.Count + 1);        
-            return $"style=\"opacity:{opacity:0.00};\"";
+            return $"style=\"opacity:{opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)};\"";
         }
 
         private string TabIndex(AnswerViewModel answer, string scaleCode) {

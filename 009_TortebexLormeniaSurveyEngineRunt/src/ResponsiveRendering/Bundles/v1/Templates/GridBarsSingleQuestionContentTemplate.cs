@@ -48,7 +48,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             var index = answers.FindIndex(answer => answer.Code == answerCode);
 
             var opacity = (index + offset) / (answers.Count + 1);
-            return $"style=\"opacity:{opacity:0.00};\"";
+            return $"style=\"opacity:{opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)};\"";
         }
 
         private string TabIndex(string answerCode)

@@ -62,7 +62,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                 {
                     var opacity = (Question.ScaleItems.FindIndex(scaleCode => scaleCode == scale.Code) +
                                       2.0) / (Question.ScaleItems.Count + 1);
-                    styles.Add("opacity", $"{opacity:0.00}");
+                    styles.Add("opacity", opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
 

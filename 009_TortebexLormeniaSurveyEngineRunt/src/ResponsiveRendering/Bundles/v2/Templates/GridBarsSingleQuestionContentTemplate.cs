@@ -69,7 +69,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 				else if (inScale)
 				{
 					double opacity = ((double)Question.ScaleItems.FindIndex(answerCode => answerCode == answer.Code) + 2) / (Question.ScaleItems.Count + 1);
-					styles.Add("opacity", $"{opacity:0.00}");
+					styles.Add("opacity", opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 

@@ -137,7 +137,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
                     // code not in ScaleItems gives FindIndex -1, so index 1.
                     var index = Question.ScaleItems.FindIndex(scaleCode => scaleCode == scale.Code) + 2;
                     var opacity = index / (double)(Question.ScaleItems.Count + 1);
-                    styles.Add("opacity", $"{opacity:0.00}");
+                    styles.Add("opacity", opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
 

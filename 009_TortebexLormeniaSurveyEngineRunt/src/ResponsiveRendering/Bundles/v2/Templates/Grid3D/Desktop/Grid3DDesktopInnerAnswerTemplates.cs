@@ -224,7 +224,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
 				else if (inScale)
 				{
 					var opacity = (Question.ScaleItems.FindIndex(scaleCode => scaleCode == scale.Code) + 2) / ((double)Question.ScaleItems.Count + 1);
-					styles.Add("opacity", string.Format("{0:0.00}", opacity));
+					styles.Add("opacity", opacity.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 
