@@ -101,7 +101,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         private IEnumerable<string> GetGroupShortInfo(AnswerGroupViewModel group) {
             var selectedAnswers = from answer in Question.Answers
                                   where @group.Code == answer.GroupCode && SelectedAnswerCodes.Contains(answer.Code)
-                                  select answer.Other != null ? OtherValues[answer.Code] : answer.Text;
+                                  select answer.Other != null
+                                      ? (OtherValues.ContainsKey(answer.Code) ? OtherValues[answer.Code] : string.Empty)
+                                      : answer.Text;
 
             return selectedAnswers;
         }
