@@ -45,11 +45,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
             var sliderValues = new List<double>();
             var valueStep = 1 / Math.Pow(10, Question.Numeric.Scale);
 
-            for (var value = Question.Numeric.Min.Value;
-                value <= Question.Numeric.Max.Value;
-                value += valueStep)
+            for (var i = 0;
+                Math.Round(Question.Numeric.Min.Value + i * valueStep, Question.Numeric.Scale) <= Question.Numeric.Max.Value;
+                i++)
             {
-                sliderValues.Add(value);
+                sliderValues.Add(Math.Round(Question.Numeric.Min.Value + i * valueStep, Question.Numeric.Scale));
             }
 
             return sliderValues;
