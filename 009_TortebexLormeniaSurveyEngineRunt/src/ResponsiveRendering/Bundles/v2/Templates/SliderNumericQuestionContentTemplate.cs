@@ -33,9 +33,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Bundles
         {
             var values = new List<double>();
             var step = 1/Math.Pow(10,Question.Numeric.Scale);
-            for (var i = Question.Numeric.Min.Value;i <=Question.Numeric.Max.Value;i+=step)
+            for (var k = 0; Math.Round(Question.Numeric.Min.Value + k*step, (int)Question.Numeric.Scale) <= Question.Numeric.Max.Value; k++)
             {
-                values.Add(i);
+                values.Add(Math.Round(Question.Numeric.Min.Value + k*step, (int)Question.Numeric.Scale));
             }
             
             _sliderMinValue = 0;
