@@ -27,7 +27,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.Templat
 
         protected string Content { get; private set; }
 
-        protected string Attributes => string.Join(" ", _attributesDictionary.Select(x => $"{HttpUtil.UrlEncode(x.Key)}=\"{HttpUtil.UrlEncode(x.Value)}\""));
+        protected string Attributes => string.Join(" ", _attributesDictionary.Select(x => $"{HttpUtil.UrlEncode(x.Key)}=\"{System.Net.WebUtility.HtmlEncode(x.Value)}\""));
 
         public string Render()
         {
