@@ -118,8 +118,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 			}
 
 			// If nothing matches, the fallback is the parent node's code. At the synthetic root,
-			// Answer is null, so that fallback would throw.
-			return targetNode.Children.Select(node => node.Answer.Code).FirstOrDefault(code => code.Substring(0, code.LastIndexOf('_')) == value) ?? targetNode.Answer.Code;
+			// Answer is null, so that fallback gives null.
+			return targetNode.Children.Select(node => node.Answer.Code).FirstOrDefault(code => code.Substring(0, code.LastIndexOf('_')) == value) ?? targetNode.Answer?.Code;
 		}
 	}
 }
