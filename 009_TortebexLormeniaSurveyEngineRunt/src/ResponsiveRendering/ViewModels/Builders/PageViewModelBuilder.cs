@@ -211,12 +211,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
 				url += string.Format("?{0}=1", "__inmemorytest");
 				if (IsPreview && !string.IsNullOrEmpty(RequestInfo.PoetId))
 				{
-					url += string.Format("&{0}={1}", "__poetid", RequestInfo.PoetId);
+					url += string.Format("&{0}={1}", "__poetid", HttpUtil.HtmlAttributeEncode(RequestInfo.PoetId));
 				}
 			}
 			else if (!string.IsNullOrEmpty(RequestInfo.ExternalTestKey))
 			{
-				url += string.Format("?{0}={1}", "__etk", RequestInfo.ExternalTestKey);
+				url += string.Format("?{0}={1}", "__etk", HttpUtil.HtmlAttributeEncode(RequestInfo.ExternalTestKey));
 			}
 
 			// Each later parameter picks '?' or '&' by checking whether the URL already holds a
