@@ -150,7 +150,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.ResponsiveRendering.ViewMod
       // total.
       decimal ParseDecimal(string value)
       {
-        decimal.TryParse(value, NumberStyles.AllowDecimalPoint, NumberFormat.NumberFormatInfo, out var parsed);
+        decimal.TryParse(value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, NumberFormat.NumberFormatInfo, out var parsed);
         return parsed;
       }
       return viewModel.Values.Values.Select(ParseDecimal).Sum().ToString(NumberFormat.NumberFormatInfo);
