@@ -52,9 +52,9 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web.UserCodeProviders.Javascrip
 
 		public bool RunCondition(int codeFragmentId)
 		{
-			// A null hint leaves the value unconverted, so a fragment that does not return a
-			// boolean makes this cast throw.
-			return (bool)RunFragment(codeFragmentId, null);
+			// The bool hint converts the value, so a fragment that does not return a
+			// boolean gives false.
+			return (bool)RunFragment(codeFragmentId, "bool");
 		}
 
 		public int UserCodeCpuMilliseconds { get; private set; }
