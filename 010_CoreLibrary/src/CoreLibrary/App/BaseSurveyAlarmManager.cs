@@ -29,15 +29,15 @@ namespace CoreLibrary.App
 
         /// <summary>
         /// Returns false only when the alarm exists and belongs to the survey entry currently open,
-        /// so a reminder is not shown for a survey the user is already in. int.Parse throws if the
-        /// stored open-entry preference is empty or not a number.
+        /// so a reminder is not shown for a survey the user is already in. An empty or non-numeric
+        /// stored open-entry preference means no survey is open.
         /// </summary>
         public bool ShouldShowSurveyAlarmBasedOnInProgressSurvey(string notificationId)
         {
             var currentOpenSurveyEntryId = new AppPrefDataManager().GetPref("appprefkeys_currentopenedsurveyentryid", "").Value;
             var surveyAlarmManager = new SurveyAlarmDataManager();
             var exists = surveyAlarmManager.CheckNotificationIdExists(notificationId);
-            return !exists || !(surveyAlarmManager.GetSurveyAlarmByNotificationId(notificationId).SurveyEntryId == int.Parse(currentOpenSurveyEntryId));
+            return !exists || !int.TryParse(currentOpenSurveyEntryId, out var openSurveyEntryId) || !(surveyAlarmManager.GetSurveyAlarmByNotificationId(notificationId).SurveyEntryId == openSurveyEntryId);
         }
 
         /// <summary>
@@ -342,9 +342,9 @@ namespace CoreLibrary.App
                 DateTime repeatingDateHourMinute = DateTime.Now;
                 if (useDayOfMonth)
                 {
-                    // Throws ArgumentOutOfRangeException when the day does not exist in the
-                    // current month, for example day 31 in April.
-                    repeatingDateHourMinute = new DateTime(currentDateTime.Year, currentDateTime.Month, dayOfMonthValue, hourValue, minuteValue, 0, DateTimeKind.Local);
+                    // A day that does not exist in the current month is clamped to the month's
+                    // last day, for example day 31 in April gives the 30th.
+                    repeatingDateHourMinute = new DateTime(currentDateTime.Year, currentDateTime.Month, Math.Min(dayOfMonthValue, DateTime.DaysInMonth(currentDateTime.Year, currentDateTime.Month)), hourValue, minuteValue, 0, DateTimeKind.Local);
                 }
                 else
                 {
