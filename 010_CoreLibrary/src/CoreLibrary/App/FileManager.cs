@@ -29,12 +29,17 @@ namespace CoreLibrary.App
         /// </summary>
         private void Perform(String path, Action action)
         {
-            if (!_lockMap.ContainsKey(path))
+            Object pathLock;
+            lock (_lockMap)
             {
-                _lockMap[path] = new Object();
+                if (!_lockMap.ContainsKey(path))
+                {
+                    _lockMap[path] = new Object();
+                }
+                pathLock = _lockMap[path];
             }
 
-            lock (_lockMap[path])
+            lock (pathLock)
             {
                 action.Invoke();
             }
@@ -146,8 +151,11 @@ namespace CoreLibrary.App
 
                         Directory.CreateDirectory(Path.GetDirectoryName(filepath));
 
-                        // Existing files are overwritten.
-                        entry.ExtractToFile(filepath, true);
+                        // Existing files are overwritten. Directory entries have an empty Name.
+                        if (!String.IsNullOrEmpty(entry.Name))
+                        {
+                            entry.ExtractToFile(filepath, true);
+                        }
                     }
                 }
 
