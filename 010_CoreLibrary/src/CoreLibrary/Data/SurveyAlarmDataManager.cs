@@ -312,16 +312,15 @@ namespace CoreLibrary.Data
         }
 
         /// <summary>
-        /// SingleOrDefault throws if more than one row has this notification id, so this check can
-        /// throw instead of returning true when duplicates exist. It returns false when no row
-        /// matches.
+        /// Returns true when at least one row has this notification id, including when several
+        /// rows share it. It returns false when no row matches.
         /// </summary>
         public Boolean CheckNotificationIdExists(string notificationId)
         {
             SurveyAlarm surveyAlarm = null;
             Perform(connection =>
             {
-                surveyAlarm = connection.Table<SurveyAlarm>().SingleOrDefault(e => e.NotificationId.Equals(notificationId));
+                surveyAlarm = connection.Table<SurveyAlarm>().FirstOrDefault(e => e.NotificationId.Equals(notificationId));
 
             });
             return surveyAlarm != null;
