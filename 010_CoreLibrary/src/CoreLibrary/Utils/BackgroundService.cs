@@ -15,6 +15,7 @@ namespace CoreLibrary.Utils
         private readonly AutoResetEvent _resetEvent;
         private readonly AutoResetEvent _processEndEvent;
         private volatile bool _quit;
+        private volatile bool _loopRunning;
         protected volatile object _lock = new object();
 
         public abstract string ServiceName { get; }
@@ -44,6 +45,8 @@ namespace CoreLibrary.Utils
                 _quit = false;
                 if (!_worker.IsBusy)
                 {
+                    _processEndEvent.Reset();
+                    _loopRunning = true;
                     _worker.RunWorkerAsync();
                     ConsoleLogger.LifeCycle(this, "Service started");
                 }
@@ -65,9 +68,12 @@ namespace CoreLibrary.Utils
             {
                 _quit = true;
                 _resetEvent.Set();
-                // Returns only after the loop has left its current ProcessWork pass and signalled
-                // its exit.
-                _processEndEvent.WaitOne();
+                // Returns only after the loop, if one is running, has left its current ProcessWork
+                // pass and signalled its exit.
+                if (_loopRunning)
+                {
+                    _processEndEvent.WaitOne();
+                }
             }
         }
 
@@ -83,22 +89,28 @@ namespace CoreLibrary.Utils
 
         private void ServiceWork(object sender, DoWorkEventArgs args)
         {
-            ServiceWorkStarted();
-
-            while (!_quit)
+            try
             {
-                ProcessWork();
+                ServiceWorkStarted();
 
-                // sleeps until next attempt
-                if (!HasMoreWork())
+                while (!_quit)
                 {
-                    // StopService or WakeupService set this event and end the wait early, so a
-                    // stop does not wait out SleepTime.
-                    _resetEvent.WaitOne(TimeSpan.FromSeconds(SleepTime));
+                    ProcessWork();
+
+                    // sleeps until next attempt
+                    if (!HasMoreWork())
+                    {
+                        // StopService or WakeupService set this event and end the wait early, so a
+                        // stop does not wait out SleepTime.
+                        _resetEvent.WaitOne(TimeSpan.FromSeconds(SleepTime));
+                    }
                 }
             }
-
-            _processEndEvent.Set();
+            finally
+            {
+                _loopRunning = false;
+                _processEndEvent.Set();
+            }
         }
     }
 }
