@@ -83,10 +83,14 @@ namespace SelfCompApp.Core
         {
             var alarmResult = new ScheduleSurveyAlarmResult
                 (ScheduleSurveyAlarmResultType.Success);
-            if (dayOfWeek == null && dayOfMonth == null)
+            if (hourOfDay == null)
             {
-                // hourOfDay is cast to int in every branch, so a null hour throws
-                // InvalidOperationException instead of returning a result.
+                alarmResult = new ScheduleSurveyAlarmResult(ScheduleSurveyAlarmResultType.InvalidHour, "SetRepeatingSurveyNotification");
+            }
+            else if (dayOfWeek == null && dayOfMonth == null)
+            {
+                // hourOfDay is cast to int in every branch below; a null hour is reported
+                // as InvalidHour above instead.
                 alarmResult =
                     SelfCompMobile.Instance.GetService<ISurveyAlarmManager>()
                                   .ScheduleRepeatingSurveyAlarmNotification
