@@ -15,14 +15,23 @@ namespace com.lormenia.selfcompapp
         WebView _webView;
         string _url;
 
+        public DialogWebViewFragment()
+        {
+        }
+
         public DialogWebViewFragment(string url)
         {
             _url = url;
+            var args = new Bundle();
+            args.PutString("url", url);
+            Arguments = args;
         }
 
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (_url == null && Arguments != null)
+                _url = Arguments.GetString("url");
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
