@@ -186,6 +186,10 @@ namespace Java.Lang
         {
         }
     }
+
+    public class SecurityException : RuntimeException
+    {
+    }
 }
 
 namespace Java.Interop

@@ -67,7 +67,7 @@ namespace com.lormenia.selfcompapp.activities
                 _surfaceView.Holder.AddCallback(this);
                 _barcodeDetector.SetProcessor(this);
             }
-            catch (AndroidRuntimeException ex)
+            catch (Java.Lang.RuntimeException ex)
             {
                 // Could not start camera. Show alert to user
                 CoreLibrary.App.Logging.EventLogger.AppError("Could not start camera for barcode scanner", ex);
@@ -90,7 +90,7 @@ namespace com.lormenia.selfcompapp.activities
             {
                 _cameraSource.Start(_surfaceView.Holder);
             }
-            catch (System.InvalidOperationException ex)
+            catch (System.Exception ex) when (ex is System.InvalidOperationException || ex is Java.IO.IOException || ex is Java.Lang.SecurityException)
             {
                 // Could not start camera. show alert
                 CoreLibrary.App.Logging.EventLogger.AppError("Could not start camera for barcode scanner", ex);
