@@ -141,9 +141,9 @@ namespace com.lormenia.selfcompapp.fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            // A view is built only on first creation or when ForceRedraw was set; otherwise the
-            // kept root view is returned, which is null if this instance never built one.
-            if (savedInstanceState == null || _isForceRedraw)
+            // A view is built on first creation, when ForceRedraw was set, or when this instance
+            // has no root view yet; otherwise the kept root view is returned.
+            if (savedInstanceState == null || _isForceRedraw || _rootView == null)
             {
                 // The handler is created before content init so PostUi works in InitContentView.
                 _uiHandler.CreateHandler();
