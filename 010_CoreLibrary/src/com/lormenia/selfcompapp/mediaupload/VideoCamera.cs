@@ -295,6 +295,9 @@ namespace com.lormenia.selfcompapp.mediaupload
                 catch (Exception e)
                 {
                     ConsoleLogger.Error("Failed to start MediaRecorder.", e);
+                    _mediaRecorder?.Release();
+                    _mediaRecorder = null;
+                    _cameraInternal?.Lock();
                     return false;
                 }
             }
@@ -434,7 +437,8 @@ namespace com.lormenia.selfcompapp.mediaupload
             // first one listed wins. Height follows that size, not the requested height.
             Size optimalSize = null;
             var preferedWidthDespsQualityWidth = 1000000;
-            foreach (var tempSize in camera.GetParameters().SupportedVideoSizes)
+            // A null video size list means video uses the preview sizes.
+            foreach (var tempSize in camera.GetParameters().SupportedVideoSizes ?? camera.GetParameters().SupportedPreviewSizes)
             {
                 if (Math.Abs(tempSize.Width - preferredWidth) < preferedWidthDespsQualityWidth)
                 {
