@@ -390,9 +390,9 @@ namespace com.lormenia.selfcompapp.notificationmanagers
 
             //cancel any notifications created.....
             var notificationManager = (NotificationManager)MainApplication.AppContext.GetSystemService(Context.NotificationService);
-            // The notification is cancelled by the caller's notificationId, not by the unique id
-            // used to post it.
-            notificationManager.Cancel(notificationId, (int)LocalNotificationType.ScriptedSurveyAlarm);
+            // The notification is cancelled by the unique id used to post it, not by the caller's
+            // notificationId.
+            notificationManager.Cancel(uniqueNotificationId, (int)LocalNotificationType.ScriptedSurveyAlarm);
         }
 
         public override bool IsAppNotifcationsEnabled()
