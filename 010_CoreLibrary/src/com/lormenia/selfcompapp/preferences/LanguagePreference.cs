@@ -92,7 +92,7 @@ namespace com.lormenia.selfcompapp.preferences
 
             // The label comes from the adapter at the same index, because the label and code lists
             // are built in the same order.
-            Title = _adapter.GetItem(index).ToString();
+            Title = index >= 0 ? _adapter.GetItem(index).ToString() : languageCode;
         }
 
         private class CustomAdapter : ArrayAdapter
