@@ -51,15 +51,16 @@ namespace com.lormenia.selfcompapp.tiles.utils
         }
 
         /// <summary>
-        /// The pop only balances the push from StartElement; every end tag is still forwarded,
-        /// including ones for handled tags.
+        /// The pop balances the push from StartElement; an end tag is forwarded only when its
+        /// start tag was forwarded too.
         /// </summary>
         public void EndElement(string uri, string localName, string qName)
         {
             if (_tagStatus.Count > 0)
             {
+                var handled = _tagStatus.Last.Value;
                 _tagStatus.RemoveLast();
-                if (_wrapped != null)
+                if (!handled && _wrapped != null)
                 {
                     _wrapped.EndElement(uri, localName, qName);
                 }
