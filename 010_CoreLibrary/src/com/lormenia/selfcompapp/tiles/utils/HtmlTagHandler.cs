@@ -66,6 +66,11 @@ namespace com.lormenia.selfcompapp.tiles.utils
         private bool currentOrdered;
         private int currentOrderIndex;
 
+        /// <summary>
+        /// For each open span, p or li, the kinds of style mark it opened, one bit per kind.
+        /// </summary>
+        private readonly System.Collections.Generic.Stack<int> cssMarks = new System.Collections.Generic.Stack<int>();
+
         static HtmlTagHandler()
         {
             // Each pattern takes the value after the property name, up to the last word boundary.
@@ -175,6 +180,7 @@ namespace com.lormenia.selfcompapp.tiles.utils
         private int StartCssStyle(IEditable text, IAttributes attributes)
         {
             int fontSize = 0;
+            int opened = 0;
 
             var style = GetAttribute("style", attributes);
             if (style != null)
@@ -184,6 +190,7 @@ namespace com.lormenia.selfcompapp.tiles.utils
                 if (m.Find() && m.Group(1).Equals("underline", System.StringComparison.OrdinalIgnoreCase))
                 {
                     Start(text, new Underline());
+                    opened |= 1;
                 }
 
                 m = _fontSizePattern.Matcher(style);
@@ -193,20 +200,22 @@ namespace com.lormenia.selfcompapp.tiles.utils
                 if (m.Find() && int.TryParse(m.Group(1).Replace("px", ""), out fontSize))
                 {
                     Start(text, new FontSize(fontSize));
+                    opened |= 2;
                 }
 
                 m = _foregroundColorPattern.Matcher(style);
 
                 if (m.Find())
                 {
-                    // Color.ParseColor throws on a value it cannot read, such as a named colour it
-                    // does not know.
-                    var color = Color.ParseColor(m.Group(1));
+                    // A value Color.ParseColor cannot read, such as a named colour it does not
+                    // know, gives white and adds no mark.
+                    var color = ParseColorOrWhite(m.Group(1));
                     // Pure white is skipped for both text and background, so text styled white
                     // keeps its default colour.
                     if (color != Color.White)
                     {
                         Start(text, new Foreground(color));
+                        opened |= 4;
                     }
                 }
 
@@ -214,13 +223,16 @@ namespace com.lormenia.selfcompapp.tiles.utils
 
                 if (m.Find())
                 {
-                    var color = Color.ParseColor(m.Group(1));
+                    var color = ParseColorOrWhite(m.Group(1));
                     if (color != Color.White)
                     {
                         Start(text, new Background(color));
+                        opened |= 8;
                     }
                 }
             }
+
+            cssMarks.Push(opened);
 
             // Always 0 when no font size was parsed; callers ignore the value.
             return fontSize;
@@ -232,27 +244,29 @@ namespace com.lormenia.selfcompapp.tiles.utils
         /// </summary>
         void EndCssStyle(IEditable text)
         {
+            int opened = cssMarks.Count > 0 ? cssMarks.Pop() : 15;
+
             var u = GetLast(text, typeof(Underline));
-            if (u != null)
+            if ((opened & 1) != 0 && u != null)
             {
                 SetSpanFromMark(text, u, new UnderlineSpan());
             }
 
             var f = GetLast(text, typeof(FontSize));
-            if (f != null)
+            if ((opened & 2) != 0 && f != null)
             {
                 // The true flag makes the size device-independent pixels rather than raw pixels.
                 SetSpanFromMark(text, f, new AbsoluteSizeSpan(((FontSize)f).fontSize, true));
             }
 
             var b = GetLast(text, typeof(Background));
-            if (b != null)
+            if ((opened & 8) != 0 && b != null)
             {
                 SetSpanFromMark(text, b, new BackgroundColorSpan(((Background)b).backgroundColor));
             }
 
             var fc = GetLast(text, typeof(Foreground));
-            if (fc != null)
+            if ((opened & 4) != 0 && fc != null)
             {
                 SetSpanFromMark(text, fc, new ForegroundColorSpan(((Foreground)fc).foregroundColor));
             }
@@ -356,6 +370,21 @@ namespace com.lormenia.selfcompapp.tiles.utils
                 // Index 0 is passed for unordered items; ordered items start at 1 because the
                 // counter is incremented before each li.
                 End(text, typeof(Bullet), new ListIconSpan(0));
+            }
+        }
+
+        /// <summary>
+        /// Parses a colour; a value that cannot be read gives white, which callers skip.
+        /// </summary>
+        private static Color ParseColorOrWhite(string value)
+        {
+            try
+            {
+                return Color.ParseColor(value);
+            }
+            catch (Java.Lang.IllegalArgumentException)
+            {
+                return Color.White;
             }
         }
 
