@@ -23,6 +23,11 @@ namespace com.lormenia.selfcompapp.ui
         public string PositiveBtnContentDesc { get; set; }
         public string NegativeBtnContentDesc { get; set; }
 
+        public ConfirmDialog()
+        {
+            Initialize(0, 0, 0);
+        }
+
         public ConfirmDialog(int titleId, int yesId, int noId)
         {
             Initialize(titleId, yesId, noId);
@@ -48,8 +53,25 @@ namespace com.lormenia.selfcompapp.ui
             _titleString = "";
         }
 
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            base.OnSaveInstanceState(outState);
+            outState.PutInt("titleId", _titleId);
+            outState.PutInt("yesId", _yesId);
+            outState.PutInt("noId", _noId);
+            outState.PutString("titleString", _titleString);
+        }
+
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            if (savedInstanceState != null)
+            {
+                _titleId = savedInstanceState.GetInt("titleId");
+                _yesId = savedInstanceState.GetInt("yesId");
+                _noId = savedInstanceState.GetInt("noId");
+                _titleString = savedInstanceState.GetString("titleString");
+            }
+
             var builder = new AlertDialog.Builder(Activity)
                 .SetMessage(!string.IsNullOrEmpty(_titleString) ? _titleString : Resources.GetString(_titleId))
                 .SetPositiveButton(Resources.GetString(_yesId), OnYesClicked)
