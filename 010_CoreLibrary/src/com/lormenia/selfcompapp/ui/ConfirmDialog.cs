@@ -84,6 +84,7 @@ namespace com.lormenia.selfcompapp.ui
 
             AlertDialog dialog = builder.Create();
             dialog.SetCanceledOnTouchOutside(false);
+            Cancelable = false;
 
             return dialog;
         }

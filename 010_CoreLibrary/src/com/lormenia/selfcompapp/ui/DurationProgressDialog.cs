@@ -60,6 +60,7 @@ namespace com.lormenia.selfcompapp.ui
                 .Create();
 
             dialog.SetCanceledOnTouchOutside(false);
+            Cancelable = false;
 
             return dialog;
         }

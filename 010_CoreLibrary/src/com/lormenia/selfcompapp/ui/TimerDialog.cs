@@ -77,6 +77,7 @@ namespace com.lormenia.selfcompapp.ui
                 .Create();
 
             dialog.SetCanceledOnTouchOutside(false);
+            Cancelable = false;
 
             // Ticks once per second; each tick lowers the number shown by one.
             _intervalTimer.Start(_countdownTime, 1000);
