@@ -118,6 +118,16 @@ namespace Tests
         }
 
         [Fact]
+        public void ResponseStore_ReadsAnUnsetTimestampBackAsNull()
+        {
+            var store = new ResponseSetDataManager(PathProvider);
+            store.InsertResponseControl(ProjectId, 13, 103, new Hashtable { { "state", 1 }, { "interview_end", null } });
+
+            Assert.Null(store.GetResponseControlTable(ProjectId, 103)["interview_end"]);
+            Assert.Equal("", Assert.Single(store.GetResponseControl(ProjectId, 103), c => c.Key == "interview_end").Value);
+        }
+
+        [Fact]
         public void ResponseSetInSqlite_Close_WritesOnlyTheChangedAnswers_AndKeepsTheOthers()
         {
             var store = new ResponseSetDataManager(PathProvider);
