@@ -97,6 +97,15 @@ namespace Tests
 			Assert.Contains("undefinedVariable", error.Message);
 		}
 
+		[Fact]
+		public void JavascriptUserCode_ConditionNotReturningABoolean_IsFalse()
+		{
+			const string fragments = @",
+				{ ""Id"": ""s1"", ""Type"": ""script"", ""Script"": ""return 1;"" }";
+
+			Assert.False(Part006Tests.ContextAfterFirstPage("p9000005", "q1=1", fragments).EvalCondition(1));
+		}
+
 		private static SingleQuestionModel SingleQuestion(string id, params (string Code, string Text)[] answers)
 		{
 			var model = new SingleQuestionModel(id, Text("Title of " + id), Text("Text of " + id), null, null) { FieldName = id };
