@@ -114,6 +114,18 @@ namespace Tests
 			Assert.Equal("D", randomized[3]);
 			Assert.Equal(new[] { "A", "B", "C", "D" }, randomized.Cast<string>().OrderBy(x => x).ToArray());
 		}
+		[Fact]
+		public void AnswerLabelsWithTheSameOrderIndexKeepTheOrderTheyWereAddedIn()
+		{
+			// An error message names exclusive answers in the order of their fields; answers with the same index keep the order they came in.
+			var labels = new OrderedList();
+			labels.InsertElement("Don't know", 2);
+			labels.InsertElement("None", 1);
+			labels.InsertElement("Refused", 2);
+			labels.InsertElement("Other", 2);
+
+			Assert.Equal(new ArrayList { "None", "Don't know", "Refused", "Other" }, labels.Data());
+		}
 			[Fact]
 		public void RejectedAnswerErrorsReachThePageAndAResubmitReplacesThem()
 		{
