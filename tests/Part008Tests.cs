@@ -1,12 +1,15 @@
+using System.CodeDom.Compiler;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.ModelRendererValidation;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress;
+using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.Touch;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
 using Xunit;
 using VisualQuestion = Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements.Question;
@@ -113,6 +116,17 @@ namespace Tests
 			Assert.Equal(randomized, new Shuffler(42).Randomize(items, lastAnchored));
 			Assert.Equal("D", randomized[3]);
 			Assert.Equal(new[] { "A", "B", "C", "D" }, randomized.Cast<string>().OrderBy(x => x).ToArray());
+		}
+		[Fact]
+		public void ADateQuestionOnAHungarianPageShowsYearMonthAndDayInThatOrder()
+		{
+			// Hungarian dates are written "2024. 03. 15.", with ". " between the parts.
+			var date = new DateQuestion { QuestionId = "q7", QuestionType = QuestionType.Date, Key = "q7" };
+			var html = new StringWriter();
+			date.Render(new IndentedTextWriter(html), new Page { Culture = "hu-HU" });
+
+			var page = html.ToString();
+			Assert.True(page.IndexOf("q7_year") < page.IndexOf("q7_month") && page.IndexOf("q7_month") < page.IndexOf("q7_day"));
 		}
 		[Fact]
 		public void AnswerLabelsWithTheSameOrderIndexKeepTheOrderTheyWereAddedIn()
