@@ -442,6 +442,22 @@ namespace Tests
         }
 
         [Fact]
+        public void RepeatingSurveyAlarmWithoutAnHourIsReportedAsAnError()
+        {
+            var entry = AddSurveyEntry("alarm_nohour");
+            var alarms = SystemService<AlarmManager>(Context.AlarmService);
+            var notifier = new MobileOfflineAppNotifications(entry.ServerInfoId, entry.Id);
+            string failure = null;
+            notifier.OnShowErrorDialog += (sender, args) => failure = args.ErrorMessage;
+
+            // A survey script's SetRepeatingSurveyNotification(name, label, minute) passes no hour.
+            notifier.SetRepeatingSurveyNotification("alarm_nohour", "nohour", "Survey", 30, null, null, null);
+
+            Assert.Equal("SetRepeatingSurveyNotification() failed. Error Reason: HourOfDay () is not valid", failure);
+            Assert.DoesNotContain(alarms.Alarms, a => a.Operation.Intent.HasCategory(entry.Id + "_nohour"));
+        }
+
+        [Fact]
         public void IdleSurveyTimesOutOnlyWhileTheSurveyScreenIsShowing()
         {
             var entry = AddSurveyEntry("timeout_p", timeoutCount: 1, currentRespondentId: 1);
