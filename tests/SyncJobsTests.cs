@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -100,6 +101,25 @@ namespace Tests
             activity.PerformStop();
             activity.PerformDestroy();
             Assert.Equal(typeof(ConsoleActivity), Assert.Single(AndroidHost.StartedActivities).Intent.Component.Type);
+        }
+
+        [Fact]
+        public void SurveyPackageWithFolderEntriesUnzipsItsFiles()
+        {
+            // Zip tools list a folder as an entry of its own, with an empty name.
+            var zip = Path.Combine(_root, "package.zip");
+            using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                archive.CreateEntry("content/");
+                using (var writer = new StreamWriter(archive.CreateEntry("content/logo.txt").Open()))
+                {
+                    writer.Write("logo");
+                }
+            }
+
+            var destination = Path.Combine(_root, "unzipped");
+            SelfCompMobile.Instance.GetService<IFileManager>().UnZipFile(zip, destination);
+            Assert.Equal("logo", File.ReadAllText(Path.Combine(destination, "content", "logo.txt")));
         }
 
         private Activity OpenLink(string token)
