@@ -114,6 +114,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AQuestionOfAnOpenSurvey_WrittenAgain_KeepsItsVariablesAndAnswerOrder()
+        {
+            var statement = ContextAfterFirstPage("p6000002", "q1=2").GetQuestionStmt("q2");
+
+            var copy = BinarySerializer.DeserialiazeWithUnpack<QuestionStmt>(BinarySerializer.SerialiazeAndPack(statement));
+
+            Assert.Equal("single", copy.Question.InputLayout.questionType);
+            Assert.Equal("q2", copy.VarCols[0].Decls[0].Ident);
+            var answers = copy.Declarators["q2"].Domain;
+            Assert.Equal(3, answers.Members.Count);
+            Assert.Equal(3, answers.Dir.StaticOrder.Count);
+        }
+
+        [Fact]
         public void SurveyPackage_RoundTripsThroughBinarySerializer_WithStatesQuestionsAndTriggers()
         {
             var q1 = SingleQuestion("q1", "Yes", "No");
