@@ -4,9 +4,11 @@ using Tortebex.Framework.Collections;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Models.Features;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements;
 using Tortebex.Lormenia.SurveyEngine.Common.Exceptions;
 using Tortebex.Lormenia.SurveyEngine.Common.ScriptObjects;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
@@ -104,6 +106,23 @@ namespace Tests
 				{ ""Id"": ""s1"", ""Type"": ""script"", ""Script"": ""return 1;"" }";
 
 			Assert.False(Part006Tests.ContextAfterFirstPage("p9000005", "q1=1", fragments).EvalCondition(1));
+		}
+
+		[Fact]
+		public void NumericSlider_ReachesItsMaximum_AndFindsTheStoredValue_InDecimalSteps()
+		{
+			// q1 holds 2: a slider from 0 to 3 in steps of 0.1 has 31 positions and 2 is the 21st.
+			var context = (RuntimeContext)Part006Tests.ContextAfterFirstPage("p9000007", "q1=2");
+			var model = new NumericQuestionModel(new Question("q1"), QuestionnaireNodeType.Numeric, null)
+			{
+				Numeric = new NumericModel { Precision = 10, Scale = 1, Min = 0, Max = 3 },
+				Slider = true
+			};
+
+			var html = new ResponsiveVersionV2().RenderQuestion(model, PageContext(), QuestionContext(), context, context, null, context).Html;
+
+			Assert.Contains("aria-valuemax=\"30\"", html);
+			Assert.Contains("aria-valuenow=\"20\"", html);
 		}
 
 		private static SingleQuestionModel SingleQuestion(string id, params (string Code, string Text)[] answers)
