@@ -125,6 +125,29 @@ namespace Tests
 			Assert.Contains("aria-valuenow=\"20\"", html);
 		}
 
+		[Fact]
+		public void MultiQuestion_InACollapsibleGroup_RendersWithACheckedOtherAnswerThatHasNoText()
+		{
+			// q1 holds 1, so the "other" answer read from q1 is checked while its text field is empty.
+			var context = (RuntimeContext)Part006Tests.ContextAfterFirstPage("p9000006", "q1=1");
+			var model = new MultiQuestionModel("m1", Text("Title of m1"), Text("Text of m1"), null, null) { GroupType = GroupType.Collapsible, AnswersDir = new Dir(), MultiCount = new MultiCountModel() };
+			model.Answers = new List<AnswerModel>
+			{
+				new AnswerModel { Code = "g", Text = Text("Colours"), IsGroupHeader = true, StyleName = string.Empty },
+				new AnswerModel { Code = "1", FieldName = "q1", OtherFieldName = "m1_1_other", Text = Text("Another colour"), IsOther = true, IsInGroup = true, StyleName = string.Empty },
+				new AnswerModel { Code = "2", FieldName = "q2", Text = Text("Red"), IsInGroup = true, StyleName = string.Empty }
+			};
+			foreach (var answer in model.Answers)
+			{
+				model.AnswersDir.Add(answer.Code);
+			}
+
+			var html = new ResponsiveVersionV2().RenderQuestion(model, PageContext(), QuestionContext(), context, context, null, context).Html;
+
+			Assert.Contains("Another colour", html);
+			Assert.Contains("Red", html);
+		}
+
 		private static SingleQuestionModel SingleQuestion(string id, params (string Code, string Text)[] answers)
 		{
 			var model = new SingleQuestionModel(id, Text("Title of " + id), Text("Text of " + id), null, null) { FieldName = id };
