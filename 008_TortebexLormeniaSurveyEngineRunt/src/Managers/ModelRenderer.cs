@@ -1658,15 +1658,15 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 AddScale(decl, scalePrecode, gridQuestion);
             }
             
-			T gladsomeAnswer = FindAnswerFromPrecode<T>(gridQuestion, answerPrecode);
-            if (gladsomeAnswer == null)
+			T answer = FindAnswerFromPrecode<T>(gridQuestion, answerPrecode);
+            if (answer == null)
             {
-                gladsomeAnswer =  CreateAnswer<T>(answerPrecode, decl.Ident);
-                gridQuestion.Answers.Add(gladsomeAnswer);
+                answer =  CreateAnswer<T>(answerPrecode, decl.Ident);
+                gridQuestion.Answers.Add(answer);
             }
-            GetAnswerLabels(decl, gladsomeAnswer, gridQuestion);
-            SetGridCheckInputSelected(decl, gladsomeAnswer);
-            return gladsomeAnswer;
+            GetAnswerLabels(decl, answer, gridQuestion);
+            SetGridCheckInputSelected(decl, answer);
+            return answer;
         }
 
         private string GetAbsoluteImageUrl(string url)
