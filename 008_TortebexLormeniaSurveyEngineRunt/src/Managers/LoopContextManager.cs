@@ -531,13 +531,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
         public bool IsLoopMatch(string formValue, string dbValue, string formOptimizedValue)
         {
-            var loopMather = new LoopMatcher(
+            var loopMatcher = new LoopMatcher(
                 declaratorStatementManager,
                 new LoopContextCollectionMatcher(),
                 optimizedDatabaseFormat
                 );
 
-            return loopMather.IsLoopMatch(formValue, dbValue, formOptimizedValue);
+            return loopMatcher.IsLoopMatch(formValue, dbValue, formOptimizedValue);
         }
 
         internal int? GetCalcLoopStmtState(LoopStmt loopStmt)
