@@ -322,12 +322,12 @@ namespace Tortebex.Lormenia.Authoring.TableSchemas
 
 			if (Children != null && Children.Length > 0)
 			{
-				var cilds = new HierarchyNode[Children.Length];
+				var clonedChildren = new HierarchyNode[Children.Length];
 				for (int i = 0; i < Children.Length; i++)
 				{
-					cilds[i] = (HierarchyNode)Children[i].Clone();
+					clonedChildren[i] = (HierarchyNode)Children[i].Clone();
 				}
-				result.Children = cilds;
+				result.Children = clonedChildren;
 			}
 
 			return result;
