@@ -194,7 +194,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 			ArrayList defInd = new ArrayList();
 			
 			var hash = new Hashtable(); 
-			ArrayList yl = new ArrayList();
+			ArrayList groupMembers = new ArrayList();
 			DirEnt current = null;
 			Hashtable maskedItems = new Hashtable();
 			ArrayList maskedItemIndex = new ArrayList();
@@ -217,11 +217,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 					{
 						if(defIncludeToEnd)
 						{
-							yl = Shuffle(yl, null, null, Order.Rotate);
+							groupMembers = Shuffle(groupMembers, null, null, Order.Rotate);
 						}
 
-						hash.Add(current.maskID, yl.Clone());
-						yl.Clear();
+						hash.Add(current.maskID, groupMembers.Clone());
+						groupMembers.Clear();
 					}
 					current = item;
 				}
@@ -258,12 +258,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 					{
 						if(defIncludeToEnd)
 						{
-							yl.Add(item);
+							groupMembers.Add(item);
 						}
 						else
 						{
 							defInd.Add(item);
-							yl.Add(item.maskID);
+							groupMembers.Add(item.maskID);
 						}
 					}
 				}
@@ -272,10 +272,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 			{
 				if(defIncludeToEnd)
 				{
-					yl = Shuffle(yl, null, null, Order.Rotate);
+					groupMembers = Shuffle(groupMembers, null, null, Order.Rotate);
 				}
-				hash.Add(current.maskID, yl.Clone());
-				yl.Clear();
+				hash.Add(current.maskID, groupMembers.Clone());
+				groupMembers.Clear();
 			}  
 			if(headerOrder != TraverseOrderType.NonShuffled)
 			{
@@ -306,13 +306,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 					result.Add(directive);
 					if(needNeighbourMaskId) maskIds.Add(directive.maskID); // mask id
 
-					ArrayList yl_ = (ArrayList)hash[directive.maskID];
-					if(yl_ != null)
+					ArrayList memberMaskIds = (ArrayList)hash[directive.maskID];
+					if(memberMaskIds != null)
 					{
 						int count2 = 0;
 						foreach(DirEnt item2 in defInd)
 						{
-							if (yl_.Contains(item2.maskID))
+							if (memberMaskIds.Contains(item2.maskID))
 							{
 								count2++;
 								result.Add(item2);
@@ -320,7 +320,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 							}     
 							// Stops once the group has all its members, since defInd holds
 							// questions of every group.
-							if (count2 >= yl_.Count) break;
+							if (count2 >= memberMaskIds.Count) break;
 						}
 					}
 				}
@@ -334,13 +334,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
 					if(needNeighbourMaskId) 
 						maskIds.Add(directive.maskID); // mask id
 					
-					ArrayList yl2 = (ArrayList)hash[directive.maskID];
-					if(yl2 != null)
+					ArrayList members = (ArrayList)hash[directive.maskID];
+					if(members != null)
 					{
-						result.AddRange(yl2);
+						result.AddRange(members);
 
 						if(needNeighbourMaskId)
-							foreach(DirEnt itemE in yl2)
+							foreach(DirEnt itemE in members)
 							{
 								maskIds.Add(itemE.maskID);
 							}
