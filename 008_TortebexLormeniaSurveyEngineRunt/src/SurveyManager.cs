@@ -3,7 +3,6 @@ using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.Authoring.FusionIntergration;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Loop;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Support;
-using xcore = Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Runtime.InternalFacades;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Common;
