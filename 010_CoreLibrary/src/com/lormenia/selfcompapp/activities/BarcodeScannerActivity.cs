@@ -171,12 +171,12 @@ namespace com.lormenia.selfcompapp.activities
 
         void FinishSuccessfulCapture(string capturedValue)
         {
-            var claimedBundle = new Bundle();
+            var resultBundle = new Bundle();
             // The caller reads the scanned value from the "Result" extra of the returned intent.
-            claimedBundle.PutString("Result", capturedValue);
+            resultBundle.PutString("Result", capturedValue);
 
             var intent = Intent;
-            intent.PutExtras(claimedBundle);
+            intent.PutExtras(resultBundle);
 
             SetResult(Result.Ok, intent);
             Finish();
