@@ -8,7 +8,7 @@ namespace Tests
     /// <summary>The app started on the host stand-in as the phone starts it.</summary>
     public class HostTests
     {
-        /// <summary>Job 1: on a new data folder the app opens on the survey list (its empty state and the default survey button); the settings open from the menu and back leaves them.</summary>
+        /// <summary>On a new data folder the app opens on the survey list (its empty state and the default survey button); the settings open from the menu and back leaves them.</summary>
         [Fact]
         public void StartShowsTheSurveyListAndTheSettingsOpenAndClose()
         {

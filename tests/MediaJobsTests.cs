@@ -31,7 +31,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Media questions (job 13): the page's capture URL reaches the app's upload managers, the
+    /// Media questions: the page's capture URL reaches the app's upload managers, the
     /// stand-in camera or microphone hands back its file, the app saves it and records it for
     /// upload, and the page shows the answer. The app is process-wide, so these tests share
     /// Part010's collection and start the app's core on a fresh data folder each time.
@@ -161,7 +161,7 @@ namespace Tests
         [Fact]
         public void SurveyScreen_PageScriptsSendTheTappedAnswersAndTheButtonsThroughTheWebViewClientToTheEngine()
         {
-            // Job 3 on the survey screen: the app's page scripts put the tapped answers into the page's
+            // On the survey screen the app's page scripts put the tapped answers into the page's
             // GET form, which goes to the app's client and on to the page handler.
             var web = OpenSurveyScreen("[ { \"Id\": \"q1\", \"Type\": \"single\", \"Title\": \"Own a phone?\", \"Answers\": [ \"Yes\", \"No\" ], \"Required\": true }, { \"Id\": \"q2\", \"Type\": \"multi\", \"Title\": \"Apps?\", \"Answers\": [ \"Mail\", \"Maps\" ] } ]");
 

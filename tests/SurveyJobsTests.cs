@@ -21,7 +21,7 @@ using SurveyPageRenderingMode = Tortebex.Lormenia.LormeniaConstants.SurveyPageRe
 namespace Tests
 {
 	/// <summary>
-	/// Jobs 3 and 4: a survey taken page by page through the mobile engine's SurveyPageHandler,
+	/// A survey taken page by page through the mobile engine's SurveyPageHandler,
 	/// over a package the server stand-in builds from a questionnaire file, as the app's WebView
 	/// submits the page's GET form.
 	/// </summary>

@@ -40,7 +40,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 5 (upload) and 7 (deep link) through the app's own sync tasks against the survey server
+    /// Upload and deep link through the app's own sync tasks against the survey server
     /// stand-in on a free loopback port, each test with a fresh app data folder and server folder.
     /// SelfCompMobile and MultiServerManager are process-wide, so these share Part010's collection.
     /// </summary>
