@@ -551,8 +551,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                 // Integer division truncates the width, and one percent is then taken off for
                 // spacing between columns. Example: 3 columns gives 33, then 32% per column; 7
                 // columns gives 14, then 13%.
-                int cw1 = (int)(100 / columns);
-                int cw = cw1 - 1;
+                int cw = 100 / columns - 1;
                 string colbegin = "<div class=\"lormenia-multicolumn\" style=\"width:" + cw.ToString() + "%\">\n";
                 if (CurrentPageMaster.PageAreaVerticalDirection == true)
                 {

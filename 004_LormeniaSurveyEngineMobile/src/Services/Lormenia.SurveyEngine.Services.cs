@@ -499,8 +499,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services {
 				SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector()
 			};
 
-			var package = (SurveyPackage)formatter.Deserialize(input);
-			return package;
+			return (SurveyPackage)formatter.Deserialize(input);
 		}
 	}
 }

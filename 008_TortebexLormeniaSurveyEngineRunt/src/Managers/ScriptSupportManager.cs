@@ -2366,8 +2366,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 		public OfflineInfo GetOfflineInfo()
 		{
-			var offlineInfo = new OfflineInfo();
-			return offlineInfo;
+			return new OfflineInfo();
 		}
 
 		public void SetAppNotification(string reminderName, string displayLabel, DateTime dateTime)

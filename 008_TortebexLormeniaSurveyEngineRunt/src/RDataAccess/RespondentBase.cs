@@ -700,8 +700,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.RDataAccess
             {
                 // Right-to-left languages yield " dir=rtl " with a space on each side, so it can
                 // be placed straight into an HTML tag. Other languages yield an empty string.
-                string d = IsRightToLeftLanguage ? ' ' + "dir=rtl" + ' ' : "";
-                return d;
+                return IsRightToLeftLanguage ? ' ' + "dir=rtl" + ' ' : "";
             }
         }
 

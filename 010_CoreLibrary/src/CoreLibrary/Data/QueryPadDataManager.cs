@@ -125,14 +125,12 @@ namespace CoreLibrary.Data
         /// </summary>
         public override object[] GetCustomAttributes(bool inherit)
         {
-            var ret = new Attribute[] {};
-            return ret;
+            return new Attribute[] {};
         }
 
         public override object[] GetCustomAttributes(Type attributeType, bool inherit)
         {
-            var ret = new Attribute[] { };
-            return ret;
+            return new Attribute[] { };
         }
 
         public override IList<CustomAttributeData> GetCustomAttributesData()

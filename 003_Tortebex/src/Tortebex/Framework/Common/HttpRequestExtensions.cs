@@ -6,9 +6,7 @@ namespace Tortebex.Framework.Common
     {
         public static string GetRemoteIpAddress(this HttpRequest request)
         {
-            string ipAddress = "127.0.0.1";
-
-            return ipAddress;
+            return "127.0.0.1";
         }
     }
 }
