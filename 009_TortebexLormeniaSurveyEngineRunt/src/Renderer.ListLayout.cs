@@ -103,7 +103,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
                         string fieldName = this.kernel.BufferManager.GetSafeElementName(elem.FieldName);
                         // Exclusive answers get an other-text box only when bit 65536 is set in
                         // their specifiers. Other non-exclusive answers always get one.
-                        string otherHtml = ((elem.Specifiers & 65536) != 0) ? RenderSearchableOther(fieldName, otherStyle) : string.Empty;
+                        string otherHtml = ((elem.Specifiers & DeclSpecifiers.OTHER) != 0) ? RenderSearchableOther(fieldName, otherStyle) : string.Empty;
                         RenderSearchableInput(elem, fieldName, otherHtml, true);
                     });
                     boxbuf.append("</div>\n");

@@ -13,17 +13,17 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods
         /// </summary>
         public static bool IsExclusive(this Declarator decl)
         {
-            return ((decl.Specifiers & 256) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.EXCLUSIVE) != 0);
         }
 
         public static bool IsCoded(this Declarator decl)
         {
-            return ((decl.Specifiers & 1) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.CODED) != 0);
         }
 
         public static bool IsNumeric(this Declarator decl)
         {
-            return ((decl.Specifiers & 8) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.NUMERIC) != 0);
         }
 
         /// <summary>
@@ -32,50 +32,50 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.ExtensionMethods
         /// </summary>
         public static bool IsOpen(this Declarator decl)
         {
-            return ((decl.Specifiers & 4) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.OPEN) != 0);
         }
 
         public static bool IsDichotomy(this Declarator decl)
         {
-            return ((decl.Specifiers & 2) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.DICHOTOMY) != 0);
         }
 
         public static bool IsOpenDate(this Declarator decl)
         {
-            return ((decl.Specifiers & 512) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.OPEN_DATE) != 0);
         }
 
         public static bool IsExpandable(this Declarator decl)
         {
             // Bit value 1024.
-            return ((decl.Specifiers & 1024) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.EXPANDABLE) != 0);
         }
 
         public static bool IsSearchable(this Declarator decl)
         {
-            return ((decl.Specifiers & 16384) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.SEARCHABLE) != 0);
         }
 
         public static bool IsOther(this Declarator decl)
         {
             // Bit value 65536.
-            return ((decl.Specifiers & 65536) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.OTHER) != 0);
         }
 
         public static bool IsRanking(this Declarator decl)
         {
-            return ((decl.Specifiers & 128) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.ORDERED) != 0);
         }
 
         public static bool IsCaptureOrder(this Declarator decl)
         {
-            return ((decl.Specifiers & 4096) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.CAPTUREORDER) != 0);
         }
 
         public static bool IsImageUpload(this Declarator decl)
         {
             // Bit value 524288, the highest bit checked here.
-            return ((decl.Specifiers & 524288) != 0);
+            return ((decl.Specifiers & DeclSpecifiers.OPEN_PHOTO) != 0);
         }
     }
 }

@@ -568,7 +568,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             // Bit 1024 of the specifiers selects mapping. It produces one MappedDeclarator per
             // loop member, named question id, underscore, member ident. Without it, a single
             // NormalDeclarator covers the whole loop domain.
-            var mapToSingle = (originalDeclarator.Specifiers & 1024) != 0;
+            var mapToSingle = (originalDeclarator.Specifiers & DeclSpecifiers.EXPANDABLE) != 0;
             var extDeclarator = loopDeclarator as ExternalDeclarator;
             var loopDeclDomain = extDeclarator != null ? extDeclarator.Domain : loopDeclarator.Domain;
             // This throws if the question id does not resolve to a statement that declares it with

@@ -222,7 +222,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 			Set returnSet = new Set();
 			// Answer specifiers
-			if ((declarator.Specifiers & 131089) != 0)
+			if ((declarator.Specifiers & (DeclSpecifiers.CODED | DeclSpecifiers.COMPOUND | DeclSpecifiers.GRID3D)) != 0)
 			{
 				foreach (Common.DataCarriers.Common.DomainMember domainMember in declarator.Domain.Members)
 				{

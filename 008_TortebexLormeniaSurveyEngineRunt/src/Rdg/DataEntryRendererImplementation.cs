@@ -161,7 +161,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Rdg
                 // Bit 1 of the specifiers decides the kind of child. When it is set, the child is
                 // single-choice, or a grid when the grid is nested inside the 3D grid. When it is
                 // clear, the child is a multi question.
-                if ((ci.Decl.Specifiers & 1) != 0)
+                if ((ci.Decl.Specifiers & DeclSpecifiers.CODED) != 0)
                 {
                     if (isGridIn3dGrid)
                     {

@@ -201,7 +201,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util
         {
             // Bit 131072 on the root declarator marks a 3D grid root; the declarator keyed by qid
             // must exist, or the indexer lookup fails.
-            return questionStmt.QuestionType == QuestionType.Grid && (questionStmt.Declarators[qid].Specifiers & 131072) != 0;
+            return questionStmt.QuestionType == QuestionType.Grid && (questionStmt.Declarators[qid].Specifiers & DeclSpecifiers.GRID3D) != 0;
         }
 
         private static bool IsQuestionInsideLoop(QuestionStmt questionStmt)
@@ -292,7 +292,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util
 			    switch (item.ToLowerInvariant())
 			    {
 			        case "single":
-			            if ((rootSpecifiers & 1) != 0)
+			            if ((rootSpecifiers & DeclSpecifiers.CODED) != 0)
 			            {
 			                return true;
 			            }
@@ -340,13 +340,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util
 			            }
 			            break;
 			        case "date":
-			            if ((rootSpecifiers & 512) != 0)
+			            if ((rootSpecifiers & DeclSpecifiers.OPEN_DATE) != 0)
 			            {
 			                return true;
 			            }
 			            break;
 			        case "geolocation":
-			            if ((rootSpecifiers & 32768) != 0)
+			            if ((rootSpecifiers & DeclSpecifiers.OPEN_GEO) != 0)
 			            {
 			                return true;
 			            }
@@ -366,7 +366,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util
 			            }
 			            break;
 			        case "imageupload":
-			            if ((rootSpecifiers & 524288) != 0)
+			            if ((rootSpecifiers & DeclSpecifiers.OPEN_PHOTO) != 0)
 			            {
 			                return true;
 			            }
@@ -378,23 +378,23 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util
 
         private bool IsNumericSpecifiersMatch(int specifiers)
         {
-            return (specifiers & 8) != 0;
+            return (specifiers & DeclSpecifiers.NUMERIC) != 0;
         }
 
         private bool IsMultiSpecifiersMatch(int specifiers)
         {
-            return (specifiers & 2) != 0;
+            return (specifiers & DeclSpecifiers.DICHOTOMY) != 0;
         }
         private bool IsRankingSpecifiersMatch(int specifiers)
         {
             // Bit 4 with bit 128 is ranking; bit 4 without it is open text, so the two never
             // overlap.
-            return (specifiers & 4) != 0 && (specifiers & 128) != 0;
+            return (specifiers & DeclSpecifiers.OPEN) != 0 && (specifiers & DeclSpecifiers.ORDERED) != 0;
         }
         
         private bool IsOpenTextSpecifiersMatch(int specifiers)
         {
-            return (specifiers & 4) != 0 && (specifiers & 128) == 0;
+            return (specifiers & DeclSpecifiers.OPEN) != 0 && (specifiers & DeclSpecifiers.ORDERED) == 0;
         }
 
         /// <summary>
@@ -415,17 +415,17 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Util
         private bool IsGrid(int rootSpecifiers, QuestionStmt questionStmt)
         {
             // A "grid" match needs both the bit 16 flag and the MultiGrid question type.
-            return (rootSpecifiers & 16) != 0 && questionStmt.QuestionType == QuestionType.MultiGrid;
+            return (rootSpecifiers & DeclSpecifiers.COMPOUND) != 0 && questionStmt.QuestionType == QuestionType.MultiGrid;
         }
 
         private bool IsTransposeGridMatch(int specifiers)
         {
-            return (specifiers & 262144) != 0;
+            return (specifiers & DeclSpecifiers.TRANSPOSED) != 0;
         }
 
         private bool Is3DGrid(QuestionStmt questionStmt, int specifiers)
         {
-            return questionStmt.QuestionType == QuestionType.Grid && (specifiers & 131072) != 0;
+            return questionStmt.QuestionType == QuestionType.Grid && (specifiers & DeclSpecifiers.GRID3D) != 0;
         }
 
     }

@@ -178,13 +178,13 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		private bool IsOther(DomainMember domainMember)
 		{
 			// Bit 65536 of Specifiers is read as the "other" marker.
-			return (((Declarator)domainMember.Value).Specifiers & 65536) != 0;
+			return (((Declarator)domainMember.Value).Specifiers & DeclSpecifiers.OTHER) != 0;
 		}
 
 		private bool IsExclusive(DomainMember domainMember)
 		{
 			// Bit 256 of Specifiers is read as the exclusive marker.
-			return (((Declarator)domainMember.Value).Specifiers & 256) != 0;
+			return (((Declarator)domainMember.Value).Specifiers & DeclSpecifiers.EXCLUSIVE) != 0;
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
 		{
 			// Specifiers is overwritten with 64, which discards anything the base constructor set.
 			this._loopId = loopName;
-            base.Specifiers = 64;
+            base.Specifiers = DeclSpecifiers.EXTERNAL;
 			this._cnttableid = ContentTblId;
 		}
 

@@ -134,7 +134,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree
         public bool IsAutoIncrement
         {
             // Bit 8192 of the declarator specifiers marks auto increment.
-            get { return (Decl.Specifiers & 8192) != 0; }
+            get { return (Decl.Specifiers & DeclSpecifiers.AUTOINCREMENT) != 0; }
         }
 
 
