@@ -2,6 +2,7 @@ using System;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Page;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 
 namespace Lormenia.SurveyEngine.Mobile
@@ -90,11 +91,11 @@ namespace Lormenia.SurveyEngine.Mobile
         internal bool IsExitState
         {
             // Runtime state -3 marks an ended survey; -17 below marks a postponed one.
-            get { return _surveyManager.SurveyState == -3; }
+            get { return _surveyManager.SurveyState == States.EXIT; }
         }
         internal bool IsPostponedState
         {
-            get { return _surveyManager.SurveyState == -17; }
+            get { return _surveyManager.SurveyState == States.POSTPONED; }
         }
     }
 }

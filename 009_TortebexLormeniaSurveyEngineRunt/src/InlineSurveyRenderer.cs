@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.Interfaces;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Rendering.ScriptBootstrapper;
@@ -132,7 +133,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
         public override void PageEnd()
         {
             // State -10 ends the survey: the reply is just a call to End() instead of page JSON.
-            if (kernel.State == -10)
+            if (kernel.State == States.TERMINATED)
             {
                 PageAreaBuffer.clear();
                 PageAreaBuffer.append(InlineSurveyClientObjectId + ".End();");

@@ -3,6 +3,7 @@ using System.Text;
 using Tortebex.Lormenia.Core.Common;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.SurveyLayouts;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 
@@ -127,16 +128,16 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
             // exists, navigates to it.
             switch (_renderer.Kernel.State)
             {
-                case -12:
-                case -11:
-                case -10:
-                case -4:
-                case -3:
-                case -2:
+                case States.IN_SERVICE:
+                case States.INTERNAL_ERROR:
+                case States.TERMINATED:
+                case States.COMPLETED:
+                case States.EXIT:
+                case States.INTERVIEW_END:
                     OkClickAttribute = " onclick=\"" + _renderer.InlineSurveyClientObjectId + ".End(event);"
                         + (string.IsNullOrEmpty(link) ? string.Empty : "location.href='" + EncodeScriptString(link) + "'") + "\" ";
                     break;
-                case -9:
+                case States.REJECTED:
                     OkClickAttribute = " onclick=\"" + _renderer.InlineSurveyClientObjectId + ".ReStart(event);\" ";
                     break;
                 default:

@@ -553,7 +553,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
                 // For state -8 or a failed or over-limit login, the original query string is
                 // re-appended. In that case the in-memory and external test parameters are not
                 // added.
-                if ((kernel.State == -8 || States.IsLoginFailedOrTooManyAttempts(kernel.State)) && RequestInfo.QueryString != null)
+                if ((kernel.State == States.LOGIN || States.IsLoginFailedOrTooManyAttempts(kernel.State)) && RequestInfo.QueryString != null)
                 {
                     returnVal += HttpUtil.HtmlAttributeEncode(RequestInfo.QueryString);
                 }
@@ -716,7 +716,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web {
 
             if (this.RequestInfo.SurveyExecutionMode == LormeniaConstants.SurveyExecutionMode.ProductOnlineEditor)
             {
-                if (kernel.State == -2
+                if (kernel.State == States.INTERVIEW_END
                     || FsmPage.VisualElements.Count == 1 && FsmPage.VisualElements[0] is Telephone) {
                     attributes.Add("style", "display:none;");
                 }

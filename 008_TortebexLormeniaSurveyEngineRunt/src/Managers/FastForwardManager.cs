@@ -248,8 +248,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
                 // Execute the same request until we get another result
             } while (!useLastPageResponse
-            && clientRequest.State != -2
-            && clientRequest.State != -3
+            && clientRequest.State != States.INTERVIEW_END
+            && clientRequest.State != States.EXIT
             && !clientRequest.HasInternalError);
 
             global::Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel.Page renderingModelPage = null;
@@ -298,12 +298,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                     // page for that state is rendered into _lastPage.
                     if (RuntimeContextProvider.CurrentContext.ReviewingManager.IsInReviewingMode)
                     {
-                        requestPageForm.State = -2;
+                        requestPageForm.State = States.INTERVIEW_END;
                     }
                     else
                     {
                         _executor.Kernel.FormatAndSendError(new UserCodeException("Infinite loop was detected when doing fast forward"));
-                        requestPageForm.State = -11;
+                        requestPageForm.State = States.INTERNAL_ERROR;
                     }
 
                     var renderer = GetRenderer(entry.SurveyPackage, formInfo);

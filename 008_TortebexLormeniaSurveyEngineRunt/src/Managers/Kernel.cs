@@ -400,7 +400,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             {
                 // -999 marks a request without an explicit state, i.e. entering the survey;
                 // IsEnteringSurvey relies on it.
-                requestedState = -999;
+                requestedState = States.UNDEFINED;
                 var surveyPackage = surveyPackageCacheEntry.SurveyPackage;
                 // A closed survey ignores goto, qid and poet id parameters.
                 if (!status.Equals("closed") &&
@@ -424,7 +424,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 return;
             }
 
-            respondent = databaseProviderService.CreateRespondent(requestInfo, surveyInfo, requestedState ?? -999);
+            respondent = databaseProviderService.CreateRespondent(requestInfo, surveyInfo, requestedState ?? States.UNDEFINED);
             var initialRespondentValues = RequestValuesConverter.GetValuesFromString(RequestInfo.GetString("__initialRespondentValues"));
             _initialRequestManager.InitializeInitialRespondent(respondent, initialRespondentValues);
             InitializeRespondent(respondent);
@@ -574,7 +574,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                             DatabaseTypeHelper.GetDatabaseType(RequestInfo.IsTest), ServiceLocator.Locator.GetService<IExtensibilityFrameworkLicenseChecker>());
 
                         // RespondentCreated fires only for requests that entered without a state.
-                        if (requestedState == -999)
+                        if (requestedState == States.UNDEFINED)
                         {
                             if (respondent.RespondentId != null && surveyStartExtensionPoint != null)
                             {
@@ -848,7 +848,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             ((RuntimeContext)RuntimeContext).SetPanel(panel);
 
             var databaseProvider = ServiceLocator.Locator.GetService<IDatabaseProviderService>();
-            rs = databaseProvider.CreateResponseSet(requestInfo, respondent, this.surveyInfo, requestedState ?? -999);
+            rs = databaseProvider.CreateResponseSet(requestInfo, respondent, this.surveyInfo, requestedState ?? States.UNDEFINED);
             _aggregateCountManager = databaseProvider.CreateAggregateCountService(IsInMemoryMode);
             if (_aggregateCountManager != null && (IsInMemoryMode || _aggregateCountManager.UseAggregateCount(RuntimeContext.DbVersion, surveyInfo.OptimizedDatabaseFormat)))
             {
@@ -1001,7 +1001,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
         private static bool IsEnteringSurvey(int? requestedState)
         {
             return requestedState.IsLoginState() ||
-                    requestedState == -999 ||
+                    requestedState == States.UNDEFINED ||
                     requestedState == null;
         }
 
@@ -2773,7 +2773,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
             databaseResponseset = databaseProviderService.CreateDatabaseResponseSet(databaseRespondent, initialRequestResponseSet.ResponseId);
             if (!isInDynamicallyBlockCall || !IsDynamicEndBlockRequested)
             {
-                databaseResponseset.SetSurveyState(requestInfo.State ?? -999, Forward);
+                databaseResponseset.SetSurveyState(requestInfo.State ?? States.UNDEFINED, Forward);
             }
 
             _initialRequestManager.SetRespondentValues(databaseRespondent,

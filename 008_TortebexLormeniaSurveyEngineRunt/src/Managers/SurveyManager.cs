@@ -33,7 +33,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 {
 	public class SurveyManager
 	{
-		private int _surveyState = -999;
+		private int _surveyState = States.UNDEFINED;
 		private string _resultHtml;
 		private string _userCodeErrorMessage;
 		private string _internalErrorMessage;
@@ -263,7 +263,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 						else
 						{
 							//generic redirect link
-							pageForm.State = -3;
+							pageForm.State = States.EXIT;
 						}
 					}
 					else if (pageForm == submittedPageForm)
@@ -426,7 +426,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
 						//fast forward only if IsFastForwardSupported is true and not FinalStop (only call FastForward for pages that the respondent has seen before)
 						if (_executor.Kernel.IsFastForwardSupported
-							&& requestInfo.State != -3
+							&& requestInfo.State != States.EXIT
 							&& (requestInfo.IsFastForward || RuntimeContextProvider.CurrentContext.ReviewingManager.IsInReviewingMode))
 						{
 							FastForward(requestInfo, package);
