@@ -45,7 +45,7 @@ namespace CoreLibrary.App.Geolocation
             _timer = new Timer();
             _timer.AutoReset = true;
             _timer.Elapsed += OnTimerTick;
-            _timer.Interval = 3000; //3 seconds
+            _timer.Interval = GeolocationSettings.TimerTick * 1000; //3 seconds
 
             _started = false;
         }

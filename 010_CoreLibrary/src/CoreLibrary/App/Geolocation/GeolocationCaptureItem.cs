@@ -37,14 +37,14 @@ namespace CoreLibrary.App.Geolocation
         /// </summary>
         public bool CheckNeedRefinement()
         {
-            _currentTime = _currentTime + 3;
+            _currentTime = _currentTime + GeolocationSettings.TimerTick;
 
-            if (_currentTime >= 120)
+            if (_currentTime >= GeolocationSettings.MaxTimeout)
             {
                 ConsoleLogger.Info("[GPS] Max timeout reached - QID: " + _questionId + ", CurrentTime: " + _currentTime + ", LastAccuracy: " + _lastAccuracy);
                 return false; //Max timeout reached
             }
-            else if (_currentTime >= 5 && _lastAccuracy <= 50)
+            else if (_currentTime >= GeolocationSettings.MinTimout && _lastAccuracy <= GeolocationSettings.PreferredAccuracy)
             {
                 ConsoleLogger.Info("[GPS] Min timeout Reached with preferred accuracy - QID: " + _questionId + ", CurrentTime: " + _currentTime + ", LastAccuracy: " + _lastAccuracy);
                 return false; //Min timeout reached with preferred accuracy
