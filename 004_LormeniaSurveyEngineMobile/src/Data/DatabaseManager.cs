@@ -71,7 +71,7 @@ namespace Lormenia.SurveyEngine.Mobile.Data
         /// Synchronised on the map itself, so threads meeting a new project at once share one
         /// lock object.
         /// </summary>
-        private void CheckHasLock(string projectId)
+        protected void CheckHasLock(string projectId)
         {
             lock (LockMap)
             {

@@ -12,21 +12,6 @@ namespace CoreLibrary.Data
         {
         }
 
-        /// <summary>
-        /// Gives each project id its own lock object so that creating one project database does not
-        /// block the others.
-        /// </summary>
-        private void CheckHasLock(string projectId)
-        {
-            lock (LockMap)
-            {
-                if (!LockMap.ContainsKey(projectId))
-                {
-                    LockMap[projectId] = new object();
-                }
-            }
-        }
-
         public void CreateAppProjectDatabase(int serverInfoId, string projectId)
         {
             CheckHasLock(projectId);
