@@ -22,7 +22,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
 
             // Relative URLs keep their own text but lose their query string, because only absolute
             // URIs expose Query.
-            var restUrlBase = GetRestUrlBase(url.IsAbsoluteUri ? new Uri(url.GetLeftPart(UriPartial.Path)) : url, "searchablemulti");
+            var restUrlBase = GetRestUrlBase(url, "searchablemulti");
             var queryString = url.IsAbsoluteUri ? url.Query : "";
             var queryCollection = QueryStringUtil.ToNameValueCollection(queryString);
 
@@ -89,12 +89,12 @@ namespace Lormenia.SurveyEngine.Mobile.Services
         }
 
         /// <summary>
-        /// Turns "page.aspx?x" into "page/module/?x". URLs without ".aspx" come back unchanged, and
-        /// every occurrence is replaced.
+        /// Turns "page.aspx" into "page/module/"; an absolute URL loses its query, which the callers
+        /// build again. URLs without ".aspx" keep their path, and every occurrence is replaced.
         /// </summary>
         private static string GetRestUrlBase(Uri url, string module)
         {
-            var absoluteUrl = url.ToString();
+            var absoluteUrl = (url.IsAbsoluteUri ? new Uri(url.GetLeftPart(UriPartial.Path)) : url).ToString();
 
             if (absoluteUrl.Contains(".aspx"))
             {
@@ -113,7 +113,7 @@ namespace Lormenia.SurveyEngine.Mobile.Services
             if (url == null)
                 return null;
 
-            var restUrlBase = GetRestUrlBase(url.IsAbsoluteUri ? new Uri(url.GetLeftPart(UriPartial.Path)) : url, "searchableanswerlist");
+            var restUrlBase = GetRestUrlBase(url, "searchableanswerlist");
             var collection = new NameValueCollection();
             FillAuthInfo(auth, null, collection);
             // The collection is new, so only the auth fields and the content type are sent. Query
