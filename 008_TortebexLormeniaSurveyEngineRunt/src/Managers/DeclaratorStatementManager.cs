@@ -621,11 +621,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
                 if (fragment is ExprObjCompound && RuntimeContextProvider.CurrentContext.RequestInfo.Forward)
                     ((ExprObjCompound)fragment).MemberList = this.GetSelectedResponseTableData();
                 var members = fragment?.members();
-                if (members == null)
-                    toReturn = ServiceLocator.Locator.GetService<IExternalListCacheService>("").GetMaskedItems(tableId, null, respondentLanguageId);
-                else if (members.Count > 0)
+                // A null mask set leaves the list unmasked.
+                if (members == null || members.Count > 0)
                 {
-                    var curMembers = (string[])members.ToArray(typeof(string));
+                    var curMembers = (string[])members?.ToArray(typeof(string));
                     toReturn = ServiceLocator.Locator.GetService<IExternalListCacheService>("").GetMaskedItems(tableId, curMembers, respondentLanguageId);
                 }
                 else
