@@ -72,6 +72,14 @@ namespace Tests
         }
 
         [Fact]
+        public void PanelRuleColumns_IncludeTheBinaryProjectData()
+        {
+            var columns = TableDefinitions.PanelRule.Columns;
+            Assert.Same(ColumnDefinitions.PanelRule.DataCentralBinary, columns.GetColumns()["DataCentralBinary"]);
+            Assert.Contains(ColumnDefinitions.PanelRule.DataCentralBinary, columns.GetOrderedColumns().Cast<ColumnDefinition>());
+        }
+
+        [Fact]
         public void Zipper_OutputUnzipsToTheSameText()
         {
             var packed = new Zipper().String2ByteArray("Språk: æøå");

@@ -151,6 +151,8 @@ namespace Tortebex.Framework.DataService.RDataAccess
 				OrderedColumns.Add(LoopIds);
 				Columns["DataCentralProjectXml"] = DataCentralProjectXml;
 				OrderedColumns.Add(DataCentralProjectXml);
+				Columns["DataCentralBinary"] = DataCentralBinary;
+				OrderedColumns.Add(DataCentralBinary);
 				Columns["IsTemporary"] = IsTemporary;
 				OrderedColumns.Add(IsTemporary);
 				Columns["DataCentralProjectId"] = DataCentralProjectId;
