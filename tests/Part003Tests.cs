@@ -80,6 +80,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LocaleString_SwitchedLanguageId_StaysInTheXmlAndText()
+        {
+            var text = new LocaleStringSimple(9, "Hello");
+            text.SwitchLanguageIds(9, 20);
+
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(LocaleStringSimple));
+            var xml = new System.IO.StringWriter();
+            serializer.Serialize(xml, text);
+            var read = (LocaleStringSimple)serializer.Deserialize(new System.IO.StringReader(xml.ToString()));
+
+            Assert.Equal("Hello", read.GetLocaleStringValue(20));
+            Assert.Null(read.GetLocaleStringValue(9));
+            Assert.Equal("20:'Hello'", text.ToString());
+        }
+
+        [Fact]
         public void Zipper_OutputUnzipsToTheSameText()
         {
             var packed = new Zipper().String2ByteArray("Språk: æøå");

@@ -51,7 +51,7 @@ namespace Tortebex.Lormenia
         [WSIgnore]
         public void SwitchLanguageIds(int from, int to)
         {
-            strings[to] = strings[from];
+            strings[to] = strings[from] is LanguageString languageString ? new LanguageString(to, languageString.String) : strings[from];
             strings.Remove(from);
         }
 
