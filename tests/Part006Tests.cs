@@ -106,6 +106,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AlphabeticDir_WithAGroupHeader_GivesEachAnswerItsOwnLabel()
+        {
+            ContextAfterFirstPage("p6000003", "q1=1");
+            var dir = new Dir(TraverseOrderType.Alphabetic);
+            dir.Add("10", false, Text("Fruit"), AnswerItemType.GroupHeader);
+            dir.Add("1", false, Text("Pear"));
+            dir.Add("2", false, Text("Apple"));
+
+            var labels = new ArrayList();
+            dir.GetStaticOrderWithOverriddenMaskId(0, dir.LangObjArrayList, ref labels, TraverseOrderType.Alphabetic, false, null);
+
+            Assert.Equal(new[] { "Pear", "Apple" }, labels.Cast<LangObj>().Select(label => label.get(English)).ToArray());
+        }
+
+        [Fact]
         public void CapiSurveyRun_ReadsTheProductionPackageCache_AndAnUnknownModeIsRefused()
         {
             Assert.Equal(CacheVariant.Production, DatabaseProviderMode.Instance.GetCacheVariant(LormeniaConstants.SurveyExecutionMode.Capi));

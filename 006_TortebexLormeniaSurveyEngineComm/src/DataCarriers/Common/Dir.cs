@@ -595,9 +595,22 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common
                     {
                         foreach (DirEnt ent in masked)
                         {
-                            // LangObjArrayList is indexed by each entry's Index. This assumes one
-                            // langObj was stored per added entry, in the same order.
-                            _langObjArrayListOut.Add(this.langObjArrayList[ent.Index]);
+                            // LangObjArrayList holds the answer items' langObjs only (see Add), so
+                            // group headers and standalone items have none, and an answer's langObj
+                            // sits at its Index less the headers and standalone items before it.
+                            if (ent.ItemType == AnswerItemType.GroupHeader || ent.ItemType == AnswerItemType.Standalone)
+                            {
+                                continue;
+                            }
+                            int langObjIndex = ent.Index;
+                            for (int i = 0; i < ent.Index; i++)
+                            {
+                                if (staticOrder[i].ItemType == AnswerItemType.GroupHeader || staticOrder[i].ItemType == AnswerItemType.Standalone)
+                                {
+                                    --langObjIndex;
+                                }
+                            }
+                            _langObjArrayListOut.Add(this.langObjArrayList[langObjIndex]);
                         }
                     }
 
