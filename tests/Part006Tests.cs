@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Tortebex.Framework.Collections;
 using Tortebex.Lormenia;
+using Tortebex.Lormenia.Authoring.SurveyScripting;
 using Tortebex.Lormenia.SurveyEngine.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
 using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree;
@@ -118,6 +119,17 @@ namespace Tests
             dir.GetStaticOrderWithOverriddenMaskId(0, dir.LangObjArrayList, ref labels, TraverseOrderType.Alphabetic, false, null);
 
             Assert.Equal(new[] { "Pear", "Apple" }, labels.Cast<LangObj>().Select(label => label.get(English)).ToArray());
+        }
+
+        [Fact]
+        public void CodeFragment_PartialCodeForALineTwoPastTheCode_ShowsThatLineAlone()
+        {
+            var part = new CodePart("var a = 1;\nvar b = 2;", 5);
+            part.SetLineNo(10, 12);
+            var fragment = new CodeFragment("node1", null, ScriptTypes.SCRIPT_NODE, false);
+            fragment.GlobalCode.Add(part);
+
+            Assert.Equal("Line 8:", fragment.GetPartialCode(13));
         }
 
         [Fact]

@@ -300,7 +300,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.ParseTree
 			int relativeLineNo = globalLineNo - firstLine + 1;
 			string [] lines = code.Split('\n');
 			string ret = "";
-			if ((globalLineNo > firstLine)&&(relativeLineNo - 2 <= lines.Length))
+			if ((globalLineNo > firstLine)&&(relativeLineNo - 2 < lines.Length))
 				ret += "Line " + (GetRelativeLineNo(globalLineNo) - 1).ToString("###", System.Globalization.CultureInfo.InvariantCulture) + ": " + lines[relativeLineNo - 2] + "\n";
 			if (relativeLineNo <= lines.Length)
 				ret += "Line " + GetRelativeLineNo(globalLineNo).ToString("###", System.Globalization.CultureInfo.InvariantCulture) + ": " + lines[relativeLineNo-1]+"\n";
