@@ -187,8 +187,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
                 // index, so cleanedContent must be at least as long as the highest index.
                 int index = SearchableMulti ? 0 : dirEnt.Index;
                 ArrayList rowContent = (ArrayList)cleanedContent[index];
-                // A null row is skipped entirely, including ListLineEnd, although ListLineBegin
-                // was already sent for it.
+                // A null row gets no cells, but ListLineEnd still closes the line that
+                // ListLineBegin opened for it.
                 if (rowContent != null)
                 {
                     int rowContentLength = rowContent.Count;
@@ -225,8 +225,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
                         }
                     }
 
-                    v.ListLineEnd(this);
-
                     // col moves on once per row, and only when the row's last cell is a normal or
                     // group answer cell; for rows ending in Normal, GroupHeader, Normal, col goes
                     // 0, 1, 1, 2.
@@ -238,6 +236,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
                         }
                     }
                 }
+                v.ListLineEnd(this);
             }
             v.ListLayoutEnd(this);
 
