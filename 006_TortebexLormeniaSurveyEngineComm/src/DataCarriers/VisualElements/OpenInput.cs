@@ -35,7 +35,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
         private DateTime? maxdate;
 
         /// <summary>
-        /// Passes decl.Ident as the id, so any id argument is never used on this path.
+        /// Passes decl.Ident as the id.
         /// </summary>
         public OpenInput(Declarator decl, int cols, int rows, bool password, bool autoCheckOther, string questionType, OpenType openContext, bool autoCompleDisabled)
             : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident)
@@ -44,7 +44,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
         }
 
         public OpenInput(Declarator decl, int cols, int rows, bool password, bool autoCheckOther,
-            string questionType, OpenType openContext, string id) : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, null)
+            string questionType, OpenType openContext, string id) : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, id, null)
         {
         }
 
@@ -52,7 +52,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             string questionType, OpenType openContext, string id, string style, 
             bool slider, int sliderSize, bool verticalSlider, double? lowerLimit, double? upperLimit, 
             double? realLowerLimit, double? realUpperLimit, DateTime? minDate, DateTime? maxDate)
-            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, style)
+            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, id, style)
         {
             // The slider turns on only when neither limit equals the -9999999999.0 value; a null
             // limit does not match it and so leaves the slider on.
@@ -75,7 +75,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
             string questionType, OpenType openContext, string id, string style, 
             bool slider, int sliderSize, bool verticalSlider, double? lowerLimit, double? upperLimit, 
             double? realLowerLimit, double? realUpperLimit)
-            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, decl.Ident, style)
+            : this(decl, cols, rows, password, autoCheckOther, questionType, openContext, id, style)
         {
             this.slider = slider;
             this.sliderSize = sliderSize;
@@ -87,8 +87,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.VisualElements
         }
 
         /// <summary>
-        /// Base constructor that every other overload ends at; only this one passes its id through
-        /// to Input.
+        /// Base constructor that every other overload ends at; it passes its id through to Input.
         /// </summary>
         public OpenInput(Declarator decl, int cols, int rows, bool password, bool autoCheckOther,
             string questionType, OpenType openContext, string id, string style)
