@@ -163,5 +163,30 @@ namespace Tests
 			errorManager.ClearQuestionErrorMessage(question);
 			Assert.Null(ModelRendererMetaDataProvider.CreateErrors(errorManager.GetQuestionErrorMessageDictionary(question).GetErrorMessages(english)));
 		}
+		[Fact]
+		public void AnInterviewErrorIsReportedWhenTheFormDataHoldsBraces()
+		{
+			const string projectId = "p8000001";
+			var handler = SurveyJobsTests.OpenSurvey(projectId, @"{
+				""Questions"": [
+					{ ""Id"": ""q1"", ""Type"": ""open"", ""Title"": ""Your favourite smiley?"" },
+					{ ""Id"": ""s1"", ""Type"": ""script"", ""Script"": ""noSuchFunction();"" },
+					{ ""Id"": ""q2"", ""Type"": ""open"", ""Title"": ""Why?"" }
+				]
+			}", out _);
+			// The database the engine keeps its bug reports in, made as the app makes it for a server.
+			new Lormenia.SurveyEngine.Mobile.Data.SurveyEngineDatabaseManager().CreateSurveyEngineDatabase();
+			string page = null;
+			Lormenia.SurveyEngine.Mobile.InterviewEndReason? end = null;
+			handler.SurveyPageReady += (html, navigation) => page = html;
+			handler.InterviewEnd += reason => end = reason;
+			handler.RenderFirstPage(Tortebex.Lormenia.LormeniaConstants.SurveyPageRenderingMode.Desktop);
+
+			// The script's error ends the interview; its bug report lists the form data, here an answer with braces.
+			handler.ProcessUrl(SurveyJobsTests.Submit(projectId, page, "q1=" + System.Uri.EscapeDataString("{:-)}") + "&__fwd=1"));
+			Assert.Equal(Lormenia.SurveyEngine.Mobile.InterviewEndReason.InternalError, end);
+			var report = Assert.Single(new Lormenia.SurveyEngine.Mobile.Data.BugReportDataManager().GetPackedBugReports());
+			Assert.Contains("{:-)}", Lormenia.SurveyEngine.Mobile.Data.BugReportDataManager.UnPackBugReport(report.RawContent).Details);
+		}
 	}
 }

@@ -316,9 +316,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
             var pdi = LormeniaCfgSettings.PDIEnabled && PrimarySqlConnectionChecker.LostConnection ? "PDI - Primary Instance Down" : "";
 
-            var internalError =
+            // The description goes in as a value, not through a format string, so braces in the
+            // form data or the survey name are kept as they are.
+            Func<object, string> internalError = description =>
                 $"** Error info **\nDate      : {DateTime.Now}\nProject   : {projectId} ({surveyName})\nRespondent: {respondentId}\n\n" +
-                $"** Error description **\n{{0}}\n\n" +
+                $"** Error description **\n{description}\n\n" +
                 $"\nRequestType: {requestType}\n" +
                 $"\n** Form data **\n{formData}\n" +
                 $"\n** System information **\n" +
@@ -330,8 +332,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
             // Formatting the exception object uses its ToString, which includes the stack trace;
             // only this full text goes to the site administrators.
-            InternalError = string.Format(CultureInfo.InvariantCulture, internalError, InternalErrorException);
-            InternalErrorWithoutStackTrace = string.Format(CultureInfo.InvariantCulture, internalError, exceptionWithoutStackTrace);
+            InternalError = internalError(InternalErrorException);
+            InternalErrorWithoutStackTrace = internalError(exceptionWithoutStackTrace);
 
             // Survey owners get just the exception message, without type name, stack trace or
             // system information.
