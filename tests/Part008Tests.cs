@@ -4,8 +4,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Lormenia.Extensibility.Sdk.SurveyEngine.RenderingModel;
+using Lormenia.SurveyEngine.Mobile.API;
+using Tortebex.Lormenia.SurveyEngine.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.Common;
+using Tortebex.Lormenia.SurveyEngine.Common.DataCarriers.StateMachine;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.ModelRendererValidation;
 using Tortebex.Lormenia.SurveyEngine.Runtime.Managers.Progress;
@@ -98,6 +103,51 @@ namespace Tests
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
 			}
+		}
+		[Fact]
+		public void ABlockWithoutAProgressFractionLeavesItsCallersFractionWhenItReturns()
+		{
+			const string projectId = "p8000002";
+			var handler = SurveyJobsTests.OpenSurvey(projectId, @"{
+				""Questions"": [
+					{ ""Id"": ""q1"", ""Type"": ""open"", ""Title"": ""Name?"" },
+					{ ""Id"": ""s1"", ""Type"": ""script"", ""Script"": ""var calls = 1;"" },
+					{ ""Id"": ""q2"", ""Type"": ""open"", ""Title"": ""Town?"" },
+					{ ""Id"": ""q3"", ""Type"": ""open"", ""Title"": ""Age?"" }
+				]
+			}", out _);
+			// In place of s1, block A is called with a quarter of the survey done before it; A calls
+			// block B, which has no fraction and no pages and returns to q2's page (the state after s1's).
+			var file = Path.Combine(SurveyEnginePathProvider.Current.GetProjectPath(projectId), "SurveyPackage.bin");
+			var package = new SurveyPackageDeserializer().DeserializeSurveyPackage(file);
+			var fsm = package.FSM;
+			fsm.States.SetStateCounter(fsm.States.Keys.Cast<int>().Max());
+			var script = fsm.States.Values.Cast<FSM_State>().Single(state => state.Actions.Count > 0 && state.Actions[0] is FSM_Script);
+			var q2 = fsm.States[script.Id + 1];
+			var blockA = new FSM_Section(fsm, TraverseOrderType.INORDER) { Name = "A" };
+			var blockB = new FSM_Section(fsm, TraverseOrderType.INORDER) { Name = "B" };
+			var callB = new FSM_State();
+			callB.Actions.Add(new FSM_CallBlock("B", q2, ProcedureBlockType.Normal));
+			fsm.AddState(callB);
+			blockA.AddState(callB);
+			blockB.FwdExitState.Actions.Add(new FSM_ProcRet());
+			fsm.Sections.Add(blockA);
+			fsm.Sections.Add(blockB);
+			script.Actions.Clear();
+			script.Actions.Add(new FSM_CallBlock("A", q2, ProcedureBlockType.Normal) { ProgressFraction = 0.25 });
+			using (var stream = File.Create(file))
+			{
+				new BinaryFormatter { SurrogateSelector = new SurveyPackageSerializationSurrogate().GetSurrogateSelector() }.Serialize(stream, package);
+			}
+
+			string page = null;
+			handler.SurveyPageReady += (html, navigation) => page = html;
+			handler.RenderFirstPage(Tortebex.Lormenia.LormeniaConstants.SurveyPageRenderingMode.Desktop);
+			handler.ProcessUrl(SurveyJobsTests.Submit(projectId, page, "q1=Ann&__fwd=1"));
+
+			// Back in A, q2's two thirds count from A's quarter.
+			Assert.Contains("\"questionId\":\"q2\"", page);
+			Assert.Contains("\"progress\":92,", page);
 		}
 			[Fact]
 		public void ShuffledOrdersKeepAnchoredItemsInPlaceAndRepeatForTheSameSeed()

@@ -208,9 +208,12 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 
         internal void CallBlock(FSM_CallBlock callBlock)
         {
-            if (callBlock.ProgressFraction.HasValue)
+            // A block without a fraction of its own pushes its caller's again (the top of the
+            // stack, read from a copy), so the pop on its return leaves the caller's entry.
+            double? progressFraction = callBlock.ProgressFraction ?? new CallBlockProgressManager(progressManager.CallBlockProgressStack).PopProgressFraction();
+            if (progressFraction.HasValue)
             {
-                progressManager.PushProgressFraction(callBlock.ProgressFraction.Value);
+                progressManager.PushProgressFraction(progressFraction.Value);
             }
 
             JumpToCallBlock(callBlock.BlockName,
@@ -233,8 +236,8 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
         private bool HasReturnedFromClosedLoopBlock { get; set; }
 
         /// <summary>
-        /// Progress fraction is popped unconditionally, so it must stay paired with the push in
-        /// CallBlock even when ProgressFraction was absent there.
+        /// Progress fraction is popped unconditionally; CallBlock pushes one for every block
+        /// called inside another that has one, and a pop of an empty stack does nothing.
         /// </summary>
         internal void ProcedureReturn()
         {
