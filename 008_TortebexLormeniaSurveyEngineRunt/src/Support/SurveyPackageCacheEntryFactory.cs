@@ -54,9 +54,10 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
       {
         var databaseType = CacheVariantFunctions.GetDatabaseTypeFromCacheVariant(cacheVariant);
         {
+          // An unversioned load fetches the latest package: that is the one the unversioned folder holds.
           if (
           ServiceLocator.Locator.GetService<ISurveyInfoService>()
-            .GetSurveyPackageFiles(projectId, packageVersion.Value, databaseType, surveyPath, cacheVariant == CacheVariant.DatabaseOffline))
+            .GetSurveyPackageFiles(projectId, packageVersion ?? ServiceLocator.Locator.GetService<ISurveyInfoService>().GetLastSurveyPackageVersion(projectId, cacheVariant), databaseType, surveyPath, cacheVariant == CacheVariant.DatabaseOffline))
           {
             surveyPackageCacheEntry.Initialize(projectId, surveyPath, SurveyPackageFilename, cacheVariant, surveyExecutionMode);
           }
