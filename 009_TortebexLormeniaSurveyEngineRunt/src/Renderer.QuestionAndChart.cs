@@ -350,14 +350,14 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Web
 				);
 
 				chartHtml.AppendFormat("\t<div class=\"{0}\">\n", ClassOrDefault(barContainerClass, "lormenia-chart-progress-bg"));
-				// With client script disabled, the bar is rendered at width 0. This leaves the
-				// animation nothing to grow from and shows no filled bar, while the label above
-				// still prints the real percentage.
+				// With client script disabled, the bar is rendered at its final width, as no script
+				// grows it. Otherwise it starts at width 0 and the chart-bar script below grows it
+				// to Width.
 				chartHtml.AppendFormat("\t\t<div id=\"{1}\" class=\"{2}\" style=\"width:{3}%\" title=\"{0}\">&nbsp;</div>\n",
 					 cds.clabs[i],
 					 barName,
 					 ClassOrDefault(barClass, "lormenia-chart-progress-bar"),
-					 RequestInfo.ScriptEnabled == ClientScriptSetting.SCRIPT_ENABLED_NO ? "0" : barWidth.ToString()
+					 RequestInfo.ScriptEnabled == ClientScriptSetting.SCRIPT_ENABLED_NO ? barWidth.ToString() : "0"
 				);
 				chartHtml.Append("\t</div>\n");
 
