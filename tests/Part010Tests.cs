@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using CoreLibrary.App;
@@ -19,6 +20,9 @@ using CoreLibrary.Sychronization.Task;
 using CoreLibrary.Utils;
 using Lormenia.Capi.Mobile.Common;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 using Xunit;
 
 namespace Tests
@@ -141,6 +145,27 @@ namespace Tests
 
             Assert.NotNull(failure);
             Assert.Contains(eventLogDataManager.GetEventLogs(0, int.MaxValue), l => l.Message == "kept");
+            Assert.Equal(0, new SyncTaskInfoDataManager().GetCountForReadySyncTaskInfos(SyncTaskType.UploadEventLogs));
+        }
+
+        [Fact]
+        public void EventLogUploadThatTheServerRejectsKeepsTheBatchAndQueuesNoRetry()
+        {
+            // The event log server answers the upload with False, on the stand-in's port and certificate.
+            var port = new Uri(ProdServerManager.GetEventLogServerHost()).Port;
+            StopServer();
+            var builder = WebApplication.CreateSlimBuilder();
+            builder.WebHost.ConfigureKestrel(options => options.Listen(IPAddress.Loopback, port, listen =>
+                listen.UseHttps(X509CertificateLoader.LoadPkcs12FromFile(Path.Combine(_root, "server", "server.pfx"), null))));
+            _server = builder.Build();
+            _server.Run(context => context.Response.WriteAsync(bool.FalseString));
+            _server.Start();
+            var eventLogDataManager = new EventLogDataManager();
+            EventLogger.AppInfo("rejected");
+
+            new UploadEventLogsTask().Sync();
+
+            Assert.Contains(eventLogDataManager.GetEventLogs(0, int.MaxValue), l => l.Message == "rejected");
             Assert.Equal(0, new SyncTaskInfoDataManager().GetCountForReadySyncTaskInfos(SyncTaskType.UploadEventLogs));
         }
 

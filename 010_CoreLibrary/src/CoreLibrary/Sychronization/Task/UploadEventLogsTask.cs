@@ -12,8 +12,8 @@ using System.Collections.Generic;
 namespace CoreLibrary.Sychronization.Task
 {
     /// <summary>
-    /// Uploads stored event logs in batches of up to 50 over Wi-Fi only. Each run queues a
-    /// follow-up until the table is empty.
+    /// Uploads stored event logs in batches of up to 50 over Wi-Fi only. Each run whose batch the
+    /// server takes queues a follow-up until the table is empty.
     /// </summary>
     public class UploadEventLogsTask : BaseSyncTask
     {
@@ -62,7 +62,7 @@ namespace CoreLibrary.Sychronization.Task
         protected override void ProcessSync()
         {
             // Always reads from offset 0, because rows that were sent are deleted. After a failed
-            // upload the same batch is read again.
+            // upload the same batch is read again by the next scheduled run.
             int start = 0;
             List<EventLog> logs = _eventLogDataManager.GetEventLogs(start, MaxUploadCount);
             if (logs.Count > 0)
@@ -72,10 +72,10 @@ namespace CoreLibrary.Sychronization.Task
                     // Deletes exactly the rows that were sent. Logs written meanwhile stay for the
                     // next batch.
                     _eventLogDataManager.DeleteEventLogs(logs);
-                }
                 
-                // keep trying until all sent
-                SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new UploadEventLogsTask());
+                    // keep trying until all sent
+                    SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new UploadEventLogsTask());
+                }
             }
         }
 
