@@ -245,6 +245,28 @@ namespace Tests
         }
 
         [Fact]
+        public void SurveyListPulledOfflineStopsRefreshingWhenTheSkippedSyncEnds()
+        {
+            var console = StartConsole();
+            var list = Views(console.Window.DecorView).OfType<AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout>().Single();
+            AndroidHost.NetworkConnected = false;
+            MainApplication.NetworkManager.UpdateConnectionInfo();
+            try
+            {
+                list.Pull();
+                new SyncTaskRunner().RunAll(() => true);
+                AndroidHost.RunMainThreadWork();
+            }
+            finally
+            {
+                AndroidHost.NetworkConnected = true;
+                MainApplication.NetworkManager.UpdateConnectionInfo();
+            }
+
+            Assert.False(list.Refreshing);
+        }
+
+        [Fact]
         public void RemovedSurveyLeavesTheListAndTheDeletionJobDeletesItsRespondentsAndImages()
         {
             var pathProvider = MultiServerManager.Instance.GetPathProvider(MultiServerManager.Instance.InitializeServer("survey.test").Id);

@@ -35,8 +35,8 @@ namespace CoreLibrary.Sychronization.Task
 
         private void OnTaskSkipped(object sender, SyncTaskEventArgs args)
         {
-            // Only a settings-download skip sends the finished message here.
-            if (args.SkipReason == SyncSkipReason.SyncDownloadSettingsError)
+            // A skip for no connection or a settings-download error sends the finished message here.
+            if (args.SkipReason == SyncSkipReason.SyncDownloadSettingsError || args.SkipReason == SyncSkipReason.NoConnection)
             {
                 MessageHub.Open.Send(MessageFactory.CreateFullSyncFinished());
             }
