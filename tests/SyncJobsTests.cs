@@ -103,6 +103,32 @@ namespace Tests
             Assert.Equal(typeof(ConsoleActivity), Assert.Single(AndroidHost.StartedActivities).Intent.Component.Type);
         }
 
+        /// <summary>
+        /// A link to a closed survey fails at the survey info; the list, opened afterwards as from
+        /// the failure notification, says the invitation is no longer available.
+        /// </summary>
+        [Fact]
+        public void DeepLinkToAClosedSurveyIsToldByTheListAsNoLongerAvailable()
+        {
+            var questionnaire = Path.Combine(_serverFolder, "surveys", ProjectId + ".json");
+            File.WriteAllText(questionnaire, File.ReadAllText(questionnaire).Replace("\"SurveyInfo\": {", "\"SurveyInfo\": { \"IsClosed\": true,"));
+            new DeepLinkPresenter().StartDeepLink(_serverUrl, ProjectId, LinkToken);
+            RunQueuedSyncTasks();
+
+            var console = new ConsoleActivity();
+            console.PerformCreate(null);
+            console.PerformStart();
+            console.PerformResume();
+            AndroidHost.RunMainThreadWork();
+            var alert = AndroidHost.ShowingDialogs.OfType<AlertDialog>().Last();
+            var texts = Texts(alert.Window.DecorView).ToList();
+            alert.Dismiss();
+            console.PerformPause();
+            console.PerformStop();
+            console.PerformDestroy();
+            Assert.Contains(console.GetString(com.lormenia.selfcompapp.Resource.String.surveyInvitationIsNotAvailable), texts);
+        }
+
         [Fact]
         public void SurveyPackageWithFolderEntriesUnzipsItsFiles()
         {

@@ -291,7 +291,7 @@ namespace com.lormenia.selfcompapp.fragments
                 case DeepLinkFailType.SurveyIsClosed:
                     if (stage == DeepLinkStage.SurveyInfo)
                     {
-                        messageContent = Presenter.GetString(Resource.String.respondent_upload_failed);
+                        messageContent = Presenter.GetString(Resource.String.surveyInvitationIsNotAvailable);
                     }
                     break;
                 case DeepLinkFailType.RespondentIsCompleted:
@@ -303,7 +303,7 @@ namespace com.lormenia.selfcompapp.fragments
                 case DeepLinkFailType.RespondentIsNotAvailable:
                     if (stage == DeepLinkStage.Respondent)
                     {
-                        messageContent = Presenter.GetString(Resource.String.respondent_upload_failed);
+                        messageContent = Presenter.GetString(Resource.String.surveyInvitationIsNotAvailable);
                     }
                     break;
                 case DeepLinkFailType.InitializationError:
