@@ -248,6 +248,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SurveyListPresenterKeepsADeepLinkFailureThatNoScreenListensTo()
+        {
+            var presenter = new SurveyListPresenter();
+            presenter.RegisterMessageSystem();
+            try
+            {
+                // Skipped offline, the project sync reports a connection failure.
+                new ProjectSyncTask { ServerInfoId = AddSurvey("skipped_p", SurveySyncStatus.Ready), ProjectId = "skipped_p" }.SkipSync(SyncSkipReason.NoConnection);
+            }
+            finally
+            {
+                presenter.UnregisterMessageSystem();
+            }
+
+            DeepLinkFailType? told = null;
+            presenter.ProcessDeepLinkFailure((stage, failType) => told = failType);
+            Assert.Equal(DeepLinkFailType.ConnectionFailure, told);
+        }
+
+        [Fact]
         public void ConsolePresenterPassesOnThePackageUpdateProgress()
         {
             var presenter = new ConsolePresenter();

@@ -89,11 +89,11 @@ namespace CoreLibrary.App.Presenters
                     SelfCompMobile.Instance.GetService<ISyncTaskService>().AddSyncTask(new FullSyncTask());
                     break;
                 case MessageType.DeepLinkSyncFailed:
-                    // The fail state is recorded only when a listener exists, so with no
-                    // subscriber the stage and type are not saved.
+                    // The fail state is recorded even with no listener, so the list shows it when
+                    // it next opens.
+                    DeepLinkSyncUtils.SetDeepLinkFail(param.Get<DeepLinkStage>(MessageParamKey.DeepLinkStage), param.Get<DeepLinkFailType>(MessageParamKey.DeepLinkFailType));
                     if (DeepLinkSyncFailed != null)
                     {
-                        DeepLinkSyncUtils.SetDeepLinkFail(param.Get<DeepLinkStage>(MessageParamKey.DeepLinkStage), param.Get<DeepLinkFailType>(MessageParamKey.DeepLinkFailType));
                         DeepLinkSyncFailed.Invoke(this, new SurveyListEventArgs());
                     }
                     break;
