@@ -23,8 +23,8 @@ namespace com.lormenia.selfcompapp.utils {
 	/// shown.
 	/// </summary>
 	public static class AndroidUtils {
-		private const int StoreOpenFailedStringId = 2131624018;
-		private const int UrlOpenFailedStringId = 2131624019;
+		private const int StoreOpenFailedStringId = Resource.String.store_open_failed;
+		private const int UrlOpenFailedStringId = Resource.String.url_open_failed;
 
 		public static void HideTitleBar (Activity activity) {
 			activity.RequestWindowFeature (WindowFeatures.NoTitle);
