@@ -54,10 +54,11 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Support
       {
         var databaseType = CacheVariantFunctions.GetDatabaseTypeFromCacheVariant(cacheVariant);
         {
+          var surveyInfoService = ServiceLocator.Locator.GetService<ISurveyInfoService>();
           // An unversioned load fetches the latest package: that is the one the unversioned folder holds.
           if (
-          ServiceLocator.Locator.GetService<ISurveyInfoService>()
-            .GetSurveyPackageFiles(projectId, packageVersion ?? ServiceLocator.Locator.GetService<ISurveyInfoService>().GetLastSurveyPackageVersion(projectId, cacheVariant), databaseType, surveyPath, cacheVariant == CacheVariant.DatabaseOffline))
+          surveyInfoService
+            .GetSurveyPackageFiles(projectId, packageVersion ?? surveyInfoService.GetLastSurveyPackageVersion(projectId, cacheVariant), databaseType, surveyPath, cacheVariant == CacheVariant.DatabaseOffline))
           {
             surveyPackageCacheEntry.Initialize(projectId, surveyPath, SurveyPackageFilename, cacheVariant, surveyExecutionMode);
           }
