@@ -78,7 +78,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			{
 				return "data truncation";
 			}
-			if (warningMessageType == WarningMessageType.UnknownPrecodeUpdateSuccessful || warningMessageType == WarningMessageType.UnknownPrecodeNoUpdate)
+			if (warningMessageType == WarningMessageType.UnknownPrecodeUpdateSuccessful || warningMessageType == WarningMessageType.UnknownPrecodeReturnNull)
 			{
 				return "invalid code data";
 			}
@@ -95,7 +95,7 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 			return String.Format("Date: {0}\nProject: {1} {2}\nRespondent: {3}\nQuestion: {4}\n" +
 				"{5}: {6}\n{7}{9}{10}\n\n{8}",
 				DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture), projectId, projectName, respondentId, questionId,
-				warningMessageType == WarningMessageType.UnknownPrecodeNoUpdate ? "Code" : "Value",
+				warningMessageType == WarningMessageType.UnknownPrecodeReturnNull ? "Code" : "Value",
 				precode, scriptNode == null ? ("Source: " + GetSource(constraintEnforcementType)) : ("Script ID: " + scriptNode), GetDescriptiveText(constraintEnforcementType, warningMessageType),
                 string.IsNullOrEmpty(loopContext) ? null : "\nLoop context: " + loopContext,
                 string.IsNullOrEmpty(qualifiedLoop) ? null : "\nQualified loop context: " + qualifiedLoop);

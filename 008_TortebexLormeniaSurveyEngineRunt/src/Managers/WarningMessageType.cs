@@ -7,7 +7,6 @@ namespace Tortebex.Lormenia.SurveyEngine.Runtime.Managers
 	{
 		UnknownPrecodeReturnNull,
 		UnknownPrecodeUpdateSuccessful,
-		UnknownPrecodeNoUpdate,
 		NotNumericReturnNull,
 		NumericPrecisionErrorReturnNull,
 		Truncate,
